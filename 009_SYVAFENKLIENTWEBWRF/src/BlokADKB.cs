@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace SYVAFEN.KLIENT.WEBWRF
+{
+    /// <summary>
+    /// Adres korespondencyjny dla Zgłaszającego (—adres korespondencyjny dla wnioskodawcy/przedstawiciela ustawowego).
+    /// </summary>
+    [Guid("AC201206-5732-4A28-9CB8-AAC62A000006")]
+    [ComDefaultInterface(typeof(IBlokADKB))]
+    [ComVisible(true)]
+    public class BlokADKB : DaneBloku, IBlokADKB
+	{
+        /// <summary>
+        /// The postal code is held as five digits with no separator, unlike the ten-character PESEL
+        /// or ten-character NIP fields of the identity block.
+        /// </summary>
+        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,false,false, "");
+        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,false,false, "");
+        T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30,3,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,4,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,5,false,false, "");
+        T_LANCUCH_LICZBYZNAKISEPARATORY m_P6_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5,6,false,false, "");
+        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,false,false, "");
+        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,false,false, "");
+        T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30,9,false,false, "");
+
+        /// <summary>
+        /// Every address block passes false to the base constructor; only the two blocks with
+        /// status fields pass true.
+        /// </summary>
+        public BlokADKB(string i_symbol)
+            :base(false)
+        {
+            Symbol = i_symbol;
+            TypBloku = enTypBloku.tbADKB;
+        }
+        
+        /// <summary>
+        /// The postal code is the only field exposed as a number, so COM clients read it through
+        /// IPole_Liczba rather than IPole_Tekst.
+        /// </summary>
+        public IPole_Liczba P1_KodPocztowy { get { return m_P1_KodPocztowy; } }
+        public IPole_Tekst  P2_Miejscowosc { get { return m_P2_Miejscowosc; } }
+        public IPole_Tekst  P3_Ulica { get { return m_P3_Ulica; } }
+        public IPole_Tekst  P4_NumerDomu { get { return m_P4_NumerDomu; } }
+        public IPole_Tekst  P5_NumerLokalu { get { return m_P5_NumerLokalu; } }
+        public IPole_Tekst  P6_SkrPocztowa { get { return m_P6_SkrPocztowa; } }
+        public IPole_Tekst  P7_Telefon { get { return m_P7_Telefon; } }
+        public IPole_Tekst  P8_Faks { get { return m_P8_Faks; } }
+        public IPole_Tekst  P9_AdrPocztyEl { get { return m_P9_AdrPocztyEl; } }
+		
+	}
+
+}

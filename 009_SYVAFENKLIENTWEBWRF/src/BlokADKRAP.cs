@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace SYVAFEN.KLIENT.WEBWRF
+{
+    /// <summary>
+    /// Dane adresu rejestracji w ewidencji działalności gospodarczej prowadzonej przez ministra właściwego do spraw gospodarki  dla przedstawiciela przedsiębiorcy (—adres miejsca prowadzenia działalności przedstawiciela przedsiębiorcy).
+    /// </summary>
+    [Guid("AC201206-5732-4A28-9CB8-AAC62A000010")]
+    [ComDefaultInterface(typeof(IBlokADKRAP))]
+    [ComVisible(true)]
+    public class BlokADKRAP : DaneBloku, IBlokADKRAP
+	{
+        /// <summary>
+        /// This layout carries a commune field at position three, so the street and house numbers
+        /// sit one position later than in the correspondence blocks.
+        /// </summary>
+        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,false,false, "");
+        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,false,false, "");
+        T_LANCUCH_NAZWA m_P3_Gmina = new T_LANCUCH_NAZWA(26,3,false,false, "");
+        T_LANCUCH_NAZWA m_P4_Ulica = new T_LANCUCH_NAZWA(30,4,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P5_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,5,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P6_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,6,false,false, "");
+        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,false,false, "");
+        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,false,false, "");
+		
+        /// <summary>
+        /// The constructor passes false to the base, matching the other address blocks without
+        /// status fields.
+        /// </summary>
+        public BlokADKRAP(string i_symbol)
+            : base(false)
+        {
+            Symbol = i_symbol;
+            TypBloku = enTypBloku.tbADKRAP;
+        }
+
+        /// <summary>
+        /// The order of these properties mirrors the field positions; COM clients bound to the
+        /// default interface depend on the interface order, not on this list.
+        /// </summary>
+        public IPole_Liczba P1_KodPocztowy {get {return m_P1_KodPocztowy;}}
+        public IPole_Tekst  P2_Miejscowosc {get {return m_P2_Miejscowosc;}}
+        public IPole_Tekst  P3_Gmina {get {return m_P3_Gmina;}}
+        public IPole_Tekst  P4_Ulica {get {return m_P4_Ulica;}}
+        public IPole_Tekst  P5_NumerDomu {get {return m_P5_NumerDomu;}}
+        public IPole_Tekst  P6_NumerLokalu {get {return m_P6_NumerLokalu;}}
+        public IPole_Tekst  P7_Telefon {get {return m_P7_Telefon;}}
+        public IPole_Tekst  P8_Faks {get {return m_P8_Faks;}}
+	}
+}

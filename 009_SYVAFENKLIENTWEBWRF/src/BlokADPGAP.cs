@@ -1,0 +1,63 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace SYVAFEN.KLIENT.WEBWRF
+{
+    /// <summary>
+    /// Adres siedziby lub miejsca prowadzenia działalności gospodarczej przez przedsiębiorcę (-adres miejsca prowadzenia działalności).
+    /// </summary>
+    [Guid("AC201206-5732-4A28-9CB8-AAC62A000012")]
+    [ComDefaultInterface(typeof(IBlokADPGAP))]
+    [ComVisible(true)]
+    public class BlokADPGAP : DaneBloku, IBlokADPGAP
+	{
+        /// <summary>
+        /// The single-character dictionary code takes position one, so every address field here
+        /// sits one position later than in the shared address layout.
+        /// </summary>
+        T_SLOWNIK m_P1_KodRodzZgl2 = new T_SLOWNIK(1,1,false,false, "");
+        PostalCodeNumber m_P2_KodPocztowy = new PostalCodeNumber(5,2,false,false, "");
+        T_LANCUCH_NAZWA m_P3_Miejscowosc = new T_LANCUCH_NAZWA(26,3,false,false, "");
+        T_LANCUCH_NAZWA m_P4_Gmina = new T_LANCUCH_NAZWA(26,4,false,false, "");
+        T_LANCUCH_NAZWA m_P5_Ulica = new T_LANCUCH_NAZWA(30,5,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P6_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,6,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P7_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,7,false,false, "");
+        T_NR_TELEFONU m_P8_Telefon = new T_NR_TELEFONU(12,8,false,false, "");
+        T_NR_TELEFONU m_P9_Faks = new T_NR_TELEFONU(12,9,false,false, "");
+        /// <summary>
+        /// The two status fields use positions 101 and 102, kept apart from the numbered form
+        /// fields, and are one character long each.
+        /// </summary>
+        UnverifiedTextField m_PStatusWr = new UnverifiedTextField(1,101,false,false, "");
+        UnverifiedTextField m_PStatusPt = new UnverifiedTextField(1,102,false,false, "");
+
+        /// <summary>
+        /// This block passes true to the base constructor, as does the only other block that
+        /// carries the two status fields.
+        /// </summary>
+        public BlokADPGAP(string i_symbol)
+            : base(true)
+        {
+            Symbol = i_symbol;
+            TypBloku = enTypBloku.tbADPGAP;
+        }
+
+        public IPole_Tekst  P1_KodRodzZgl2 { get { return m_P1_KodRodzZgl2; } }
+        public IPole_Liczba P2_KodPocztowy { get { return m_P2_KodPocztowy; }  }
+        public IPole_Tekst  P3_Miejscowosc { get { return m_P3_Miejscowosc; }  }
+        public IPole_Tekst  P4_Gmina { get { return m_P4_Gmina; }  }
+        public IPole_Tekst  P5_Ulica { get { return m_P5_Ulica; }  }
+        public IPole_Tekst  P6_NumerDomu { get { return m_P6_NumerDomu; }  }
+        public IPole_Tekst  P7_NumerLokalu { get { return m_P7_NumerLokalu; }  }
+        public IPole_Tekst  P8_Telefon { get { return m_P8_Telefon; }  }
+        public IPole_Tekst  P9_Faks { get { return m_P9_Faks; }  }
+
+        /// <summary>
+        /// The status fields are exposed as text even though they are not checked against a
+        /// validation type.
+        /// </summary>
+        public IPole_Tekst PStatusWr { get { return m_PStatusWr; } }
+        public IPole_Tekst PStatusPt { get { return m_PStatusPt; } }		
+	}
+}

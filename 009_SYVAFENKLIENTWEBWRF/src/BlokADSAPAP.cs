@@ -1,0 +1,55 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Xml.Serialization;
+
+namespace SYVAFEN.KLIENT.WEBWRF
+{
+    /// <summary>
+    /// Adres był podany wcześniej (—adres siedziby lub miejsca prowadzenia działalności gospodarczej przez spólnika).
+    /// </summary>
+	[Guid("AC201206-5732-4A28-9CB8-AAC62A000014")]
+    [ComDefaultInterface(typeof(IBlokADSAPAP))]
+    [ComVisible(true)]
+    public class BlokADSAPAP : DaneBloku, IBlokADSAPAP
+    {
+        /// <summary>
+        /// The layout matches the registered address blocks with an added e-mail field at position
+        /// nine, thirty characters long.
+        /// </summary>
+        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,false,false, "");
+        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,false,false, "");
+        T_LANCUCH_NAZWA m_P3_Gmina = new T_LANCUCH_NAZWA(26,3,false,false, "");
+        T_LANCUCH_NAZWA m_P4_Ulica = new T_LANCUCH_NAZWA(30,4,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P5_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,5,false,false, "");
+        T_LANCUCH_LICZBYZNAKI m_P6_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,6,false,false, "");
+        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,false,false, "");
+        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,false,false, "");
+        T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30,9,false,false, "");
+
+        /// <summary>
+        /// The symbol is stored as given; the block type assigned here identifies this layout
+        /// whatever the symbol holds.
+        /// </summary>
+        public BlokADSAPAP(string i_symbol)
+            : base(false)
+        {
+            Symbol = i_symbol;
+            TypBloku = enTypBloku.tbADSAPAP;
+        }
+
+        /// <summary>
+        /// Each property returns the same field instance on every call, so changes made by a COM
+        /// client persist in the block.
+        /// </summary>
+        public IPole_Liczba P1_KodPocztowy { get { return m_P1_KodPocztowy; } }
+        public IPole_Tekst  P2_Miejscowosc { get { return m_P2_Miejscowosc; } }
+        public IPole_Tekst  P3_Gmina { get { return m_P3_Gmina; } }
+        public IPole_Tekst  P4_Ulica { get { return m_P4_Ulica; } }
+        public IPole_Tekst  P5_NumerDomu { get { return m_P5_NumerDomu; } }
+        public IPole_Tekst  P6_NumerLokalu { get { return m_P6_NumerLokalu; } }
+        public IPole_Tekst  P7_Telefon { get { return m_P7_Telefon; } }
+        public IPole_Tekst  P8_Faks { get { return m_P8_Faks; } }
+        public IPole_Tekst  P9_AdrPocztyEl { get { return m_P9_AdrPocztyEl; } }
+		
+	}
+}

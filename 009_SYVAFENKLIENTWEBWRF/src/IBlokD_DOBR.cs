@@ -1,0 +1,24 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SYVAFEN.KLIENT.WEBWRF
+{
+	/// <summary>
+	/// Blok D_DOBR.
+	/// </summary>
+	[ComVisible(true)]
+	[Guid("AC201206-5732-4A28-9CB8-AAC62A000199")]
+	public interface IBlokD_DOBR
+	{ // Blok danych identyfikacyjnych płatnika
+	  // właściwości
+		long Id { get; set; }// unikatowy identyfikator nadawany przez program
+		/// <summary>
+		/// Holds the same three fields as IBlokD_DAIP under its own GUID.
+		/// </summary>
+		IDokument ParentDocument { get; set; }// dokument nadrzędny
+									  // pola
+		IPole_Tekst P1_NIP { get; }
+		IPole_Tekst P2_Regon { get; }
+		IPole_Tekst P3_NazwaSkr { get; }
+	}
+}

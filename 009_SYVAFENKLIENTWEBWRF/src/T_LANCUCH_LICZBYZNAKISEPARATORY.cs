@@ -1,0 +1,41 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SYVAFEN.KLIENT.WEBWRF 
+{
+    /// <summary>
+    /// Klasa przechowuj¹ca pole standardowego "T_LANCUCH_LICZBYZNAKI_SEPARATORY" - pole tekstowe z liczbami i znakami,
+    /// zawieraj¹ce znaki rozdziela podbloków systemu WRF
+    /// </summary>
+	[Guid("AC201206-6479-4430-896A-3928A09F0016")]
+	[ComVisible(true)]
+    [ComDefaultInterface(typeof(IPole))]
+	public class T_LANCUCH_LICZBYZNAKISEPARATORY : DanePola, IPole_Tekst, IPole
+	{
+        /// <summary>
+        /// W³asnoœæ zwracaj¹ca interfejs pola <see cref="SYVAFEN.KLIENT.WEBWRF.IPole_Tekst"/>.
+        /// </summary>
+		IPole_Tekst IPole_Tekst.Wartosc
+		{
+			// The explicit interface property returns the field itself; separator characters in
+			// the value are kept as they are, because the text is copied unchanged into all forms.
+			get
+			{
+                return this;
+			}
+		}
+
+        /// <summary>
+        /// Konstruktor pola
+        /// </summary>
+        /// <param name="i_dlugosc">D³ugoœæ pola (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_nr">Numer pola w bloku (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_nrSegmentu">Numer segmentu PŒR (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_nrWPodbloku">Numer podbloku, w którym pole siê znajduje (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_symbolPodbloku">Symbol podbloku, w którym pole siê znajduje (zgodnie ze specyfikacj¹ PŒR)</param>
+        public T_LANCUCH_LICZBYZNAKISEPARATORY(Int16 i_dlugosc, Int16 i_nr, Int16 i_nrSegmentu, Int16 i_nrWPodbloku, string i_symbolPodbloku)
+			: base(i_dlugosc, i_nr, i_nrSegmentu, i_nrWPodbloku, i_symbolPodbloku)
+		{
+		}
+	}
+}

@@ -1,0 +1,40 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SYVAFEN.KLIENT.WEBWRF 
+{
+    /// <summary>
+    /// Klasa pola standardowego "T_REGON" - pole z numerem REGON <see cref="SYVAFEN.KLIENT.WEBWRF.IPole_Tekst"/>.
+    /// </summary>
+	[Guid("AC201206-6479-4430-896A-3928A09F0003")]
+	[ComVisible(true)]
+    [ComDefaultInterface(typeof(IPole))]
+	public class T_REGON : DanePola, IPole_Tekst, IPole
+	{
+        /// <summary>
+        /// W³asnoœæ zwracaj¹ca interfejs pola
+        /// </summary>
+		IPole_Tekst IPole_Tekst.Wartosc
+		{
+			// The explicit interface property returns the field itself; the value is copied as
+			// text into all three forms, and no REGON check is made here.
+			get
+			{
+				return this;
+			}
+		}
+
+        /// <summary>
+        /// Konstruktor pola
+        /// </summary>
+        /// <param name="i_dlugosc">D³ugoœæ pola (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_nr">Numer pola w bloku (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_nrSegmentu">Numer segmentu PŒR (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_nrWPodbloku">Numer podbloku, w którym pole siê znajduje (zgodnie ze specyfikacj¹ PŒR)</param>
+        /// <param name="i_symbolPodbloku">Symbol podbloku, w którym pole siê znajduje (zgodnie ze specyfikacj¹ PŒR)</param>
+        public T_REGON(Int16 i_dlugosc, Int16 i_nr, Int16 i_nrSegmentu, Int16 i_nrWPodbloku, string i_symbolPodbloku)
+			: base(i_dlugosc, i_nr, i_nrSegmentu, i_nrWPodbloku, i_symbolPodbloku)
+		{
+		}
+	}
+}
