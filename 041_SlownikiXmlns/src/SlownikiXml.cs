@@ -280,7 +280,7 @@ namespace SlownikiXml_ns
   /// im pliki xml przechowywane w zdefiniowanym katalogu danych.
   /// </summary>
   /// <returns>cslownik zawieraj¹cy informacje na temat wszystkich zapamiêtanych s³owników</returns>
-  static string m_dane_katalog = ".\\Dane";
+  static string m_dane_katalog = System.IO.Path.Combine( ".", "Dane" );
   static readonly string m_nazwa_metryki = "pub_metryka.xml";
   static string m_wersja_metryki = "";
   static string m_data_metryki = "";
@@ -302,7 +302,7 @@ namespace SlownikiXml_ns
    try {
    if (m_metryka.Count == 0)
    {
-    string kom_nazwa_pliku = m_dane_katalog + "\\" + m_nazwa_metryki;
+    string kom_nazwa_pliku = System.IO.Path.Combine( m_dane_katalog, m_nazwa_metryki );
     if ( !System.IO.File.Exists( kom_nazwa_pliku ) ) 
     {
      RejestrujBlad( "Plik metryki nie istnieje w lokalizacji: " + kom_nazwa_pliku );
@@ -399,7 +399,7 @@ namespace SlownikiXml_ns
       // is the one opened.
       if (k_plik.EndsWith(".zip"))
        k_plik = k_plik.Substring(0,k_plik.Length-4);
-      namiar = m_dane_katalog + "\\"  + k_plik;
+      namiar = System.IO.Path.Combine( m_dane_katalog, k_plik );
       break;
      }
     }
@@ -526,7 +526,7 @@ namespace SlownikiXml_ns
      XmlDataDocument tresc = new XmlDataDocument();
      // The schema pub_slp.xsd is read from the data folder before the file is loaded, so the
      // DataSet view follows its tables.
-     tresc.DataSet.ReadXml( m_dane_katalog + "\\pub_slp.xsd" );
+     tresc.DataSet.ReadXml( System.IO.Path.Combine( m_dane_katalog, "pub_slp.xsd" ) );
      tresc.Load( reader );
      reader.Close();
 
@@ -591,7 +591,7 @@ namespace SlownikiXml_ns
        if (! System.IO.Directory.Exists(kom_nazwa_loga))
         System.IO.Directory.CreateDirectory(kom_nazwa_loga);
       }
-      kom_nazwa_loga = kom_nazwa_loga + @"\_WRFSL_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log";
+      kom_nazwa_loga = System.IO.Path.Combine(kom_nazwa_loga, "_WRFSL_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log");
 
       try {
        m_plik_logu = new StreamWriter( kom_nazwa_loga, true );
@@ -603,7 +603,7 @@ namespace SlownikiXml_ns
           kom_nazwa_loga = System.IO.Path.Combine(System.IO.Path.GetTempPath() , "_WRFSL");
           if (! System.IO.Directory.Exists(kom_nazwa_loga))
            System.IO.Directory.CreateDirectory(kom_nazwa_loga);
-          kom_nazwa_loga = kom_nazwa_loga + @"\_WRFSL_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log";
+          kom_nazwa_loga = System.IO.Path.Combine(kom_nazwa_loga, "_WRFSL_" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".log");
           m_plik_logu = new StreamWriter( kom_nazwa_loga, true );
         }
       }
