@@ -227,7 +227,7 @@ namespace SYVAFEN.TABLEINDEX
 
             // iOkres must have a value; an empty one throws InvalidOperationException. The period
             // is passed as MMyyyy.
-            string sZakres = SlownikiXml.SlownikiXml.DajZakresDlaIdentyfikatora(iOkres.Value.ToString("MMyyyy"), i_NumerIdentyfikatora.ToString(), i_CechaPlatnika);
+            string sZakres = SlownikiXml_ns.SlownikiXml.DajZakresDlaIdentyfikatora(iOkres.Value.ToString("MMyyyy"), i_NumerIdentyfikatora.ToString(), i_CechaPlatnika);
 
             // A range that is not an integer returns 0.
             Int32.TryParse(sZakres, out i);

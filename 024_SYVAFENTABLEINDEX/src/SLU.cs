@@ -153,7 +153,7 @@ namespace SYVAFEN.TABLEINDEX
             Stream stream;
             try
             {
-                stream = SlownikiXml.SlownikiXml.DajSlownikStream(iNazwaPliku);
+                stream = SlownikiXml_ns.SlownikiXml.DajSlownikStream(iNazwaPliku);
                 m_log.trace("Wczytujemy słownik {0}, {1}", iNazwaPliku, stream);
             }
             catch (Exception e)
@@ -180,7 +180,7 @@ namespace SYVAFEN.TABLEINDEX
         {
             try
             {
-                Type t = typeof(SlownikiXml.SlownikiXml);
+                Type t = typeof(SlownikiXml_ns.SlownikiXml);
                 // Uses the load date when the library exposes it, otherwise the metadata version;
                 // the result is compared as a string to detect new dictionaries.
                 MethodInfo mi = t.GetMethod("DajDateZaladowania");
@@ -195,7 +195,7 @@ namespace SYVAFEN.TABLEINDEX
                 }
                 else
                 {
-                    m_WersjaSlownikow = SlownikiXml.SlownikiXml.DajWersjeMetryki();
+                    m_WersjaSlownikow = SlownikiXml_ns.SlownikiXml.DajWersjeMetryki();
                 }
                 return m_WersjaSlownikow;
             }

@@ -36,7 +36,7 @@ namespace SYVAFEN.STALEWERYFIKACJI
                         // Dictionary rows come from TabeleSlownikow; a failure there propagates
                         // out of whichever public method called Init first.
                         SYVAFEN.TABLEINDEX.TabeleSlownikow slo = new SYVAFEN.TABLEINDEX.TabeleSlownikow(null);
-                        System.Data.DataTable dt = slo.PobierzSlownik(TABLEINDEX.SLU.enNazwaSlownika.KlasaBleduWeryfikacji);
+                        System.Data.DataTable dt = slo.PobierzSlownik(TABLEINDEX.SLU.enNazwaSlownika.StatusBledu);
                         foreach (System.Data.DataRow dr in dt.Rows)
                         {
                             // Dictionary.Add throws on a repeated SYMBOL or NUMER, and int.Parse
