@@ -181,14 +181,14 @@ namespace NUpdater_COM
                                              string SerwerProxyHttpHaslo, 
                                              string LokalizacjaKonfiguracjaXML)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_Adresy", Adresy);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_Timeout", Convert.ToString(Timeout));
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_bUseProxy", Convert.ToString(UseProxy));
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_SerwerProxyHttp", SerwerProxyHttp);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_sHttpProxyPort", Convert.ToString(sHttpProxyPort));
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_SerwerProxyHttpUzytkownik", SerwerProxyHttpUzytkownik);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_LokalizacjaKonfiguracjaXML", LokalizacjaKonfiguracjaXML);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_Adresy", Adresy);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_Timeout", Convert.ToString(Timeout));
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_bUseProxy", Convert.ToString(UseProxy));
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_SerwerProxyHttp", SerwerProxyHttp);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_sHttpProxyPort", Convert.ToString(sHttpProxyPort));
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_SerwerProxyHttpUzytkownik", SerwerProxyHttpUzytkownik);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_LokalizacjaKonfiguracjaXML", LokalizacjaKonfiguracjaXML);
             // Turns off the "Expect: 100-continue" handshake for the whole process. Requests are
             // then sent without waiting for an interim 100 response, which some proxies and
             // servers never send.
@@ -212,9 +212,9 @@ namespace NUpdater_COM
             m_FolderOffline = "";
             m_KomunikatBladu = "";
 
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "m_AdresUslugi", m_AdresUslugi);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "m_AdresUslugi", m_AdresUslugi);
 
-            kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
             return true;
         }
 
@@ -226,7 +226,7 @@ namespace NUpdater_COM
         {
             try
             {
-                kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
 
                 uint ArrayLen = 10;
 
@@ -240,10 +240,10 @@ namespace NUpdater_COM
 
                 byte[] ArrayO = null;
                 uint ArrayLenO = 0;
-                kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wejście: CheckTransmision");
+                kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wejście: CheckTransmision");
                 
                 pub.CheckTransmision(ArrayDAT, ArrayLen, out ArrayO, out ArrayLenO);
-                kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wyjście: CheckTransmision");
+                kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wyjście: CheckTransmision");
                 bool bOk = true;
 
                 if (ArrayLenO != ArrayLen)
@@ -265,18 +265,18 @@ namespace NUpdater_COM
                 if (!bOk)
                 {
                     m_KomunikatBladu = "Błąd połączenia z usługą. Serwer zwrócił niepoprawne dane zwrotne.";
-                    kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, m_KomunikatBladu);
+                    kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, m_KomunikatBladu);
                 }
                 else
                 {
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                 }
                 return bOk;
             }
             catch (Exception e)
             {
                 m_KomunikatBladu = "Błąd połączenia z usługą. Wyjątek wewn.: " + e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wyjątek: " + m_KomunikatBladu);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wyjątek: " + m_KomunikatBladu);
                 return false;
             }
 
@@ -292,14 +292,14 @@ namespace NUpdater_COM
         {
             try
             {
-                kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
 
                 if ((Adresy.Length > 0) && (Adresy.Contains(";")))
                 {
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Rozpoczęcie losowania");
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Rozpoczęcie losowania");
 
                     string m_AdresyBuffer = Adresy;
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Adresy", Adresy);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Adresy", Adresy);
                     // The prefix is stripped so that the host part of each pair is uniform. It is
                     // added back once the node has been chosen.
                     if (m_AdresyBuffer.Contains(HttpPrefix))
@@ -316,11 +316,11 @@ namespace NUpdater_COM
 
                     if (ileRekordow > 0)
                     {
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Liczba adresów wyodrębniona", Convert.ToString(ileRekordow / 2));
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Liczba adresów wyodrębniona", Convert.ToString(ileRekordow / 2));
                         for (i = 0; i < ileRekordow; i += 2)
                         {
-                            kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Element 1", arr[i]);
-                            kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Element 2", arr[i + 1]);
+                            kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Element 1", arr[i]);
+                            kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Element 2", arr[i + 1]);
                             pomInt = 0;
                             try
                             {
@@ -348,7 +348,7 @@ namespace NUpdater_COM
                             }
                             catch
                             {
-                                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Błąd konwersji liczby całkowitej dla Elementu 2.");
+                                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Błąd konwersji liczby całkowitej dla Elementu 2.");
                             }
                         }
                         int sumaWag = 0;
@@ -356,14 +356,14 @@ namespace NUpdater_COM
                         {
                             sumaWag += wag;
                         }
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Suma wag", Convert.ToString(sumaWag));
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Suma wag", Convert.ToString(sumaWag));
 
                         // Seeded from the clock on each call. Two calls in the same tick therefore
                         // draw the same number.
                         System.Random rnd = new Random((int)DateTime.Now.Ticks);
                         int losowanaWartosc = rnd.Next(sumaWag);
                         int sumaItemow = 0;
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wartość losowa", Convert.ToString(losowanaWartosc));
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wartość losowa", Convert.ToString(losowanaWartosc));
                         foreach (string item in adresyDict.Keys)
                         {
                             sumaItemow += adresyDict[item];
@@ -386,15 +386,15 @@ namespace NUpdater_COM
                         if (!losowanyAdres.EndsWith("/")) losowanyAdres += "/";
                         result = losowanyAdres + AdresUslugi;
                     }
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wylosowany adres: " + result);
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wylosowany adres: " + result);
                     
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
 
                     return result;
                 }
                 else
                 {
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                     return Adresy;
                 }
 
@@ -416,13 +416,13 @@ namespace NUpdater_COM
         /// </summary>
         public bool DajMetryke(string NazwaProducenta, string NazwaOprogramowania, string WersjaOprogramowania, string WersjaSystemu, string LokalizacjaObecnejMetryki, string LokalizacjaTymczasowaMetryki, out int StatusMetryki, out long WielkoscMetryki, out byte[] Metryka, out string KomunikatBladu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "NazwaProducenta", NazwaProducenta);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "NazwaOprogramowania", NazwaOprogramowania);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "WersjaOprogramowania", WersjaOprogramowania);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "WersjaSystemu", WersjaSystemu);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaObecnejMetryki", LokalizacjaObecnejMetryki);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaTymczasowaMetryki", LokalizacjaTymczasowaMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "NazwaProducenta", NazwaProducenta);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "NazwaOprogramowania", NazwaOprogramowania);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "WersjaOprogramowania", WersjaOprogramowania);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "WersjaSystemu", WersjaSystemu);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaObecnejMetryki", LokalizacjaObecnejMetryki);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaTymczasowaMetryki", LokalizacjaTymczasowaMetryki);
             KomunikatBladu = "";
             WielkoscMetryki = 0;
             Metryka = null;
@@ -445,7 +445,7 @@ namespace NUpdater_COM
 
                 if (m_bUseProxy)
                 {
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Użycie serwera proxy.");
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Użycie serwera proxy.");
                     string prefix = "";
                     if (!m_SerwerProxyHttp.StartsWith(HttpPrefix) && !m_SerwerProxyHttp.StartsWith("https://")) prefix = HttpPrefix;
                     System.Net.WebProxy proxy = new System.Net.WebProxy(String.Format("{0}{1}:{2}", prefix, m_SerwerProxyHttp, m_sHttpProxyPort));
@@ -471,7 +471,7 @@ namespace NUpdater_COM
                 bool res = Ping(ref pub);
                 if (!res)
                 {
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wystąpił problem z połączeniem z węzłem (następuje próba przełączenia na inny).");
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wystąpił problem z połączeniem z węzłem (następuje próba przełączenia na inny).");
                     m_AdresUslugi = LosujAdres(m_Adresy, m_AdresUslugi);
                     if (m_AdresUslugi.Length > 0)
                     {
@@ -483,8 +483,8 @@ namespace NUpdater_COM
                         KomunikatBladu = m_KomunikatBladu;
                         return false;
                     }
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Nastąpiło poprawne przełączenie na drugi węzeł.");
-                    kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Adres usługi", m_AdresUslugi);
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Nastąpiło poprawne przełączenie na drugi węzeł.");
+                    kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Adres usługi", m_AdresUslugi);
                 }
 
                 SCertificatesLib.VCertificateChain certEngine = new SCertificatesLib.VCertificateChainClass();
@@ -492,13 +492,13 @@ namespace NUpdater_COM
                 // in ".xml" in any case, or a folder that contains "konfiguracja.xml".
                 if (m_LokalizacjaKonfiguracjaXML.ToLower().EndsWith(".xml"))
                 {
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "SetConfigFile", m_LokalizacjaKonfiguracjaXML);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "SetConfigFile", m_LokalizacjaKonfiguracjaXML);
                     certEngine.SetConfigFile(m_LokalizacjaKonfiguracjaXML);
                 }
                 else
                 {
                     string konfFullPath = System.IO.Path.Combine(m_LokalizacjaKonfiguracjaXML, "konfiguracja.xml");
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "SetConfigFile", konfFullPath);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "SetConfigFile", konfFullPath);
                     certEngine.SetConfigFile(konfFullPath);
                 }
                 eCryptXML eCXML = new eCryptXML();
@@ -544,13 +544,13 @@ namespace NUpdater_COM
                     certEngine.BuildCertificateChain(ref certData[0], (uint)certBack.GetRawCertData().GetLength(0), SCertificatesLib.CERTIFCATE_REVOCATION_CHECK_MODE.OCSP_AND_CRL, System.DateTime.Now);
                     SCertificatesLib.CertVerificationReportTree rr = new SCertificatesLib.CertVerificationReportTreeClass();
                     certEngine.VerifyAndReportCertChain(rr);
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, rr.VerifyChainError);
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, rr.VerifyChainError);
                     // The texts are attached exactly as written here: "brak" when CrlPresent is
                     // true and "znaleziona" when it is false.
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Lista CRL", rr.CrlPresent == true ? "brak" : "znaleziona");
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Revocation", rr.Revocation == true ? "występuje" : "brak");
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "VerifyStatus", rr.VerifyStatus == true ? "pozytywny" : "negatywny");
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Chain", rr.NoFullChain == true ? "niekompletny" : "kompletny");
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Lista CRL", rr.CrlPresent == true ? "brak" : "znaleziona");
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Revocation", rr.Revocation == true ? "występuje" : "brak");
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "VerifyStatus", rr.VerifyStatus == true ? "pozytywny" : "negatywny");
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Chain", rr.NoFullChain == true ? "niekompletny" : "kompletny");
                     // A certificate whose root is not on the list in the configuration file is
                     // refused, whatever the other checks say.
                     if (!certEngine.CAOnList)
@@ -564,8 +564,8 @@ namespace NUpdater_COM
                     if (!rr.VerifyStatus || rr.CrlPresent || rr.Revocation)
                     {
                         res = eCXML.VerifyChain(certBack, out KomunikatBladu);
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Weryfikacja post", res ? "pozytywna" : "negatywna");
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Weryfikacja komunikat", KomunikatBladu);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Weryfikacja post", res ? "pozytywna" : "negatywna");
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Weryfikacja komunikat", KomunikatBladu);
                     }
                     // On refusal the engine's own chain error replaces the message from
                     // VerifyChain.
@@ -608,7 +608,7 @@ namespace NUpdater_COM
                         }
                         System.IO.File.WriteAllBytes(LokalizacjaTymczasowaMetryki, Metryka);
                     }
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                     return true;
                 }
                 else
@@ -620,9 +620,9 @@ namespace NUpdater_COM
             catch (System.Exception e)
             {
                 KomunikatBladu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 return false;
             }
         }
@@ -635,8 +635,8 @@ namespace NUpdater_COM
         /// </summary>
         private int WalidacjaPlikuMetryki(string LokalizacjaPlikuMetryki, out string KomunikatBladu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
             KomunikatBladu = "";
 
             try
@@ -656,13 +656,13 @@ namespace NUpdater_COM
 
                 if (m_LokalizacjaKonfiguracjaXML.ToLower().EndsWith(".xml"))
                 {
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "SetConfigFile", m_LokalizacjaKonfiguracjaXML);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "SetConfigFile", m_LokalizacjaKonfiguracjaXML);
                     certEngine.SetConfigFile(m_LokalizacjaKonfiguracjaXML);
                 }
                 else
                 {
                     string konfFullPath = System.IO.Path.Combine(m_LokalizacjaKonfiguracjaXML, "konfiguracja.xml");
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "SetConfigFile", konfFullPath);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "SetConfigFile", konfFullPath);
                     certEngine.SetConfigFile(konfFullPath);
                 }
                 eCryptXML eCXML = new eCryptXML();
@@ -694,8 +694,8 @@ namespace NUpdater_COM
                     if (!rr.VerifyStatus || rr.CrlPresent || rr.Revocation)
 					{
 						 res = eCXML.VerifyChain(certBack, out KomunikatBladu);
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Weryfikacja post", res ? "pozytywna" : "negatywna");
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Weryfikacja komunikat", KomunikatBladu);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Weryfikacja post", res ? "pozytywna" : "negatywna");
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Weryfikacja komunikat", KomunikatBladu);
 					}
                     
                     if (!res)
@@ -704,7 +704,7 @@ namespace NUpdater_COM
                         return 3;
                     }
                     
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
 
                     return 0;
                 }
@@ -717,9 +717,9 @@ namespace NUpdater_COM
             catch (Exception e)
             {
                 KomunikatBladu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 return -1;  // Wyjątek
             }
         }
@@ -736,10 +736,10 @@ namespace NUpdater_COM
         /// </summary>
         public bool WeryfikujAutentycznosc(bool Kompletna, string LokalizacjaPlikow, string LokalizacjaPlikuMetryki, out int StatusWeryfikacji, out string KomunikatBledu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Kompletna", Kompletna?"true":"false");
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikow", LokalizacjaPlikow);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Kompletna", Kompletna?"true":"false");
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikow", LokalizacjaPlikow);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
             StatusWeryfikacji = 6;
             KomunikatBledu = "";
             System.Collections.Generic.List<string> listaBledow = new System.Collections.Generic.List<string>();
@@ -804,7 +804,7 @@ namespace NUpdater_COM
                         {
                         }
 
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
                         if ((b == null) || (m.skrot == null) || (b != m.skrot))
                         {
                             bOsk = false;
@@ -843,15 +843,15 @@ namespace NUpdater_COM
                 {
                     StatusWeryfikacji = 2;
                 }
-                kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                 return true;
             }
             catch (Exception e)
             {
                 KomunikatBledu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 StatusWeryfikacji = -1;
                 return false;
             }
@@ -865,10 +865,10 @@ namespace NUpdater_COM
         /// </summary>
         public bool WeryfikujAutentycznoscIdent(bool Kompletna, string LokalizacjaPlikow, string LokalizacjaPlikuMetryki, out int StatusWeryfikacji, out string KomunikatBledu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Kompletna", Kompletna ? "true" : "false");
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikow", LokalizacjaPlikow);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Kompletna", Kompletna ? "true" : "false");
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikow", LokalizacjaPlikow);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
             StatusWeryfikacji = 6;
             KomunikatBledu = "";
             System.Collections.Generic.List<string> listaBledow = new System.Collections.Generic.List<string>();
@@ -909,7 +909,7 @@ namespace NUpdater_COM
                             if (Kompletna)
                             {
                                 b = eCrypt.eCryptCMS.SHA1FileAsB64String(fpath);
-                                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
+                                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
                             }
                             else
                             {
@@ -920,17 +920,17 @@ namespace NUpdater_COM
                                 bool jest = JestWIdent(pliknazwa);
                                 if (jest)
                                 {
-                                    kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Plik na liście", pliknazwa);
+                                    kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Plik na liście", pliknazwa);
                                 }
                                 else
                                 {
-                                    kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Plik pominięty", pliknazwa);
+                                    kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Plik pominięty", pliknazwa);
                                 }
                                 if ((System.IO.File.Exists(fpath)) && (jest != false))
                                 {
                                     //tryb !Kompletna = „false” – weryfikowanie wybranych plików (tzw. weryfikacja kompletności lub przyrostowa)
                                     //weryfikowane pliki należą do grupy „Komponenty ewoluujące” (tzw. identyfikatory)
-                                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
+                                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
                                     b = eCrypt.eCryptCMS.SHA1FileAsB64String(fpath);
                                 }
                                 else
@@ -979,15 +979,15 @@ namespace NUpdater_COM
                 {
                     StatusWeryfikacji = 2;
                 }
-                kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                 return true;
             }
             catch (Exception e)
             {
                 KomunikatBledu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 StatusWeryfikacji = -1;
                 return false;
             }
@@ -1026,9 +1026,9 @@ namespace NUpdater_COM
             ref System.Collections.Generic.List<string> PlikiTyp,
             out string KomunikatBledu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikow", LokalizacjaPlikow);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikow", LokalizacjaPlikow);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
             StatusWeryfikacji = 6;
             KomunikatBledu = "";
 
@@ -1073,14 +1073,14 @@ namespace NUpdater_COM
                             }
                             else
                             {
-                                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Brak pliku do skrótu", fpath);
+                                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Brak pliku do skrótu", fpath);
                             }
                         }
                         catch
                         {
                         }
 
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "sciezka", fpath);
                         string mskrot = m.skrot;
                         if (m.spakowany)
                         {
@@ -1090,8 +1090,8 @@ namespace NUpdater_COM
                         if ((b == null) || (mskrot == null) || (b != mskrot))
                         {
                             bOsk = false;
-                            kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Skrot pliku", b );
-                            kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Skrot z metryki", mskrot);
+                            kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Skrot pliku", b );
+                            kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Skrot z metryki", mskrot);
                             // Either list may be null. In that case nothing is collected for it,
                             // and the message loop below needs PlikiDoPodmiany to be non-null.
                             if (PlikiDoPodmiany != null) PlikiDoPodmiany.Add(m.nazwa_pliku);
@@ -1128,16 +1128,16 @@ namespace NUpdater_COM
                 {
                     StatusWeryfikacji = 2;
                 }
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StatusWeryfikacji", Convert.ToString(StatusWeryfikacji));
-                kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StatusWeryfikacji", Convert.ToString(StatusWeryfikacji));
+                kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                 return true;
             }
             catch (Exception e)
             {
                 KomunikatBledu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 StatusWeryfikacji = -1;
                 return false;
             }
@@ -1154,13 +1154,13 @@ namespace NUpdater_COM
         /// </summary>
         public int DajMetrykeOffline(string NazwaProducenta, string NazwaOprogramowania, string WersjaOprogramowania, string WersjaSystemu, string LokalizacjaMetryki, string LokalizacjaTymczasowaMetryki, out long WielkoscMetryki, out byte[] Metryka, out string KomunikatBladu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "NazwaProducenta", NazwaProducenta);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "NazwaOprogramowania", NazwaOprogramowania);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "WersjaOprogramowania", WersjaOprogramowania);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "WersjaSystemu", WersjaSystemu);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaMetryki", LokalizacjaMetryki);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaTymczasowaMetryki", LokalizacjaTymczasowaMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "NazwaProducenta", NazwaProducenta);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "NazwaOprogramowania", NazwaOprogramowania);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "WersjaOprogramowania", WersjaOprogramowania);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "WersjaSystemu", WersjaSystemu);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaMetryki", LokalizacjaMetryki);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaTymczasowaMetryki", LokalizacjaTymczasowaMetryki);
             KomunikatBladu = "";
             WielkoscMetryki = 0;
             Metryka = null;
@@ -1190,35 +1190,35 @@ namespace NUpdater_COM
                         if (Metryka == null)
                         {
                             KomunikatBladu = "Wskazany plik metryki jest pusty.";
-                            kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                            kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                             return -1;
                         }
                     }
                     else
                     {
-                        kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Ścieżka do pliku metryki i wskazanie użytkownika są identyczne.");
-                        kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                        kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Ścieżka do pliku metryki i wskazanie użytkownika są identyczne.");
+                        kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                         return 0;
                     }
 
                 }
                 else
                 {
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Wybrano opcję Anuluj w oknie wskazania metryki.");
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wybrano opcję Anuluj w oknie wskazania metryki.");
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                     return 2;
                 }
 
                 SCertificatesLib.VCertificateChain certEngine = new SCertificatesLib.VCertificateChainClass();
                 if (m_LokalizacjaKonfiguracjaXML.ToLower().EndsWith(".xml"))
                 {
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "SetConfigFile", m_LokalizacjaKonfiguracjaXML);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "SetConfigFile", m_LokalizacjaKonfiguracjaXML);
                     certEngine.SetConfigFile(m_LokalizacjaKonfiguracjaXML);
                 }
                 else
                 {
                     string konfFullPath = System.IO.Path.Combine(m_LokalizacjaKonfiguracjaXML, "konfiguracja.xml");
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "SetConfigFile", konfFullPath);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "SetConfigFile", konfFullPath);
                     certEngine.SetConfigFile(konfFullPath);
                 }
 
@@ -1253,7 +1253,7 @@ namespace NUpdater_COM
                 System.Security.Cryptography.X509Certificates.X509Certificate2 certBack;
                 if (eCXML.VerifySignatureFile(ref xd, out certBack))
                 {
-                    kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Sygnatura podpisu poprawna.");
+                    kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Sygnatura podpisu poprawna.");
                     byte[] certData = certBack.GetRawCertData();
                     certEngine.BuildCertificateChain(ref certData[0], (uint)certBack.GetRawCertData().GetLength(0), SCertificatesLib.CERTIFCATE_REVOCATION_CHECK_MODE.OCSP_AND_CRL, System.DateTime.Now);
                     SCertificatesLib.CertVerificationReportTree rr = new SCertificatesLib.CertVerificationReportTreeClass();
@@ -1261,7 +1261,7 @@ namespace NUpdater_COM
                     if (!certEngine.CAOnList)
                     {
                         KomunikatBladu = "Certyfikat nie znajduje się na liście obsługiwanych certyfikatów.";
-                        kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                        kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                         return -1;
                     }
 					/*
@@ -1272,14 +1272,14 @@ namespace NUpdater_COM
                     if (!rr.VerifyStatus || rr.CrlPresent || rr.Revocation)
                     {
                          res = eCXML.VerifyChain(certBack, out KomunikatBladu);
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Weryfikacja post", res ? "pozytywna" : "negatywna");
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Weryfikacja komunikat", KomunikatBladu);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Weryfikacja post", res ? "pozytywna" : "negatywna");
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Weryfikacja komunikat", KomunikatBladu);
 					}
 
                     if (!res)
                     {
                         KomunikatBladu = rr.VerifyChainError;
-                        kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                        kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                         return -1;
                     }
                     System.Xml.XmlNodeList xn = xd.GetElementsByTagName("PUB_METRYKA");
@@ -1303,12 +1303,12 @@ namespace NUpdater_COM
                     bool verRes = WeryfikujAutentycznoscSPC(folder2, FileUrl, out StatusWeryfikacji, ref plikiDoPodmiany, ref plikiTyp, out KomunikatBladu);
                     if (!verRes)
                     {
-                        kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                        kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                         return -1;
                     }
                     if (StatusWeryfikacji == 5)
                     {
-                        kLog.WriteWarn(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                        kLog.WriteWarn(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                         return 3;
                     }
 
@@ -1336,7 +1336,7 @@ namespace NUpdater_COM
                                 KomunikatBladu += s;
                             }
                         }
-                        kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                        kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                         return 3;
                     }
 
@@ -1349,8 +1349,8 @@ namespace NUpdater_COM
 
                     if ((obecny_hash != null) && (nowy_hash != null) && (obecny_hash == nowy_hash) && (!busePangaStringiem))
                     {
-                        kLog.WriteInfo(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Skróty metryk są identyczne. Zwrócono status 0.");
-                        kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                        kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Skróty metryk są identyczne. Zwrócono status 0.");
+                        kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                         return 0;
                     }
 
@@ -1375,7 +1375,7 @@ namespace NUpdater_COM
                         }
                         System.IO.File.WriteAllBytes(LokalizacjaTymczasowaMetryki, Metryka);
                     }
-                    kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                    kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                     return 1;       // Aktualizacja przeprowadzona poprawnie
                 }
                 else
@@ -1384,16 +1384,16 @@ namespace NUpdater_COM
                     {
                         KomunikatBladu = "Niepoprawny format podpisu pod metryką.";
                     }
-                    kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                    kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
                     return -1;
                 }
             }
             catch (System.Exception e)
             {
                 KomunikatBladu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 return -1;
             }
         }
@@ -1408,10 +1408,10 @@ namespace NUpdater_COM
         /// </summary>
         private System.Collections.Generic.List<MetrykaElement> GenerujListe(string LokalizacjaPlikuMetryki, string LokalizacjaPlikowInstalacyjnych, string LokalizacajaTymczasowa)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikowInstalacyjnych", LokalizacjaPlikowInstalacyjnych);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacajaTymczasowa", LokalizacajaTymczasowa);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikowInstalacyjnych", LokalizacjaPlikowInstalacyjnych);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacajaTymczasowa", LokalizacajaTymczasowa);
 
             System.Collections.Generic.List<MetrykaElement> lista = new System.Collections.Generic.List<MetrykaElement>();
 
@@ -1529,7 +1529,7 @@ namespace NUpdater_COM
                 lista.Add(m);
             }
 
-            kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
             return lista;
         }
 
@@ -1542,11 +1542,11 @@ namespace NUpdater_COM
         /// </summary>
         public bool RozpocznijPobieranie(string LokalizacjaTymczasowa, string LokalizacjaPlikowInstalacyjnych, string LokalizacjaPlikuMetryki, string WersjaMetryki, out string KomunikatBladu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaTymczasowa", LokalizacjaTymczasowa);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikowInstalacyjnych", LokalizacjaPlikowInstalacyjnych);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "WersjaMetryki", WersjaMetryki);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaTymczasowa", LokalizacjaTymczasowa);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikowInstalacyjnych", LokalizacjaPlikowInstalacyjnych);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "WersjaMetryki", WersjaMetryki);
             KomunikatBladu = "";
             try
             {
@@ -1606,15 +1606,15 @@ namespace NUpdater_COM
                     m_PostepProcWszystkich = 100;
                     m_bComplete = true;
                 }
-                kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                 return true;
             }
             catch (System.Exception e)
             {
                 KomunikatBladu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBladu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 return false;
             }
         }
@@ -1628,7 +1628,7 @@ namespace NUpdater_COM
         /// </summary>
         private System.Collections.Generic.List<MetrykaElement> GenerujListeIdent()
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
 
             System.Collections.Generic.List<MetrykaElement> lista2 = new System.Collections.Generic.List<MetrykaElement>();
             m_Rozmiary = 0;
@@ -1651,7 +1651,7 @@ namespace NUpdater_COM
                     throw new Exception(String.Format("Brak wskazania lokalizacji komponentów typu {0}.", m.typ));
                 }
                 string fpath = System.IO.Path.Combine(m.lokalizacja, pliknazwa);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "sprawdzanie pliku", fpath);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "sprawdzanie pliku", fpath);
 
                 if (System.IO.File.Exists(fpath))
                 {
@@ -1660,7 +1660,7 @@ namespace NUpdater_COM
                     if (b != m.skrot)
                     {
                         lista2.Add(m);
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "[+] skróty różne", fpath);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "[+] skróty różne", fpath);
                         try
                         {
                             Int64 pli = Convert.ToInt64(m.rozmiar);
@@ -1676,7 +1676,7 @@ namespace NUpdater_COM
                 {
                     //dopisanie do listy plików do pobrania
                     lista2.Add(m);
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "[+] brak pliku", fpath);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "[+] brak pliku", fpath);
                     try
                     {
                         Int64 pli = Convert.ToInt64(m.rozmiar);
@@ -1688,7 +1688,7 @@ namespace NUpdater_COM
                     }
                 }
             }
-            kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
             return lista2;
         }
 
@@ -1717,7 +1717,7 @@ namespace NUpdater_COM
             object sender,
             System.ComponentModel.DoWorkEventArgs e)
         {
-            kLog.WriteStart(kLog.kTyp.f_watku, "[Wątek przetwarzania]");
+            kLog.WriteStart(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]");
             try
             {
                 m_bAbort = false;
@@ -1762,7 +1762,7 @@ namespace NUpdater_COM
                     // failed.
                     m_OstURL = x1;
 
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "m_OstURL", m_OstURL);
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "m_OstURL", m_OstURL);
 
                     if (String.IsNullOrEmpty(m.lokalizacja))
                     {
@@ -1778,13 +1778,13 @@ namespace NUpdater_COM
                     // only from RozpocznijPobieranie's LokalizacjaTymczasowa. The lists built by
                     // the verification methods pass null there and are never downloaded.
                     string plik = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(m.lokalizacja_tmp), plikNazwa);
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "plik", plik);
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "rozmiar (z metryki)", m.rozmiar);
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "plik", plik);
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "rozmiar (z metryki)", m.rozmiar);
                     if (m.spakowany)
                     {
-                        kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "skrot spakowany (z metryki)", m.skrot_po_spakowaniu);
+                        kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "skrot spakowany (z metryki)", m.skrot_po_spakowaniu);
                     }
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "skrot (z metryki)", m.skrot);
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "skrot (z metryki)", m.skrot);
                     m_NazwaKomponentu = plikNazwa;
 
                     // A leftover copy in the temporary folder is reused only if its SHA-1 matches
@@ -1793,21 +1793,21 @@ namespace NUpdater_COM
                     // as the "locked" exception.
                     if (System.IO.File.Exists(plik))
                     {
-                        kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "plik istniał", plik);
+                        kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "plik istniał", plik);
                         try
                         {
                             //Odczyt sumy kontrolnej pliku
                             string b = eCrypt.eCryptCMS.SHA1FileAsB64String(plik);
-                            kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "skrot (wyliczony)", b);
+                            kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "skrot (wyliczony)", b);
                             if (b != m.skrot)
                             {
-                                kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "plik do usunięcia", plik);
+                                kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "plik do usunięcia", plik);
                                 System.IO.File.Delete(plik);
-                                kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "plik usunięto", plik);
+                                kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "plik usunięto", plik);
                             }
                             else
                             {
-                                kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "plik pominięty w pobieraniu", plik);
+                                kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "plik pominięty w pobieraniu", plik);
                                 m_PostepRozmiary += rozm;
                                 m_PostepProcKomponentu = 100;
                                 // Overall progress is byte-weighted. With 12000 of 48000 bytes
@@ -1838,7 +1838,7 @@ namespace NUpdater_COM
                     // that DajMetrykeOffline remembered as the location of the chosen manifest.
                     if (m_OnLine)
                     {
-                        kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "żądanie", x1);
+                        kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "żądanie", x1);
                         req = System.Net.WebRequest.Create(x1);
 
                         req.Timeout = m_Timeout;
@@ -1871,7 +1871,7 @@ namespace NUpdater_COM
                     }
                     else
                     {
-                        kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "Tryb offline", "włączony");
+                        kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Tryb offline", "włączony");
                         string scieznka = System.IO.Path.Combine(m_FolderOffline, m.nazwa_pliku);
                         if (System.IO.File.Exists(scieznka))
                         {
@@ -1882,9 +1882,9 @@ namespace NUpdater_COM
                             throw new Exception("Nie znaleziono pliku: " + scieznka + ".");
                         }
                     }
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "Otwarcie pliku", "Start");
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Otwarcie pliku", "Start");
                     System.IO.BinaryWriter Writer = new System.IO.BinaryWriter(System.IO.File.Create(plik));
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "Otwarcie pliku", "Ok");
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Otwarcie pliku", "Ok");
                     // Reads exactly rozmiar_komponentu bytes in chunks of at most MaxBuff. The
                     // last chunk is trimmed, so a 20000-byte file is read as 8000, 8000 and 4000.
                     // Any extra bytes the server sends are ignored.
@@ -1902,8 +1902,8 @@ namespace NUpdater_COM
                         // file is then caught by the hash checks in DajWynik, not here.
                         if (rea == 0)
                         {
-                            kLog.WriteWarn(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "Koniec strumienia (rozmiar w metryce nie zgadza się z ilością danych do odbioru).");
-                            kLog.WriteWarn(kLog.kTyp.f_watku, "[Wątek przetwarzania]", String.Format("Odczytano {0} z oczekiwanych {1}", wczyt, rozm));
+                            kLog.WriteWarn(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Koniec strumienia (rozmiar w metryce nie zgadza się z ilością danych do odbioru).");
+                            kLog.WriteWarn(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", String.Format("Odczytano {0} z oczekiwanych {1}", wczyt, rozm));
                             break;
                         }
                         wczyt = wczyt + rea;
@@ -1918,7 +1918,7 @@ namespace NUpdater_COM
                     // the same file by name and it is deleted afterwards.
                     brrs.Close();
                     Writer.Close();
-                    kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "Zamknięcie pliku", "Ok");
+                    kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Zamknięcie pliku", "Ok");
                     //Jeśli oczekuje w metryce plik ZIP, należy go rozpakować. Powstanie dodatkowo kilka kolejnych plików.
                     if (m.spakowany && plik.EndsWith(".zip") && System.IO.File.Exists(plik))
                     {
@@ -2013,7 +2013,7 @@ namespace NUpdater_COM
                 {
                     m_StatusPobraniaPlikow = 1;
                 }
-                kLog.WriteStop(kLog.kTyp.f_watku, "[Wątek przetwarzania]");
+                kLog.WriteStop(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]");
             }
             catch (System.Exception ex)
             {
@@ -2040,10 +2040,10 @@ namespace NUpdater_COM
                 {
                     m_ThError = "Błąd w trakcie pobierania plików.";
                 }
-                kLog.WriteError(kLog.kTyp.f_watku, "[Wątek przetwarzania]", m_ThError);
+                kLog.WriteError(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", m_ThError);
 
-                kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "InnerException", ex.InnerException != null ? ex.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_watku, "[Wątek przetwarzania]", "StackTrace", ex.StackTrace);
+                kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "InnerException", ex.InnerException != null ? ex.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "StackTrace", ex.StackTrace);
             }
         }
 
@@ -2054,11 +2054,11 @@ namespace NUpdater_COM
         /// </summary>
         public void PrzerwijPobieranie()
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
             m_bAbort = true;
             System.Threading.Thread.Sleep(1000);
             m_Downer.CancelAsync();
-            kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
         }
 
         /// <summary>
@@ -2078,7 +2078,7 @@ namespace NUpdater_COM
             {
                 if (m_bThError)
                 {
-                    kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, m_ThError);
+                    kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, m_ThError);
                 }
                 KomunikatBledu = m_ThError;
                 return false;
@@ -2103,7 +2103,7 @@ namespace NUpdater_COM
         /// </summary>
         public void DajWynik(out string[] ListaPlikow, out int[] ListaStatusowPobraniaPlikow, out int StatusPobraniaPlikow)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
 
             ListaPlikow = m_ListaPlikow;
             ListaStatusowPobraniaPlikow = m_ListaStatusowPobraniaPlikow;
@@ -2120,13 +2120,13 @@ namespace NUpdater_COM
                 {
                     for (int i = 0; i < ile2; i++)
                     {
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Plik[" + Convert.ToString(i) + "]", m_ListaPlikow[i]);
-                        kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Status[" + Convert.ToString(i) + "]", Convert.ToString(m_ListaStatusowPobraniaPlikow[i]));
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Plik[" + Convert.ToString(i) + "]", m_ListaPlikow[i]);
+                        kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Status[" + Convert.ToString(i) + "]", Convert.ToString(m_ListaStatusowPobraniaPlikow[i]));
                     }
                 }
                 if (m_bThError)
                 {
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Komunikat", m_ThError);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Komunikat", m_ThError);
                 }
 
                 /* Ostateczna weryfikacja komponentów na wyjściu z komponentu. */
@@ -2138,17 +2138,17 @@ namespace NUpdater_COM
                 bool verRes = WeryfikujAutentycznoscIdent(false, m_Lokalizacja, m_LokalizacjaPlikuMetryki, out statusWeryfikacji, out komunikatWeryfikacji);
                 if ((verRes == false) || (statusWeryfikacji != 0))
                 {
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Status weryfikacji", Convert.ToString(statusWeryfikacji));
-                    kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "Komunikat weryfikacji", komunikatWeryfikacji);
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Status weryfikacji", Convert.ToString(statusWeryfikacji));
+                    kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Komunikat weryfikacji", komunikatWeryfikacji);
                     StatusPobraniaPlikow = -1;
                 }
 
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StatusPobraniaPlikow", Convert.ToString(StatusPobraniaPlikow));
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StatusPobraniaPlikow", Convert.ToString(StatusPobraniaPlikow));
             }
             catch
             { }
 
-            kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+            kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
         }
 
         /// <summary>
@@ -2167,9 +2167,9 @@ namespace NUpdater_COM
         /// </summary>
         public bool SprawdzAutentycznoscPliku(string LokalizacjaPlikuMetryki, string LokalizacjaWeryfikowanegoPliku, out int StatusWeryfikacji, out string KomunikatBledu)
         {
-            kLog.WriteStart(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
-            kLog.WritePar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "LokalizacjaWeryfikowanegoPliku", LokalizacjaWeryfikowanegoPliku);
+            kLog.WriteStart(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaPlikuMetryki", LokalizacjaPlikuMetryki);
+            kLog.WritePar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "LokalizacjaWeryfikowanegoPliku", LokalizacjaWeryfikowanegoPliku);
             StatusWeryfikacji = 6;
             KomunikatBledu = "";
             System.Collections.Generic.List<string> listaBledow = new System.Collections.Generic.List<string>();
@@ -2238,15 +2238,15 @@ namespace NUpdater_COM
                 {
                     StatusWeryfikacji = 2;
                 }
-                kLog.WriteStop(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name);
+                kLog.WriteStop(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name);
                 return true;
             }
             catch (Exception e)
             {
                 KomunikatBledu = e.Message;
-                kLog.WriteError(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
-                kLog.WriteInfoPar(kLog.kTyp.f_wywolania, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
+                kLog.WriteError(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, KomunikatBledu);
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "InnerException", e.InnerException != null ? e.InnerException.Message : "");
+                kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "StackTrace", e.StackTrace);
                 StatusWeryfikacji = -1;
                 return false;
             }
