@@ -1515,12 +1515,12 @@ namespace NUpdater_COM
                 }
                 else
                 {
-                    // A single folder is used for every type and always ends in '\', e.g. "C:\app"
+                    // A single folder is used for every type and always ends in the directory separator, e.g. "C:\app"
                     // becomes "C:\app\".
                     m.lokalizacja = LokalizacjaPlikowInstalacyjnych;
-                    if (!m.lokalizacja.EndsWith("\\"))
+                    if (!m.lokalizacja.EndsWith(System.IO.Path.DirectorySeparatorChar.ToString()))
                     {
-                        m.lokalizacja += "\\";
+                        m.lokalizacja += System.IO.Path.DirectorySeparatorChar;
                     }
                 }
 

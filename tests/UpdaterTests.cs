@@ -1,0 +1,168 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security.Cryptography.X509Certificates;
+using System.Threading;
+using System.Xml;
+using eCrypt;
+using NUpdater_COM;
+using Xunit;
+
+namespace SYVAFEN.Tests
+{
+    /// <summary>
+    /// A workspace for the update chain: a service folder with component files and a manifest
+    /// signed by the test certificate (tests/Data/Updater), konfiguracja.xml naming the test CA
+    /// and its CRL, and an install folder.
+    /// </summary>
+    public class UpdaterStanowisko : IDisposable
+    {
+        public static readonly string Dane = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestData", "Updater");
+        public readonly string Katalog, Usluga, Instalacja, Tymczasowy, Konfiguracja, Metryka;
+
+        public UpdaterStanowisko()
+        {
+            Katalog = Path.Combine(Path.GetTempPath(), "upd_" + Guid.NewGuid().ToString("N"));
+            Usluga = Path.Combine(Katalog, "usluga");
+            Instalacja = Path.Combine(Katalog, "instalacja");
+            Tymczasowy = Path.Combine(Katalog, "tmp") + Path.DirectorySeparatorChar;
+            foreach (string d in new[] { Usluga, Path.Combine(Usluga, "pliki"), Instalacja, Tymczasowy }) Directory.CreateDirectory(d);
+            Konfiguracja = Path.Combine(Katalog, "konfiguracja.xml");
+            File.Copy(Path.Combine(Dane, "ca.cer"), Path.Combine(Katalog, "ca.cer"));
+            File.Copy(Path.Combine(Dane, "ca.crl"), Path.Combine(Katalog, "ca.crl"));
+            File.WriteAllText(Konfiguracja, "<konfiguracja><CA plik=\"ca.cer\"/><CRL plik=\"ca.crl\"/></konfiguracja>");
+            Metryka = Path.Combine(Usluga, "metryka.xml");
+        }
+
+        public static X509Certificate2 Certyfikat()
+        {
+            return new X509Certificate2(Path.Combine(Dane, "podpis.p12"), "test", X509KeyStorageFlags.Exportable);
+        }
+
+        /// <summary>Writes the manifest of the given components (name, content, packed) signed
+        /// by the test certificate, and the component files into usluga/pliki.</summary>
+        public void ZapiszMetryke(params Tuple<string, byte[], bool>[] komponenty)
+        {
+            string xml = "<PUB_METRYKA>";
+            foreach (var k in komponenty)
+            {
+                string nazwa = k.Item1, plik = Path.Combine(Usluga, "pliki", nazwa);
+                File.WriteAllBytes(plik, k.Item2);
+                string skrot = eCryptCMS.SHA1AsB64String(k.Item2), dodatki = "";
+                if (k.Item3)
+                {
+                    nazwa += ".zip";
+                    plik += ".zip";
+                    using (var zip = ICSharpCode.SharpZipLib.Zip.ZipFile.Create(plik))
+                    {
+                        zip.BeginUpdate();
+                        zip.Add(Path.Combine(Usluga, "pliki", k.Item1), k.Item1);
+                        zip.CommitUpdate();
+                    }
+                    dodatki = "<spakowany/><skrot_komponentu_po_spakowaniu>" + eCryptCMS.SHA1FileAsB64String(plik) + "</skrot_komponentu_po_spakowaniu>";
+                }
+                xml += "<komponent><nazwa_komponentu>" + k.Item1 + "</nazwa_komponentu><adres_url_komponentu>pliki/" + nazwa
+                    + "</adres_url_komponentu><rozmiar_komponentu>" + new FileInfo(plik).Length + "</rozmiar_komponentu><skrot_komponentu>"
+                    + skrot + "</skrot_komponentu><nazwa_pliku>" + nazwa + "</nazwa_pliku><typ_komponentu>B</typ_komponentu>" + dodatki + "</komponent>";
+            }
+            var xd = new XmlDocument { PreserveWhitespace = true };
+            xd.LoadXml(xml + "</PUB_METRYKA>");
+            new eCryptXML().Sign(ref xd, Certyfikat());
+            xd.Save(Metryka);
+        }
+
+        public NUpdater Updater(int port)
+        {
+            var u = new NUpdater();
+            u.UstawParametryPolaczenia("127.0.0.1:" + port + ";100", 30, false, "", 0, "", "", Konfiguracja);
+            return u;
+        }
+
+        public static int WolnyPort()
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            try { Directory.Delete(Katalog, true); } catch { }
+        }
+    }
+
+    public class UpdaterTests
+    {
+        static Tuple<string, byte[], bool> K(string nazwa, string tresc, bool spakowany = false)
+        {
+            return Tuple.Create(nazwa, System.Text.Encoding.UTF8.GetBytes(tresc), spakowany);
+        }
+
+        [Fact]
+        public void NUpdater_fetches_verified_manifest_and_downloads_changed_components()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                s.ZapiszMetryke(K("a.dll", "nowa wersja a"), K("b.dll", "nowa wersja b", true), K("c.dll", "bez zmian"));
+                File.WriteAllText(Path.Combine(s.Instalacja, "a.dll"), "stara wersja a");
+                File.WriteAllText(Path.Combine(s.Instalacja, "c.dll"), "bez zmian");
+                int port = UpdaterStanowisko.WolnyPort();
+                using (new FENLAZA.Usluga(port, s.Usluga))
+                {
+                    var u = s.Updater(port);
+                    string tymczasowa = Path.Combine(s.Katalog, "metryka_tmp.xml"), blad;
+                    int status; long wielkosc; byte[] metryka;
+                    Assert.True(u.DajMetryke("P", "A1", "1.0", "Linux", Path.Combine(s.Katalog, "metryka.xml"), tymczasowa, out status, out wielkosc, out metryka, out blad), blad);
+                    Assert.Equal(1, status);
+                    Assert.Equal(File.ReadAllBytes(s.Metryka), File.ReadAllBytes(tymczasowa));
+
+                    Assert.True(u.RozpocznijPobieranie(s.Tymczasowy, "B;" + s.Instalacja, tymczasowa, "1", out blad), blad);
+                    while (u.TrwaPobieranie(out blad)) { }
+                    Assert.Equal("", blad);
+                    string nazwa; int postep, postepWszystkich;
+                    u.DajPostep(out nazwa, out postep, out postepWszystkich);
+                    Assert.Equal(100, postepWszystkich);
+                    string[] pliki; int[] statusy; int wynik;
+                    u.DajWynik(out pliki, out statusy, out wynik);
+                    Assert.Equal(0, wynik);
+                    Assert.Equal(new[] { "B;" + s.Tymczasowy + "a.dll", "B;" + s.Tymczasowy + "b.dll" }, pliki);
+                    Assert.Equal(new[] { 0, 0 }, statusy);
+                    Assert.Equal("nowa wersja b", File.ReadAllText(Path.Combine(s.Tymczasowy, "b.dll")));
+                    Assert.False(File.Exists(Path.Combine(s.Tymczasowy, "b.dll.zip")));
+                }
+            }
+        }
+
+        [Fact]
+        public void NUpdater_WeryfikujAutentycznosc_reports_changed_file()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                s.ZapiszMetryke(K("a.dll", "a"), K("b.dll", "b"));
+                File.WriteAllText(Path.Combine(s.Instalacja, "a.dll"), "a");
+                File.WriteAllText(Path.Combine(s.Instalacja, "b.dll"), "zmieniony");
+                var u = s.Updater(1);
+                int status; string blad;
+                Assert.True(u.WeryfikujAutentycznosc(true, s.Instalacja, s.Metryka, out status, out blad), blad);
+                Assert.Equal(5, status);
+                Assert.Equal("Błąd walidacji komponentu(ów):\nb.dll", blad);
+                File.WriteAllText(Path.Combine(s.Instalacja, "b.dll"), "b");
+                Assert.True(u.WeryfikujAutentycznosc(true, s.Instalacja, s.Metryka, out status, out blad), blad);
+                Assert.Equal(0, status);
+            }
+        }
+
+        [Fact]
+        public void NUpdater_Protect_round_trip()
+        {
+            var u = new NUpdater();
+            string zaszyfrowany = u.Protect("haslo proxy");
+            Assert.NotEqual("haslo proxy", zaszyfrowany);
+            Assert.Equal("haslo proxy", u.Unprotect(zaszyfrowany));
+        }
+    }
+}
