@@ -156,6 +156,52 @@ namespace SYVAFEN.Tests
             }
         }
 
+        /// <summary>Runs the call on an STA thread and, once its file window shows, types the
+        /// path into the file-name box and presses the window's accept button.</summary>
+        static int WybierzPlikWOknie(string plik, Func<int> wywolanie)
+        {
+            int wynik = -99;
+            var watek = new Thread(() =>
+            {
+                var t = new System.Windows.Forms.Timer { Interval = 200 };
+                t.Tick += (o, e) =>
+                {
+                    var okno = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault();
+                    if (okno == null) return;
+                    t.Stop();
+                    okno.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle != System.Windows.Forms.ComboBoxStyle.DropDownList).Text = plik;
+                    ((System.Windows.Forms.Button)okno.AcceptButton).PerformClick();
+                };
+                t.Start();
+                wynik = wywolanie();
+                t.Dispose();
+            });
+            watek.SetApartmentState(ApartmentState.STA);
+            watek.Start();
+            Assert.True(watek.Join(60000));
+            return wynik;
+        }
+
+        [Fact]
+        public void NUpdater_DajMetrykeOffline_takes_manifest_picked_in_window_and_copies_from_its_folder()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                s.ZapiszMetryke(K("a.dll", "wersja offline"));
+                string wybrana = Path.Combine(s.Usluga, "pliki", "metryka.xml"), tymczasowa = Path.Combine(s.Katalog, "metryka_tmp.xml"), blad = null;
+                File.Copy(s.Metryka, wybrana);
+                var u = s.Updater(1);
+                long wielkosc; byte[] metryka;
+                Assert.Equal(1, WybierzPlikWOknie(wybrana, () => u.DajMetrykeOffline("P", "A1", "1.0", "Linux", Path.Combine(s.Katalog, "metryka.xml"), tymczasowa, out wielkosc, out metryka, out blad)));
+                Assert.Equal(File.ReadAllBytes(wybrana), File.ReadAllBytes(tymczasowa));
+
+                Assert.True(u.RozpocznijPobieranie(s.Tymczasowy, s.Instalacja, tymczasowa, "1", out blad), blad);
+                while (u.TrwaPobieranie(out blad)) { }
+                Assert.Equal("", blad);
+                Assert.Equal("wersja offline", File.ReadAllText(Path.Combine(s.Tymczasowy, "a.dll")));
+            }
+        }
+
         [Fact]
         public void NUpdater_Protect_round_trip()
         {
@@ -163,6 +209,36 @@ namespace SYVAFEN.Tests
             string zaszyfrowany = u.Protect("haslo proxy");
             Assert.NotEqual("haslo proxy", zaszyfrowany);
             Assert.Equal("haslo proxy", u.Unprotect(zaszyfrowany));
+        }
+    }
+}
+
+namespace SYVAFEN.Tests
+{
+    public class UpdaterLibTests
+    {
+        [Fact]
+        public void kLog_writes_line_only_when_its_file_exists()
+        {
+            string plik = Path.Combine(Path.GetDirectoryName(typeof(eLog.kLog).Assembly.Location), "_NUSUSZWatek.log");
+            File.Delete(plik);
+            eLog.kLog.WriteInfo(eLog.kLog.kTyp.UszczelkaWatek, "Test", "bez pliku");
+            Assert.False(File.Exists(plik));
+            File.WriteAllText(plik, "");
+            try
+            {
+                eLog.kLog.WritePar(eLog.kLog.kTyp.UszczelkaWatek, "Test", "x", "1");
+                Assert.EndsWith(" PARAM Test - x = 1\r\n", File.ReadAllText(plik));
+            }
+            finally { File.Delete(plik); }
+        }
+
+        [Fact]
+        public void eCrypt_error_carries_message_from_its_resource()
+        {
+            X509Certificate2 c;
+            var ex = Assert.Throws<eCryptException>(() => new eCryptXML().VerifySignatureFile(Path.Combine(Path.GetTempPath(), "brak_pliku.xml"), out c));
+            Assert.StartsWith("Wystąpił problem z weryfikacją pliku. Sprawdź czy plik posiada podpis i spróbuj ponownie.: ", ex.Message);
         }
     }
 }
