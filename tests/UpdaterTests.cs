@@ -242,3 +242,34 @@ namespace SYVAFEN.Tests
         }
     }
 }
+
+namespace SYVAFEN.Tests
+{
+    public class PubwebTests
+    {
+        [Fact]
+        public void PUBWEB_CheckTransmision_and_DajPaczke_against_stand_in()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "pubweb_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "P1"), "paczka danych");
+            int port = UpdaterStanowisko.WolnyPort();
+            try
+            {
+                using (new PUBWEB.Usluga(port, folder))
+                {
+                    var pub = new NUSZKlient_COM.PUBWEB_Ref.PUBWEB { Url = "http://127.0.0.1:" + port + "/PUBWEB.asmx" };
+                    byte[] wyjscie = null; uint dlugosc = 0;
+                    pub.CheckTransmision(new byte[] { 1, 2, 3 }, 3, ref wyjscie, ref dlugosc);
+                    Assert.Equal(new byte[] { 1, 2, 3 }, wyjscie);
+                    Assert.Equal(3u, dlugosc);
+                    byte[] paczka = null;
+                    Assert.Equal(0, pub.DajPaczke("P", "A1", "1.0", new byte[] { 0 }, "P1", ref paczka));
+                    Assert.Equal("paczka danych", System.Text.Encoding.UTF8.GetString(paczka));
+                    Assert.Equal(1, pub.DajPaczke("P", "A1", "1.0", new byte[] { 0 }, "P2", ref paczka));
+                }
+            }
+            finally { Directory.Delete(folder, true); }
+        }
+    }
+}
