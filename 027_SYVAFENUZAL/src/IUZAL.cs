@@ -3,8 +3,6 @@ using SYVAFEN.KSIZUS.CRL.Definicje;
 using SYVAFEN.KSIZUS.Definicje;
 using SYVAFEN.KSIZUS.Narzedzia;
 using SYVAFEN.KSIZUS.TSL.Definicje;
-using SYVAFEN.KSIZUS.TSL.Narzedzia.Proces;
-using SYVAFEN.KSIZUS.CERT.Definicje;
 
 namespace SYVAFEN.UZAL
 {

@@ -176,57 +176,6 @@ namespace SYVAFEN.UZAL
         Boolean UZAL_DajTypMetodyPodpisu(out Int32 TypMetodyPodpisu, String NazwaMetody);
     }
 
-    /// <summary>
-    /// This interface has no InterfaceType attribute, so it gets the COM default, which is dual.
-    /// </summary>
-    [GuidAttribute("74911C18-3991-424F-ACBD-F4DCB21BB643")]
-    public interface IUZALCOMTSLInfo
-    {
-        String Kraj { get; }
-        String Wystawca { get; }
-        String Typ { get; }
-        String Wersja { get; }
-        String Numer { get; }
-        String DataOpublikowania { get; }
-        String DataWaznosci { get; }
-
-        void Przegladaj();
-    }
-
-    [GuidAttribute("EAC28001-7F62-4B5D-930A-313ED362005F")]
-    public interface IUZALCOMTSL
-    {
-        Boolean UstawParametry(string NazwaPlikuXML);
-        String KatalogRepozytorium { get; }
-
-        IUZALCOMTSLInfo Wczytaj(String krajKod);
-    }
-
-    [GuidAttribute("B408B15F-9B8A-4C6C-A3FD-2D7CF921D6D2")]
-    public interface IUZALCOMCRLInfo
-    {
-        String Wystawca { get; }
-        String Wersja { get; }
-        String Numer { get; }
-        String DataWydania { get; }
-        String DataWaznosci { get; }
-        String Adres { get; }
-
-        void Przegladaj(IntPtr uchwytOknaRodzica);
-
-        void Usun(Boolean czyCDP);
-    }
-
-    [GuidAttribute("B14C4D8F-13B3-436B-B275-EF52042190F7")]
-    public interface IUZALCOMCRL
-    {
-        Boolean UstawParametry(string NazwaPlikuXML);
-        String KatalogRepozytorium { get; }
-
-        IUZALCOMCRLInfo Wczytaj(String nazwaPliku);
-
-    }
-
     // zwykłe enumeratory
     public enum Magazyn : int
     {

@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
 using Mono.Security.X509;
-using SYVAFEN.BRAVAVEX.CERT.Definicje;
-using SYVAFEN.BRAVAVEX.CERT.X509;
-using SYVAFEN.BRAVAVEX.CRL.Definicje;
-using SYVAFEN.BRAVAVEX.Narzedzia;
-using SYVAFEN.BRAVAVEX.Narzedzia.Proces;
+using SYVAFEN.KSIZUS.CERT.X509;
+using SYVAFEN.KSIZUS.CRL.Definicje;
 using Org.BouncyCastle.X509;
 using Org.BouncyCastle.Asn1;
 
 namespace SYVAFEN.UZAL
 {
-    using Parametry = BRAVAVEX.CRL.Definicje.Parametry;
+    using Parametry = KSIZUS.CRL.Definicje.Parametry;
 
     /// <summary>
     /// Reads revocation-list fields and matches them against locally stored CDP and OCSP records.
@@ -100,7 +97,7 @@ namespace SYVAFEN.UZAL
             // for the exact text "CA", otherwise Root.
             if (!string.IsNullOrEmpty(akiBase64))
             {
-                cert = Certyfikat.Daj(Rozszerzenia.Crl.AuthorityKeyIdentifierFromBase64String(akiBase64), X509FindType.FindBySubjectKeyIdentifier, daneCDP.NazwaMagazynuDocelowego.Equals("CA") ? StoreName.CertificateAuthority : StoreName.Root);
+                cert = KSIZUS.CERT.X509.Certyfikat.Daj(Rozszerzenia.Crl.AuthorityKeyIdentifierFromBase64String(akiBase64), X509FindType.FindBySubjectKeyIdentifier, daneCDP.NazwaMagazynuDocelowego.Equals("CA") ? StoreName.CertificateAuthority : StoreName.Root);
             }
 
             // Falls back to a subject-DN search when the key identifier search finds nothing,
@@ -140,14 +137,14 @@ namespace SYVAFEN.UZAL
         /// Records without an address or a store name are skipped; a null CDP list yields an empty
         /// list.
         /// </summary>
-        internal static List<SYVAFEN.BRAVAVEX.CRL.Lista> PunktyDystrybucji(ListaParametrow listaParametrowLokalnych)
+        internal static List<SYVAFEN.KSIZUS.CRL.Lista> PunktyDystrybucji(ListaParametrow listaParametrowLokalnych)
         {
             return listaParametrowLokalnych.ListaCDP == null ?
-                new List<BRAVAVEX.CRL.Lista>() :
+                new List<KSIZUS.CRL.Lista>() :
                 listaParametrowLokalnych.ListaCDP
                 .Where(cdp => !string.IsNullOrEmpty(cdp.AdresURL) && !string.IsNullOrEmpty(cdp.NazwaMagazynuDocelowego))
                 .Select(cdp =>
-                    new SYVAFEN.BRAVAVEX.CRL.Lista(cdp.AdresURL, cdp.NazwaMagazynuDocelowego)
+                    new SYVAFEN.KSIZUS.CRL.Lista(cdp.AdresURL, cdp.NazwaMagazynuDocelowego)
                     {
                         Certyfikat = OdnajdzCertyfikat(cdp)
                     }).ToList();
@@ -166,7 +163,7 @@ namespace SYVAFEN.UZAL
             {
                 if (!string.IsNullOrEmpty(daneCDP.AKI))
                 {
-                    cert = Certyfikat.Daj(Rozszerzenia.Crl.AuthorityKeyIdentifierFromBase64String(daneCDP.AKI), X509FindType.FindBySubjectKeyIdentifier, daneCDP.NazwaMagazynuDocelowego.Equals("CA")?StoreName.CertificateAuthority:StoreName.Root);
+                    cert = KSIZUS.CERT.X509.Certyfikat.Daj(Rozszerzenia.Crl.AuthorityKeyIdentifierFromBase64String(daneCDP.AKI), X509FindType.FindBySubjectKeyIdentifier, daneCDP.NazwaMagazynuDocelowego.Equals("CA")?StoreName.CertificateAuthority:StoreName.Root);
                 }
 
                 // Searched by subject DN only after the key identifier search has failed or been

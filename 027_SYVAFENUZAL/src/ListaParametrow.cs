@@ -7,14 +7,11 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Reflection;
-using SYVAFEN.BRAVAVEX._185.CERT.Definicje;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms.Design;
 using System.Drawing.Text;
-using SYVAFEN.BRAVAVEX._185.Narzedzia;
-using SYVAFEN.BRAVAVEX._185.GUI;
 using Microsoft.Win32;
 
 namespace SYVAFEN.UZAL

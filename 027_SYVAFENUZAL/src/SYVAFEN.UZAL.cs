@@ -4,15 +4,11 @@ using System.Collections.Generic;
 
 using System.Runtime.Serialization;
 
-using NGCryptSignAuxiliaryItems;
 
 using SYVAFEN.KSIZUS.CERT.X509;
-using SYVAFEN.KSIZUS.CERT.Definicje;
 using SYVAFEN.KSIZUS.GUI;
 using SYVAFEN.KSIZUS.GUI.Delegaty;
-using SYVAFEN.KSIZUS.GUI.Controls;
 
-using SYVAFEN.KSIZUS.ELOG;
 
 using System.ComponentModel;
 
@@ -25,15 +21,12 @@ using SYVAFEN.KSIZUS.Narzedzia;
 using SYVAFEN.KSIZUS.TSL;
 
 using SYVAFEN.KSIZUS.TSL.Definicje;
-using SYVAFEN.KSIZUS.TSL.Narzedzia;
 using System.Security;
 using System.Security.Permissions;
 using System.IO;
 using System.Security.Cryptography.X509Certificates;
-using SYVAFEN.KSIZUS.TSL.Narzedzia.Proces;
 using SYVAFEN.KSIZUS.CRL;
 using SYVAFEN.KSIZUS.CRL.Definicje;
-using SYVAFEN.KSIZUS.CRL.Narzedzia.Proces;
 
 
 namespace SYVAFEN.UZAL
