@@ -996,9 +996,9 @@ namespace SYVAFEN.UZAL
                     X509Store mag = null;
 
                     if (MaszynaLokalna)
-                        mag = new X509Store(NazwaMagazynu, StoreLocation.LocalMachine);
+                        mag = Certyfikat.Magazyn(NazwaMagazynu, StoreLocation.LocalMachine);
                     else
-                        mag = new X509Store(NazwaMagazynu, StoreLocation.CurrentUser);
+                        mag = Certyfikat.Magazyn(NazwaMagazynu, StoreLocation.CurrentUser);
 
                     mag.Open(OpenFlags.ReadOnly);
 
@@ -1138,6 +1138,18 @@ namespace SYVAFEN.UZAL
             }
 
             return certTmp;
+        }
+
+        /// <summary>
+        /// Magazyn o nazwie jak w Windows ("MY", "ROOT", "CA", "AddressBook"), gdzie wielkość liter nie ma znaczenia;
+        /// pod Mono nazwa magazynu jest nazwą folderu, więc nazwy znane StoreName idą przez to wyliczenie.
+        /// </summary>
+        private static X509Store Magazyn(string NazwaMagazynu, StoreLocation Polozenie)
+        {
+            StoreName nazwa;
+            if (String.Equals(NazwaMagazynu, "CA", StringComparison.OrdinalIgnoreCase))
+                return new X509Store(StoreName.CertificateAuthority, Polozenie);
+            return Enum.TryParse(NazwaMagazynu, true, out nazwa) ? new X509Store(nazwa, Polozenie) : new X509Store(NazwaMagazynu, Polozenie);
         }
 
         /// <summary>

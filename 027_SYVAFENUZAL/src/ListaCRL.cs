@@ -93,9 +93,9 @@ namespace SYVAFEN.UZAL
                 adres_ocsp = daneOCSP.AdresOCSP;
             }
 
-            // This lookup reads daneCDP.NazwaMagazynuDocelowego; the store is the CA store only
-            // for the exact text "CA", otherwise Root.
-            if (!string.IsNullOrEmpty(akiBase64))
+            // The store comes from the matched CDP record (the CA store only for the exact text
+            // "CA", otherwise Root); without a record there is no store to search.
+            if (daneCDP != null && !string.IsNullOrEmpty(akiBase64))
             {
                 cert = KSIZUS.CERT.X509.Certyfikat.Daj(Rozszerzenia.Crl.AuthorityKeyIdentifierFromBase64String(akiBase64), X509FindType.FindBySubjectKeyIdentifier, daneCDP.NazwaMagazynuDocelowego.Equals("CA") ? StoreName.CertificateAuthority : StoreName.Root);
             }
@@ -105,7 +105,7 @@ namespace SYVAFEN.UZAL
             if (cert == null)
             {
                 if (daneCDP != null && !string.IsNullOrEmpty(daneCDP.DNWystawcy)) dnWystawcy = daneCDP.DNWystawcy;
-                if (!string.IsNullOrEmpty(dnWystawcy))
+                if (daneCDP != null && !string.IsNullOrEmpty(dnWystawcy))
                     cert = Certyfikat.ZnajdzWMagazynie(dnWystawcy, TypPolaCertyfikatu.TEMAT, daneCDP.NazwaMagazynuDocelowego, false, true);
             }
         }

@@ -550,7 +550,8 @@ namespace SYVAFEN.UZAL
                     throw new Exception("Certyfikat podpisu nie zgadza się z certyfikatem wskazanym we właściwościach XAdES.");
             }
 
-            var zrodlo = (XmlDocument)doc.Clone();
+            var zrodlo = new XmlDocument { PreserveWhitespace = true };
+            zrodlo.Load(new MemoryStream(dane));
             XmlNode p = zrodlo.GetElementsByTagName("Signature", SignedXml.XmlDsigNamespaceUrl)[0];
             p.ParentNode.RemoveChild(p);
             return zrodlo;
@@ -823,7 +824,7 @@ namespace SYVAFEN.UZAL
                     case TypOkna.LISTA_CERTYFIKATOW_EDOWOD:
                     case TypOkna.LISTA_CERTYFIKATOW_EZLA:
                         {
-                            var mag = new X509Store(parametryOkna.TypOkna == TypOkna.LISTA_CERTYFIKATOW_DRAMERO ? "AddressBook" : "MY", StoreLocation.CurrentUser);
+                            var mag = new X509Store(parametryOkna.TypOkna == TypOkna.LISTA_CERTYFIKATOW_DRAMERO ? StoreName.AddressBook : StoreName.My, StoreLocation.CurrentUser);
                             mag.Open(OpenFlags.ReadOnly);
                             var wazne = mag.Certificates.Find(X509FindType.FindByTimeValid, DateTime.Now, false);
                             mag.Close();
