@@ -48,11 +48,11 @@ namespace SYVAFEN.AKTUALIZUJ.PP
 
             AlgorytmProgramu zwrot = new AlgorytmProgramu();
             zwrot.NazwaSystemu = "USZCZELKA";
-            zwrot.FormatPodpis = FormatPodpisu.XAdES;
+            zwrot.FormatPodpis = FormatPodpisu.XADES_B;
             zwrot.ZewnetrzyPodpis = false;
             zwrot.AlgorytmKryptograficznyPodpis = AlgorytmKryptograficzny.RSA;
             zwrot.AlgorytmSkrotuPodpis = AlgorytmSkrotu.SHA256;
-            zwrot.FormatWeryfikacja = FormatPodpisu.XAdES;
+            zwrot.FormatWeryfikacja = FormatPodpisu.XADES_B;
             zwrot.ZewnetrzyWeryfikacja = false;
             zwrot.AlgorytmKryptograficznyWeryfikacja = AlgorytmKryptograficzny.RSA;
             zwrot.AlgorytmSkrotuWeryfikacja = AlgorytmSkrotu.SHA256;
@@ -134,7 +134,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
                     UstawKontekstCzasowyWeryfikacjiCertyfikatu(pubMetryka, wazanyDo, algorytm, uzal);
                 }
 
-                var wynikCer = uzal.UZAL_WeryfikujCertyfikat(wynikWeryfikacji.CertyfikatPodpisu, new PolitykaWalidacjiCertyfikatu(TrybWeryfikacjiCertyfikatu.Rozszerzony, false, false));
+                var wynikCer = uzal.UZAL_WeryfikujCertyfikat(wynikWeryfikacji.CertyfikatPodpisu, new PolitykaWalidacjiCertyfikatu(TrybWeryfikacjiCertyfikatu.W_OPARCIU_O_TSL_I_LANCUCH, false, false));
                 SprawdzWynikCertyfikat(wynikCer);
 
                 // The XML is loaded from the verified buffer rather than read again from disk, so
@@ -173,24 +173,24 @@ Wystąpił błąd:
 
             log.WriteEntry(EventLogEntryType.Information, "UstawKontekstCzasowyWeryfikacjiCertyfikatu", "początek");
 
-            if (algorytm.FormatWeryfikacja == FormatPodpisu.XAdES || algorytm.FormatWeryfikacja == FormatPodpisu.XAdES_BES || algorytm.FormatWeryfikacja == FormatPodpisu.XAdES_EPES)
+            if (algorytm.FormatWeryfikacja == FormatPodpisu.XADES_B || algorytm.FormatWeryfikacja == FormatPodpisu.XADES_T || algorytm.FormatWeryfikacja == FormatPodpisu.XADES_LT)
             {
                 var xmlSig = new XMLDSigBase();
 
 
-                if (dok.TrybWymianyDanych == TrybObslugi.PlikSystemowy)
+                if (dok.TrybWymianyDanych == TrybObslugi.SCIEZKA)
                 {
                     xmlSig.Load(dok.SciezkaDoPliku);
                 }
-                else if (dok.TrybWymianyDanych == TrybObslugi.StrumienDanych)
+                else if (dok.TrybWymianyDanych == TrybObslugi.STRUMIEN)
                 {
                     xmlSig.Load(dok.StrumienDanych, dok.SciezkaDoPliku);
                 }
-                else if (dok.TrybWymianyDanych == TrybObslugi.BuforDanych)
+                else if (dok.TrybWymianyDanych == TrybObslugi.BUFOR)
                 {
                     xmlSig.Load(dok.BuforDanych, dok.SciezkaDoPliku);
                 }
-                else if (dok.TrybWymianyDanych == TrybObslugi.DokumentXML)
+                else if (dok.TrybWymianyDanych == TrybObslugi.XMLDOKUMENT)
                 {
                     xmlSig.Load(dok.DokumentXML);
                 }
