@@ -154,14 +154,14 @@ namespace SYVAFEN.NARZEDZIA
                     if (iNazwaProduktu == null)
                     {
                         string sPath = System.Reflection.Assembly.GetCallingAssembly().CodeBase;
-                        sPath = sPath.Replace("file:///","");
+                        sPath = new Uri(sPath).LocalPath;
                         iNazwaProduktu = FileVersionInfo.GetVersionInfo(sPath).ProductName;
                     }
                     if (m_WersjaProduktu == null)
                     {
                         Assembly executingAssembly = Assembly.GetExecutingAssembly();
                         string sPath = executingAssembly.CodeBase;
-                        sPath = Path.GetDirectoryName(sPath).Replace("file:\\","");
+                        sPath = Path.GetDirectoryName(new Uri(sPath).LocalPath);
                         // The version is read from <product>_About.exe next to this assembly, not
                         // from the assembly itself.
                         sPath = Path.Combine(sPath, iNazwaProduktu + "_About.exe");

@@ -57,7 +57,7 @@ namespace SYVAFEN.USTAWIENIA
                     {
                         // Szukamy lokalizacji załadowanego podzespołu.
                         var m = Assembly.GetExecutingAssembly();
-                        var sciezka = m.CodeBase;
+                        var sciezka = new Uri( m.CodeBase ).LocalPath;
                         var sciezkaKatalogu = Path.GetDirectoryName( sciezka );
 
                         if ( sciezkaKatalogu.StartsWith( "file:\\" ) )
