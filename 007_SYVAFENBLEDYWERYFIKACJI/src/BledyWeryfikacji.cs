@@ -35,8 +35,8 @@ namespace SYVAFEN.BLEDYWERYFIKACJI
         /// Both statuses start from these values and change only through the GorszyStatus
         /// comparisons in Dodaj.
         /// </summary>
-        private enStatusKontroli m_StatusKontroli = enStatusKontroli.NiePoprawne;
-        private enStatusWeryfikacji m_StatusWeryfikacji = enStatusWeryfikacji.BladPola;
+        private enStatusKontroli m_StatusKontroli = enStatusKontroli.BezKontroli;
+        private enStatusWeryfikacji m_StatusWeryfikacji = enStatusWeryfikacji.POPRAWNY;
         private List<BladWeryfikacji> m_Bledy = new List<BladWeryfikacji>();
         private Dictionary<string, BladWeryfikacji> m_Bledy2 = new Dictionary<string, BladWeryfikacji>();
 
@@ -79,7 +79,7 @@ namespace SYVAFEN.BLEDYWERYFIKACJI
         private string Klucz(BladWeryfikacji i_blad)
         {
             // Klasa is formatted as its enum name. For example, block 3, document 10, class
-            // BladPola, code 5, block number 1, field 2, segment 0 gives "3_10_BladPola_5_1_2_0".
+            // ZWYKLY, code 5, block number 1, field 2, segment 0 gives "3_10_ZWYKLY_5_1_2_0".
             var sKlucz = $"{i_blad.IDBloku}_{i_blad.IDDokumentu}_{i_blad.Klasa}_{i_blad.Kod}_{i_blad.NrBloku}_{i_blad.NrPola}_{i_blad.NrSegmentu}";
             return sKlucz;
         }

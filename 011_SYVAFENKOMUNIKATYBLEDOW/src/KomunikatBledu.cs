@@ -54,7 +54,7 @@ namespace SYVAFEN.KOMUNIKATYBLEDOW
             // dictionary is searched.
             if (SymbolAplikacji.Length > 0)
             {
-                rows = m_KomunikatyBledow.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.KomunikatyBledowAplikacji,
+                rows = m_KomunikatyBledow.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.WER_BLEDY_TABLICA_DEDYKOWANA,
                     new string[] { "KODBLEDU", "KOD_APLIKACJI" },
                     new string[] { i_kod.ToString(), SymbolAplikacji });
 
@@ -69,7 +69,7 @@ namespace SYVAFEN.KOMUNIKATYBLEDOW
             }
 
             if (rowsSym == null)
-                rowsSym = m_KomunikatyBledow.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.KomunikatyBledow,
+                rowsSym = m_KomunikatyBledow.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.WER_BLEDY_TABLICA_WZORCOWA,
                     "KODBLEDU", i_kod.ToString());
 
             // Both a null and an empty result mean no entry, and each raises an exception with the

@@ -137,7 +137,7 @@ namespace SYVAFEN.PARWYLICZEN
 		{
 			var dataszukania = okres.ToString("yyyy-MM-dd 00:00:00");
 			var drrows = xSlowniki.PrzeszukajTablice(
-				TABLEINDEX.SLU.enNazwaSlownika.slU_SrPlRodzajParam,
+				TABLEINDEX.SLU.enNazwaSlownika.RodzajParametru,
 				"SRP_NAZWAPARAM",
 				nazwa
 			);
@@ -147,7 +147,7 @@ namespace SYVAFEN.PARWYLICZEN
 			{
 				var ident = drrows[0]["SRP_KODPARAM"].ToString();
 				drrows = xSlowniki.PrzeszukajTablice(
-					TABLEINDEX.SLU.enNazwaSlownika.slU_SrPlParam,
+					TABLEINDEX.SLU.enNazwaSlownika.ParametryWar,
 					new string[]{"SPA_KODPARAM", "SPA_DATA_WAZN_OD", "SPA_DATA_WAZN_DO"},
 					new string[]{ ident, dataszukania, dataszukania },
 					new string[]{ "=", "<=", ">=" }

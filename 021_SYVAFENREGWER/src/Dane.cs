@@ -134,7 +134,7 @@ namespace SYVAFEN.REGWER
             m_log.ZapiszWejscie(iSymbolAplikacji);
 
             // pobranie slownika wystąpień
-            DataTable l_tabelaSlownika = m_ListaIndeksow.TabeleSlownikow.PobierzSlownik(SLU.enNazwaSlownika.SLU_REGULA_WYST_SKR);
+            DataTable l_tabelaSlownika = m_ListaIndeksow.TabeleSlownikow.PobierzSlownik(SLU.enNazwaSlownika.WER_STEROWANIE_TABLICA_WZORCOWA);
             // This is the same table object, not a copy, so the deletes and TYP_PLATNIKA edits
             // below change the shared dictionary until RejectChanges in the finally block undoes
             // them.
@@ -154,7 +154,7 @@ namespace SYVAFEN.REGWER
             if (iSymbolAplikacji.Length > 0)
             {
                 // pobranie z tablicy alias wystąpień wystąpień dedykowanych
-                DataRow[] l_rowsAlias = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.SLU_REGULA_WYST_ALIAS_SKR, "KOD_APLIKACJI", iSymbolAplikacji);
+                DataRow[] l_rowsAlias = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.WER_STEROWANIE_TABLICA_DEDYKOWANA, "KOD_APLIKACJI", iSymbolAplikacji);
 
 
                 // Without alias rows for this application no copy is made, and the returned table
@@ -175,7 +175,7 @@ namespace SYVAFEN.REGWER
                         {
                             DataRow[] l_rowsWystapienie = null;
 
-                            l_rowsWystapienie = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.SLU_REGULA_WYST_SKR,
+                            l_rowsWystapienie = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.WER_STEROWANIE_TABLICA_WZORCOWA,
                                                                         new string[] { "DOKUMENT", "REGULA", "WYSTAPIENIE" },
                                                                         new string[] { l_rowAlias["DOKUMENT"].ToString(), l_rowAlias["REGULA"].ToString(), l_rowAlias["WYSTAPIENIE"].ToString() }
                                                                         );
@@ -212,7 +212,7 @@ namespace SYVAFEN.REGWER
                                 {
                                     // With duplicate base rows the alias row is neither merged nor
                                     // added; only a log entry is written.
-                                    m_log.Zapisz(enTypZdarzenia.UZYCIE, "Znaleziono więcej niż jeden wpis w słowniku wzorcowym: " + l_rowAlias["DOKUMENT"].ToString() + ":" + l_rowAlias["REGULA"].ToString() + ":" + l_rowAlias["WYSTAPIENIE"].ToString());
+                                    m_log.Zapisz(enTypZdarzenia.Warrning, "Znaleziono więcej niż jeden wpis w słowniku wzorcowym: " + l_rowAlias["DOKUMENT"].ToString() + ":" + l_rowAlias["REGULA"].ToString() + ":" + l_rowAlias["WYSTAPIENIE"].ToString());
                                 }
 
                             }
@@ -228,7 +228,7 @@ namespace SYVAFEN.REGWER
                         // Example: for application "ABC" the name is the alias dictionary name
                         // followed by "_ABC". ListaWystapienDedykowanych stores it per application
                         // symbol and searches the table by it.
-                        l_tabelaSlownikaReturn.TableName = SLU.NazwaSlownika(SLU.enNazwaSlownika.SLU_REGULA_WYST_ALIAS_SKR) + "_" + iSymbolAplikacji;
+                        l_tabelaSlownikaReturn.TableName = SLU.NazwaSlownika(SLU.enNazwaSlownika.WER_STEROWANIE_TABLICA_DEDYKOWANA) + "_" + iSymbolAplikacji;
                         foreach (DataRow l_row in l_tabelaSlownika.Rows)
                         {
                             // Deleted rows cannot be read through ItemArray, so they are skipped.
@@ -271,7 +271,7 @@ namespace SYVAFEN.REGWER
             if (m_ListaIndeksow.CzySaNoweSlowniki)
                 m_TabeleDedykowane = new Dictionary<string, string>();
 
-            m_Liczniki.Start(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
 
             try
             {
@@ -284,7 +284,7 @@ namespace SYVAFEN.REGWER
                 {
                     m_GranicznaWielkoscPlatnika = 50;
 
-                    DataRow[] l_rowWar = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.SLU_WAR, "WAR_KOD_NAZWA", "TablicaWielkoscPlatnika");
+                    DataRow[] l_rowWar = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.War, "WAR_KOD_NAZWA", "TablicaWielkoscPlatnika");
                     if (l_rowWar != null && l_rowWar.Length > 0)
                     {
                         object l_odczytanaWartosc = l_rowWar[0]["WAR_KOD_WARTOSC"];
@@ -409,7 +409,7 @@ namespace SYVAFEN.REGWER
                 // The flag is set on every exit path, including exceptions.
                 m_ListaIndeksow.TabeleSlownikow.bSygnalizujZmianeSlownikow = true;
 
-                m_Liczniki.Stop(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
             }
         }
 
@@ -425,12 +425,12 @@ namespace SYVAFEN.REGWER
             // zalogowanie wejścia
             m_log.ZapiszWejscie(iNazwaFormularza);
 
-            m_Liczniki.Start(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
 
             try
             {
                 // The enum's char value is the TYPREGULY key. Example: WYLICZENIE gives "W".
-                DataRow[] rows = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.SLU_REGULA_WYST_SKR, new string[] { "DOKUMENT", "TYPREGULY", "AKTYWNE" }, new string[] { iNazwaFormularza, ((char)iTypReguly).ToString(), iAktywne });
+                DataRow[] rows = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.WER_STEROWANIE_TABLICA_WZORCOWA, new string[] { "DOKUMENT", "TYPREGULY", "AKTYWNE" }, new string[] { iNazwaFormularza, ((char)iTypReguly).ToString(), iAktywne });
 
                 // zalogowanie wyjścia
                 m_log.ZapiszWyjscie(rows);
@@ -439,7 +439,7 @@ namespace SYVAFEN.REGWER
 
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
             }
         }
 
@@ -448,13 +448,13 @@ namespace SYVAFEN.REGWER
         /// </summary>
         public DataRow[] ListaParametrow(string iNazwaReguly, string iNazwaWystapienia)
         {
-            m_Liczniki.Start(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
 
             // zalogowanie wejścia
             m_log.ZapiszWejscie(iNazwaReguly, iNazwaWystapienia);
             try
             {
-                DataRow[] rows = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.SLU_WYLICZENIE_PARAM_WART_SKR, new string[] { "REGULA", "WYSTAPIENIE" }, new string[] { iNazwaReguly, iNazwaWystapienia });
+                DataRow[] rows = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.WER_REGULY_WYSTAPIENIA_PARAMETRY, new string[] { "REGULA", "WYSTAPIENIE" }, new string[] { iNazwaReguly, iNazwaWystapienia });
                 // An empty array passes this check; only null throws.
                 if (rows == null)
                     throw new System.Exception("Nie znaleziono listy parametrów (" + iNazwaReguly + "," + iNazwaWystapienia + ").");
@@ -465,7 +465,7 @@ namespace SYVAFEN.REGWER
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
             }
         }
 
@@ -477,11 +477,11 @@ namespace SYVAFEN.REGWER
             // zalogowanie wejścia
             m_log.ZapiszWejscie(iNazwaReguly, iNazwaWystapienia);
 
-            m_Liczniki.Start(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
 
             try
             {
-                DataRow[] rows = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.SLU_WYSTAPIENIE_MEJSCE_BLEDU_SKR, new string[] { "REGULA", "WYSTAPIENIE" }, new string[] { iNazwaReguly, iNazwaWystapienia });
+                DataRow[] rows = m_ListaIndeksow.PrzeszukajTablice(SLU.enNazwaSlownika.WER_WYSTAPIENIA_BLEDY_MIEJSCA, new string[] { "REGULA", "WYSTAPIENIE" }, new string[] { iNazwaReguly, iNazwaWystapienia });
                 if (rows == null)
                     m_log.ZapiszIRzucWyjatek("Nie znaleziono listy miejsc błędów dla wystąpienia reguły (" + iNazwaReguly + "," + iNazwaWystapienia + ").");
 
@@ -495,7 +495,7 @@ namespace SYVAFEN.REGWER
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.REGWER__ListaWystapienDedykowanych, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasREGWER_Wyszukaj, true);
             }
         }
         #endregion

@@ -61,6 +61,7 @@ namespace SYVAFEN.TABLEINDEX
             Zakresy = 11083,
             RodzajParametru = 11084,
             PrzedzIdentCechaPlat = 11085,
+            War = 11086,
             OOP = 13901,
         }
 

@@ -194,13 +194,13 @@ namespace SYVAFEN.WYLICZCRC
             if (znacznik.IndexOf("_ID_WEW") > 0) return false;
             //pominięcie znacznika nadającego identyfikatory atrybutów
             if (znacznik.IndexOf("_ID_NAD") > 0) return false;
-            //pominięcie znacznika głównego (DRAMERO)
+            //pominięcie znacznika głównego (ZUS)
             int pozSeparator = znacznik.IndexOf("_");
-            // Only keys whose second segment starts with "DRAMERO" are hashed.
+            // Only keys whose second segment starts with "ZUS" are hashed.
             if (pozSeparator < 0) return false;
             znacznik = znacznik.Substring(pozSeparator, znacznik.Length - pozSeparator);
             if (znacznik.Length < 4) return false;
-            if (znacznik.Substring(1, 3) != "DRAMERO") return false;
+            if (znacznik.Substring(1, 3) != "ZUS") return false;
             return true;
         }
 

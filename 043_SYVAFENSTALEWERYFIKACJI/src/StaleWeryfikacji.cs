@@ -137,8 +137,8 @@ namespace SYVAFEN.STALEWERYFIKACJI
         public static enTypDokumentuA1 DajTypDokumentu(string i_NazwaTablicy)
         {
         // sprawdzamy czy przypadkiem nazwa tablicy nie jest podana z dodatkową notację
-            string TypA1 = i_NazwaTablicy.Replace("DRAMERO","");
-            // Strips every "DRAMERO" and then anything from the first underscore on, e.g. "ZUSDRA_2"
+            string TypA1 = i_NazwaTablicy.Replace("ZUS","");
+            // Strips every "ZUS" and then anything from the first underscore on, e.g. "ZUSDRA_2"
             // becomes "DRA". A name starting with "_" is not split because the index must be above
             // 0.
             if (TypA1.IndexOf("_") > 0)

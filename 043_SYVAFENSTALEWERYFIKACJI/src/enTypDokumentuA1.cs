@@ -2,7 +2,7 @@ namespace SYVAFEN.STALEWERYFIKACJI
 {
     /// <summary>
     /// DajTypDokumentu parses table names into this enum by member name, so a name must match the
-    /// table name after "DRAMERO" and any suffix are removed. Changing a number changes what stored or
+    /// table name after "ZUS" and any suffix are removed. Changing a number changes what stored or
     /// cast values mean.
     /// </summary>
     public enum enTypDokumentuA1 : short
