@@ -88,8 +88,9 @@ namespace SYVAFEN.WYLICZCRC
             }
             //Sumuję sumy CRC dla wszystkich dokumentów
             string znacznikKEDU = "SKROT_KEDU";
-            // "SKROT_KEDU" classifies as a document, so it is visited in the loop below. It must
-            // start at "0" so that adding it to itself adds nothing.
+            // "SKROT_KEDU" classifies as a document, so it is visited in the loop below. Being added
+            // last, it is visited last and adds the total to itself, so the result is twice the
+            // sum of the documents.
             sumyCRC[znacznikKEDU] = "0";
             foreach (string znacznik in sumyCRC.AllKeys)
             {
