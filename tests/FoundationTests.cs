@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Text;
+using SYVAFEN.BLEDYWERYFIKACJI;
 using SYVAFEN.KOMUNIKATYBLEDOW;
+using SYVAFEN.LOGOWANIE;
 using SYVAFEN.PARWYLICZEN;
 using SYVAFEN.REGWER;
 using SYVAFEN.SHEMATYWYLICZ;
@@ -24,6 +26,29 @@ namespace SYVAFEN.Tests
             Assert.StartsWith("System.Data.SQLite, Version=2.0.4.0", Ustawienia.BazaDanychFabryka);
             Assert.Equal(600, Ustawienia.CommandTimeout);
             Assert.False(Ustawienia.WeryfikacjaLokalna);
+        }
+
+        [Fact]
+        public void Log_writes_errors_to_a_file_named_with_the_product_version()
+        {
+            string znacznik = Guid.NewGuid().ToString();
+            new LOG().Zapisz(enTypZdarzenia.Blad, znacznik, 1);
+            // LOG setting empty: the temp folder, <product>/<MODULE>P<pid>T<tid>_<time>_<product>_<version>.log
+            var pliki = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "WRF"), "*P" + System.Diagnostics.Process.GetCurrentProcess().Id + "T*_WRF_1.0.0.0.log");
+            Assert.Contains(pliki, p => File.ReadAllText(p).Contains(znacznik));
+        }
+
+        [Fact]
+        public void Errors_raise_the_verification_and_control_status()
+        {
+            var bledy = new BledyWeryfikacji();
+            Assert.Equal(enStatusWeryfikacji.POPRAWNY, bledy.StatusWeryfikacji);
+            Assert.Equal(enStatusKontroli.BezKontroli, bledy.StatusKontroli);
+            bledy.Dodaj(new BladWeryfikacji(Guid.Empty, 1, -1, 61015104, enStatusWeryfikacji.POWAZNY, 1, 2, 2));
+            bledy.Dodaj(new BladWeryfikacji(Guid.Empty, 1, -1, 61015105, enStatusWeryfikacji.OSTRZEZENIE, 1, 3, 0));
+            Assert.Equal(enStatusWeryfikacji.POWAZNY, bledy.StatusWeryfikacji);
+            Assert.Equal(enStatusKontroli.Wyjasnienie, bledy.StatusKontroli);
+            Assert.Equal(2, bledy.Bledy.Count);
         }
 
         [Fact]
