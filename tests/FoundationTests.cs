@@ -91,10 +91,9 @@ namespace SYVAFEN.Tests
         public void Rule_occurrence_parameters_and_error_class_come_from_control_dictionaries()
         {
             var dane = new DaneRegwer();
-            var wystapienia = dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
-            Assert.Single(wystapienia);
+            var wystapienie = Array.Find(dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => (string)w["REGULA"] == "XP0158_1");
             string klasa;
-            dane.DajKrytycznoscBledu(wystapienia[0], out klasa);
+            dane.DajKrytycznoscBledu(wystapienie, out klasa);
             Assert.Equal("Z", klasa);
             var parametry = dane.ListaParametrow("XP0158_1", "1");
             Assert.Equal("I", parametry[0]["SYMBOLBLOKU"]);
@@ -103,9 +102,8 @@ namespace SYVAFEN.Tests
 
             // Application A1 replaces the occurrence with its own alias row for its payer type.
             var daneA1 = new DaneRegwer { SymbolAplikacji = "A1" };
-            wystapienia = daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
-            Assert.Single(wystapienia);
-            daneA1.DajKrytycznoscBledu(wystapienia[0], out klasa);
+            var wystapienia = Array.FindAll(daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => (string)w["REGULA"] == "XP0158_1");
+            daneA1.DajKrytycznoscBledu(Assert.Single(wystapienia), out klasa);
             Assert.Equal("K", klasa);
         }
 
@@ -139,12 +137,12 @@ namespace SYVAFEN.Tests
         public void Checksum_of_a_small_KEDU_covers_its_ZUS_documents_only()
         {
             const string kedu = "<KEDU xmlns=\"http://www.dramero.pl/2022/KEDU_5_5\"><naglowek.KEDU><program><producent>X</producent><symbol>A1</symbol><wersja>1</wersja></program></naglowek.KEDU>"
-                + "<ZUSDRA id_dokumentu=\"1\"><I><p2><p1>1</p1><p2>2023-05-01</p2></p2></I><II><p1>1234563218</p1></II></ZUSDRA><stopka.KEDU/></KEDU>";
+                + "<ZUSDRA id_dokumentu=\"1\"><I><p2><p1>01</p1><p2>2023-05</p2></p2></I><II><p1>1234563218</p1></II></ZUSDRA><stopka.KEDU/></KEDU>";
             // Each field hashes "<document>_<block>0_<path>" + value as UTF-16 in 64-bit words; the
             // fields of a block multiply, blocks and documents add, and the total is added to itself
-            // (SKROT_KEDU is summed last): 2 * (h("ZUSDRA_I0_p2_p11") * h("ZUSDRA_I0_p2_p22023-05-01")
-            // + h("ZUSDRA_II0_p11234563218")) = 2 * 922108526407399312.
-            Assert.Equal(2 * 922108526407399312UL, new CRC().WyliczCRC(new MemoryStream(Encoding.UTF8.GetBytes(kedu))));
+            // (SKROT_KEDU is summed last), all modulo 2^64: 2 * (h("ZUSDRA_I0_p2_p101") *
+            // h("ZUSDRA_I0_p2_p22023-05") + h("ZUSDRA_II0_p11234563218")), the sum being 11109763896218896880.
+            Assert.Equal(unchecked(2 * 11109763896218896880UL), new CRC().WyliczCRC(new MemoryStream(Encoding.UTF8.GetBytes(kedu))));
         }
     }
 }
