@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF 
 {

@@ -1,4 +1,3 @@
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
 using System.Runtime.InteropServices;
 
 namespace SYVAFEN.KLIENT.WEBWRF

@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {

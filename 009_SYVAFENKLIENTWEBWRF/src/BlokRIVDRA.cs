@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {

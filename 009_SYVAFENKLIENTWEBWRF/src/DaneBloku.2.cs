@@ -1,5 +1,3 @@
-using SYVAFEN.KLIENT.WEBWRF.Interfejsy;
-using SYVAFEN.NARZEDZIA.WRFKL;
 using System;
 using System.Runtime.InteropServices;
 

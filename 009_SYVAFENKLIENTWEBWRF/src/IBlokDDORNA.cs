@@ -2,7 +2,6 @@ namespace SYVAFEN.KLIENT.WEBWRF {
     using System;
 using SYVAFEN.KLIENT.WEBWRF;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
     /// <summary>
     /// Members are exposed to COM in declaration order, so inserting or reordering them breaks

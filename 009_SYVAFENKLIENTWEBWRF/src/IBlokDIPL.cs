@@ -2,7 +2,6 @@ namespace SYVAFEN.KLIENT.WEBWRF {
     using System;
 using SYVAFEN.KLIENT.WEBWRF;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
     /// <summary>
     /// COM-visible block; keep member order and Guid fixed for existing clients.

@@ -1,7 +1,6 @@
 namespace SYVAFEN.KLIENT.WEBWRF {
     using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
     /// <summary>
     /// COM-visible block holding a single code field; it has its own Guid although its members

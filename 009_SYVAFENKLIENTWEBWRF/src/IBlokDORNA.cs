@@ -2,7 +2,6 @@ namespace SYVAFEN.KLIENT.WEBWRF {
     using System;
 using SYVAFEN.KLIENT.WEBWRF;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
     /// <summary>
     /// COM-visible block; the 1_10 and 2_10 suffixes differ from the 1_9 and 1_8 used by the

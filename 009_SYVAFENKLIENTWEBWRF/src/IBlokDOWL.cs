@@ -1,7 +1,6 @@
 namespace SYVAFEN.KLIENT.WEBWRF {
     using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
 using SYVAFEN.KLIENT.WEBWRF;
 
     /// <summary>

@@ -1,4 +1,3 @@
-using SYVAFEN.NARZEDZIA.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF{
     /// <summary>

@@ -1,4 +1,3 @@
-using SYVAFEN.NARZEDZIA.WRFKL;
 
 
 

@@ -2,8 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 
 
-using SYVAFEN.KLIENT.WEBWRF.KOMMON;
-using SYVAFEN.NARZEDZIA.WRFKL.KLASY;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {

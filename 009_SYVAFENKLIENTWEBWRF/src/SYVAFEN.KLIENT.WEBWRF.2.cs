@@ -1,8 +1,6 @@
 using System;
 using SYVAFEN.NARZEDZIA;
-using SYVAFEN.NARZEDZIA.KOMUNIKATY;
 using System.Data.SqlClient;
-using SYVAFEN.NARZEDZIA.DODATKOWE;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {

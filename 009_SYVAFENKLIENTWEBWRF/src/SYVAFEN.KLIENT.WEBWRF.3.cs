@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {

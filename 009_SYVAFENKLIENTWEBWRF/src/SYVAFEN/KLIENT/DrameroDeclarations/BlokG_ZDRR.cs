@@ -1,7 +1,5 @@
 namespace SYVAFEN.KLIENT.DrameroDeclarations {
     using System;
-    using SYVAFEN.NARZEDZIA.WRFKL;
-    using SYVAFEN.STALEWERYFIKACJI.WRFKL;
     
     
     /// <summary>

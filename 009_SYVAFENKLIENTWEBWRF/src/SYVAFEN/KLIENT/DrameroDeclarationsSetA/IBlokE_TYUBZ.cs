@@ -1,4 +1,3 @@
-using SYVAFEN.NARZEDZIA.WRFKL;
 using SYVAFEN.KLIENT.WEBWRF;
 
 namespace SYVAFEN.KLIENT.DrameroDeclarationsSetA
