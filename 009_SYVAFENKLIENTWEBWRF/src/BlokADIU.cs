@@ -17,13 +17,13 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// positions run 1 to 7 in declaration order, so a new field must take the next free
         /// position.
         /// </summary>
-        T_PESEL m_P1_Pesel = new T_PESEL(11,1,false,false, "");
-        NipField m_P2_NIP = new NipField(10,2,false,false, "");
-        T_SLOWNIK m_P3_RodzDok = new T_SLOWNIK(1,3,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P4_SeriaNrDok = new T_LANCUCH_LICZBYZNAKI(9,4,false,false, "");
-        T_LANCUCH_NAZWISKO m_P5_Nazwisko = new T_LANCUCH_NAZWISKO(31,5,false,false, "");
-        T_LANCUCH_IMIE m_P6_ImiePierw = new T_LANCUCH_IMIE(22,6,false,false, "");
-        T_DATA_DDMMRRRR m_P7_DataUrodz = new T_DATA_DDMMRRRR(8,7,false,false, "");
+        T_PESEL m_P1_Pesel = new T_PESEL(11,1,0,0, "");
+        NipField m_P2_NIP = new NipField(10,2,0,0, "");
+        T_SLOWNIK m_P3_RodzDok = new T_SLOWNIK(1,3,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P4_SeriaNrDok = new T_LANCUCH_LICZBYZNAKI(9,4,0,0, "");
+        T_LANCUCH_NAZWISKO m_P5_Nazwisko = new T_LANCUCH_NAZWISKO(31,5,0,0, "");
+        T_LANCUCH_IMIE m_P6_ImiePierw = new T_LANCUCH_IMIE(22,6,0,0, "");
+        T_DATA_DDMMRRRR m_P7_DataUrodz = new T_DATA_DDMMRRRR(8,7,0,0, "");
         
         /// <summary>
         /// The symbol passed in is stored as given, and the block type is fixed here so callers

@@ -16,20 +16,20 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// This block has ten fields, one more than the correspondence block for the applicant,
         /// because of the extra telephone field at position six.
         /// </summary>
-        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,false,false, "");
-        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,false,false, "");
-        T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30,3,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,4,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,5,false,false, "");
+        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,0,0, "");
+        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,0,0, "");
+        T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30,3,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,4,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,5,0,0, "");
         /// <summary>
         /// Inserting this field at position six pushes the post office box and the contact fields
         /// one place later than in the applicant's block.
         /// </summary>
-        T_NR_TELEFONU m_P6_TelDoTeletr = new T_NR_TELEFONU(12,6,false,false, "");
-        T_LANCUCH_LICZBYZNAKISEPARATORY m_P7_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5,7,false,false, "");
-        T_NR_TELEFONU m_P8_Telefon = new T_NR_TELEFONU(12,8,false,false, "");
-        T_NR_TELEFONU m_P9_Faks = new T_NR_TELEFONU(12,9,false,false, "");
-        T_EMAIL m_P10_AdrPocztyEl = new T_EMAIL(30,10,false,false, "");
+        T_NR_TELEFONU m_P6_TelDoTeletr = new T_NR_TELEFONU(12,6,0,0, "");
+        T_LANCUCH_LICZBYZNAKISEPARATORY m_P7_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5,7,0,0, "");
+        T_NR_TELEFONU m_P8_Telefon = new T_NR_TELEFONU(12,8,0,0, "");
+        T_NR_TELEFONU m_P9_Faks = new T_NR_TELEFONU(12,9,0,0, "");
+        T_EMAIL m_P10_AdrPocztyEl = new T_EMAIL(30,10,0,0, "");
 		
         /// <summary>
         /// The symbol and block type are set after the base constructor runs, so the base cannot

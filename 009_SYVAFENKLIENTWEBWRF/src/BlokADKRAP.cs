@@ -16,14 +16,14 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// This layout carries a commune field at position three, so the street and house numbers
         /// sit one position later than in the correspondence blocks.
         /// </summary>
-        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,false,false, "");
-        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,false,false, "");
-        T_LANCUCH_NAZWA m_P3_Gmina = new T_LANCUCH_NAZWA(26,3,false,false, "");
-        T_LANCUCH_NAZWA m_P4_Ulica = new T_LANCUCH_NAZWA(30,4,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P5_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,5,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P6_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,6,false,false, "");
-        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,false,false, "");
-        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,false,false, "");
+        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,0,0, "");
+        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,0,0, "");
+        T_LANCUCH_NAZWA m_P3_Gmina = new T_LANCUCH_NAZWA(26,3,0,0, "");
+        T_LANCUCH_NAZWA m_P4_Ulica = new T_LANCUCH_NAZWA(30,4,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P5_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,5,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P6_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,6,0,0, "");
+        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,0,0, "");
+        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,0,0, "");
 		
         /// <summary>
         /// The constructor passes false to the base, matching the other address blocks without

@@ -16,21 +16,21 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// The single-character dictionary code takes position one, so every address field here
         /// sits one position later than in the shared address layout.
         /// </summary>
-        T_SLOWNIK m_P1_KodRodzZgl2 = new T_SLOWNIK(1,1,false,false, "");
-        PostalCodeNumber m_P2_KodPocztowy = new PostalCodeNumber(5,2,false,false, "");
-        T_LANCUCH_NAZWA m_P3_Miejscowosc = new T_LANCUCH_NAZWA(26,3,false,false, "");
-        T_LANCUCH_NAZWA m_P4_Gmina = new T_LANCUCH_NAZWA(26,4,false,false, "");
-        T_LANCUCH_NAZWA m_P5_Ulica = new T_LANCUCH_NAZWA(30,5,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P6_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,6,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P7_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,7,false,false, "");
-        T_NR_TELEFONU m_P8_Telefon = new T_NR_TELEFONU(12,8,false,false, "");
-        T_NR_TELEFONU m_P9_Faks = new T_NR_TELEFONU(12,9,false,false, "");
+        T_SLOWNIK m_P1_KodRodzZgl2 = new T_SLOWNIK(1,1,0,0, "");
+        PostalCodeNumber m_P2_KodPocztowy = new PostalCodeNumber(5,2,0,0, "");
+        T_LANCUCH_NAZWA m_P3_Miejscowosc = new T_LANCUCH_NAZWA(26,3,0,0, "");
+        T_LANCUCH_NAZWA m_P4_Gmina = new T_LANCUCH_NAZWA(26,4,0,0, "");
+        T_LANCUCH_NAZWA m_P5_Ulica = new T_LANCUCH_NAZWA(30,5,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P6_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,6,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P7_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,7,0,0, "");
+        T_NR_TELEFONU m_P8_Telefon = new T_NR_TELEFONU(12,8,0,0, "");
+        T_NR_TELEFONU m_P9_Faks = new T_NR_TELEFONU(12,9,0,0, "");
         /// <summary>
         /// The two status fields use positions 101 and 102, kept apart from the numbered form
         /// fields, and are one character long each.
         /// </summary>
-        UnverifiedTextField m_PStatusWr = new UnverifiedTextField(1,101,false,false, "");
-        UnverifiedTextField m_PStatusPt = new UnverifiedTextField(1,102,false,false, "");
+        UnverifiedTextField m_PStatusWr = new UnverifiedTextField(1,101,0,0, "");
+        UnverifiedTextField m_PStatusPt = new UnverifiedTextField(1,102,0,0, "");
 
         /// <summary>
         /// This block passes true to the base constructor, as does the only other block that

@@ -16,19 +16,19 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// This layout matches the applicant's correspondence block: no commune, and a
         /// five-character post office box at position six.
         /// </summary>
-        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,false,false, "");
-        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,false,false, "");
-        T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30,3,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,4,false,false, "");
-        T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,5,false,false, "");
+        PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5,1,0,0, "");
+        T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26,2,0,0, "");
+        T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30,3,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7,4,0,0, "");
+        T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7,5,0,0, "");
         /// <summary>
         /// The post office box uses a type that allows separators as well as letters and digits,
         /// unlike the house and flat number fields.
         /// </summary>
-        T_LANCUCH_LICZBYZNAKISEPARATORY m_P6_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5,6,false,false, "");
-        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,false,false, "");
-        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,false,false, "");
-        T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30,9,false,false, "");
+        T_LANCUCH_LICZBYZNAKISEPARATORY m_P6_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5,6,0,0, "");
+        T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12,7,0,0, "");
+        T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12,8,0,0, "");
+        T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30,9,0,0, "");
 
         /// <summary>
         /// The constructor passes false to the base and fixes the block type, so the symbol alone

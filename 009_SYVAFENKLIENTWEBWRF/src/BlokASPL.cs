@@ -15,11 +15,11 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// <summary>
         /// Field 1 is a five-character postal code, exposed as a number rather than text.
         /// </summary>
-        private PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5, 1, 0, 0);
+        private PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5, 1, 0, 0, "");
         /// Kod pocztowy zapisany w postaci "xxxxx"
         public IPole_Liczba PostalCode { get { return m_P1_KodPocztowy; } }
 
-        private T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26, 2, 0, 0);
+        private T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26, 2, 0, 0, "");
         /// Miejscowość
         public IPole_Tekst P2_Miejscowosc { get { return m_P2_Miejscowosc; } }
 
@@ -27,34 +27,34 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// Gmina takes field number 3, so the street and every later field are numbered one higher
         /// than in BlokASKPA.
         /// </summary>
-        private T_LANCUCH_NAZWA m_P3_Gmina = new T_LANCUCH_NAZWA(26, 3, 0, 0);
+        private T_LANCUCH_NAZWA m_P3_Gmina = new T_LANCUCH_NAZWA(26, 3, 0, 0, "");
         /// Gmina
         public IPole_Tekst P3_Gmina { get { return m_P3_Gmina; } }
 
-        private T_LANCUCH_NAZWA m_P4_Ulica = new T_LANCUCH_NAZWA(30, 4, 0, 0);
+        private T_LANCUCH_NAZWA m_P4_Ulica = new T_LANCUCH_NAZWA(30, 4, 0, 0, "");
         /// Ulica
         public IPole_Tekst P4_Ulica { get { return m_P4_Ulica; } }
 
-        private T_LANCUCH_LICZBYZNAKI m_P5_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7, 5, 0, 0);
+        private T_LANCUCH_LICZBYZNAKI m_P5_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7, 5, 0, 0, "");
         /// Numer domu
         public IPole_Tekst P5_NumerDomu { get { return m_P5_NumerDomu; } }
 
-        private T_LANCUCH_LICZBYZNAKI m_P6_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7, 6, 0, 0);
+        private T_LANCUCH_LICZBYZNAKI m_P6_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7, 6, 0, 0, "");
         /// Numer lokalu
         public IPole_Tekst P6_NumerLokalu { get { return m_P6_NumerLokalu; } }
 
-        private T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12, 7, 0, 0);
+        private T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12, 7, 0, 0, "");
         /// Numer telefonu
         public IPole_Tekst P7_Telefon { get { return m_P7_Telefon; } }
 
-        private T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12, 8, 0, 0);
+        private T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12, 8, 0, 0, "");
         /// Numer faksu
         public IPole_Tekst P8_Faks { get { return m_P8_Faks; } }
 
         /// <summary>
         /// E-mail is the last field, number 9, with a 30-character limit.
         /// </summary>
-        private T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30, 9, 0, 0);
+        private T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30, 9, 0, 0, "");
         /// Adres poczty elektronicznej
         public IPole_Tekst Email { get { return m_P9_AdrPocztyEl; } }
 

@@ -15,42 +15,42 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// <summary>
         /// Field 1 is a five-character postal code. Fields run from 1 to 9, ending with e-mail.
         /// </summary>
-        private PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5, 1, 0, 0);
+        private PostalCodeNumber m_P1_KodPocztowy = new PostalCodeNumber(5, 1, 0, 0, "");
         /// Kod pocztowy zapisany w postaci "xxxxx"
         public IPole_Liczba PostalCode { get { return m_P1_KodPocztowy; } }
 
-        private T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26, 2, 0, 0);
+        private T_LANCUCH_NAZWA m_P2_Miejscowosc = new T_LANCUCH_NAZWA(26, 2, 0, 0, "");
         /// Miejscowość
         public IPole_Tekst P2_Miejscowosc { get { return m_P2_Miejscowosc; } }
 
-        private T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30, 3, 0, 0);
+        private T_LANCUCH_NAZWA m_P3_Ulica = new T_LANCUCH_NAZWA(30, 3, 0, 0, "");
         /// Ulica
         public IPole_Tekst P3_Ulica { get { return m_P3_Ulica; } }
 
-        private T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7, 4, 0, 0);
+        private T_LANCUCH_LICZBYZNAKI m_P4_NumerDomu = new T_LANCUCH_LICZBYZNAKI(7, 4, 0, 0, "");
         /// Numer domu
         public IPole_Tekst P4_NumerDomu { get { return m_P4_NumerDomu; } }
 
-        private T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7, 5, 0, 0);
+        private T_LANCUCH_LICZBYZNAKI m_P5_NumerLokalu = new T_LANCUCH_LICZBYZNAKI(7, 5, 0, 0, "");
         /// Numer lokalu
         public IPole_Tekst P5_NumerLokalu { get { return m_P5_NumerLokalu; } }
 
         /// <summary>
         /// Postal box is field 6, five characters long, and allows separators.
         /// </summary>
-        private T_LANCUCH_LICZBYZNAKISEPARATORY m_P6_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5, 6, 0, 0);
+        private T_LANCUCH_LICZBYZNAKISEPARATORY m_P6_SkrPocztowa = new T_LANCUCH_LICZBYZNAKISEPARATORY(5, 6, 0, 0, "");
         /// Skrzynka pocztowa UP
         public IPole_Tekst PostalAbbreviation { get { return m_P6_SkrPocztowa; } }
 
-        private T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12, 7, 0, 0);
+        private T_NR_TELEFONU m_P7_Telefon = new T_NR_TELEFONU(12, 7, 0, 0, "");
         /// Numer telefonu
         public IPole_Tekst P7_Telefon { get { return m_P7_Telefon; } }
 
-        private T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12, 8, 0, 0);
+        private T_NR_TELEFONU m_P8_Faks = new T_NR_TELEFONU(12, 8, 0, 0, "");
         /// Numer faksu
         public IPole_Tekst P8_Faks { get { return m_P8_Faks; } }
 
-        private T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30, 9, 0, 0);
+        private T_EMAIL m_P9_AdrPocztyEl = new T_EMAIL(30, 9, 0, 0, "");
         /// Adres poczty elektronicznej
         public IPole_Tekst Email { get { return m_P9_AdrPocztyEl; } }
 

@@ -5,28 +5,6 @@ using SYVAFEN.KLIENT.WEBWRF;
 namespace SYVAFEN.KLIENT.WEBWRF
 {
 	#region Bloki
-
-	/// <summary>
-	/// Shared payer identification block. Several members carry English names (TaxId, DocumentType,
-	/// ShortName, Surname) while the others keep the numbered Polish names.
-	/// </summary>
-	[ComVisible(true)]
-	[Guid("AC201206-5732-4A28-9CB8-AAC62A000001")]
-	public interface IBlokADIP
-	{
-		IPole_Tekst TaxId {get;}
-		IPole_Tekst P2_Regon {get;}
-		IPole_Tekst P3_Pesel {get;}
-		IPole_Tekst DocumentType {get;}
-		IPole_Tekst P5_SeriaNrDok {get;}
-		IPole_Tekst ShortName {get;}
-		IPole_Tekst Surname {get;}
-		IPole_Tekst P8_ImiePierw {get;}
-		IPole_DataDDMMRRRR P9_DataUrodz {get;}
-	}
-	#endregion
-
-	#region Bloki
 	[ComVisible(true)]
 	[Guid("AC201206-5732-4A28-9CB8-AAC62A000002")]
 	[ComDefaultInterface(typeof(IBlokADIP))]

@@ -10,12 +10,12 @@ namespace SYVAFEN.KLIENT.WEBWRF.DrameroFormsSet2
 	public class BlokDRR2_F_III : WEBWRF.DaneBloku, IBlokDRR2_F_III
 	{
 		/// <summary>
-		/// These fields use the two-argument form: a width and a position numbered 1 to 3. There
+		/// These fields take a width and a position numbered 1 to 3, with no segment. There
 		/// are no part letters.
 		/// </summary>
-		private WEBWRF.AmountField m_PIII_PRZYCHOD = new WEBWRF.AmountField(10, 1);
-		private WEBWRF.AmountField m_PIII_PODSTAWA = new WEBWRF.AmountField(10, 2);
-		private WEBWRF.AmountField m_PIII_DOCHOD   = new WEBWRF.AmountField(10, 3);
+		private WEBWRF.AmountField m_PIII_PRZYCHOD = new WEBWRF.AmountField(10, 1, 0, 0, "");
+		private WEBWRF.AmountField m_PIII_PODSTAWA = new WEBWRF.AmountField(10, 2, 0, 0, "");
+		private WEBWRF.AmountField m_PIII_DOCHOD   = new WEBWRF.AmountField(10, 3, 0, 0, "");
 
 		/// <summary>
 		/// Konstruktor

@@ -13,12 +13,12 @@ namespace SYVAFEN.KLIENT.WEBWRF.DrameroFormsSet2
 		/// The six amounts come in pairs per taxation method: card, lump sum and general. In each
 		/// pair the revenue has the odd position and the income the next even position.
 		/// </summary>
-		private WEBWRF.AmountField m_PIV_PRZYCHOD_KARTA = new WEBWRF.AmountField(8, 1);
-		private WEBWRF.AmountField m_PIV_DOCHOD_KARTA = new WEBWRF.AmountField(8, 2);
-		private WEBWRF.AmountField m_PIV_PRZYCHOD_RYCZALT = new WEBWRF.AmountField(8, 3);
-		private WEBWRF.AmountField m_PIV_DOCHOD_RYCZALT = new WEBWRF.AmountField(8, 4);
-		private WEBWRF.AmountField m_PIV_PRZYCHOD_OGOLNE = new WEBWRF.AmountField(8, 5);
-		private WEBWRF.AmountField m_PIV_DOCHOD_OGOLNE = new WEBWRF.AmountField(8, 6);
+		private WEBWRF.AmountField m_PIV_PRZYCHOD_KARTA = new WEBWRF.AmountField(8, 1, 0, 0, "");
+		private WEBWRF.AmountField m_PIV_DOCHOD_KARTA = new WEBWRF.AmountField(8, 2, 0, 0, "");
+		private WEBWRF.AmountField m_PIV_PRZYCHOD_RYCZALT = new WEBWRF.AmountField(8, 3, 0, 0, "");
+		private WEBWRF.AmountField m_PIV_DOCHOD_RYCZALT = new WEBWRF.AmountField(8, 4, 0, 0, "");
+		private WEBWRF.AmountField m_PIV_PRZYCHOD_OGOLNE = new WEBWRF.AmountField(8, 5, 0, 0, "");
+		private WEBWRF.AmountField m_PIV_DOCHOD_OGOLNE = new WEBWRF.AmountField(8, 6, 0, 0, "");
 
 		/// <summary>
 		/// Konstruktor

@@ -90,9 +90,9 @@ namespace SYVAFEN.KLIENT.WEBWRF.DrameroFormsSet3
         /// The status fields use a separate numbering that starts at 101 and take no part letter,
         /// so they sit outside the form's parts A to D. Their widths are 1, 1 and 2.
         /// </summary>
-        private WEBWRF.UnverifiedTextField m_P101_StatusWr = new WEBWRF.UnverifiedTextField(1, 101);
-        private WEBWRF.UnverifiedTextField m_P102_StatusPt = new WEBWRF.UnverifiedTextField(1, 102);
-        private WEBWRF.UnverifiedTextField m_P103_NrSciezWyl = new WEBWRF.UnverifiedTextField(2, 103);
+        private WEBWRF.UnverifiedTextField m_P101_StatusWr = new WEBWRF.UnverifiedTextField(1, 101, 0, 0, "");
+        private WEBWRF.UnverifiedTextField m_P102_StatusPt = new WEBWRF.UnverifiedTextField(1, 102, 0, 0, "");
+        private WEBWRF.UnverifiedTextField m_P103_NrSciezWyl = new WEBWRF.UnverifiedTextField(2, 103, 0, 0, "");
 
 		/// <summary>
 		/// Konstruktor

@@ -19,7 +19,7 @@ namespace SYVAFEN.KLIENT.WEBWRF7
 		public IPole_WartLogiczna P2_RaportyNie => m_P2_RaportyNie;
 
 		public BlokE_OPS(string i_symbol)
-			: base(i_bPoprawnosc: false)
+			: base(i_powtarzalny: false)
 		{
 			Symbol = i_symbol;
 			TypBloku = enTypBloku.tbE_OPS;

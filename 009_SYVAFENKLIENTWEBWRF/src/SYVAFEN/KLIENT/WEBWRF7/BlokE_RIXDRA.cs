@@ -23,7 +23,7 @@ namespace SYVAFEN.KLIENT.WEBWRF7
 		public IPole_Kwota Field2AmountToPay => m_P2_KwDoZapP;
 
 		public BlokE_RIXDRA(string i_symbol)
-			: base(i_bPoprawnosc: false)
+			: base(i_powtarzalny: false)
 		{
 			Symbol = i_symbol;
 			TypBloku = enTypBloku.tbE_RIXDRA;

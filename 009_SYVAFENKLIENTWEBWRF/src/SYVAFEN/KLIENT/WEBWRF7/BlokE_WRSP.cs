@@ -32,7 +32,7 @@ namespace SYVAFEN.KLIENT.WEBWRF7
 		public IPole_Liczba P5_StronaIni => m_P5_StronaIni;
 
 		public BlokE_WRSP(string i_symbol)
-			: base(i_bPoprawnosc: false)
+			: base(i_powtarzalny: false)
 		{
 			Symbol = i_symbol;
 			// The enum value spelling differs from the class name; it is kept as declared.

@@ -23,7 +23,7 @@ namespace SYVAFEN.KLIENT.WEBWRF7
 		public IPole_DataMMRRRR PI_OKRESRAPORTU => m_PI_OKRESRAPORTU;
 
 		public BlokRPA_E_I(string i_symbol)
-			: base(i_bPoprawnosc: false)
+			: base(i_powtarzalny: false)
 		{
 			Symbol = i_symbol;
 			TypBloku = enTypBloku.tbRPA_E_I;

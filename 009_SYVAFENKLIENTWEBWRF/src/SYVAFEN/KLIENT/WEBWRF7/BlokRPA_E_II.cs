@@ -54,7 +54,7 @@ namespace SYVAFEN.KLIENT.WEBWRF7
 		public IPole_DataDDMMRRRR PII_DATAURODZENIA => m_PII_DATAURODZENIA;
 
 		public BlokRPA_E_II(string i_symbol)
-			: base(i_bPoprawnosc: false)
+			: base(i_powtarzalny: false)
 		{
 			Symbol = i_symbol;
 			TypBloku = enTypBloku.tbRPA_E_II;

@@ -6,50 +6,6 @@ namespace SYVAFEN.KLIENT.WEBWRF7
 {
 	#region Bloki
 	[ComVisible(true)]
-	[Guid("AC201807-5732-4A28-9CB8-AAC62A000401")]
-	public interface IBlokDRR2_E_I
-	{
-		//Pola bloku
-		IPole_Liczba PI_IDENTYFIKATOR {get;}
-		IPole_DataRRRR PartIYear {get;}
-		IPole_DataDDMMRRRR P3_DataNadania{get;}
-		IPole_Tekst P4_NalepkaR{get;}
-		IPole_Tekst P5_ZnakINrDecPok{get;}
-	}
-
-	[ComVisible(true)]
-	[Guid("AC201807-5732-4A28-9CB8-AAC62A000403")]
-	public interface IBlokDRR2_E_III
-	{
-		IPole_Kwota PIII_PRZYCHOD {get;}
-		IPole_Kwota PIII_PODSTAWA {get;}
-	}
-	#endregion
-
-	#region Dokumenty
-	[ComVisible(true)]
-	[Guid("AC201807-5732-4A28-9CB8-AAC62A000406")]
-	public interface IDrameroDraDocumentTwo
-	{
-		IBlokDRR2_E_I SectionOne {get;}
-		IBlokD_DIPL SectionTwo {get;}
-		IBlokDRR2_E_III SectionThree {get;}
-		IBlokD_OPLS SectionFour {get;}
-	}
-
-	[ComVisible(true)]
-	[Guid("AC201807-5732-4A28-9CB8-AAC62A000408")]
-	public interface IDrameroRcaDocumentTwo
-	{
-		IBlokDRR2_E_I SectionI {get;}
-		IBlokD_DIPL SectionII {get;}
-		IBlokDRR2_E_III SectionIII {get;}
-		IBlokD_OPLS SectionIV {get;}
-	}
-
-	#endregion
-	#region Bloki
-	[ComVisible(true)]
 	[Guid("AC201807-5732-4A28-9CB8-AAC62A000402")]
 	[ComDefaultInterface(typeof(IBlokDRR2_E_I))]
 	public class BlokDRR2_E_I : DaneBloku, IBlokDRR2_E_I
