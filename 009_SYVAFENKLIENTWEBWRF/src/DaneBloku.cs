@@ -110,9 +110,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
 						System.Reflection.BindingFlags.Public |
 						System.Reflection.BindingFlags.NonPublic))
 			{
-				// Only properties whose type name starts with "IPole_" and whose own name starts
-				// with "P" count as fields.
-				if (infoBlok.PropertyType.Name.StartsWith("IPole_") && infoBlok.Name.StartsWith("P"))
+				// Every property whose type name starts with "IPole_" is a field, whatever its own
+				// name (TaxId, Surname... as well as P1_...).
+				if (infoBlok.PropertyType.Name.StartsWith("IPole_"))
 				{
 					object wlasnoscPola = infoBlok.GetValue(i_blok, null);
 					IPole pole = ((IPole)wlasnoscPola);

@@ -36,10 +36,10 @@ namespace SYVAFEN.KLIENT.WEBWRF
 				{
 					nazwa = nazwa.Substring(0, pos);
 				}
-				// Adds "DRAMERO" to names that lack it, so every result starts with "DRAMERO".
-				if (!nazwa.StartsWith("DRAMERO"))
+				// Adds "ZUS" to names that lack it, so every result starts with "ZUS".
+				if (!nazwa.StartsWith("ZUS"))
 				{
-					nazwa = "DRAMERO" + nazwa;
+					nazwa = "ZUS" + nazwa;
 				}
 				return nazwa;
 			}
@@ -103,13 +103,12 @@ namespace SYVAFEN.KLIENT.WEBWRF
 						System.Reflection.BindingFlags.Public |
 						System.Reflection.BindingFlags.NonPublic))
 			{
-				// Matches only properties whose declared type name starts with "IBlok". The
-				// backing fields are not properties, so each section is found once, through its
-				// public getter.
-				if (infoDok.PropertyType.Name.StartsWith("IBlok"))
+				// Matches every interface-typed property whose value is a block, whether its type
+				// is named IBlok..., ISection... or IWorkforceBlock. The backing fields are not
+				// properties, so each section is found once, through its public getter.
+				object wlasnoscBloku = infoDok.PropertyType.IsInterface ? infoDok.GetValue(i_dokument, null) : null;
+				if (wlasnoscBloku is IBlok)
 				{
-
-					object wlasnoscBloku = infoDok.GetValue(i_dokument, null);
 					IBlok blok = ((IBlok)wlasnoscBloku);
 					// TypDokNad on the section reads this reference, so it throws until collection
 					// has set it.

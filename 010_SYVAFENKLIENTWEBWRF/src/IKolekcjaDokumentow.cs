@@ -15,11 +15,11 @@ namespace SYVAFEN.KLIENT.WEBWRF
     void DodajBlok(IDokument iDok);
     void DodajBlok2(IBlok iBlok);
 
-    void Weryfikuj(IKolekcjaObiektow iBledy);
-    void Wylicz(IKolekcjaObiektow iBledy);
+    void Weryfikuj(IObjectCollection iBledy);
+    void Wylicz(IObjectCollection iBledy);
     bool PobierzDokument(IDokument iDok);
     bool PobierzBlok(IDokument iDok);
-    bool PobierzStatusy(IKolekcjaObiektow iKolekcjaStatusow);
+    bool PobierzStatusy(IObjectCollection iKolekcjaStatusow);
 
     /// <summary>
     /// These flags select which verifications run, matching the ones set before each calculation.
@@ -32,15 +32,15 @@ namespace SYVAFEN.KLIENT.WEBWRF
     Int64 IdPlatnik { get; set; }
 
     // Zastąpiłem Variant interfejsami
-    void Weryfikuj2(IKolekcjaObiektow iBledy, IZasWer2 iZasilanie);
-    void Wylicz2(IKolekcjaObiektow iBledy, IZasWer2 iZasilanie);
+    void Weryfikuj2(IObjectCollection iBledy, IZasWer2 iZasilanie);
+    void Wylicz2(IObjectCollection iBledy, IZasWer2 iZasilanie);
 
     bool potwierdzPESEL { get; set; }
     /// <summary>
     /// The task ID goes in and comes back out, which lets a caller resume an asynchronous run.
     /// </summary>
-    void WeryfikujSyncAsync(IKolekcjaObiektow iBledy, ref string i_IdZadania);
-    void WyliczWeryfikujWszystkoSyncAsync(IKolekcjaObiektow iBledy, IZasWer2 iZasilanie, ref string i_IdZadania);
+    void WeryfikujSyncAsync(IObjectCollection iBledy, ref string i_IdZadania);
+    void WyliczWeryfikujWszystkoSyncAsync(IObjectCollection iBledy, IZasWer2 iZasilanie, ref string i_IdZadania);
 
     bool DomyslneFlagiWeryfikacji { get; set; }
     bool WyliczTylkoDra { get; set; }

@@ -18,11 +18,11 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
     bool WyliczUbezpNaDRA { get; set; }
 
-    IKolekcjaObiektow KolekcjaBledow { get; set; }
+    IObjectCollection KolekcjaBledow { get; set; }
 
     // 2011-11-09 Zmiany działania Wylicz, weryfikacja wynikowego dokumentu, jeżeli nie odpowiada mu dokument wynikowy z wyliczenia.
-    void WyliczWeryfikuj([MarshalAs(UnmanagedType.IDispatch)] Object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie);
-    void WyliczWeryfikuj2(IDokument iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie);
+    void WyliczWeryfikuj([MarshalAs(UnmanagedType.IDispatch)] Object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie);
+    void WyliczWeryfikuj2(IDokument iDok, IObjectCollection iBledy, IZasWer2 iZasilanie);
 
     bool wer_kontekstowa { get; set; }
     bool identyfikacja { get; set; }
@@ -31,11 +31,11 @@ namespace SYVAFEN.KLIENT.WEBWRF
     string ConnectionString { get; set; }
     Int64 IdPlatnik { get; set; }
 
-    bool PobierzStatusy(IKolekcjaObiektow iKolekcjaStatusow);
+    bool PobierzStatusy(IObjectCollection iKolekcjaStatusow);
     /// <summary>
     /// The task ID goes in and out. Flags set by the caller are overridden for this call.
     /// </summary>
-    void WyliczWeryfikujSyncAsync([MarshalAs(UnmanagedType.IDispatch)] Object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie, ref string i_IdZadania);
+    void WyliczWeryfikujSyncAsync([MarshalAs(UnmanagedType.IDispatch)] Object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie, ref string i_IdZadania);
   
     /// <summary>
     /// Setting it to false keeps the caller's flags for the next WyliczWeryfikuj2 only, because

@@ -56,7 +56,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
         public void WerDok(
             [MarshalAs(UnmanagedType.IDispatch)]
-            object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie)
+            object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie)
         {
             m_log.trace("WerDok({0},{1},{2})", iDok, iBledy, iZasilanie);
 
@@ -68,7 +68,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             m_log.trace("WerDok koniec");
         }
 
-        public void WerDok2(IDokument iDok, IKolekcjaObiektow iBledy,IZasWer2 iZasilanie)
+        public void WerDok2(IDokument iDok, IObjectCollection iBledy,IZasWer2 iZasilanie)
         {
             try
             {
@@ -86,9 +86,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
                     wer_dokumentu = true;
                     wer_kontekstowa = false;
                     bWeryfikujWszystko = false;
-                    m_log.trace("ID_PL_DRAMERO {0}", iDok.Id_PL_DRAMERO);
+                    m_log.trace("ID_PL_DRAMERO {0}", iDok.PayerDrameroId);
                     m_log.trace("ID_PL_DRAMERO_STATUS {0}", iDok.Id_PL_DRAMERO_Status);
-                    m_log.trace("ID_UB_DRAMERO {0}", iDok.Id_UB_DRAMERO);
+                    m_log.trace("ID_UB_DRAMERO {0}", iDok.InsuredDrameroId);
                     m_log.trace("ID_UB_DRAMERO_STATUS {0}", iDok.Id_UB_DRAMERO_Status);
                     PrzepiszParametrySterujaceWRF(iZasilanie);
                     m_KlientWebwrf.DopiszDokument(iDok, iDok.WeryfikujWielokrotny);
@@ -202,10 +202,10 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
             // Only these four settlement types get contribution rate and ZPCH status parameters;
             // every other type passes through untouched.
-            if (   (iDok.Typ == enTypDokumentu.DokZUSDRA_G)
-                || (iDok.Typ == enTypDokumentu.DokZUSRCA_G)
-                || (iDok.Typ == enTypDokumentu.DokZUSRSA_D)
-                || (iDok.Typ == enTypDokumentu.DokZUSRZA_D)
+            if (   (iDok.Typ == enTypDokumentu.tdZUSDRA_G)
+                || (iDok.Typ == enTypDokumentu.tdZUSRCA_G)
+                || (iDok.Typ == enTypDokumentu.tdZUSRSA_D)
+                || (iDok.Typ == enTypDokumentu.tdZUSRZA_D)
                 )
             {
                 m_log.trace("Pobieramy parametry dla rozliczeniowych ...");
@@ -214,9 +214,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
                 string okresKEDU=null;
                 switch (iDok.Typ)
                 {
-                    case enTypDokumentu.DokZUSDRA_G:
+                    case enTypDokumentu.tdZUSDRA_G:
                         {
-                            SYVAFEN.KLIENT.WEBWRF12.DokZUSDRA_G dok = (SYVAFEN.KLIENT.WEBWRF12.DokZUSDRA_G)iDok;
+                            SYVAFEN.KLIENT.DrameroDeclarations.DokZUSDRA_G dok = (SYVAFEN.KLIENT.DrameroDeclarations.DokZUSDRA_G)iDok;
                             rodzajIdentyfikatora = dok.I_D_DADRA.P2_1IdDeklS.XML;
                             // With an empty period field okresKEDU stays null and the whole
                             // parameter block below is skipped, so no rate is requested.
@@ -227,9 +227,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             }
                             break;
                         }
-                    case enTypDokumentu.DokZUSRCA_G:
+                    case enTypDokumentu.tdZUSRCA_G:
                         {
-                            SYVAFEN.KLIENT.WEBWRF12.DokZUSRCA_G dok = (SYVAFEN.KLIENT.WEBWRF12.DokZUSRCA_G)iDok;
+                            SYVAFEN.KLIENT.DrameroDeclarations.DokZUSRCA_G dok = (SYVAFEN.KLIENT.DrameroDeclarations.DokZUSRCA_G)iDok;
                             rodzajIdentyfikatora = dok.I_D_DORCA.P1_1IdRapS.XML;
                             if (!dok.I_D_DORCA.P1_2OkrRozl.Pole.Pusty)
                             {
@@ -238,9 +238,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             }
                             break;
                         }
-                    case enTypDokumentu.DokZUSRSA_D:
+                    case enTypDokumentu.tdZUSRSA_D:
                         {
-                            DokZUSRSA_D dok = (DokZUSRSA_D)iDok;
+                            DrameroFormRsa dok = (DrameroFormRsa)iDok;
                             rodzajIdentyfikatora = dok.I_D_DORSA.P1_1IdRapS.XML;
                             if (!dok.I_D_DORSA.P1_2OkrRozl.Pole.Pusty)
                             {
@@ -249,9 +249,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             }
                             break;
                         }
-                    case enTypDokumentu.DokZUSRZA_D:
+                    case enTypDokumentu.tdZUSRZA_D:
                         {
-                            DokZUSRZA_D dok = (DokZUSRZA_D)iDok;
+                            DrameroFormRza dok = (DrameroFormRza)iDok;
                             rodzajIdentyfikatora = dok.I_D_DORZA.P1_1IdRapS.XML;
                             if (!dok.I_D_DORZA.P1_2OkrRozl.Pole.Pusty)
                             {
@@ -279,7 +279,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             throw new System.Exception("Wystąpił błąd podczas wywołania IZasWer.StopaWyp: " + ex2.Message);
                         }
                         m_log.trace("StopaWyp: {0}", StopaWyp);
-                        UInt64 Id_PL_DRAMERO = iDok.Id_PL_DRAMERO;
+                        UInt64 Id_PL_DRAMERO = iDok.PayerDrameroId;
                         string zakresNumeruDeklaracji;
                         try
                         {
@@ -328,13 +328,13 @@ namespace SYVAFEN.KLIENT.WEBWRF
         {
             m_log.trace("PobierziDopiszRaporty({0})",iDok, iZasilanie);
 
-            if (iDok.Typ == enTypDokumentu.DokZUSDRA_G)
+            if (iDok.Typ == enTypDokumentu.tdZUSDRA_G)
             {
                 if (iZasilanie != null)
                 {
-                    // The cast result is not checked for null; a document reporting DokZUSDRA_G
-                    // must implement IDokZUSDRA_G or the next line throws.
-                    SYVAFEN.KLIENT.WEBWRF12.IDokZUSDRA_G dok = iDok as SYVAFEN.KLIENT.WEBWRF12.IDokZUSDRA_G;
+                    // The cast result is not checked for null; a document reporting tdZUSDRA_G
+                    // must implement IDrameroDraDocument or the next line throws.
+                    SYVAFEN.KLIENT.DrameroDeclarations.IDrameroDraDocument dok = iDok as SYVAFEN.KLIENT.DrameroDeclarations.IDrameroDraDocument;
 
                     bool saRaporty = false;
                     iZasilanie.SaRaportyDlaDRA(iDok.Typ, iDok, iDok.Id, dok.I_D_DADRA.P2_1IdDeklS.KEDU, dok.I_D_DADRA.P2_2OkresDeklar.KEDU, out saRaporty);
@@ -345,12 +345,12 @@ namespace SYVAFEN.KLIENT.WEBWRF
                         // Generated reports get negative ids (-1, -2, -3 for RCA, RZA, RSA) so
                         // they cannot clash with ids of stored documents.
                         int IdDokument = -1;
-                        SYVAFEN.KLIENT.WEBWRF12.DokZUSRCA_G rcaG = new SYVAFEN.KLIENT.WEBWRF12.DokZUSRCA_G();
+                        SYVAFEN.KLIENT.DrameroDeclarations.DokZUSRCA_G rcaG = new SYVAFEN.KLIENT.DrameroDeclarations.DokZUSRCA_G();
                         rcaG.Id = IdDokument--;
 
                         rcaG.I_D_DORCA.P1_1IdRapS.XML = dok.I_D_DADRA.P2_1IdDeklS.XML;
                         rcaG.I_D_DORCA.P1_2OkrRozl.XML = dok.I_D_DADRA.P2_2OkresDeklar.XML;
-                        rcaG.Id_PL_DRAMERO = iDok.Id_PL_DRAMERO;
+                        rcaG.PayerDrameroId = iDok.PayerDrameroId;
                         rcaG.Id_PL_DRAMERO_Status = iDok.Id_PL_DRAMERO_Status;
 
                         IBlok blokRhr = DajBlokPowtarzalny(rcaG);
@@ -377,12 +377,12 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             }
                         }
 
-                        DokZUSRZA_D rdaD = new DokZUSRZA_D();
+                        DrameroFormRza rdaD = new DrameroFormRza();
                         rdaD.Id = IdDokument--;
 
                         rdaD.I_D_DORZA.P1_1IdRapS.XML = dok.I_D_DADRA.P2_1IdDeklS.XML;
                         rdaD.I_D_DORZA.P1_2OkrRozl.XML = dok.I_D_DADRA.P2_2OkresDeklar.XML;
-                        rdaD.Id_PL_DRAMERO = iDok.Id_PL_DRAMERO; 
+                        rdaD.PayerDrameroId = iDok.PayerDrameroId; 
                         rdaD.Id_PL_DRAMERO_Status = iDok.Id_PL_DRAMERO_Status;
 
                         blokRhr = DajBlokPowtarzalny(rdaD);
@@ -404,12 +404,12 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             }
                         }
 
-                        DokZUSRSA_D rsaD = new DokZUSRSA_D();
+                        DrameroFormRsa rsaD = new DrameroFormRsa();
                         rsaD.Id = IdDokument--;
 
                         rsaD.I_D_DORSA.P1_1IdRapS.XML = dok.I_D_DADRA.P2_1IdDeklS.XML;
                         rsaD.I_D_DORSA.P1_2OkrRozl.XML = dok.I_D_DADRA.P2_2OkresDeklar.XML;
-                        rsaD.Id_PL_DRAMERO = iDok.Id_PL_DRAMERO;
+                        rsaD.PayerDrameroId = iDok.PayerDrameroId;
                         rsaD.Id_PL_DRAMERO_Status = iDok.Id_PL_DRAMERO_Status;
 
                         blokRhr = DajBlokPowtarzalny(rsaD);
@@ -479,21 +479,21 @@ namespace SYVAFEN.KLIENT.WEBWRF
                 // loop after one pass.
                 switch (iBlok.TypDokNad)
                 {
-                    case enTypDokumentu.DokZUSRCA_G:
+                    case enTypDokumentu.tdZUSRCA_G:
                         {
-                            SYVAFEN.KLIENT.WEBWRF12.IDokZUSRCA_G dok = (SYVAFEN.KLIENT.WEBWRF12.IDokZUSRCA_G)iBlok.Dokument;
+                            SYVAFEN.KLIENT.DrameroDeclarations.IDrameroRcaDocument dok = (SYVAFEN.KLIENT.DrameroDeclarations.IDrameroRcaDocument)iBlok.Dokument;
                             iZasilanie.BlokRCA(iBlok.Id, iDok.Typ, iDokDra, iDokDra.Id, dok.I_D_DORCA.P1_1IdRapS.XML, dok.I_D_DORCA.P1_2OkrRozl.KEDU, iBlok.TypBloku, iBlok, out BlokIstnieje, out OsiagnietoKoniec);
                             break;
                         }
-                    case enTypDokumentu.DokZUSRSA_D:
+                    case enTypDokumentu.tdZUSRSA_D:
                         {
-                            IDokZUSRSA_D dok = (IDokZUSRSA_D)iDok;
+                            IDrameroFormRsa dok = (IDrameroFormRsa)iDok;
                             iZasilanie.BlokRSA(iBlok.Id, iDok.Typ, iDokDra, iDokDra.Id, dok.I_D_DORSA.P1_1IdRapS.XML, dok.I_D_DORSA.P1_2OkrRozl.KEDU, iBlok.TypBloku, iBlok, out BlokIstnieje, out OsiagnietoKoniec);
                             break;
                         }
-                    case enTypDokumentu.DokZUSRZA_D:
+                    case enTypDokumentu.tdZUSRZA_D:
                         {
-                            IDokZUSRZA_D dok = (IDokZUSRZA_D)iDok;
+                            IDrameroFormRza dok = (IDrameroFormRza)iDok;
                             iZasilanie.BlokRZA(iBlok.Id, iDok.Typ, iDokDra, iDokDra.Id, dok.I_D_DORZA.P1_1IdRapS.XML, dok.I_D_DORZA.P1_2OkrRozl.KEDU, iBlok.TypBloku, iBlok, out BlokIstnieje, out OsiagnietoKoniec);
                             break;
                         }
@@ -510,7 +510,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
         public void WerBlok(
             [MarshalAs(UnmanagedType.IDispatch)]
-            object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie)
+            object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie)
         {
             m_log.trace("WerBlok({0},{1},{2})", iDok, iBledy, iZasilanie);
 
@@ -522,14 +522,14 @@ namespace SYVAFEN.KLIENT.WEBWRF
             m_log.trace("WerBlok koniec");
         }
 
-        public void WerBlok2(IDokument iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie)
+        public void WerBlok2(IDokument iDok, IObjectCollection iBledy, IZasWer2 iZasilanie)
         {
             try
             {
                 m_log.trace("WerBlok2({0},{1},{2})", iDok, iBledy, iZasilanie);
-                m_log.trace("ID_PL_DRAMERO {0}", iDok.Id_PL_DRAMERO);
+                m_log.trace("ID_PL_DRAMERO {0}", iDok.PayerDrameroId);
                 m_log.trace("ID_PL_DRAMERO_STATUS {0}", iDok.Id_PL_DRAMERO_Status);
-                m_log.trace("ID_UB_DRAMERO {0}", iDok.Id_UB_DRAMERO);
+                m_log.trace("ID_UB_DRAMERO {0}", iDok.InsuredDrameroId);
                 m_log.trace("ID_UB_DRAMERO_STATUS {0}", iDok.Id_UB_DRAMERO_Status);
                 m_log.trace("iDok.WeryfikujWielokrotny", iDok.WeryfikujWielokrotny);
 
@@ -639,7 +639,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
         }
 
-        public void Weryfikuj(IKolekcjaObiektow iBledy)
+        public void Weryfikuj(IObjectCollection iBledy)
         {
             try
             {
@@ -652,7 +652,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
         }
 
-        public void Weryfikuj2(IKolekcjaObiektow iBledy, IZasWer2 iZasilanie = null)
+        public void Weryfikuj2(IObjectCollection iBledy, IZasWer2 iZasilanie = null)
         {
             try
             {
@@ -708,7 +708,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
         }
 
-        public void Wylicz(IKolekcjaObiektow iBledy)
+        public void Wylicz(IObjectCollection iBledy)
         {
             try
             {
@@ -721,7 +721,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
         }
 
-        public void Wylicz2(IKolekcjaObiektow iBledy, IZasWer2 iZasilanie = null)
+        public void Wylicz2(IObjectCollection iBledy, IZasWer2 iZasilanie = null)
         {
             try
             {
@@ -734,7 +734,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
         }
 
-        public void WyliczWeryfikujWszystko(IKolekcjaObiektow iBledy, IZasWer2 iZasilanie = null, bool i_bWeryfikujWszystko=false)
+        public void WyliczWeryfikujWszystko(IObjectCollection iBledy, IZasWer2 iZasilanie = null, bool i_bWeryfikujWszystko=false)
         {
             try
             {
@@ -832,7 +832,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             get { return m_wer_bloku; }
             set { m_wer_bloku = value; }
         }
-        public bool PobierzStatusy(IKolekcjaObiektow iKolekcjaStatusow)
+        public bool PobierzStatusy(IObjectCollection iKolekcjaStatusow)
         {
             return m_KlientWebwrf.PobierzStatusy(iKolekcjaStatusow, null);
         }
@@ -877,7 +877,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
         #region zmiany ogłoszenie/wybór
 
         public void WerDokSyncAsync(
-            object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie, ref string i_IdZadania)
+            object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie, ref string i_IdZadania)
         {
             try
             {
@@ -908,7 +908,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
         }
 
-        public void WeryfikujSyncAsync(IKolekcjaObiektow iBledy, ref string i_IdZadania)
+        public void WeryfikujSyncAsync(IObjectCollection iBledy, ref string i_IdZadania)
         {
             try
             {
@@ -936,7 +936,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
         }
 
         public void WyliczWeryfikujWszystkoSyncAsync(
-            IKolekcjaObiektow iBledy, IZasWer2 iZasilanie, ref string i_IdZadania)
+            IObjectCollection iBledy, IZasWer2 iZasilanie, ref string i_IdZadania)
         {
             try
             {

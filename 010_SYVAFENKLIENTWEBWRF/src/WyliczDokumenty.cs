@@ -33,8 +33,8 @@ namespace SYVAFEN.KLIENT.WEBWRF
         }
     }
 
-    private IKolekcjaObiektow m_KolekcjaBledow;
-    public IKolekcjaObiektow KolekcjaBledow
+    private IObjectCollection m_KolekcjaBledow;
+    public IObjectCollection KolekcjaBledow
     {
         get
         {
@@ -138,7 +138,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
     /// Weryfikuje wyliczone dokumenty i zwraca listę znalezionych błędów.
     /// Proces wyliczenie/weryfikacja t.j. wywołania Wylicz i Weryfikuj może być wykonywany w pętli iterując do wystąpienia znacznika Brudny-Nie.
     /// </summary>
-    public void WyliczWeryfikuj([MarshalAs(UnmanagedType.IDispatch)]Object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie)
+    public void WyliczWeryfikuj([MarshalAs(UnmanagedType.IDispatch)]Object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie)
     {
         IDokument iDokVariant = iDok as IDokument;
         WyliczWeryfikuj2(iDokVariant, iBledy, iZasilanie);
@@ -154,7 +154,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
     
     
     // 2012-06-25 Automatyczne przepisanie pola Typ w formularzu i bloku do pola TypPowtorzenia w formularzu
-    public void WyliczWeryfikuj2(IDokument iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie)
+    public void WyliczWeryfikuj2(IDokument iDok, IObjectCollection iBledy, IZasWer2 iZasilanie)
     {
         try
         {
@@ -252,7 +252,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
     ///   System.AggregateException
     /// http://msdn.microsoft.com/zh-cn/library/ee790118.aspx
     /// </summary>
-    public void WyliczWeryfikujSyncAsync([MarshalAs(UnmanagedType.IDispatch)]Object iDok, IKolekcjaObiektow iBledy, IZasWer2 iZasilanie, ref string i_IdZadania)
+    public void WyliczWeryfikujSyncAsync([MarshalAs(UnmanagedType.IDispatch)]Object iDok, IObjectCollection iBledy, IZasWer2 iZasilanie, ref string i_IdZadania)
     {
         // Sets the flags itself and turns off the reset in WyliczWeryfikuj2, so contextual
         // verification stays off and block verification follows the document. wer_dokumentu is

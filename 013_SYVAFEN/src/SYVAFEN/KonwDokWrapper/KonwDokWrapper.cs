@@ -5,11 +5,11 @@ using SYVAFEN.KONWDOK;
 using System.Data;
 using Libwrf_Com = Dokumenty_Platnik;
 using EKLSP_Client = SYVAFEN.KLIENT.WEBWRF;
-using EKLSP12_Client = SYVAFEN.KLIENT.WEBWRF12;
-using EKLSP9_Client = SYVAFEN.KLIENT.WEBWRF9;
-using EKLSP8_Client = SYVAFEN.KLIENT.WEBWRF8;
+using EKLSP12_Client = SYVAFEN.KLIENT.DrameroDeclarations;
+using EKLSP9_Client = SYVAFEN.KLIENT.WEBWRF.DrameroFormsSet3;
+using EKLSP8_Client = SYVAFEN.KLIENT.WEBWRF.DrameroFormsSet2;
 using EKLSP7_Client = SYVAFEN.KLIENT.WEBWRF7;
-using EKLSP10_Client = SYVAFEN.KLIENT.WEBWRF10;
+using EKLSP10_Client = SYVAFEN.KLIENT.DrameroDeclarationsSetA;
 using EKLSP11_Client = SYVAFEN.KLIENT.WEBWRF11;
 using System.Runtime.InteropServices;
 
@@ -121,7 +121,7 @@ namespace SYVAFEN.KonwDokWrapper
                 // Sources from the EKLSP families are read through PrzepiszCom2DataRow; those from
                 // Libwrf_Com go through PrzepiszPola_LibwrfCom2DataRow, which needs a matching
                 // client document from DajDokument.
-                if ((i_DokSrc is EKLSP11_Client.IDokZUSDRA_F) && (i_DokDst is EKLSP12_Client.IDokZUSDRA_G))
+                if ((i_DokSrc is EKLSP11_Client.IDrameroDocumentDra) && (i_DokDst is EKLSP12_Client.IDrameroDraDocument))
                 {
                     EKLSP_Client.IDokument dokSrc = i_DokSrc as EKLSP_Client.IDokument;
                     // Same out-argument swap as in Konwertuj: rowBlokPowtarzalny receives the
@@ -143,7 +143,7 @@ namespace SYVAFEN.KonwDokWrapper
 
 
 
-                if ((i_DokSrc is EKLSP11_Client.IDokZUSRCA_F) && (i_DokDst is EKLSP12_Client.IDokZUSRCA_G))
+                if ((i_DokSrc is EKLSP11_Client.IDrameroDocumentRca) && (i_DokDst is EKLSP12_Client.IDrameroRcaDocument))
                 {
                     EKLSP_Client.IDokument dokSrc = i_DokSrc as EKLSP_Client.IDokument;
                     PrzepiszCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -163,7 +163,7 @@ namespace SYVAFEN.KonwDokWrapper
                 }
 
 
-                if ((i_DokSrc is EKLSP7_Client.IDokZUSDRA_E) && (i_DokDst is EKLSP11_Client.IDokZUSDRA_F))
+                if ((i_DokSrc is EKLSP7_Client.IDrameroDraDocument) && (i_DokDst is EKLSP11_Client.IDrameroDocumentDra))
                 {
                     EKLSP_Client.IDokument dokSrc = i_DokSrc as EKLSP_Client.IDokument;
                     PrzepiszCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -179,7 +179,7 @@ namespace SYVAFEN.KonwDokWrapper
 
 
 
-                if ((i_DokSrc is EKLSP9_Client.IDokZUSRCA_E) && (i_DokDst is EKLSP11_Client.IDokZUSRCA_F))
+                if ((i_DokSrc is EKLSP9_Client.IDrameroRcaDocument) && (i_DokDst is EKLSP11_Client.IDrameroDocumentRca))
                 {
                     EKLSP_Client.IDokument dokSrc = i_DokSrc as EKLSP_Client.IDokument;
                     PrzepiszCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -195,8 +195,8 @@ namespace SYVAFEN.KonwDokWrapper
                 }
 
                 // A Libwrf_Com RZA source is paired here with an RCA target, so field names are
-                // matched by their NazwaPap text across the two document types.
-                if ((i_DokSrc is Libwrf_Com.IDokZUSRZA_D) && (i_DokDst is EKLSP11_Client.IDokZUSRCA_F))
+                // matched by their PapName text across the two document types.
+                if ((i_DokSrc is Libwrf_Com.IDokZUSRZA_D) && (i_DokDst is EKLSP11_Client.IDrameroDocumentRca))
                 {
                     Libwrf_Com.IDokument dokSrc = i_DokSrc as Libwrf_Com.IDokument;
                     PrzepiszPola_LibwrfCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -213,8 +213,8 @@ namespace SYVAFEN.KonwDokWrapper
 
 
 
-                if ((i_DokSrc is Libwrf_Com.IDokZUSZUA_D) && (i_DokDst is EKLSP10_Client.IDokZUSZUA_E) ||
-                    (i_DokSrc is Libwrf_Com.IDokZUSZZA_D) && (i_DokDst is EKLSP10_Client.IDokZUSZZA_E))
+                if ((i_DokSrc is Libwrf_Com.IDokZUSZUA_D) && (i_DokDst is EKLSP10_Client.IDrameroZuaDocumentE) ||
+                    (i_DokSrc is Libwrf_Com.IDokZUSZZA_D) && (i_DokDst is EKLSP10_Client.IDrameroDocumentZza))
                 {
                     Libwrf_Com.IDokument dokSrc = i_DokSrc as Libwrf_Com.IDokument;
                     PrzepiszPola_LibwrfCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -233,7 +233,7 @@ namespace SYVAFEN.KonwDokWrapper
                 }
 
 
-                if ((i_DokSrc is Libwrf_Com.IDokZUSDRA_D) && (i_DokDst is EKLSP7_Client.IDokZUSDRA_E))
+                if ((i_DokSrc is Libwrf_Com.IDokZUSDRA_D) && (i_DokDst is EKLSP7_Client.IDrameroDraDocument))
                 {
                     Libwrf_Com.IDokument dokSrc = i_DokSrc as Libwrf_Com.IDokument;
                     PrzepiszPola_LibwrfCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -250,7 +250,7 @@ namespace SYVAFEN.KonwDokWrapper
 
 
 
-                if ((i_DokSrc is Libwrf_Com.IDokZUSZWUA_D) && (i_DokDst is EKLSP7_Client.IDokZUSZWUA_E))
+                if ((i_DokSrc is Libwrf_Com.IDokZUSZWUA_D) && (i_DokDst is EKLSP7_Client.IDrameroZwuaDocument))
                 {
                     Libwrf_Com.IDokument dokSrc = i_DokSrc as Libwrf_Com.IDokument;
                     PrzepiszPola_LibwrfCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -268,8 +268,8 @@ namespace SYVAFEN.KonwDokWrapper
 
 
 
-                if ((i_DokSrc is EKLSP7_Client.IDokZUSDRA2_E) && (i_DokDst is EKLSP8_Client.IDokZUSDRA2_F) ||
-                (i_DokSrc is EKLSP7_Client.IDokZUSRCA2_E) && (i_DokDst is EKLSP8_Client.IDokZUSRCA2_F))
+                if ((i_DokSrc is EKLSP7_Client.IDrameroDraDocumentTwo) && (i_DokDst is EKLSP8_Client.IDrameroDraDocumentTwoUpdated) ||
+                (i_DokSrc is EKLSP7_Client.IDrameroRcaDocumentTwo) && (i_DokDst is EKLSP8_Client.IDrameroRcaDocumentTwoUpdated))
                 {
                     EKLSP_Client.IDokument dokSrc = i_DokSrc as EKLSP_Client.IDokument;
                     PrzepiszCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -287,7 +287,7 @@ namespace SYVAFEN.KonwDokWrapper
 
 
 
-                if ((i_DokSrc is Libwrf_Com.IDokZUSRCA_D) && (i_DokDst is EKLSP9_Client.IDokZUSRCA_E))
+                if ((i_DokSrc is Libwrf_Com.IDokZUSRCA_D) && (i_DokDst is EKLSP9_Client.IDrameroRcaDocument))
                 {
                     Libwrf_Com.IDokument dokSrc = i_DokSrc as Libwrf_Com.IDokument;
                     PrzepiszPola_LibwrfCom2DataRow(dokSrc, out rowBlokPowtarzalny, out rowDok);
@@ -433,7 +433,7 @@ namespace SYVAFEN.KonwDokWrapper
 
                 foreach (EKLSP_Client.IPole pole in blok.PolaPap.Values)
                 {
-                    symbolPola = pole.NazwaPap;
+                    symbolPola = pole.PapName;
 
                     if (o_rowDok == null)
                     {
@@ -683,7 +683,7 @@ namespace SYVAFEN.KonwDokWrapper
 
                 foreach (EKLSP_Client.IPole pole in blok.PolaPap.Values)
                 {
-                    symbolPola = pole.NazwaPap;
+                    symbolPola = pole.PapName;
 
                     
                     DataRow currow;
@@ -786,11 +786,11 @@ namespace SYVAFEN.KonwDokWrapper
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSRZA_C)
             {
-                return new EKLSP_Client.DokZUSRZA_C();
+                return new EKLSP_Client.DrameroReturnFormC();
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSRCA_C)
             {
-                return new EKLSP_Client.DokZUSRCA_C();
+                return new EKLSP_Client.DrameroReceiptFormC();
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSDRA_D)
             {
@@ -798,23 +798,23 @@ namespace SYVAFEN.KonwDokWrapper
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSRZA_D)
             {
-                return new EKLSP_Client.DokZUSRZA_D();
+                return new EKLSP_Client.DrameroFormRza();
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSRCA_D)
             {
-                return new EKLSP_Client.DokZUSRCA_D();
+                return new EKLSP_Client.DrameroFormRca();
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSZWUA_D)
             {
-                return new EKLSP_Client.DokZUSZWUA_D();
+                return new EKLSP_Client.DrameroFormZwua();
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSZUA_D)
             {
-                return new EKLSP_Client.DokZUSZUA_D();
+                return new EKLSP_Client.DrameroFormZua();
             }
             else if (i_pDokument is Libwrf_Com.IDokZUSZZA_D)
             {
-                return new EKLSP_Client.DokZUSZZA_D();
+                return new EKLSP_Client.DrameroFormZza();
             }
             
 
@@ -838,7 +838,7 @@ namespace SYVAFEN.KonwDokWrapper
             // Block number, field number and segment are narrowed to Int16; values above 32767
             // would wrap.
             EKLSP_Client.IPole poleImpl = i_Dok.PobierzPole((Int16)i_pBlok.Nr, (Int16)i_pPole.NrPola, (Int16)i_pPole.NrSegmentu);
-            o_symbolPola = poleImpl.NazwaPap;
+            o_symbolPola = poleImpl.PapName;
             o_tablica = poleImpl.Blok.Dokument.NazwaDokumentu;
             if (poleImpl.Blok.Powtarzalny)
             {
