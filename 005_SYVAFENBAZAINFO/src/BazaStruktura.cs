@@ -144,13 +144,13 @@ namespace SYVAFEN.BAZAINFO
 			if (_Wiersze == null)
 			{
 				string _wyjatek = "Nie znaleziono pola " + iNazwaPola + " w tabeli " + iNazwaTablicy;
-				m_Log.Zapisz(enTypZdarzenia.Error, _wyjatek, iNazwaTablicy, iNazwaPola);
+				m_Log.Zapisz(enTypZdarzenia.Blad, _wyjatek, iNazwaTablicy, iNazwaPola);
 				throw new Exception(_wyjatek);
 			}
 			if (_Wiersze.Length != 1)
 			{
 				string _wyjatek = "Nie udało się pobrać typu pola";
-				m_Log.Zapisz(enTypZdarzenia.Error, _wyjatek, iNazwaTablicy, iNazwaPola);
+				m_Log.Zapisz(enTypZdarzenia.Blad, _wyjatek, iNazwaTablicy, iNazwaPola);
 				throw new Exception(_wyjatek);
 			}
 			oTyp = _Wiersze[0]["DATA_TYPE"].ToString();

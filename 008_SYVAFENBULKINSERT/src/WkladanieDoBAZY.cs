@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SYVAFEN.BULKINSERT.ObslugaIteratorow;
 using System.Data.OleDb;
 using System.Data.Common;
 using System.Data.SqlClient;
@@ -168,7 +167,7 @@ namespace SYVAFEN.BULKINSERT
             ci.NumberFormat.NumberDecimalSeparator = ".";
             Thread.CurrentThread.CurrentCulture = ci;
 
-            m_Liczniki.Start(Liczniki.enLicznik.WKLADANIEDOBAZYCALOSC, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasBulkInsert, true);
 
             m_Log.Zapisz("Connection state: " + m_Connection.State);
 
@@ -291,7 +290,7 @@ namespace SYVAFEN.BULKINSERT
                             // The command is cloned so the cached copy stays usable after the
                             // builder and the adapter are disposed at the end of their using
                             // blocks.
-                            insert_command = (DbCommand) builder.GetInsertCommand(true).Clone();
+                            insert_command = (DbCommand) ((ICloneable)builder.GetInsertCommand(true)).Clone();
                         }
                         m_InsertCommands.Add(sql, insert_command);
                     }
@@ -365,7 +364,7 @@ namespace SYVAFEN.BULKINSERT
                 m_Log.Zapisz("Zakończono ładowanie danych do tabeli.");
             }
 
-            m_Liczniki.Stop(Liczniki.enLicznik.WKLADANIEDOBAZYCALOSC, true);
+            m_Liczniki.Stop(Liczniki.enLicznik.CzasBulkInsert, true);
 
             m_Log.ZapiszWyjscie();
         }
