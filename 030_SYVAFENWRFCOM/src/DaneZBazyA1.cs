@@ -488,7 +488,7 @@ namespace SYVAFEN.WRFCOM
                 Obiekty.enTypBazy typBazy = m_ObiektyBazy.SprawdzTypBazy(i_ConnectionSrc.ConnectionString);
                 // The string function used to cut out period parts depends on the database type of
                 // the source.
-                string substr = typBazy == Obiekty.enTypBazy.A1 ? "MID" : "SUBSTRING";
+                string substr = typBazy == Obiekty.enTypBazy.MSACCESS ? "MID" : "SUBSTRING";
                 // The column names are not qualified. ID_UB_DRAMERO is taken from the outer query's
                 // table.
                 string tylkoPotwDRAMERO = " EXISTS (SELECT * FROM UBEZP_WYBOR WHERE ID_UBEZPIECZONY=ID_UB_DRAMERO) ";
