@@ -427,7 +427,7 @@ namespace SYVAFEN.ZRODLODANYCH
 
 		public DataRow PobierzDokument(string iNazwaDokumentu, Boolean i_bResetujStrumien = false)
 		{
-			this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_PobierzDokument, true);
+			this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasPobieraniaDanychDokumentuZBazy, true);
 			try
 			{
 				this.Inicjuj();
@@ -438,7 +438,7 @@ namespace SYVAFEN.ZRODLODANYCH
 			}
 			finally
 			{
-				this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_PobierzDokument, true);
+				this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasPobieraniaDanychDokumentuZBazy, true);
 			}
 		}
 
@@ -477,7 +477,7 @@ namespace SYVAFEN.ZRODLODANYCH
 		/// </summary>
 		public void DopiszBledy(BledyWeryfikacji iBledyWeryfikacji)
 		{
-			this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_DopiszBledy, true);
+			this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasZapisuDoBazy_Bledow, true);
 			try
 			{
 				int liczba = iBledyWeryfikacji.Bledy.Count;
@@ -490,7 +490,7 @@ namespace SYVAFEN.ZRODLODANYCH
 			}
 			finally
 			{
-				this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_DopiszBledy, true);
+				this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasZapisuDoBazy_Bledow, true);
 			}
 		}
 
@@ -555,14 +555,14 @@ namespace SYVAFEN.ZRODLODANYCH
 
         public void ZapiszZmiany()
 		{
-			this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_ZapiszZmiany, true);
+			this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasZapisuDoBazy_ZapiszZmiany, true);
 			try
 			{
 				this.Zrodlo.ZapiszZmiany();
 			}
 			finally
 			{
-				this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_ZapiszZmiany, true);
+				this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasZapisuDoBazy_ZapiszZmiany, true);
 			}
 		}
 
@@ -588,14 +588,14 @@ namespace SYVAFEN.ZRODLODANYCH
         {
 			get
 			{
-				this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_StatusKontroliUaktualnij, true);
+				this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_AktualizacjaStatusuKontroli, true);
 				try
 				{
 					return this.Zrodlo.StatusKontroli(true);
 				}
 				finally
 				{
-					this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_StatusKontroliUaktualnij, true);
+					this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_AktualizacjaStatusuKontroli, true);
 				}
 			}
         }
@@ -604,14 +604,14 @@ namespace SYVAFEN.ZRODLODANYCH
         {
 			get
 			{
-				this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_StatusWeryfikacjiUaktualnij, true);
+				this.m_liczniki.Start(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_AktualizacjaStatusuWeryfikacji, true);
 				try
 				{
 					return this.Zrodlo.StatusWeryfikacji(true);
 				}
 				finally
 				{
-					this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.ZrodloDanych_StatusWeryfikacjiUaktualnij, true);
+					this.m_liczniki.Stop(SYVAFEN.LICZNIKI.Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_AktualizacjaStatusuWeryfikacji, true);
 				}
 			}
         }
@@ -637,7 +637,7 @@ namespace SYVAFEN.ZRODLODANYCH
         /// </summary>
         public bool SkasujNadwyzkeBledow()
         {
-            this.m_log.Zapisz(enTypZdarzenia.Poczatek, "ZrodloDanych.SkasujNadwyzkeBledow");
+            this.m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "ZrodloDanych.SkasujNadwyzkeBledow");
             string sql, guidKEDU = SYVAFEN.NARZEDZIA.GuidFormat.ToString(this.GuidKEDU, this.Connection);
             bool nadwyzkaDoSkasowania = false;
             int LimitBledow = Properties.Settings.Default.MaksymalnaLiczbaBledowWDSET;
@@ -691,7 +691,7 @@ namespace SYVAFEN.ZRODLODANYCH
                                 // write into BLAD_TMP.
                                 drGUIDBLAD.SetAdded();
                             }
-                            WkladanieDoBAZY insertBulk = new WkladanieDoBAZY(this.Connection);
+                            WkladanieDoBAZY insertBulk = new WkladanieDoBAZY(this.Connection, null);
                             insertBulk.InsertBulk(tmpGUIDBLAD);
                         }
                     }
@@ -712,7 +712,7 @@ namespace SYVAFEN.ZRODLODANYCH
                     }
                 }
             }
-            this.m_log.Zapisz(enTypZdarzenia.Koniec, "ZrodloDanych.SkasujNadwyzkeBledow");
+            this.m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "ZrodloDanych.SkasujNadwyzkeBledow");
             return nadwyzkaDoSkasowania;
         }
 
@@ -726,7 +726,7 @@ namespace SYVAFEN.ZRODLODANYCH
 		/// </returns>
 		public DataSet ZapiszDokumentyiBledyDoDataSet(bool i_TylkoStatusyDokumentowiBledy = false)
 		{
-			this.m_log.Zapisz(enTypZdarzenia.Poczatek, "ZrodloDanych.ZapiszDokumentyiBledyDoDataSet");
+			this.m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "ZrodloDanych.ZapiszDokumentyiBledyDoDataSet");
 
             System.Diagnostics.FileVersionInfo externalFileVersionInfo = SYVAFEN.NARZEDZIA.Narzedzia.WersjaProduktu("WRF");
             DataSet retDataSet = new DataSet("WRFSET_" + externalFileVersionInfo.ProductVersion.Replace(' ', '_'));
@@ -862,7 +862,7 @@ namespace SYVAFEN.ZRODLODANYCH
 				}
 			}
 
-			this.m_log.Zapisz(enTypZdarzenia.Koniec, "ZrodloDanych.ZapiszDokumentyiBledyDoDataSet");
+			this.m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "ZrodloDanych.ZapiszDokumentyiBledyDoDataSet");
 			return retDataSet;
 		}
 
@@ -927,7 +927,7 @@ namespace SYVAFEN.ZRODLODANYCH
 
 		public DataSet ZapiszBledyDoDataSet()
 		{
-			this.m_log.Zapisz(enTypZdarzenia.Poczatek, "ZrodloDanych.ZapiszBledyDoDataSet");
+			this.m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "ZrodloDanych.ZapiszBledyDoDataSet");
 			DataSet retDataSet = new DataSet("WEBWRF_Bledy");
 			string guidKEDU = GuidFormat.ToString(this.GuidKEDU, this.Connection);
 			BazaStruktura bazaInfo = new BazaStruktura(this.Connection);
@@ -957,7 +957,7 @@ namespace SYVAFEN.ZRODLODANYCH
 			{
 				this.m_log.ZapiszBlad(e);
 			}
-			this.m_log.Zapisz(enTypZdarzenia.Koniec, "ZrodloDanych.ZapiszBledyDoDataSet");
+			this.m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "ZrodloDanych.ZapiszBledyDoDataSet");
 			return retDataSet;
 		}
 
@@ -1002,10 +1002,10 @@ namespace SYVAFEN.ZRODLODANYCH
 			DataRow rowDokument;
 			foreach (string nazwaDokumentu in this.ListaDokumentow)
 			{
-				// Only top-level DRAMERO documents are taken here; names containing "_" are left out.
+				// Only top-level ZUS documents are taken here; names containing "_" are left out.
 				// Rows with ID_DOKUMENTU of 0 or below get no status row. Their GUID-to-id entries
 				// are used later by the block loop.
-				if (nazwaDokumentu.StartsWith("DRAMERO") && nazwaDokumentu.IndexOf("_") < 0)
+				if (nazwaDokumentu.StartsWith("ZUS") && nazwaDokumentu.IndexOf("_") < 0)
 				{
 					enTypDokumentuA1 typDokumentu = StaleWeryfikacji.DajTypDokumentu(nazwaDokumentu);
 					// PobierzDokument is called again until it returns null, which walks the
@@ -1049,7 +1049,7 @@ namespace SYVAFEN.ZRODLODANYCH
 
 			foreach (string nazwaDokumentu in this.ListaDokumentow)
 			{
-				if (nazwaDokumentu.StartsWith("DRAMERO"))
+				if (nazwaDokumentu.StartsWith("ZUS"))
 				{
 					string[] symboleBlokow = this.Zrodlo.SymbolBlokuWielokrotego(nazwaDokumentu);
 					if (symboleBlokow != null && symboleBlokow.Length > 0)
@@ -1109,7 +1109,7 @@ namespace SYVAFEN.ZRODLODANYCH
 			{
 				return false;
 			}
-			this.m_log.Zapisz(enTypZdarzenia.Poczatek, "ZrodloDanych.ZapiszStatusyDoBazyA1");
+			this.m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "ZrodloDanych.ZapiszStatusyDoBazyA1");
 			try
 			{
 				using (DbConnection connA1 = this.BazaObiekty.CreateConnection(i_ConnectionStringA1))
@@ -1125,7 +1125,7 @@ namespace SYVAFEN.ZRODLODANYCH
 							{
 								try
 								{
-									WkladanieDoBAZY insertBulk = new WkladanieDoBAZY(connA1);
+									WkladanieDoBAZY insertBulk = new WkladanieDoBAZY(connA1, null);
 									insertBulk.InsertBulk(tabelaStatusow);
 								}
 								finally
@@ -1141,7 +1141,7 @@ namespace SYVAFEN.ZRODLODANYCH
 			}
 			finally
 			{
-				this.m_log.Zapisz(enTypZdarzenia.Koniec, "ZrodloDanych.ZapiszStatusyDoBazyA1");
+				this.m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "ZrodloDanych.ZapiszStatusyDoBazyA1");
 			}
 		}
 
@@ -1162,7 +1162,7 @@ namespace SYVAFEN.ZRODLODANYCH
 
 		private IZrodloDanych PobierzInterfejsKlasy(string iWersjaKEDU)
 		{
-			this.m_log.Zapisz(enTypZdarzenia.Parametr, "PobierzInterfejsKlasy", iWersjaKEDU);
+			this.m_log.Zapisz(enTypZdarzenia.WartoscZmiennej, "PobierzInterfejsKlasy", iWersjaKEDU);
 			IZrodloDanych interfejs = null;
 			object instancja;
 			if (this.m_InterfejsKlas == null)
@@ -1176,13 +1176,13 @@ namespace SYVAFEN.ZRODLODANYCH
 				// entry makes the indexer throw KeyNotFoundException.
 				NameValueCollection konfiguracja = this.FabrykaKlas[iWersjaKEDU];
 				Assembly assembly = Assembly.Load(konfiguracja["ASSEMBLY"]);
-				this.m_log.Zapisz(enTypZdarzenia.Parametr, "ASSEMBLY", konfiguracja["ASSEMBLY"].ToString());
+				this.m_log.Zapisz(enTypZdarzenia.WartoscZmiennej, "ASSEMBLY", konfiguracja["ASSEMBLY"].ToString());
 				if (assembly == null)
 				{
 					throw new Exception("Nie udało się załadować assembly: " + konfiguracja["ASSEMBLY"].ToString());
 				}
 				instancja = assembly.CreateInstance(konfiguracja["KLASA"]);
-				this.m_log.Zapisz(enTypZdarzenia.Parametr, "KLASA", konfiguracja["KLASA"].ToString());
+				this.m_log.Zapisz(enTypZdarzenia.WartoscZmiennej, "KLASA", konfiguracja["KLASA"].ToString());
 				if (instancja == null)
 				{
 					throw new Exception("Nie udało się załadować klasy: " + konfiguracja["KLASA"].ToString());
@@ -1198,7 +1198,7 @@ namespace SYVAFEN.ZRODLODANYCH
 			{
 				throw new Exception("Nie udało się pobrać interfejsu IZrodloDanych.");
 			}
-			this.m_log.Zapisz(enTypZdarzenia.Wyjscie, "PobierzInterfejsKlasy");
+			this.m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "PobierzInterfejsKlasy");
 			return interfejs;
 		}
 
@@ -1209,12 +1209,12 @@ namespace SYVAFEN.ZRODLODANYCH
 		/// </summary>
 		private void WczytajKonfiguracjeKlas()
 		{
-			this.m_log.Zapisz(enTypZdarzenia.Wejscie, "WczytajKonfiguracjeKlas");
+			this.m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "WczytajKonfiguracjeKlas");
 			if (this.m_FabrykaKlas == null)
 			{
 				this.m_FabrykaKlas = new Dictionary<string, NameValueCollection>();
 				string pathZrodlaDanych = System.IO.Path.Combine(Ustawienia.DANE, Ustawienia.ZrodlaDanych);
-				this.m_log.Zapisz(enTypZdarzenia.Parametr, "pathZrodlaDanych", pathZrodlaDanych);
+				this.m_log.Zapisz(enTypZdarzenia.WartoscZmiennej, "pathZrodlaDanych", pathZrodlaDanych);
 				DataSet dsKonfiguracja = new DataSet();
 				XmlReaderSettings ustawieniaXml = new XmlReaderSettings();
 				ustawieniaXml.DtdProcessing = DtdProcessing.Prohibit;
@@ -1241,7 +1241,7 @@ namespace SYVAFEN.ZRODLODANYCH
 					this.FabrykaKlas[wpis["WERSJA"].ToString()] = konfiguracja;
 				}
 			}
-			this.m_log.Zapisz(enTypZdarzenia.Wyjscie, "WczytajKonfiguracjeKlas");
+			this.m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "WczytajKonfiguracjeKlas");
 		}
 
 		public void PrzepiszParametrySterujaceWRF()

@@ -28,7 +28,7 @@ namespace SYVAFEN.ZRODLODANYCH6
 
         object                          m_Filtr = null;
         /// <summary>
-        /// UstawFiltr reacts only to Rozliczeniowy and TKL; with any other value a buffer keeps
+        /// UstawFiltr reacts only to OKRESROZLICZENIOWY and TKL; with any other value a buffer keeps
         /// whatever Filtr string it already holds.
         /// </summary>
         enTypFiltruj                    m_Filtruj = 0; // Domyślnie fitrowanie nie jest włączone
@@ -242,7 +242,7 @@ namespace SYVAFEN.ZRODLODANYCH6
         {
             switch (this.Filtruj)
             {
-                case enTypFiltruj.Rozliczeniowy:
+                case enTypFiltruj.OKRESROZLICZENIOWY:
                     GenerujFiltrRozliczeniowy(iBufor);
                     break;
 
@@ -488,7 +488,7 @@ namespace SYVAFEN.ZRODLODANYCH6
         {
           DataRow rowKedu = this.PobierzDane("KEDU");
           // Recomputes from the distinct KLASA values in BLAD for this package, keeping the worse
-          // status. No error rows gives Poprawny. The result is only set on the in-memory KEDU
+          // status. No error rows gives POPRAWNY. The result is only set on the in-memory KEDU
           // row.
           if (iUaktualnijStatusNaPodstawieBledowWBazie)
           {
@@ -498,7 +498,7 @@ namespace SYVAFEN.ZRODLODANYCH6
             {
               da.Fill(tabelaStatus);
             }
-            enStatusWeryfikacji status = enStatusWeryfikacji.Poprawny;
+            enStatusWeryfikacji status = enStatusWeryfikacji.POPRAWNY;
             foreach (DataRow rowBlad in tabelaStatus.Rows)
             {
               // The first character of KLASA is the enum value; an empty KLASA throws.
@@ -508,7 +508,7 @@ namespace SYVAFEN.ZRODLODANYCH6
             rowKedu["STATUS_WERYFIKACJI"] = (char)status;
           }
 
-          // DBNull gives an empty string, which counts as Poprawny.
+          // DBNull gives an empty string, which counts as POPRAWNY.
           string stat = rowKedu["STATUS_WERYFIKACJI"].ToString();
           if (stat.Length > 0)
           {
@@ -516,7 +516,7 @@ namespace SYVAFEN.ZRODLODANYCH6
           }
           else
           {
-            return enStatusWeryfikacji.Poprawny;
+            return enStatusWeryfikacji.POPRAWNY;
           }
         }
 
@@ -524,7 +524,7 @@ namespace SYVAFEN.ZRODLODANYCH6
         {
           DataRow rowKedu = this.PobierzDane("KEDU");
           // Each error class is mapped to a control status, keeping the worse one; no error rows
-          // gives OK.
+          // gives BezKontroli.
           if (iUaktualnijStatusNaPodstawieBledowWBazie)
           {
             string qryStatus = "SELECT DISTINCT KLASA FROM BLAD WHERE GUIDKEDU=" + this.GuidKEDUString;
@@ -533,7 +533,7 @@ namespace SYVAFEN.ZRODLODANYCH6
             {
               da.Fill(tabelaStatus);
             }
-            enStatusKontroli status = enStatusKontroli.OK;
+            enStatusKontroli status = enStatusKontroli.BezKontroli;
             foreach (DataRow rowBlad in tabelaStatus.Rows)
             {
               enStatusWeryfikacji sw = (enStatusWeryfikacji)rowBlad["KLASA"].ToString()[0];
@@ -550,7 +550,7 @@ namespace SYVAFEN.ZRODLODANYCH6
           }
           else
           {
-            return enStatusKontroli.OK;
+            return enStatusKontroli.BezKontroli;
           }
         }
 

@@ -161,9 +161,9 @@ namespace SYVAFEN.ZRODLODANYCH6
                 {
                     SelectSource = "SELECT T.* FROM " + this.NazwaTablicy + " T ";
 
-                    // DRAMERO tables: by document GUID, otherwise joined to DOKUMENT by package GUID;
+                    // ZUS tables: by document GUID, otherwise joined to DOKUMENT by package GUID;
                     // neither set reads all rows.
-                    if (this.NazwaTablicy.StartsWith("DRAMERO"))
+                    if (this.NazwaTablicy.StartsWith("ZUS"))
                     {
                         if (this.GuidDokumentu != Guid.Empty)
                         {
@@ -335,10 +335,10 @@ namespace SYVAFEN.ZRODLODANYCH6
             this.PobierzMetaDane();
             DataRow Wpis = m_Tabela.NewRow();
             string klucz;
-            // Key column: GUIDDOKUMENT for tables starting with DRAMERO, otherwise GUID plus the table
+            // Key column: GUIDDOKUMENT for tables starting with ZUS, otherwise GUID plus the table
             // name (BLAD gives GUIDBLAD); it must exist. The row is not added here;
             // Zrodlo.DodajWpis adds it.
-            if (m_Tabela.TableName.StartsWith("DRAMERO"))
+            if (m_Tabela.TableName.StartsWith("ZUS"))
             {
                 klucz = "GUIDDOKUMENT";
             }

@@ -17,7 +17,7 @@ namespace SYVAFEN.ZRODLODANYCH6.Properties {
         
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         [global::System.Configuration.ApplicationScopedSettingAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("ZUSDOKPL;ZUSAKP;ZUSAKU;ZUSDRA;ZUSIWA;ZUSRCA;ZUSRSA;ZUSRZA;ZUSZAA;ZUSZBA;DRAMERO" +
+        [global::System.Configuration.DefaultSettingValueAttribute("ZUSDOKPL;ZUSAKP;ZUSAKU;ZUSDRA;ZUSIWA;ZUSRCA;ZUSRSA;ZUSRZA;ZUSZAA;ZUSZBA;ZUS" +
             "ZCNA;ZUSZFA;ZUSZIPA;ZUSZIUA;ZUSZPA;ZUSZSWA;ZUSZUA;ZUSZWPA;ZUSZWUA;ZUSZZA;ZUSOSW" +
             ";ZUSRPA;ZUSRIA;ZUSDRA2;ZUSRCA2;")]
         public string ObslugiwaneDokumenty {
