@@ -415,7 +415,7 @@ namespace SYVAFEN.TKL
         #region Funkcje publiczne
         public bool Stworz(ZrodloDanych i_ZrodloDanych)
         {
-            m_log.Zapisz(enTypZdarzenia.tpInformacja, "TKL.Stworz");
+            m_log.Zapisz(enTypZdarzenia.Informacja, "TKL.Stworz");
 
             try
             {
@@ -428,7 +428,7 @@ namespace SYVAFEN.TKL
                 {
                     TabeleSlownikow tableIndexes = new TabeleSlownikow(Ustawienia.DANE);
                     m_TablicaZakresyIdentyfikatorow =
-                        tableIndexes.PobierzSlownik(TABLEINDEX.SLU.enNazwaSlownika.slNumeryZakresowIdentyfikatorow);
+                        tableIndexes.PobierzSlownik(TABLEINDEX.SLU.enNazwaSlownika.Zakresy);
 
                     // Ranges are ordered by start, and for equal starts the widest range comes
                     // first. The set numbering in m_TKLNumer follows this order.
@@ -670,7 +670,7 @@ namespace SYVAFEN.TKL
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.tpZdarzenie, "TKL.Stworz");
+                m_log.Zapisz(enTypZdarzenia.Informacja, "TKL.Stworz");
             }
         }
 
