@@ -890,7 +890,7 @@ namespace SYVAFEN.WRFCOM
                 {
                     if (tobylo.Length > 0)
                     {
-                        var wynik = m_slowniki.PrzeszukajTablice(SYVAFEN.TABLEINDEX.SLU.enNazwaSlownika.ParametryWar, new string[] { "WAR_KOD_NAZWA", "WAR_KOD_SYMBOL" }, new string[] { "ObowiazekIWAOpis", tobylo });
+                        var wynik = m_slowniki.PrzeszukajTablice(SYVAFEN.TABLEINDEX.SLU.enNazwaSlownika.War, new string[] { "WAR_KOD_NAZWA", "WAR_KOD_SYMBOL" }, new string[] { "ObowiazekIWAOpis", tobylo });
                         if (wynik.Length == 1)
                         {
                             tobylo = wynik[0]["WAR_KOD_WARTOSC"].ToString();
@@ -898,7 +898,7 @@ namespace SYVAFEN.WRFCOM
                     }
                     if (tojest.Length > 0)
                     {
-                        var wynik = m_slowniki.PrzeszukajTablice(SYVAFEN.TABLEINDEX.SLU.enNazwaSlownika.ParametryWar, new string[] { "WAR_KOD_NAZWA", "WAR_KOD_SYMBOL" }, new string[] { "ObowiazekIWAOpis", tojest });
+                        var wynik = m_slowniki.PrzeszukajTablice(SYVAFEN.TABLEINDEX.SLU.enNazwaSlownika.War, new string[] { "WAR_KOD_NAZWA", "WAR_KOD_SYMBOL" }, new string[] { "ObowiazekIWAOpis", tojest });
                         if (wynik.Length == 1)
                         {
                             tojest = wynik[0]["WAR_KOD_WARTOSC"].ToString();
