@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Data;
 using System.Data.Common;
 using SYVAFEN.BAZAINFO;
+using SYVAFEN.BLEDYWERYFIKACJI;
 using SYVAFEN.BULKINSERT;
+using SYVAFEN.STALEWERYFIKACJI;
 using SYVAFEN.TKL;
 using SYVAFEN.ZRODLODANYCH;
 using Xunit;
@@ -61,7 +63,7 @@ namespace SYVAFEN.Tests
 
         ZrodloDanych Zrodlo()
         {
-            return new ZrodloDanych(m_Conn) { GuidKEDU = Kedu };
+            return new ZrodloDanych { GuidKEDU = Kedu, Connection = m_Conn };
         }
 
         static List<DataRow> Dokumenty(ZrodloDanych zrodlo, string nazwa)
@@ -132,6 +134,20 @@ namespace SYVAFEN.Tests
             List<DataRow> dra = Dokumenty(zrodlo, "ZUSDRA");
             Assert.Single(dra);
             Assert.Equal(2, (int)dra[0]["I_2_1"]);
+        }
+
+        [Fact]
+        public void Errors_written_back_and_KEDU_status_recomputed_from_them()
+        {
+            ZrodloDanych zrodlo = Zrodlo();
+            BladWeryfikacji blad = new BladWeryfikacji(Guid.NewGuid(), 1, 0, 123, enStatusWeryfikacji.POWAZNY, 4, 2, 0);
+            blad.MiejscaBledow.Add(new BladWeryfikacjiMiejsce(1, 0, 1, 4, 2, 0));
+            zrodlo.DopiszBlad(blad);
+            zrodlo.ZapiszZmiany();
+
+            Assert.Equal(enStatusWeryfikacji.POWAZNY, zrodlo.StatusWeryfikacjiUaktualnij);
+            using (DbCommand c = new Obiekty().CreateCommand("SELECT COUNT(*) FROM MIEJSCE, BLAD WHERE MIEJSCE.GUIDBLAD = BLAD.GUIDBLAD AND BLAD.KOD = 123", m_Conn))
+                Assert.Equal(1L, (long)c.ExecuteScalar());
         }
     }
 }

@@ -60,7 +60,7 @@ namespace Host
             if (a.Length < 2) { Console.WriteLine("baza_czytaj <plik.sqlite> <GUIDKEDU>"); return 1; }
             using (DbConnection conn = OtworzBaze(a[0]))
             {
-                ZrodloDanych zrodlo = new ZrodloDanych(conn) { GuidKEDU = new Guid(a[1]) };
+                ZrodloDanych zrodlo = new ZrodloDanych { GuidKEDU = new Guid(a[1]), Connection = conn };
                 foreach (string nazwa in zrodlo.ListaDokumentow)
                 {
                     DataRow dok;
