@@ -91,9 +91,10 @@ namespace SYVAFEN.Tests
         public void Rule_occurrence_parameters_and_error_class_come_from_control_dictionaries()
         {
             var dane = new DaneRegwer();
-            var wystapienie = Array.Find(dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => (string)w["REGULA"] == "XP0158_1");
+            var wystapienia = Array.FindAll(dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
+            Assert.Single(wystapienia);
             string klasa;
-            dane.DajKrytycznoscBledu(wystapienie, out klasa);
+            dane.DajKrytycznoscBledu(wystapienia[0], out klasa);
             Assert.Equal("Z", klasa);
             var parametry = dane.ListaParametrow("XP0158_1", "1");
             Assert.Equal("I", parametry[0]["SYMBOLBLOKU"]);
@@ -102,8 +103,9 @@ namespace SYVAFEN.Tests
 
             // Application A1 replaces the occurrence with its own alias row for its payer type.
             var daneA1 = new DaneRegwer { SymbolAplikacji = "A1" };
-            var wystapienia = Array.FindAll(daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => (string)w["REGULA"] == "XP0158_1");
-            daneA1.DajKrytycznoscBledu(Assert.Single(wystapienia), out klasa);
+            wystapienia = Array.FindAll(daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
+            Assert.Single(wystapienia);
+            daneA1.DajKrytycznoscBledu(wystapienia[0], out klasa);
             Assert.Equal("K", klasa);
         }
 
