@@ -39,7 +39,7 @@ namespace SYVAFEN.IMIR
 
 						if (ConnectionString == "" || ConnectionString == null) {
 							LokalizacjaKataloguXSL = PatchIn;
-							LokalizacjaKataloguXSL = LokalizacjaKataloguXSL + "\\";
+							LokalizacjaKataloguXSL = LokalizacjaKataloguXSL + Path.DirectorySeparatorChar;
 							rIMIRXML = "";
 							return rIMIRXML;
 						}
@@ -61,7 +61,7 @@ namespace SYVAFEN.IMIR
 							NUMER = "0" + NUMER;
 						}
 
-						PatchIn = PatchIn + "\\";
+						PatchIn = PatchIn + Path.DirectorySeparatorChar;
 						string NazwaPliku = "";
 
 						string PATCH = PatchIn;
@@ -103,6 +103,7 @@ namespace SYVAFEN.IMIR
 							m_Connection.Open();
 						}
 					
+						bool sqLite = m_Connection is System.Data.SQLite.SQLiteConnection;
 						DbCommand m_command = UtworzCommand(m_Connection, false);
 						m_command.CommandText = " " +
 							" SELECT   [ID_PL_DRAMERO],[ID_UB_DRAMERO] FROM [UBEZPIECZONY]  where ID_PLATNIK  =" + ID_PL_DRAMERO + " " +
@@ -590,6 +591,9 @@ namespace SYVAFEN.IMIR
 
 							if (msAccess) {
 								BBB = "CDate('" + DATAKOMPLETU.ToString("yyyy-MM-dd") + "')";
+							} else if (sqLite) {
+								// SQLite has no convert(): the period goes in as a parameter (OkresParametr).
+								BBB = "@OKRES_ROZLICZ ";
 							} else {
 								BBB = "convert(DATETIME,'" + DATAKOMPLETU.ToString("yyyy-MM-dd") + "',120) ";
 							}
@@ -661,6 +665,7 @@ namespace SYVAFEN.IMIR
 								"  OKRES_ROZLICZ =  " + BBB +
 								"        ";
 
+							if (sqLite) OkresParametr(kody_command, DATAKOMPLETU);
 							DbDataReader kody_reader = kody_command.ExecuteReader();
 
 							if (!kody_reader.HasRows) {
@@ -705,19 +710,19 @@ namespace SYVAFEN.IMIR
 									List<cWarunek> Warunki = new List<cWarunek>();
 									cWarunek Warunek = new cWarunek();
 									Warunek.m_sNazwaPola = "OPIS_KOD_TYT_UBEZP";
-									Warunek.m_eOperator = eOperator.EQUALS;
+									Warunek.m_eOperator = eOperator.rowny;
 									Warunek.m_oWartosc = KODTYTULU;
 									Warunki.Add(Warunek);
 
 									cWarunek Warunek1 = new cWarunek();
 									Warunek1.m_sNazwaPola = "DATA_OD";
-									Warunek1.m_eOperator = eOperator.MEN_EQUALS;
+									Warunek1.m_eOperator = eOperator.mniejszy_rowny;
 									Warunek1.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 									Warunki.Add(Warunek1);
 
 									cWarunek Warunek2 = new cWarunek();
 									Warunek2.m_sNazwaPola = "DATA_DO";
-									Warunek2.m_eOperator = eOperator.GRT_EQUALS;
+									Warunek2.m_eOperator = eOperator.wiekszy_rowny_data;
 									Warunek2.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 									Warunki.Add(Warunek2);
 
@@ -731,19 +736,19 @@ namespace SYVAFEN.IMIR
 									Warunki.Clear();
 									Warunek = new cWarunek();
 									Warunek.m_sNazwaPola = "PRAWO_EMRE_KOD";
-									Warunek.m_eOperator = eOperator.EQUALS;
+									Warunek.m_eOperator = eOperator.rowny;
 									Warunek.m_oWartosc = KODEMRENT;
 									Warunki.Add(Warunek);
 
 									Warunek1 = new cWarunek();
 									Warunek1.m_sNazwaPola = "DATA_OD";
-									Warunek1.m_eOperator = eOperator.MEN_EQUALS;
+									Warunek1.m_eOperator = eOperator.mniejszy_rowny;
 									Warunek1.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 									Warunki.Add(Warunek1);
 
 									Warunek2 = new cWarunek();
 									Warunek2.m_sNazwaPola = "DATA_DO";
-									Warunek2.m_eOperator = eOperator.GRT_EQUALS;
+									Warunek2.m_eOperator = eOperator.wiekszy_rowny_data;
 									Warunek2.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 									Warunki.Add(Warunek2);
 
@@ -757,19 +762,19 @@ namespace SYVAFEN.IMIR
 									Warunki.Clear();
 									Warunek = new cWarunek();
 									Warunek.m_sNazwaPola = "ST_NIEPEL_KOD";
-									Warunek.m_eOperator = eOperator.EQUALS;
+									Warunek.m_eOperator = eOperator.rowny;
 									Warunek.m_oWartosc = KODNIEPEL;
 									Warunki.Add(Warunek);
 
 									Warunek1 = new cWarunek();
 									Warunek1.m_sNazwaPola = "DATA_OD";
-									Warunek1.m_eOperator = eOperator.MEN_EQUALS;
+									Warunek1.m_eOperator = eOperator.mniejszy_rowny;
 									Warunek1.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 									Warunki.Add(Warunek1);
 
 									Warunek2 = new cWarunek();
 									Warunek2.m_sNazwaPola = "DATA_DO";
-									Warunek2.m_eOperator = eOperator.GRT_EQUALS;
+									Warunek2.m_eOperator = eOperator.wiekszy_rowny_data;
 									Warunek2.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 									Warunki.Add(Warunek2);
 
@@ -822,6 +827,7 @@ namespace SYVAFEN.IMIR
 										" AND [III_B_1_2] = '" + KODEMRENT + "'" +
 										" AND [III_B_1_3] = '" + KODNIEPEL + "'";
 
+									if (sqLite) OkresParametr(o_reader33, DATAKOMPLETU);
 									DbDataReader o_reader33x = o_reader33.ExecuteReader();
 
 									xml.WriteStartElement("p3");
@@ -905,9 +911,9 @@ namespace SYVAFEN.IMIR
 										" AND KOMPLET_DOKROZL.ID = DOKROZL_RAPORT.ID_KOMPLET " +
 										" AND " +
 										" OKRES_ROZLICZ = " + BBB +
-										" AND [III_B_1_1] = " + KODTYTULU +
-										" AND [III_B_1_2] = " + KODEMRENT +
-										" AND [III_B_1_3] = " + KODNIEPEL +
+										" AND [III_B_1_1] = '" + KODTYTULU + "'" +
+										" AND [III_B_1_2] = '" + KODEMRENT + "'" +
+										" AND [III_B_1_3] = '" + KODNIEPEL + "'" +
 										" GROUP BY     [III_B_1_1],[III_B_1_2],[III_B_1_3] " +
 										" ORDER BY 1,2,3";
 
@@ -968,6 +974,7 @@ namespace SYVAFEN.IMIR
 											" ,[III_B_1_3] ";
 									}
 
+									if (sqLite) OkresParametr(oxx, DATAKOMPLETU);
 									DbDataReader o_readerxx = oxx.ExecuteReader();
 									o_readerxx.Read();
 									if (o_readerxx.HasRows) {
@@ -1038,6 +1045,7 @@ namespace SYVAFEN.IMIR
 											" AND [III_B_1_3] = '" + KODNIEPEL + "'";
 	
 							
+										if (sqLite) OkresParametr(ox1, DATAKOMPLETU);
 										DbDataReader ox1o = ox1.ExecuteReader();
 										ox1o.Read();
 
@@ -1097,6 +1105,7 @@ namespace SYVAFEN.IMIR
 										" ,[III_B_6] " +
 										" ORDER BY 1,2,3 ";
 
+									if (sqLite) OkresParametr(oczynnoscie, DATAKOMPLETU);
 									DbDataReader oczynnoscieo = oczynnoscie.ExecuteReader();
 									while (oczynnoscieo.Read()) {
 
@@ -1115,19 +1124,19 @@ namespace SYVAFEN.IMIR
 												List<cWarunek> Warunki1 = new List<cWarunek>();
 												Warunek = new cWarunek();
 												Warunek.m_sNazwaPola = "KOD_SWIADPRZERW";
-												Warunek.m_eOperator = eOperator.EQUALS;
+												Warunek.m_eOperator = eOperator.rowny;
 												Warunek.m_oWartosc = yyy;
 												Warunki1.Add(Warunek);
 
 												Warunek1 = new cWarunek();
 												Warunek1.m_sNazwaPola = "DATA_WAZN_OD";
-												Warunek1.m_eOperator = eOperator.MEN_EQUALS;
+												Warunek1.m_eOperator = eOperator.mniejszy_rowny;
 												Warunek1.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 												Warunki1.Add(Warunek1);
 
 												Warunek2 = new cWarunek();
 												Warunek2.m_sNazwaPola = "DATA_WAZN_DO";
-												Warunek2.m_eOperator = eOperator.GRT_EQUALS;
+												Warunek2.m_eOperator = eOperator.wiekszy_rowny_data;
 												Warunek2.m_oWartosc = DATAKOMPLETU.ToString("yyyy-MM-dd");
 												Warunki1.Add(Warunek2);
 
@@ -1266,6 +1275,7 @@ namespace SYVAFEN.IMIR
 										" ORDER BY 1,2,3 ";
 
 
+									if (sqLite) OkresParametr(ouralki, DATAKOMPLETU);
 									DbDataReader o_ouralki = ouralki.ExecuteReader();
 									while (o_ouralki.Read()) {
 
@@ -1399,7 +1409,7 @@ namespace SYVAFEN.IMIR
 						log.WriteLine(DateTime.Now.ToString() + " Przygotowno " + NazwaPliku.ToString());
 						log.Flush();
 						log.Close();
-						rIMIRXML = (new Uri(@"File:///" + System.IO.Path.Combine(PatchIn, NazwaPliku) + "")).ToString();
+						rIMIRXML = (new Uri(System.IO.Path.Combine(PatchIn, NazwaPliku))).ToString();
 						return rIMIRXML;
 					}
 					catch (Exception ex) {
@@ -1435,6 +1445,14 @@ namespace SYVAFEN.IMIR
 				}
 			}
 			return rIMIRXML;
+		}
+
+		/// <summary>The settlement period as the @OKRES_ROZLICZ parameter of a SQLite command.</summary>
+		private static void OkresParametr(DbCommand command, DateTime okres) {
+			DbParameter p = command.CreateParameter();
+			p.ParameterName = "@OKRES_ROZLICZ";
+			p.Value = okres;
+			command.Parameters.Add(p);
 		}
 	}
 

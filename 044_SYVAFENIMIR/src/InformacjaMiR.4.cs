@@ -24,13 +24,13 @@ namespace SYVAFEN.IMIR
             try
             {
                 // Configuration call. It only stores the folder holding imir.xsl and imirm.xsl.
-                // The trailing backslash is required because the copies below join it to the file
+                // The trailing directory separator is required because the copies below join it to the file
                 // name with plain concatenation (LokalizacjaKataloguXSL + "imir.xsl"), not
                 // Path.Combine.
                 if (ConnectionString == "" || ConnectionString == null)
                 {
                     LokalizacjaKataloguXSL = PatchIn;
-                    LokalizacjaKataloguXSL += "\\";
+                    LokalizacjaKataloguXSL += Path.DirectorySeparatorChar;
                     return "";
                 }
 
@@ -55,7 +55,7 @@ namespace SYVAFEN.IMIR
                 }
                 // Every path below is built from sBasePath. It starts here and moves deeper each
                 // time a subdirectory is created (LOG, payer name, report kind, person or year).
-                PatchIn += "\\";
+                PatchIn += Path.DirectorySeparatorChar;
                 string sFileImirRoczny = "";
                 string sBasePath = PatchIn;
                 try
@@ -798,16 +798,16 @@ namespace SYVAFEN.IMIR
                                // exactly and requires DATA_DO on or after the period. A blank
                                // condition sits between the two. The two other lookups also
                                // require DATA_OD on or before the period.
-                               oWarunekSCH = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH.m_sNazwaPola = "OPIS_KOD_TYT_UBEZP";
-                               oWarunekSCH.m_eOperator = eOperator.Rowne;
+                               oWarunekSCH.m_eOperator = eOperator.rowny;
                                oWarunekSCH.m_oWartosc =  SRC_Tytul_Symbol_Tytul_Ubezp;
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH2 = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH2 = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH2.m_sNazwaPola = "DATA_DO";
-                               oWarunekSCH2.m_eOperator = eOperator.RoweLubWiekszeOd;
+                               oWarunekSCH2.m_eOperator = eOperator.wiekszy_rowny_data;
                                oWarunekSCH2.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                oWarunkiSCH.Add(oWarunekSCH2);
                                // DajWierszW returns null when no dictionary row matches. The text
@@ -821,19 +821,19 @@ namespace SYVAFEN.IMIR
                                }
 
                                oWarunkiSCH.Clear();
-                               oWarunekSCH = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH.m_sNazwaPola = "PRAWO_EMRE_KOD";
-                               oWarunekSCH.m_eOperator = eOperator.Rowne;
+                               oWarunekSCH.m_eOperator = eOperator.rowny;
                                oWarunekSCH.m_oWartosc = SRC_Tytul_Kod_Prawa_Emerytury;
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH.m_sNazwaPola = "DATA_OD";
-                               oWarunekSCH.m_eOperator = eOperator.MniejszeLubRowneOd;
+                               oWarunekSCH.m_eOperator = eOperator.mniejszy_rowny;
                                oWarunekSCH.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH2 = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH2 = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH2.m_sNazwaPola = "DATA_DO";
-                               oWarunekSCH2.m_eOperator = eOperator.RoweLubWiekszeOd;
+                               oWarunekSCH2.m_eOperator = eOperator.wiekszy_rowny_data;
                                oWarunekSCH2.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                oWarunkiSCH.Add(oWarunekSCH2);
                                XmlNode WierszW_slU_KodEmRent = SlownikiXml.DajWierszW("slU_KodEmRent", oWarunkiSCH);
@@ -845,19 +845,19 @@ namespace SYVAFEN.IMIR
                                }
 
                                oWarunkiSCH.Clear();
-                               oWarunekSCH = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH.m_sNazwaPola = "ST_NIEPEL_KOD";
-                               oWarunekSCH.m_eOperator = eOperator.Rowne;
+                               oWarunekSCH.m_eOperator = eOperator.rowny;
                                oWarunekSCH.m_oWartosc = SRC_Tytul_Kod_Stopnia_Niepeln;
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH.m_sNazwaPola = "DATA_OD";
-                               oWarunekSCH.m_eOperator = eOperator.MniejszeLubRowneOd;
+                               oWarunekSCH.m_eOperator = eOperator.mniejszy_rowny;
                                oWarunekSCH.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH2 = new cWarunek("", eOperator.Nieokreslony, "");
+                               oWarunekSCH2 = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH2.m_sNazwaPola = "DATA_DO";
-                               oWarunekSCH2.m_eOperator = eOperator.RoweLubWiekszeOd;
+                               oWarunekSCH2.m_eOperator = eOperator.wiekszy_rowny_data;
                                oWarunekSCH2.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                oWarunkiSCH.Add(oWarunekSCH2);
                                XmlNode WierszW_slU_KodStNiep = SlownikiXml.DajWierszW("slU_KodStNiep", oWarunkiSCH);
@@ -2124,19 +2124,19 @@ namespace SYVAFEN.IMIR
                                                      cWarunek oWarunekSCH_cor_tk2;
                                                      List<cWarunek> oWarunkiSCH_cor_tk = new List<cWarunek>();
                                                          
-                                                     oWarunekSCH_cor_tk = new cWarunek("", eOperator.Nieokreslony, "");
+                                                     oWarunekSCH_cor_tk = new cWarunek("", eOperator.rowny, "");
                                                         oWarunekSCH_cor_tk.m_sNazwaPola = "KOD_SWIADPRZERW";
-                                                        oWarunekSCH_cor_tk.m_eOperator = eOperator.Rowne;
+                                                        oWarunekSCH_cor_tk.m_eOperator = eOperator.rowny;
                                                         oWarunekSCH_cor_tk.m_oWartosc = Data_Oswiadczenia_moment;
                                                         oWarunkiSCH_cor_tk.Add(oWarunekSCH_cor_tk);
-                                                        oWarunekSCH_cor_tk2 = new cWarunek("", eOperator.Nieokreslony, "");
+                                                        oWarunekSCH_cor_tk2 = new cWarunek("", eOperator.rowny, "");
                                                         oWarunekSCH_cor_tk2.m_sNazwaPola = "DATA_WAZN_OD";
-                                                        oWarunekSCH_cor_tk2.m_eOperator = eOperator.MniejszeLubRowneOd;
+                                                        oWarunekSCH_cor_tk2.m_eOperator = eOperator.mniejszy_rowny;
                                                         oWarunekSCH_cor_tk2.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                                         oWarunkiSCH_cor_tk.Add(oWarunekSCH_cor_tk2);
-                                                        oWarunekSCH_cor_tk2 = new cWarunek("", eOperator.Nieokreslony, "");
+                                                        oWarunekSCH_cor_tk2 = new cWarunek("", eOperator.rowny, "");
                                                         oWarunekSCH_cor_tk2.m_sNazwaPola = "DATA_WAZN_DO";
-                                                        oWarunekSCH_cor_tk2.m_eOperator = eOperator.RoweLubWiekszeOd;
+                                                        oWarunekSCH_cor_tk2.m_eOperator = eOperator.wiekszy_rowny_data;
                                                         oWarunekSCH_cor_tk2.m_oWartosc = Data.ToString("yyyy-MM-dd");
                                                         oWarunkiSCH_cor_tk.Add(oWarunekSCH_cor_tk2);
                                                         XmlNode WierszW_cor_tk = SlownikiXml.DajWierszW("slU_SwiadPrzerw", oWarunkiSCH_cor_tk);
@@ -2374,7 +2374,7 @@ namespace SYVAFEN.IMIR
                     log.WriteLine(DateTime.Now.ToString() + " Przygotowno " + sFileImirRoczny.ToString());
                     log.Flush();
                     log.Close();
-                    string modeOpen = new Uri(@"file:///" + Path.Combine(sBasePath, sFileImirRoczny)).ToString();
+                    string modeOpen = new Uri(Path.Combine(sBasePath, sFileImirRoczny)).ToString();
                     return modeOpen;
                 }
                 catch (Exception e)

@@ -8,6 +8,7 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Data.SqlClient;
+using System.Data.SQLite;
 using System.Security.Cryptography;
 using org.apache.fop.apps;
 using javax.xml.transform;
@@ -128,11 +129,11 @@ namespace SYVAFEN.IMIR
             // If PatchIn is a drive root, Parent is null and the next line throws.
             DirectoryInfo ParentDir = di.Parent;
 
-            if (!Directory.Exists(ParentDir.FullName + @"\" + "Raporty RIA"))
+            if (!Directory.Exists(Path.Combine(ParentDir.FullName, "Raporty RIA")))
             {
                 ParentDir.CreateSubdirectory(WyczyscZnaki("Raporty RIA"));
             }
-            ParentDir = new DirectoryInfo(ParentDir.FullName + @"\" + "Raporty RIA");
+            ParentDir = new DirectoryInfo(Path.Combine(ParentDir.FullName, "Raporty RIA"));
 
             // A null or empty short name keeps the reports directly under "Raporty RIA".
             // CreateSubdirectory also accepts a folder that already exists.
@@ -313,7 +314,7 @@ namespace SYVAFEN.IMIR
         /// <summary>
         /// Returns SqlClient for SQLOLEDB or MSOLEDBSQL providers and OleDb for Jet. A string with
         /// no provider but with a data source that is neither ":memory:" nor a .sqlite file is also
-        /// treated as SQL Server. In every other case, including a null string, the result is null.
+        /// treated as SQL Server. Any other string gets SQLite; a null string gives null.
         /// </summary>
         private DbProviderFactory CreateFactory(string iConnectionString = null)
         {
@@ -353,6 +354,8 @@ namespace SYVAFEN.IMIR
                 o = SqlClientFactory.Instance; // Use System.Data.SqlClient
             else if (MSACCESS)
                 o = OleDbFactory.Instance; // Use System.Data.OleDb
+            else if (iConnectionString != null)
+                o = SQLiteFactory.Instance; // ":memory:" or a .sqlite file: System.Data.SQLite
             // "as" gives null when o is null, so callers must handle a null factory.
             factory = o as DbProviderFactory;
             return factory;
