@@ -14,8 +14,8 @@ namespace SYVAFEN.Tests
         static readonly XNamespace I = "http://www.dramero.pl/2013/IMIR";
         static string DaneIMIR { get { return Path.Combine(Uruchom.Bin, "Dane", "IMIR"); } }
 
-        /// <summary>A new host database (Dane/IMIR/BazaA1.sql) made through 044's own provider choice; the complet mode set.</summary>
-        static string Baza(string katalog)
+        /// <summary>A new host database (Dane/IMIR/BazaA1.sql) made through 044's own provider choice; the mode set by its call.</summary>
+        static string Baza(string katalog, string tryb = "WUSZCZELCE", string statusy = "")
         {
             SlownikiXml_ns.SlownikiXml.UstawSciezkeDanych(Path.Combine(Uruchom.Bin, "Dane"));
             string cs = "Data Source=" + Path.Combine(katalog, "a1.sqlite");
@@ -27,7 +27,7 @@ namespace SYVAFEN.Tests
                 k.CommandText = File.ReadAllText(Path.Combine(DaneIMIR, "BazaA1.sql"));
                 k.ExecuteNonQuery();
             }
-            Assert.Equal("", new InformacjaMiR().IMIRXML(DaneIMIR, 0, 0, "WUSZCZELCE", "", "", "", ""));
+            Assert.Equal("", new InformacjaMiR().IMIRXML(DaneIMIR, 0, 0, tryb, statusy, "", "", ""));
             return cs;
         }
 
@@ -63,6 +63,31 @@ namespace SYVAFEN.Tests
             var inf = XDocument.Load(plik).Root.Element(I + "InformacjaRoczna");
             Assert.Equal(new[] { "012024", "022024" }, inf.Elements(I + "IV").Select(iv => iv.Element(I + "A").Element(I + "p1").Value));
             Assert.Equal("KOWALSKI", inf.Element(I + "III").Element(I + "p1").Value);
+        }
+
+        [Fact]
+        public void IMIRXML_from_documents_writes_monthly_information_for_the_periods_asked()
+        {
+            string kat = Uruchom.NowyKatalog(), cs = Baza(kat, "POZAUSZCZELKA", "1");
+            string wynik = new InformacjaMiR().IMIRXML(Path.Combine(kat, "out"), 7, 1, "01-01-2024", "31-01-2024", "", "1", cs);
+
+            string plik = new Uri(wynik).LocalPath;
+            Assert.EndsWith("IM_KOWALSKI_JAN_P_80010112345_2024-01_DOK_5_601.XML", plik);
+            Assert.Single(Directory.GetFiles(Path.GetDirectoryName(plik), "*.XML"));
+            var iv = XDocument.Load(plik).Root.Element(I + "InformacjaMiesieczna").Element(I + "IV");
+            Assert.Equal("pracownik bez prawa do emerytury lub renty, bez orzeczonej niepełnosprawności", iv.Element(I + "A").Element(I + "p2").Value);
+            Assert.Equal("4315.00", iv.Element(I + "B").Element(I + "p4").Value);
+            Assert.Equal("zasiłek chorobowy", iv.Element(I + "C").Element(I + "p2").Value);
+        }
+
+        [Fact]
+        public void IMIRXML_from_documents_writes_annual_information_with_each_period()
+        {
+            string kat = Uruchom.NowyKatalog(), cs = Baza(kat, "POZAUSZCZELKA", "1");
+            string wynik = new InformacjaMiR().IMIRXML(Path.Combine(kat, "out"), 7, 1, "01-01-2024", "31-12-2024", "2024", "1", cs);
+
+            var inf = XDocument.Load(new Uri(wynik).LocalPath).Root.Element(I + "InformacjaRoczna");
+            Assert.Equal(new[] { "5000.00", "5200.00" }, inf.Elements(I + "IV").Select(iv => iv.Element(I + "BCD").Element(I + "C").Element(I + "p1").Value));
         }
 
         [Fact]

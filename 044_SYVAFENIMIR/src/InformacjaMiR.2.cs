@@ -592,7 +592,7 @@ namespace SYVAFEN.IMIR
 							if (msAccess) {
 								BBB = "CDate('" + DATAKOMPLETU.ToString("yyyy-MM-dd") + "')";
 							} else if (sqLite) {
-								// SQLite has no convert(): the period goes in as a parameter (OkresParametr).
+								// SQLite has no convert(): the period goes in as a parameter.
 								BBB = "@OKRES_ROZLICZ ";
 							} else {
 								BBB = "convert(DATETIME,'" + DATAKOMPLETU.ToString("yyyy-MM-dd") + "',120) ";
@@ -665,7 +665,7 @@ namespace SYVAFEN.IMIR
 								"  OKRES_ROZLICZ =  " + BBB +
 								"        ";
 
-							if (sqLite) OkresParametr(kody_command, DATAKOMPLETU);
+							if (sqLite) Parametr(kody_command, "@OKRES_ROZLICZ", DATAKOMPLETU);
 							DbDataReader kody_reader = kody_command.ExecuteReader();
 
 							if (!kody_reader.HasRows) {
@@ -827,7 +827,7 @@ namespace SYVAFEN.IMIR
 										" AND [III_B_1_2] = '" + KODEMRENT + "'" +
 										" AND [III_B_1_3] = '" + KODNIEPEL + "'";
 
-									if (sqLite) OkresParametr(o_reader33, DATAKOMPLETU);
+									if (sqLite) Parametr(o_reader33, "@OKRES_ROZLICZ", DATAKOMPLETU);
 									DbDataReader o_reader33x = o_reader33.ExecuteReader();
 
 									xml.WriteStartElement("p3");
@@ -974,7 +974,7 @@ namespace SYVAFEN.IMIR
 											" ,[III_B_1_3] ";
 									}
 
-									if (sqLite) OkresParametr(oxx, DATAKOMPLETU);
+									if (sqLite) Parametr(oxx, "@OKRES_ROZLICZ", DATAKOMPLETU);
 									DbDataReader o_readerxx = oxx.ExecuteReader();
 									o_readerxx.Read();
 									if (o_readerxx.HasRows) {
@@ -1045,7 +1045,7 @@ namespace SYVAFEN.IMIR
 											" AND [III_B_1_3] = '" + KODNIEPEL + "'";
 	
 							
-										if (sqLite) OkresParametr(ox1, DATAKOMPLETU);
+										if (sqLite) Parametr(ox1, "@OKRES_ROZLICZ", DATAKOMPLETU);
 										DbDataReader ox1o = ox1.ExecuteReader();
 										ox1o.Read();
 
@@ -1105,7 +1105,7 @@ namespace SYVAFEN.IMIR
 										" ,[III_B_6] " +
 										" ORDER BY 1,2,3 ";
 
-									if (sqLite) OkresParametr(oczynnoscie, DATAKOMPLETU);
+									if (sqLite) Parametr(oczynnoscie, "@OKRES_ROZLICZ", DATAKOMPLETU);
 									DbDataReader oczynnoscieo = oczynnoscie.ExecuteReader();
 									while (oczynnoscieo.Read()) {
 
@@ -1275,7 +1275,7 @@ namespace SYVAFEN.IMIR
 										" ORDER BY 1,2,3 ";
 
 
-									if (sqLite) OkresParametr(ouralki, DATAKOMPLETU);
+									if (sqLite) Parametr(ouralki, "@OKRES_ROZLICZ", DATAKOMPLETU);
 									DbDataReader o_ouralki = ouralki.ExecuteReader();
 									while (o_ouralki.Read()) {
 
@@ -1447,12 +1447,17 @@ namespace SYVAFEN.IMIR
 			return rIMIRXML;
 		}
 
-		/// <summary>The settlement period as the @OKRES_ROZLICZ parameter of a SQLite command.</summary>
-		private static void OkresParametr(DbCommand command, DateTime okres) {
+		/// <summary>Adds a named parameter to a command (the SQLite variants of the queries take their values so).</summary>
+		private static void Parametr(DbCommand command, string nazwa, object wartosc) {
 			DbParameter p = command.CreateParameter();
-			p.ParameterName = "@OKRES_ROZLICZ";
-			p.Value = okres;
+			p.ParameterName = nazwa;
+			p.Value = wartosc;
 			command.Parameters.Add(p);
+		}
+
+		/// <summary>SQLite has no "TOP 1": the same query with LIMIT 1.</summary>
+		private static void PierwszyWiersz(DbCommand command) {
+			command.CommandText = command.CommandText.Replace("select distinct TOP 1", "select distinct") + " LIMIT 1";
 		}
 	}
 

@@ -113,6 +113,7 @@ namespace SYVAFEN.IMIR
                         m_Connection.ConnectionString = CreateConnectionString(ConnectionString);
                         m_Connection.Open();
                     }
+                    bool sqLite = m_Connection is System.Data.SQLite.SQLiteConnection;
                     DbCommand m_Query = UtworzCommand(m_Connection, false);
                     // Confirms that the insured person belongs to this payer. Both ids are ints,
                     // so only digits are concatenated into the SQL.
@@ -203,6 +204,14 @@ namespace SYVAFEN.IMIR
                                                           + "' AND (Substring(OKRROZL,3,4) + Substring(OKRROZL,1,2)) <= '"
                                                           + DataDO.ToString("yyyyMM")
                                                           + "' AND ID_PLATNIK = " + ID_PL_DRAMERO;
+                            }
+                            if (sqLite)
+                            {
+                                SqlCommand1.CommandText += " WHERE  (substr(OKRROZL,3,4) || substr(OKRROZL,1,2))  >= @OD"
+                                                          + " AND (substr(OKRROZL,3,4) || substr(OKRROZL,1,2)) <= @DO AND ID_PLATNIK = @ID_PLATNIK";
+                                Parametr(SqlCommand1, "@OD", DataOD.ToString("yyyyMM"));
+                                Parametr(SqlCommand1, "@DO", DataDO.ToString("yyyyMM"));
+                                Parametr(SqlCommand1, "@ID_PLATNIK", ID_PL_DRAMERO);
                             }
                             if (msAccess)
                             {
@@ -795,15 +804,14 @@ namespace SYVAFEN.IMIR
                                cWarunek oWarunekSCH2;
 
                                // The title-code dictionary lookup matches OPIS_KOD_TYT_UBEZP
-                               // exactly and requires DATA_DO on or after the period. A blank
-                               // condition sits between the two. The two other lookups also
-                               // require DATA_OD on or before the period.
+                               // exactly and requires DATA_OD on or before and DATA_DO on or
+                               // after the period, as the two other lookups do.
                                oWarunekSCH = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH.m_sNazwaPola = "OPIS_KOD_TYT_UBEZP";
                                oWarunekSCH.m_eOperator = eOperator.rowny;
                                oWarunekSCH.m_oWartosc =  SRC_Tytul_Symbol_Tytul_Ubezp;
                                oWarunkiSCH.Add(oWarunekSCH);
-                               oWarunekSCH = new cWarunek("", eOperator.rowny, "");
+                               oWarunekSCH = new cWarunek("DATA_OD", eOperator.mniejszy_rowny, Data.ToString("yyyy-MM-dd"));
                                oWarunkiSCH.Add(oWarunekSCH);
                                oWarunekSCH2 = new cWarunek("", eOperator.rowny, "");
                                oWarunekSCH2.m_sNazwaPola = "DATA_DO";
@@ -993,6 +1001,7 @@ namespace SYVAFEN.IMIR
 
 
 
+                                 if (sqLite) PierwszyWiersz(SqlCommand2Da);
                                  DbDataReader rdrTemp1 = SqlCommand2Da.ExecuteReader();
                                  // A missing date stays DateTime.MinValue, so any real date
                                  // compares later than it.
@@ -1034,6 +1043,7 @@ namespace SYVAFEN.IMIR
                                                          "    AND [III_B_1_3stniep] " + SRC_Tytul_Stopin_Niepeln +
                                                          " )     ORDER BY ZESTAW.DATA_WYS DESC,ZESTAW.DATA_UTW_ZEST DESC ,ZESTAW_DOKUM.ID_ZESTAW DESC";
 
+                                    if (sqLite) PierwszyWiersz(SqlCommand2Da);
                                     rdrTemp1 = SqlCommand2Da.ExecuteReader();
                                     DateTime DateTime1BO = new DateTime();
                                     DateTime DateTime2BO = new DateTime();
@@ -1071,6 +1081,7 @@ namespace SYVAFEN.IMIR
                                                          " )     ORDER BY ZESTAW.DATA_WYS DESC,ZESTAW.DATA_UTW_ZEST DESC ,ZESTAW_DOKUM.ID_ZESTAW DESC";
 
 
+                                    if (sqLite) PierwszyWiersz(SqlCommand2Da);
                                     rdrTemp1 = SqlCommand2Da.ExecuteReader();
                                     int ZsestawODP = -1;
 
@@ -2059,6 +2070,7 @@ namespace SYVAFEN.IMIR
                                                          " )     ORDER BY ZESTAW.DATA_WYS DESC,ZESTAW.DATA_UTW_ZEST DESC ,ZESTAW_DOKUM.ID_ZESTAW DESC";
 
 
+                                 if (sqLite) PierwszyWiersz(SqlCommand2Da);
                                  DbDataReader rdrTemp2ZestawBadz = SqlCommand2Da.ExecuteReader();
                                     int ZsestawZ1per = -1;
                                     

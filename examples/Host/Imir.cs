@@ -9,12 +9,17 @@ namespace Host
 {
     public static partial class Program
     {
-        /// <summary>imir &lt;baza.sqlite&gt; &lt;katalog wyjściowy&gt; &lt;ID_UB&gt; &lt;ID_PL&gt; &lt;okres od&gt; &lt;okres do&gt; [ROK [NUMER]]</summary>
+        /// <summary>imir &lt;tryb&gt; &lt;baza.sqlite&gt; &lt;katalog wyjściowy&gt; &lt;ID_UB&gt; &lt;ID_PL&gt; &lt;okres od&gt; &lt;okres do&gt; [ROK [NUMER]]</summary>
         public static int Cmd_imir(string[] a)
         {
-            if (a.Length < 6) { Console.WriteLine("imir <baza.sqlite> <katalog wyjściowy> <ID_UB> <ID_PL> <okres od, np. '2024-01-01'> <okres do> [ROK [NUMER]]"); return 1; }
-            string cs = "Data Source=" + Path.GetFullPath(a[0]);
-            if (!File.Exists(a[0]))
+            if (a.Length < 7)
+            {
+                Console.WriteLine("imir WUSZCZELCE <baza.sqlite> <katalog wyjściowy> <ID_UB> <ID_PL> <okres od, np. '2024-01-01'> <okres do> [ROK [NUMER]]\n" +
+                                  "imir POZAUSZCZELKA:<statusy> <baza.sqlite> <katalog wyjściowy> <ID_UB> <ID_PL> <okres od, np. 01-01-2024> <okres do> [ROK [NUMER]]");
+                return 1;
+            }
+            string cs = "Data Source=" + Path.GetFullPath(a[1]);
+            if (!File.Exists(a[1]))
             {
                 using (DbConnection c = new InformacjaMiR().CreateConnection(cs))
                 {
@@ -28,8 +33,10 @@ namespace Host
             }
             SlownikiXml_ns.SlownikiXml.UstawSciezkeDanych(Dane);
             IInformacjaMiR imir = new InformacjaMiR();
-            imir.IMIRXML(Path.Combine(Dane, "IMIR"), 0, 0, "WUSZCZELCE", "", "", "", "");
-            string wynik = imir.IMIRXML(Path.GetFullPath(a[1]), int.Parse(a[2]), int.Parse(a[3]), a[4], a[5], a.Length > 6 ? a[6] : "", a.Length > 7 ? a[7] : "1", cs);
+            // The mode call: the complet path, or the document path with its document statuses.
+            string[] tryb = a[0].Split(new[] { ':' }, 2);
+            imir.IMIRXML(Path.Combine(Dane, "IMIR"), 0, 0, tryb[0], tryb.Length > 1 ? tryb[1] : "", "", "", "");
+            string wynik = imir.IMIRXML(Path.GetFullPath(a[2]), int.Parse(a[3]), int.Parse(a[4]), a[5], a[6], a.Length > 7 ? a[7] : "", a.Length > 8 ? a[8] : "1", cs);
             Console.WriteLine("IMIRXML: " + (wynik == "" ? "(brak danych)" : wynik));
             return wynik.StartsWith("file:") ? 0 : 3;
         }
