@@ -88,8 +88,9 @@ namespace SYVAFEN.WYLICZCRC
             }
             //Sumuję sumy CRC dla wszystkich dokumentów
             string znacznikKEDU = "SKROT_KEDU";
-            // "SKROT_KEDU" classifies as a document, so it is visited in the loop below. It must
-            // start at "0" so that adding it to itself adds nothing.
+            // "SKROT_KEDU" classifies as a document, so it is visited in the loop below. Being added
+            // last, it is visited last and adds the total to itself, so the result is twice the
+            // sum of the documents.
             sumyCRC[znacznikKEDU] = "0";
             foreach (string znacznik in sumyCRC.AllKeys)
             {
@@ -194,13 +195,13 @@ namespace SYVAFEN.WYLICZCRC
             if (znacznik.IndexOf("_ID_WEW") > 0) return false;
             //pominięcie znacznika nadającego identyfikatory atrybutów
             if (znacznik.IndexOf("_ID_NAD") > 0) return false;
-            //pominięcie znacznika głównego (DRAMERO)
+            //pominięcie znacznika głównego (ZUS)
             int pozSeparator = znacznik.IndexOf("_");
-            // Only keys whose second segment starts with "DRAMERO" are hashed.
+            // Only keys whose second segment starts with "ZUS" are hashed.
             if (pozSeparator < 0) return false;
             znacznik = znacznik.Substring(pozSeparator, znacznik.Length - pozSeparator);
             if (znacznik.Length < 4) return false;
-            if (znacznik.Substring(1, 3) != "DRAMERO") return false;
+            if (znacznik.Substring(1, 3) != "ZUS") return false;
             return true;
         }
 
