@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using SYVAFEN.STALEWERYFIKACJI;
 using SlownikiXml_ns;
 using SYVAFEN.TABLEINDEX;
-using SYVAFEN.TABLEINDEX.HelperMetody;
 using SYVAFEN.NARZEDZIA;
 using SYVAFEN.USTAWIENIA;
 using SYVAFEN.LOGOWANIE;
@@ -301,7 +300,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       List<cWarunek> lstWarunkiParam;
 
       lstWarunkiParam = new List<cWarunek>();
-      lstWarunkiParam.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.Rowne, "PRZEKROCZENIE_30_WSTECZ"));
+      lstWarunkiParam.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.rowny, "PRZEKROCZENIE_30_WSTECZ"));
 
       XmlNode xnParam;
       xnParam = SlownikiXml.DajWierszW("slU_RodzajParametru", lstWarunkiParam);
@@ -328,9 +327,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
         List<cWarunek> lstWarunki;
         lstWarunki = new List<cWarunek>();
-        lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.Rowne, sKodParametru));
-        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.Mniejsze_rowne, biezDzien));
-        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.Wieksze_rowne, biezDzien));
+        lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sKodParametru));
+        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, biezDzien));
+        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, biezDzien));
 
         XmlNode xn;
         xn = SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki);
@@ -358,7 +357,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       List<cWarunek> lstWarunkiParam;
 
       lstWarunkiParam = new List<cWarunek>();
-      lstWarunkiParam.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.Rowne, "MIN_PODSTAWA_50"));
+      lstWarunkiParam.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.rowny, "MIN_PODSTAWA_50"));
 
       XmlNode xnParam;
       xnParam = SlownikiXml.DajWierszW("slU_RodzajParametru", lstWarunkiParam);
@@ -385,9 +384,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
         List<cWarunek> lstWarunki;
         lstWarunki = new List<cWarunek>();
-        lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.Rowne, sKodParametru));
-        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.Mniejsze_rowne, biezDzien));
-        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.Wieksze_rowne, biezDzien));
+        lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sKodParametru));
+        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, biezDzien));
+        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, biezDzien));
 
         XmlNode xn;
         xn = SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki);

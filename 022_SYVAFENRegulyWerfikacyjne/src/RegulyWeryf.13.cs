@@ -8,7 +8,6 @@ using SlownikiXml_ns;
 using System.Globalization;
 using SYVAFEN.BAZAINFO;
 using System.Data.Common;
-using RegWer_ns;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {
@@ -44,9 +43,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 if (DateTime.TryParse(i_sIdentyfikator_okres, out dtIdentyfikator_okres))
                 {
                     List<cWarunek> lW = new List<cWarunek>();
-                    lW.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.operator_rowne, "Parametr_wstecz"));
-                    lW.Add(new cWarunek("DATA_OD", eOperator.operator_mniejszalubrowne, i_sIdentyfikator_okres));
-                    lW.Add(new cWarunek("DATA_DO", eOperator.operator_wieksze, i_sIdentyfikator_okres));
+                    lW.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_wstecz"));
+                    lW.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, i_sIdentyfikator_okres));
+                    lW.Add(new cWarunek("DATA_DO", eOperator.wiekszy, i_sIdentyfikator_okres));
                     System.Xml.XmlNode ndSlownikRodzajeNiep;
                     ndSlownikRodzajeNiep = SlownikiXml.DajWierszW("slU_KodNaDokWar", lW);
                     DateTime dtOkresWstecz;
@@ -102,11 +101,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             o_wartoscP = null;
 
             List<cWarunek> lW = new List<cWarunek>();
-            lW.Add(new cWarunek("KOD_TYTULU", eOperator.operator_rowne, i_KodTytulu));
-            lW.Add(new cWarunek("RODZAJ_PAR", eOperator.operator_rowne, "K"));
-            lW.Add(new cWarunek("ZAKRES_PAR", eOperator.operator_rowne, i_ZakresPar));
-            lW.Add(new cWarunek("DATA_OD", eOperator.operator_mniejszalubrowne, i_Okres));
-            lW.Add(new cWarunek("DATA_DO", eOperator.operator_wieksze, i_Okres));
+            lW.Add(new cWarunek("KOD_TYTULU", eOperator.rowny, i_KodTytulu));
+            lW.Add(new cWarunek("RODZAJ_PAR", eOperator.rowny, "K"));
+            lW.Add(new cWarunek("ZAKRES_PAR", eOperator.rowny, i_ZakresPar));
+            lW.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, i_Okres));
+            lW.Add(new cWarunek("DATA_DO", eOperator.wiekszy, i_Okres));
             System.Xml.XmlNode ndSlownikPodstawyKontroli = SlownikiXml.DajWierszW("slU_PodstawyKontrola", lW);
             lW[1].m_oWartosc = "P";
             System.Xml.XmlNode ndSlownikPodstawyKontroli2 = SlownikiXml.DajWierszW("slU_PodstawyKontrola", lW);

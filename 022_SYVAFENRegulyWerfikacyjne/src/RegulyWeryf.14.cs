@@ -4,8 +4,6 @@ using System.Data;
 using System.Data.Common;
 using System.Data.OleDb;
 using System.Globalization;
-using SYVAFEN.SlownikiX;
-using SYVAFEN.Ustawienia;
 using SYVAFEN.STALEWERYFIKACJI;
 using System.Runtime.Remoting.Metadata.W3cXsd2001;
 
@@ -538,7 +536,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             int numer_dokumentu = atol(i_sIdentyfikator_numer);
             int rok = atol(i_sIdentyfikator_rok);
             string sSelect = "SELECT MAX(I_1_1IDZGLOSZ) AS Num FROM PLATN_" +
-                enTypDokumentu.ZUAZUS.ToString() + " WHERE ID_PL_DRAMERO = " + ID_PL_DRAMERO + 
+                enTypDokumentu.ZUA.ToString() + " WHERE ID_PL_DRAMERO = " + ID_PL_DRAMERO + 
                 " AND strftime('%Y', I_1_2OKRESZGL) = '" + rok + "'";
 
             using (DbCommand cmd = Connection.CreateCommand())

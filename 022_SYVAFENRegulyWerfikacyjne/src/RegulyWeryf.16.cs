@@ -5,7 +5,6 @@ using System.Data.Common;
 using System.Globalization;
 using System.Xml;
 using SlownikiXml_ns;
-using Slowniki_Int;
 using SYVAFEN.REGWER;
 using SYVAFEN.NARZEDZIA;
 
@@ -320,7 +319,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> lWarunki = new List<cWarunek>();
             lWarunki.Clear();
-            lWarunki.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.Rowne, "STAWKA_MIESIECZNA_DLA_329"));
+            lWarunki.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.rowny, "STAWKA_MIESIECZNA_DLA_329"));
             XmlNode wierszRodzaju = SlownikiXml.DajWierszW("slU_RodzajParametru", lWarunki);
             if (wierszRodzaju == null)
                 return -1;
@@ -329,12 +328,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sKodParam = wierszRodzaju.Attributes[sKolKodParam].Value;
 
             lWarunki.Clear();
-            lWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.Rowne, sKodParam));
+            lWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sKodParam));
             // Overlap test: a window is picked when it starts no later than the range end and ends
             // no earlier than the range start. Dates are compared as "yyyy-MM-dd" strings, so
             // their text order matches date order.
-            lWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.MniejszeRowne, sKoniec));
-            lWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.WiekszeRowne, sPoczatek));
+            lWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, sKoniec));
+            lWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, sPoczatek));
             ReadOnlyCollection<XmlNode> wiersze = SlownikiXml.DajWierszeW("slU_ParametryWar", lWarunki);
             if (wiersze == null)
                 return -1;

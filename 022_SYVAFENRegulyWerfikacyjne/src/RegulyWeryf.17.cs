@@ -4,11 +4,9 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Globalization;
-using SYVAFEN.REGWER.Definicje;
 using System.Data;
 using System.Data.Common;
 using System.Xml;
-using Interfaces_ns;
 using SYVAFEN.TABLEINDEX;
 using SlownikiXml_ns;
 using System.Linq;
@@ -502,8 +500,8 @@ public partial class RegulyWeryf : IRegulyWeryf
             if (POMINSPACJE(i_sKodPrzyczyny) > 0)
             {
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("Reguła", eOperator.equal, "XA0002_1"));
-                lWarunki.Insert(0, new cWarunek("Wartość", eOperator.equal, i_sKodPrzyczyny));
+                lWarunki.Insert(0, new cWarunek("Reguła", eOperator.rowny, "XA0002_1"));
+                lWarunki.Insert(0, new cWarunek("Wartość", eOperator.rowny, i_sKodPrzyczyny));
 
 
                 bool bCheck = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10069), lWarunki);
@@ -532,8 +530,8 @@ public partial class RegulyWeryf : IRegulyWeryf
             if (POMINSPACJE(i_sKodTytuluUbezp) > 0 && POMINSPACJE(i_sKodPrzyczyny) > 0 && POMINSPACJE(i_sDataWyrejestrowania) > 0)
             {
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("Reguła", eOperator.equal, "XA0003_1"));
-                lWarunki.Insert(0, new cWarunek("Wartość", eOperator.equal, i_sKodPrzyczyny));
+                lWarunki.Insert(0, new cWarunek("Reguła", eOperator.rowny, "XA0003_1"));
+                lWarunki.Insert(0, new cWarunek("Wartość", eOperator.rowny, i_sKodPrzyczyny));
 
                 bool bCheck = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10069), lWarunki);
 
@@ -684,8 +682,8 @@ public partial class RegulyWeryf : IRegulyWeryf
                 bool CheckOK = false;
 
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.equal, "3")); //Klasyfikacja zawodu 
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3")); //Klasyfikacja zawodu 
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 CheckOK = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki);
 
 
@@ -705,8 +703,8 @@ public partial class RegulyWeryf : IRegulyWeryf
 
                 bool CheckOK = false;
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.equal, "3")); //Klasyfikacja zawodu 
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3")); //Klasyfikacja zawodu 
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 CheckOK = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki);
 
                 if (CheckOK && f_CzyIstniejePodleganieDla(dtWybranaData, "5", -1, true))
@@ -750,8 +748,8 @@ public partial class RegulyWeryf : IRegulyWeryf
                 bool CheckOK = false;
 
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.equal, "3")); //Klasyfikacja zawodu 
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3")); //Klasyfikacja zawodu 
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 CheckOK = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki);
 
                 string sBliskaData;
@@ -809,8 +807,8 @@ public partial class RegulyWeryf : IRegulyWeryf
 
 
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.equal, "3")); //Klasyfikacja zawodu 
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3")); //Klasyfikacja zawodu 
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 CheckOK = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki);
 
 

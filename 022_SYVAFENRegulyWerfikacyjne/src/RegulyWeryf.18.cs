@@ -198,8 +198,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     // Insert(0) puts each condition at the head, so the title-code
                                     // condition ends up first. The list is only used as a set of
                                     // conditions.
-                                    warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));
-                                    warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, row["kod_tyt"].ToString().Trim()));
+                                    warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                                    warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, row["kod_tyt"].ToString().Trim()));
                                     bool czypasujekodtyt = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki);
 
                                     if (czypasujekodtyt)
@@ -602,9 +602,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 {
                     var warunki = new List<cWarunek>();
                     // The title code must belong to groups 6–7.
-                    warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.GreaterOrEqual, "6"));
-                    warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.LessOrEqual, "7"));
-                    warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, i_sKodTyt));
+                    warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.wiekszy_rowny, "6"));
+                    warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.mniejszy_rowny, "7"));
+                    warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                     bool czyKodIstnieje = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki);
 
                     if (czyKodIstnieje)
@@ -708,8 +708,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (f_DajNajnizszaDate(out dataDokumentu, new string[] { i_sDataVI1, i_sDataVII1, i_sDataVIII2, i_sDataVIII4, i_sDataVIII6, i_sDataIX1 }))
             {
                 var warunki = new List<cWarunek>();
-                warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));
-                warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, i_sKodTyt));
+                warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 bool czyKodIstnieje = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki);
 
                 if (czyKodIstnieje)

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data.Common;
 using System.Data;
 using System.Data.OleDb;
-using SYVAFEN.Logowanie;
 using SYVAFEN.BAZAINFO;
-using SYVAFEN.StaleWeryfikacji;
 using System.Globalization;
 using SlownikiXml_ns;
 
@@ -26,8 +24,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (f_DajNajnizszaDate(out oData, new string[] { i_sDataVI1, i_sDataVII1 }))
             {
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 if (SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki))
                 {
 
@@ -55,8 +53,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (f_DajNajnizszaDate(out oData, new string[] { i_sDataVI1, i_sDataVII1, i_sDataVIII2, i_sDataVIII4, i_sDataVIII6, i_sDataIX1 }))
             {
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 if (SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki))
                 {
 
@@ -85,8 +83,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (f_DajNajnizszaDate(out oData, new string[] { i_sDataVI1, i_sDataVII1 }))
             {
                 List<cWarunek> lWarunki = new List<cWarunek>();
-                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));
-                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, i_sKodTyt));
+                lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
                 if (SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki))
                 {
                     String sSQL = "SELECT A.ID AS A FROM PLATN_MDG A WHERE A.ID_PL_DRAMERO = " + ID_PL_DRAMERO.ToString()
@@ -181,8 +179,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         {
                             String sKodTyt = Convert.ToString(oRow["kod_tyt"]);
                             List<cWarunek> lWarunki = new List<cWarunek>();
-                            lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));
-                            lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, sKodTyt));
+                            lWarunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                            lWarunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, sKodTyt));
                             if (SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), lWarunki))
                             {
                                 bCzyZgloPos = true;

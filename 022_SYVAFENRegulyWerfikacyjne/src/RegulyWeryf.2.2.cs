@@ -1,6 +1,5 @@
 using SYVAFEN.STALEWERYFIKACJI;
 
-using SlownikiXml;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {

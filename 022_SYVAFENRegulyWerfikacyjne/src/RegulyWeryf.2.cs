@@ -7,16 +7,7 @@ using System.Xml;
 using System.Xml.XPath;
 
 
-using SYVAFEN.Annotations;
-using SYVAFEN.Logowanie_X;
-using SYVAFEN.Tools_X;
-using SYVAFEN.Ustawienia_X;
-using SYVAFEN.BazaInfo_X;
 
-using SYVAFEN.REGWER_X;
-using SYVAFEN.SHEMATYWYLICZ_X;
-using SYVAFEN.STALEWERYFIKACJI_X;
-using SYVAFEN.TABLEINDEX_X;
 
 
 
@@ -54,12 +45,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
       List<SlownikiXml_ns.cWarunek> warunki = new List<SlownikiXml_ns.cWarunek>();
 
-      warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_RODZAJ", SlownikiXml_ns.eOperator.eoEq, "MIN"));
-      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu));
+      warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
+      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
       // The dictionary row must cover the whole reporting period: it starts on or before the first
       // day and ends on or after the last day.
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
 
       // If no minimum is defined for this title code and period, the rule does not apply and
       // returns zero.
@@ -77,7 +68,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       double procentSkladki = atof(xmlWiersz.Attributes[nazwaKolumny].Value);
 
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.eoEq, sOgraniczenie));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.rowny, sOgraniczenie));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_RodzajParametru", warunki);
 
       if (xmlWiersz == null)
@@ -86,11 +77,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_RodzajParametru", "SRP_KODPARAM");
       string kodParam = xmlWiersz.Attributes[nazwaKolumny].Value;
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.eoEq, kodParam));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
       // The parameter value only has to overlap the period, not cover it. It is valid from on or
       // before the period end and until on or after the period start.
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -150,13 +141,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
       List<SlownikiXml_ns.cWarunek> warunki = new List<SlownikiXml_ns.cWarunek>();
 
-      warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_RODZAJ", SlownikiXml_ns.eOperator.eoEq, "MIN"));
+      warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
       // Unlike the rule above, the limit kind is fixed here to MIN_PODSTAWA_30 rather than read
       // from the row found.
-      warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_OGRANICZ", SlownikiXml_ns.eOperator.eoEq, "MIN_PODSTAWA_30"));
-      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_OGRANICZ", SlownikiXml_ns.eOperator.rowny, "MIN_PODSTAWA_30"));
+      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -171,7 +162,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             
 
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.eoEq, sOgraniczenie));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.rowny, sOgraniczenie));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_RodzajParametru", warunki);
 
       if (xmlWiersz == null)
@@ -180,9 +171,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_RodzajParametru", "SRP_KODPARAM");
       string kodParam = xmlWiersz.Attributes[nazwaKolumny].Value;
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.eoEq, kodParam));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -264,10 +255,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
       // This rule and the next two repeat the contribution-minimum check. They read the CH, WY and
       // ZD column groups instead of EMRE, and each returns its own error code.
-      warunki.Add(new SlownikiXml_ns.cWarunek("CH_RODZAJ", SlownikiXml_ns.eOperator.eoEq, "MIN"));
-      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("CH_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
+      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -281,7 +272,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       double procentSkladki = atof(xmlWiersz.Attributes[nazwaKolumny].Value);
 
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.eoEq, sOgraniczenie));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.rowny, sOgraniczenie));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_RodzajParametru", warunki);
 
       if (xmlWiersz == null)
@@ -290,9 +281,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_RodzajParametru", "SRP_KODPARAM");
       string kodParam = xmlWiersz.Attributes[nazwaKolumny].Value;
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.eoEq, kodParam));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
 
       if (xmlWiersz == null)
@@ -347,10 +338,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
       List<SlownikiXml_ns.cWarunek> warunki = new List<SlownikiXml_ns.cWarunek>();
 
-      warunki.Add(new SlownikiXml_ns.cWarunek("WY_RODZAJ", SlownikiXml_ns.eOperator.eoEq, "MIN"));
-      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("WY_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
+      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -364,7 +355,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       double procentSkladki = atof(xmlWiersz.Attributes[nazwaKolumny].Value);
 
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.eoEq, sOgraniczenie));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.rowny, sOgraniczenie));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_RodzajParametru", warunki);
 
       if (xmlWiersz == null)
@@ -373,9 +364,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_RodzajParametru", "SRP_KODPARAM");
       string kodParam = xmlWiersz.Attributes[nazwaKolumny].Value;
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.eoEq, kodParam));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -428,10 +419,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
       List<SlownikiXml_ns.cWarunek> warunki = new List<SlownikiXml_ns.cWarunek>();
 
-      warunki.Add(new SlownikiXml_ns.cWarunek("ZD_RODZAJ", SlownikiXml_ns.eOperator.eoEq, "MIN"));
-      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("ZD_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
+      warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -445,7 +436,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       double procentSkladki = atof(xmlWiersz.Attributes[nazwaKolumny].Value);
 
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.eoEq, sOgraniczenie));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.rowny, sOgraniczenie));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_RodzajParametru", warunki);
 
       if (xmlWiersz == null)
@@ -454,9 +445,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_RodzajParametru", "SRP_KODPARAM");
       string kodParam = xmlWiersz.Attributes[nazwaKolumny].Value;
       warunki.Clear();
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.eoEq, kodParam));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.eoLesOrEq, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.eoGreOrEq, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -584,7 +575,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // Payers with feature Z are exempt from the title-date check.
             if (!sCechaPlatnika.Equals("Z"))
             {
-              warunki.Add(new SlownikiXml_ns.cWarunek("KOD_TYT_UBEZ", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu_ubezpieczenia));
+              warunki.Add(new SlownikiXml_ns.cWarunek("KOD_TYT_UBEZ", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu_ubezpieczenia));
               XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_KodWystDok", warunki);
 
               // A title code that is not in the dictionary is not checked here.
@@ -653,7 +644,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
           if (!sCechaPlatnika.Equals("Z"))
           {
-            warunki.Add(new SlownikiXml_ns.cWarunek("KOD_TYT_UBEZ", SlownikiXml_ns.eOperator.eoEq, i_sKod_tytulu_ubezpieczenia));
+            warunki.Add(new SlownikiXml_ns.cWarunek("KOD_TYT_UBEZ", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu_ubezpieczenia));
             XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_KodWystDok", warunki);
 
             if (xmlWiersz != null)

@@ -8,7 +8,6 @@ using SYVAFEN.BAZAINFO;
 using System.Collections.Generic;
 using SYVAFEN.NARZEDZIA;
 using SYVAFEN.TABLEINDEX;
-using SYVAFEN.SHEMATYW;
 using System.Data;
 using System.Data.Common;
 using SlownikiXml_ns;
@@ -489,12 +488,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     List<cWarunek> wr = new List<cWarunek>();
                     // Condition order follows the inserts: the title code comes first, then the
                     // group, then the date bounds.
-                    wr.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Rowne, idGrupy));
-                    wr.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Rowne, i_sKodTytUb));
-                    wr.Add(new cWarunek("GRP_DATA_OD", eOperator.MniejszeRowne, DateFirstDayInMonth(wTerminieWaznosci)));
+                    wr.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, idGrupy));
+                    wr.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTytUb));
+                    wr.Add(new cWarunek("GRP_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(wTerminieWaznosci)));
                     // Validity is checked against the whole current month: the entry must start on
                     // or before the first day and end after the last day.
-                    wr.Add(new cWarunek("GRP_DATA_DO", eOperator.Wieksze, DateLastDayInMonth(wTerminieWaznosci)));
+                    wr.Add(new cWarunek("GRP_DATA_DO", eOperator.wiekszy, DateLastDayInMonth(wTerminieWaznosci)));
                     bool b_IstniejeWSlowniku = SlownikiXml.CzyIstniejeWierszW(
                         fb_NazwaSlownika(10065),
                         wr

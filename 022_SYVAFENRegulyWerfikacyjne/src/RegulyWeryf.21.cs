@@ -71,8 +71,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             var warunek = new List<cWarunek>();
             // The group id goes first and the title code second, so the dictionary row must match
             // both.
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kodTyt = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             // XM0080_1 checks only first-time declarations. Corrections are handled by XM0080_2.
@@ -134,8 +134,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DateTime waznosc_okres = new DateTime(atol(i_sMiesiac.Substring(i_sMiesiac.Length - 4)), atol(i_sMiesiac.Substring(0, Math.Min(2, (i_sMiesiac).Length))), 1);
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kodTyt = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             bool CzyPierwszoraz = f_czyPierwszorazowy(i_sIdentyfikator);
@@ -170,8 +170,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DateTime waznosc_okres = new DateTime(atol(i_sMiesiac.Substring(i_sMiesiac.Length - 4)), atol(i_sMiesiac.Substring(0, Math.Min(2, (i_sMiesiac).Length))), 1);
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kodTyt = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             // XM0081_1 checks only first-time declarations. Corrections are covered by XM0081_2.
@@ -220,8 +220,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DateTime waznosc_okres = new DateTime(atol(i_sMiesiac.Substring(i_sMiesiac.Length - 4)), atol(i_sMiesiac.Substring(0, Math.Min(2, (i_sMiesiac).Length))), 1);
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kodTyt = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             bool CzyPierwszoraz = f_czyPierwszorazowy(i_sIdentyfikator);
@@ -254,8 +254,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DateTime waznosc_okres = new DateTime(atol(i_sMiesiac.Substring(i_sMiesiac.Length - 4)), atol(i_sMiesiac.Substring(0, Math.Min(2, (i_sMiesiac).Length))), 1);
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kodTyt = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             // XM0082_1 checks only first-time declarations. XM0082_2 covers the rest.
@@ -292,8 +292,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kodTyt = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             bool CzyPierwszoraz = f_czyPierwszorazowy(i_sIdentyfikator);
@@ -361,8 +361,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             int ilosc_dni_DG = f_liczbaDniMDG(data_.Month.ToString(), data_.Year.ToString(), dane.miesiac.ToString(), dane.rok.ToString());
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kod = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             // These are the MDG days used within 2023 only. A value above zero is what unlocks the
@@ -439,8 +439,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             int ilosc_dni_DG = f_liczbaDniMDG(data_.Month.ToString(), data_.Year.ToString(), dane.miesiac.ToString(), dane.rok.ToString());
 
             var warunek = new List<cWarunek>();
-            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rwwEQ, sl_dajIdGrupy("MDG")));
-            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rwwEQ, i_sKodTyt));
+            warunek.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            warunek.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             bool kod = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunek);
 
             int dni_MDG2023 = f_liczbaDniMDG("12", "2023", "1", "2023"); //dni sprawowania opieki, do których można dodać nowe MDG

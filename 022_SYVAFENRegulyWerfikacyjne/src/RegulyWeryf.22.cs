@@ -1,16 +1,12 @@
-using SYVAFEN.TableIndex;
 using System;
-using SlownikiX;
 using System.Data.SqlClient;
 using System.Windows.Forms;
-using SYVAFEN.Narzedzia;
-using SYVAFEN.Narzedzia.Enumeratory;
 using System.Xml.Serialization;
 using System.Globalization;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {
-    public partial class RegulyWeryf : SYVAFEN.TableIndex.IRegulyWeryf
+    public partial class RegulyWeryf : IRegulyWeryf
     {
         /// <summary>
         /// Rule XM0102_2 for the form that carries the social contribution amounts and the

@@ -2,18 +2,13 @@ using System;
 using System.Data.Common;
 using System.Windows.Forms;
 using SYVAFEN.REGWER;
-using Midetec.Slowniki;
-using Midetec.Slowniki.Czynnosci;
-using Midetec.Slowniki.Schematy;
-using Midetec.Slowniki.Struktury;
 using System.Data;
-using SYVAFEN.TABLEINDEX.Struktury;
 using SYVAFEN.BAZAINFO;
 using System.Globalization;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {
-    public partial class RegulyWeryf : SYVAFEN.STALEWERYFIKACJI.IRegulyWeryf
+    public partial class RegulyWeryf : IRegulyWeryf
     {
 
         #region regulu atomowe

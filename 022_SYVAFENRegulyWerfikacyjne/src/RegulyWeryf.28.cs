@@ -1,9 +1,5 @@
 using System;
 using System.Data;
-using SYVAFEN.WSP.PLATNIK.InterfejsKomunikacyjny;
-using slowniki;
-using SYVAFEN.Reguly_Skrosne.SlownikiX;
-using SYVAFEN.WSP.PLATNIK.Kody_Bledow;
 using System.Data.Common;
 
 

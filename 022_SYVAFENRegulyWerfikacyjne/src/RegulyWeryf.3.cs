@@ -1,7 +1,4 @@
 using System;
-using SYVAFEN.TableIndex;
-using SYVAFEN.StaleWeryfikacji;
-using SlownikiX;
 using System.Data.Common;
 
 

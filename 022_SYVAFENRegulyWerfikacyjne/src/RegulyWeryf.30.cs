@@ -117,9 +117,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             List<cWarunek> Lwarunek = new List<cWarunek>();
             // The payment-term row must have a validity range that covers 1 January of the checked
             // year, with declaration term 6.
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, "6"));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -190,9 +190,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (!int.TryParse(sMiesiace, out iMiesiace)) { return 0; }            
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, "6"));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -273,9 +273,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (!int.TryParse(sMiesiace, out iMiesiace)) { return 0; }
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, "6"));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -383,9 +383,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sTermin = "";
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, i_sTerminDeklaracji));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, i_sTerminDeklaracji));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -497,9 +497,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sTermin = "";
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, i_sTerminDeklaracji));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, i_sTerminDeklaracji));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -603,9 +603,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sTermin = "";
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, i_sTerminDeklaracji));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, i_sTerminDeklaracji));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -673,9 +673,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (!int.TryParse(sMiesiace, out iMiesiace)) { return 0; }
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
-            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.WiekszyRowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowny, "6"));
+            Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
             if (Row != null)
@@ -805,7 +805,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 if (brezultat)
                 {
                     // W przypadku RZA lokalizacja w sekcji SLRZASchemat2
-                    brezultat = InsertMiejsceBledu_XF_0057_1(enTypDokumentu.RZASchemat2, iGuidKEDU, nowyBladGUID, command);
+                    brezultat = InsertMiejsceBledu_XF_0057_1(enTypDokumentu.RZA, iGuidKEDU, nowyBladGUID, command);
                 }
                 if (brezultat)
                 {

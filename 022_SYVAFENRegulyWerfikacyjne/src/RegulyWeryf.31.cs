@@ -146,7 +146,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 if (bResult)
                 {
                     // Uses the XF_0057_1 location writer with document type UBQ.
-                    bResult = this.InsertMiejsceBledu_XF_0057_1(enTypDokumentu.UBQ, this.RegulySkrosneGuidKEDU, gBladGuidKedu, 
+                    bResult = this.InsertMiejsceBledu_XF_0057_1(enTypDokumentu.DRA, this.RegulySkrosneGuidKEDU, gBladGuidKedu, 
                                             command);
                 }
             }

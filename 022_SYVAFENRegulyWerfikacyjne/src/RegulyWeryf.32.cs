@@ -66,7 +66,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 command.CommandText = "ANALYZE ZUSRSA_III";
                 command.ExecuteNonQuery();
 
-                int iTyp = Convert.ToInt32(enTypDokumentu.ZUSRSA);
+                int iTyp = Convert.ToInt32(enTypDokumentu.RSA);
                 string sGuidKEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
                 bool bSaWiersze;
@@ -250,10 +250,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // A dictionary row applies when DATA_OD <= sOkres <= DATA_DO. sOkres is in yyyy-MM-dd
             // format, so these string comparisons follow date order.
             var warunki = new List<cWarunek>();
-            warunki.Add(new cWarunek("KODSWIAD_1", eOperator.Rowne, sKod1));
-            warunki.Add(new cWarunek("KODSWIAD_2", eOperator.Rowne, sKod2));
-            warunki.Add(new cWarunek("DATA_OD", eOperator.MniejszeRowne, sOkres));
-            warunki.Add(new cWarunek("DATA_DO", eOperator.WiekszeRowne, sOkres));
+            warunki.Add(new cWarunek("KODSWIAD_1", eOperator.rowny, sKod1));
+            warunki.Add(new cWarunek("KODSWIAD_2", eOperator.rowny, sKod2));
+            warunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, sOkres));
+            warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, sOkres));
             return SlownikiXml.CzyIstniejeWierszW("slU_SwiadPokryw", warunki);
         }
 

@@ -27,9 +27,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sGuidKEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
             //Sprawdzanie wszystkich dokumentów ZUZUA
-            int iTypDokumentuZUA = (int)enTypDokumentu.XM_00077_ZUZUA;
+            int iTypDokumentuZUA = (int)enTypDokumentu.ZUA;
             //Sprawdzanie wszystkich dokumentów ZUZZA
-            int iTypDokumentuZZA = (int)enTypDokumentu.XM_00077_ZUZZA;
+            int iTypDokumentuZZA = (int)enTypDokumentu.ZZA;
 
             // RODZAJ is a constant per branch, so a document is identified by the pair
             // (ID_DOKUMENTU, RODZAJ); ZUA and ZZA ids can coincide without being the same
@@ -122,13 +122,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sGuidKEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
             //Sprawdzanie wszystkich dokumentów ZUZUA
-            int iTypDokumentuZUA = (int)enTypDokumentu.XM_00077_ZUZUA;
+            int iTypDokumentuZUA = (int)enTypDokumentu.ZUA;
             string sSQL_ZUA = "SELECT A.ID_DOKUMENTU," + iTypDokumentuZUA + " AS RODZAJ, A.ID_PL_DRAMERO, A.ID_UB_DRAMERO " +
                                 " FROM ZUSZUA A, DOKUMENT B, KEDU C " +
                                 " WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + " AND A.I_2 IS NOT NULL";
 
             //Sprawdzanie wszystkich dokumentów ZUZZA
-            int iTypDokumentuZZA = (int)enTypDokumentu.XM_00077_ZUZZA;
+            int iTypDokumentuZZA = (int)enTypDokumentu.ZZA;
             string sSQL_ZZA = "SELECT A.ID_DOKUMENTU," + iTypDokumentuZZA + " AS RODZAJ, A.ID_PL_DRAMERO, A.ID_UB_DRAMERO " +
                                 " FROM ZUSZZA A, DOKUMENT B, KEDU C " +
                                 " WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + " AND A.I_2 IS NOT NULL";
@@ -246,18 +246,18 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             //Sprawdzanie wszystkich dokumentów rozliczeniowych takich jak np. ZUA/ZZA
             enTypDokumentu[] enTypyDokumentowRozliczeniowych ={
-                                                                   enTypDokumentu.XM_00077_ZUZUA
-                                                                   ,enTypDokumentu.XM_00077_ZUZZA
-                                                                   ,enTypDokumentu.XM_00013_DRA
-                                                                   ,enTypDokumentu.XM_00021_DEWARZST
-                                                                   ,enTypDokumentu.XM_00044_DA
-                                                                   ,enTypDokumentu.XM_00021_DF
-                                                                   ,enTypDokumentu.XM_00021_DIA
-                                                                   ,enTypDokumentu.XM_00021_DWA
-                                                                   ,enTypDokumentu.XM_00033_DS
-                                                                   ,enTypDokumentu.XM_00059a_DB
-                                                                   ,enTypDokumentu.XM_00052_SVA
-                                                                   ,enTypDokumentu.XM_00055_ZWOLSPZ
+                                                                   enTypDokumentu.ZUA
+                                                                   ,enTypDokumentu.ZZA
+                                                                   ,enTypDokumentu.DRA
+                                                                   ,enTypDokumentu.ZWUA
+                                                                   ,enTypDokumentu.ZAA
+                                                                   ,enTypDokumentu.ZFA
+                                                                   ,enTypDokumentu.ZIUA
+                                                                   ,enTypDokumentu.ZWPA
+                                                                   ,enTypDokumentu.ZSWA
+                                                                   ,enTypDokumentu.ZBA
+                                                                   ,enTypDokumentu.ZIPA
+                                                                   ,enTypDokumentu.ZCNA
                                                                };
             DataTable poZnalezioneIdDokumentow = repl_ZaladujDokumentyPodanychTypow(sGuidKEDU, enTypyDokumentowRozliczeniowych);
 
@@ -272,13 +272,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             //Sprawdzanie wszystkich dokumentów zgłoszeniowych
             enTypDokumentu[] enTypyDokumentowZgloszeniowych ={
-                                                                  enTypDokumentu.XM_00079_ZUAA
-                                                                  ,enTypDokumentu.XM_00079_ZUAD 
-                                                                  ,enTypDokumentu.XM_00079_ZUADP
-                                                                  ,enTypDokumentu.XM_00079_ZZAA 
-                                                                  ,enTypDokumentu.XM_00022_DRADP
-                                                                  ,enTypDokumentu.XM_00024_DRXDO
-                                                                  ,enTypDokumentu.XM_00024_DRXDZ
+                                                                  enTypDokumentu.RCA
+                                                                  ,enTypDokumentu.RZA 
+                                                                  ,enTypDokumentu.RPA
+                                                                  ,enTypDokumentu.RSA 
+                                                                  ,enTypDokumentu.IWA
+                                                                  ,enTypDokumentu.AKP
+                                                                  ,enTypDokumentu.AKU
                                                               };
 
 

@@ -318,12 +318,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         }
 
                         lstWarunki.Clear();
-                        lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowne, sParam));
+                        lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sParam));
                         // The parameter row chosen must be valid for the reporting month. Its
                         // start is compared with the month's last day and its end with the period
                         // date, so a parameter that starts during the month still applies.
-                        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.rownelub, DateLastDayInMonth(dtOkres.ToString("yyyy-MM-dd"))));
-                        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszelubrowne, dtOkres.ToString("yyyy-MM-dd")));
+                        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateLastDayInMonth(dtOkres.ToString("yyyy-MM-dd"))));
+                        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, dtOkres.ToString("yyyy-MM-dd")));
                         XmlNode nodeXml = SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki);
                         // When no parameter is valid for the period, the pair is not checked and
                         // no error is raised.
@@ -434,7 +434,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
          sQuery = "SELECT A.KOLEJNOSC Kolejnosc, A.ID_DOKUMENTU IdDok, A.IV_1_1 KodTytUb, A.IV_1_2 EmRe, A.IV_1_3 Niep, " +
            "A.IV_2 DatWyrej, A.ID_UB_DRAMERO, A.ID_PL_DRAMERO " +
-           "FROM DRAMERO" + enTypDoc + " A,DOKUMENT B,KEDU C " +
+           "FROM ZUS" + enTypDoc + " A,DOKUMENT B,KEDU C " +
            "WHERE A.I_1 IS NOT NULL " +
            "   AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU" +
            "   AND  C.GUIDKEDU=" + sGuid;

@@ -38,14 +38,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         	// error record.
         	Guid Guid = Guid.NewGuid();
 			string sGuidKedu = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
-			enTypDokumentu typDok = enTypDokumentu.ZUSDRA;
+			enTypDokumentu typDok = enTypDokumentu.DRA;
 
             using (DbCommand Command = Connection.CreateCommand())
             {
 				Command.CommandText =
 					  "SELECT A.ID_DOKUMENTU IdDok, A.X_1_1 KodTytUb, A.X_1_2 PrEmRe,A.X_1_3 KodStNiep, A.X_2 PodstEm, A.X_3 PodstChor, "
 					+ "A.X_4 PodstWyp, A.X_5 PodstZdr, A.X_6 InfOPrzek, A.I_2_2 IdentOkres, A.I_2_1 IdentNumer FROM "
-					+ "DRAMERO" + typDok.ToString() + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
+					+ "ZUS" + typDok.ToString() + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
 					+ "AND B.GUIDKEDU = C.GUIDKEDU AND  C.GUIDKEDU=" + sGuidKedu;
 				DbDataReader readerDoks = Command.ExecuteReader();
 
@@ -191,29 +191,29 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 			string sOpis = sOpis_65005001;
 			bool bRV = true;
 			enTypDokumentu[] et = {
-				enTypDokumentu.ZUSZUA,
-				enTypDokumentu.ZUSZZA,
-				enTypDokumentu.ZUSZZAS,
-				enTypDokumentu.ZUSDRA,
-				enTypDokumentu.ZUSDRA1,
-				enTypDokumentu.ZUSDRA1K,
-				enTypDokumentu.ZUSDRA2,
-				enTypDokumentu.ZUSDRA2K,
-				enTypDokumentu.ZUSDRAK,
-				enTypDokumentu.ZUSDRAKK,
-				enTypDokumentu.ZUSDRAKS,
-				enTypDokumentu.ZUSDRAS,
-				enTypDokumentu.ZUSDRASS,
-				enTypDokumentu.ZUSDRASK,
-				enTypDokumentu.ZUSDRASKS,
-				enTypDokumentu.ZUSDRASSK
+				enTypDokumentu.ZUA,
+				enTypDokumentu.ZZA,
+				enTypDokumentu.ZWUA,
+				enTypDokumentu.DRA,
+				enTypDokumentu.RCA,
+				enTypDokumentu.RZA,
+				enTypDokumentu.RSA,
+				enTypDokumentu.RPA,
+				enTypDokumentu.IWA,
+				enTypDokumentu.ZCNA,
+				enTypDokumentu.ZFA,
+				enTypDokumentu.ZIPA,
+				enTypDokumentu.ZPA,
+				enTypDokumentu.ZWPA,
+				enTypDokumentu.ZAA,
+				enTypDokumentu.ZBA
 				};
 
 			// Payment-declaration ids are loaded first. Their count is the baseline that the
 			// merged table is measured against.
-			short x = (int)enTypDokumentu.ZUSPDRA;
+			short x = (int)enTypDokumentu.ZSWA;
 			string select = "SELECT a.ID_DOKUMENTU, " + x.ToString() +
-				" AS RODZAJ FROM DRAMERO" + enTypDokumentu.ZUSPDRA.ToString() +
+				" AS RODZAJ FROM ZUS" + enTypDokumentu.ZSWA.ToString() +
 				" a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sGuidKedu;
 			using (System.Data.DataTable dtDRA = new System.Data.DataTable())
 			{
@@ -234,7 +234,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 							// rows keep their source type.
 							x = (short)typDok;
 							daSprDRA.SelectCommand.CommandText = "SELECT a.ID_DOKUMENTU, " + x.ToString() +
-								" AS RODZAJ FROM DRAMERO" + typDok.ToString() + " a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sGuidKedu;
+								" AS RODZAJ FROM ZUS" + typDok.ToString() + " a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sGuidKedu;
 							// Fill appends to a DataTable, so the table is cleared before each
 							// refill to avoid merging the same rows twice.
 							dtIdDokRodzs.Clear();
@@ -283,7 +283,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 			object o;
 			Guid Guid = Guid.NewGuid();
 			string sGuidKedu = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
-			enTypDokumentu typDok = enTypDokumentu.ZUSDRA;
+			enTypDokumentu typDok = enTypDokumentu.DRA;
 			System.DateTime DataRV;
 
 			using (DbCommand Command = Connection.CreateCommand())
@@ -291,7 +291,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 				Command.CommandText =
 					  "SELECT A.ID_DOKUMENTU IdDok, A.X_1_1 KodTytUb, A.X_1_2 PrEmRe,A.X_1_3 KodStNiep, A.X_2 PodstEm, A.X_3 PodstChor, "
 					+ "A.X_4 PodstWyp, A.X_5 PodstZdr, A.X_6 InfOPrzek, A.I_2_2 IdentOkres, A.I_2_1 IdentNumer FROM "
-					+ "DRAMERO" + typDok.ToString() + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
+					+ "ZUS" + typDok.ToString() + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
 					+ "AND B.GUIDKEDU = C.GUIDKEDU AND  C.GUIDKEDU=" + sGuidKedu;
 				DbDataReader readerDoks = Command.ExecuteReader();
 
@@ -580,7 +580,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 						// record.
 						gGuidBlad = Guid.NewGuid();
 						InsertBlad_BladKeduKodKlasaOpis(gGuidBlad, RegulySkrosneGuidKEDU, iNumerBledu, iKlasaBledu, null, command);
-						InsertMiejsceBledu_BladIddokTyp(gGuidBlad, r["ID_DOKUMENTU"].ToString(), r["ID_BLOKU"].ToString(), STALEWERYFIKACJI.enTypDokumentu.ZUSZUA, command);
+						InsertMiejsceBledu_BladIddokTyp(gGuidBlad, r["ID_DOKUMENTU"].ToString(), r["ID_BLOKU"].ToString(), STALEWERYFIKACJI.enTypDokumentu.ZUA, command);
 					}
 					return -1;
 				}

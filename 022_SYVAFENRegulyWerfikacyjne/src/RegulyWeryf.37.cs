@@ -488,7 +488,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
         public bool XF0048_1(string i_sKlasaBledu)
         {
-            enTypDokumentu eTypDok = enTypDokumentu.doDRAMERO_WYP;
+            enTypDokumentu eTypDok = enTypDokumentu.RCA;
 
             int iTypDRAMERO = (int)eTypDok;
             string sNazwaCzesc = eTypDok.ToString();
@@ -499,7 +499,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // document type in the package. Only those groups are checked for mixed flags.
             string sSQL = "SELECT D.ID_UB_DRAMERO, D.III_A_3 AS PESEL, D.III_A_4 AS NIP, D.III_A_5 AS RODZ_DOK, D.III_A_6 AS SER_NR, D.III_A_7 AS NAZWISKO, "
                 + "D.III_A_8 AS IMIE, D.III_A_9 AS DATA_URODZ, COUNT(*) AS CNT "
-                + " FROM DRAMERO" + sNazwaCzesc + "_III D, DRAMERO" + eTypDok + " A, DOKUMENT B, KEDU C "
+                + " FROM ZUS" + sNazwaCzesc + "_III D, ZUS" + eTypDok + " A, DOKUMENT B, KEDU C "
                 + " WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND "
                 + " C.GUIDKEDU = " + sIdKedu
                 + " GROUP BY 1,2,3,4,5,6,7,8"
@@ -554,7 +554,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     }
 
                     sSQL = "SELECT A.ID_DOKUMENTU, " + iTypDRAMERO + " AS TYP, D.ID_BLOKU, ifnull(D.III_A_1, 0) AS ZGLOSZ, ifnull(D.III_A_2, 0) AS KOREKTA "
-                           + " FROM DRAMERO" + sNazwaCzesc + "_III D, DRAMERO" + eTypDok + " A, DOKUMENT B, KEDU C "
+                           + " FROM ZUS" + sNazwaCzesc + "_III D, ZUS" + eTypDok + " A, DOKUMENT B, KEDU C "
                            + " WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND "
                            + " C.GUIDKEDU = " + sIdKedu + sWhere;
 

@@ -32,13 +32,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string w_guidKedu = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
             string insert = "SELECT D.III_A_1 AS NAZWISKO, D.III_A_2 AS IMIE, D.III_A_3 AS TYP_ID, D.III_A_4 AS IDENT, A.I_1_1 AS ID_NR, A.I_1_2 AS ID_OKR "+
-                " FROM DRAMERO" + nazwaRCA + "_III D, DRAMERO" + nazwaRCA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+ 
+                " FROM ZUS" + nazwaRCA + "_III D, ZUS" + nazwaRCA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+ 
                 "AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU "+
                 "AND C.GUIDKEDU = " + w_guidKedu + " "+
                 "AND A.I_1_1 BETWEEN 40 AND 49 "+
                 "AND A.I_1_2 IS NOT NULL "+
                 "UNION "+
-                "SELECT D.III_A_1, D.III_A_2, D.III_A_3, D.III_A_4, A.I_1_1, A.I_1_2 FROM DRAMERO"+ nazwaZIPA + "_III D, DRAMERO" + nazwaZIPA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+
+                "SELECT D.III_A_1, D.III_A_2, D.III_A_3, D.III_A_4, A.I_1_1, A.I_1_2 FROM ZUS"+ nazwaZIPA + "_III D, ZUS" + nazwaZIPA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+
                 "AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU "+
                 "AND C.GUIDKEDU = " + w_guidKedu + " "+
                 "AND A.I_1_1 BETWEEN 40 AND 49 "+
@@ -83,13 +83,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                     da.SelectCommand.CommandText =
                         "SELECT A.ID_DOKUMENTU, " + ZIPA_KOD + " AS TYP_DOK, D.ID_BLOKU, D.III_B_1_1 AS KOD_TYT "+
-                        "FROM DRAMERO" + nazwaRCA + "_III D, DRAMERO" + nazwaRCA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+ 
+                        "FROM ZUS" + nazwaRCA + "_III D, ZUS" + nazwaRCA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+ 
                         "AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU "+
                         "AND C.GUIDKEDU = " + w_guidKedu + " "+
                         "AND A.I_1_1 BETWEEN 40 AND 49 "+
                         "AND A.I_1_2 IS NOT NULL"+ where+
                         " UNION " +
-                        "SELECT A.ID_DOKUMENTU, " + RCA_KOD + ", D.ID_BLOKU, D.III_B_1_1 FROM DRAMERO"+ nazwaZIPA + "_III D, DRAMERO" + nazwaZIPA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+ 
+                        "SELECT A.ID_DOKUMENTU, " + RCA_KOD + ", D.ID_BLOKU, D.III_B_1_1 FROM ZUS"+ nazwaZIPA + "_III D, ZUS" + nazwaZIPA + " A, DOKUMENT B, KEDU C WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT "+ 
                         "AND A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU "+
                         "AND C.GUIDKEDU = " + w_guidKedu + " "+
                         "AND A.I_1_1 BETWEEN 40 AND 49 "+
@@ -139,7 +139,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 {
                     string w_guidKedu = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
-                    enTypDokumentu w_typDokZIPAz = enTypDokumentu.ZIPA_zmiana;
+                    enTypDokumentu w_typDokZIPAz = enTypDokumentu.ZIPA;
                     int w_typDokZIPAz_kod = Convert.ToInt32(w_typDokZIPAz);
                     string w_typDokZIPAz_nazwa = w_typDokZIPAz.ToString();
 
@@ -149,7 +149,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     raport.Columns.Add("ID_DOKUMENTU", Type.GetType("System.Int64"));
                     raport.Columns.Add("TYP_DOK", Type.GetType("System.Int64"));
 
-                    string from = " FROM DRAMERO" + w_typDokZIPAz_nazwa + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + w_guidKedu;
+                    string from = " FROM ZUS" + w_typDokZIPAz_nazwa + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + w_guidKedu;
                     string select = "SELECT A.ID_DOKUMENTU, " + w_typDokZIPAz_kod + " AS TYP_DOK, A.I_1, A.II_1, A.II_2, A.II_3, A.II_4, A.II_5, A.II_6, A.II_7, A.II_8" + from;
                     string select_ilosc = "SELECT COUNT(*)" + from;
                     string[] kolumny = { "I_1", "II_1", "II_2", "II_3", "II_4", "II_5", "II_6", "II_7", "II_8" };
@@ -235,7 +235,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             string select = "SELECT "+
                             "A.ID_DOKUMENTU, " + w_typDokDRAMERO_kod + " TYP, NULL ID_BLOKU, A.ID_PL_DRAMERO, A.I_2_1 IDNR, A.I_2_2 IDOKRES, A.STATUS_KONTROLI " +
-                            "FROM DRAMERO" + w_typDokDRAMERO_nazwa + " A, DOKUMENT B, KEDU C " +
+                            "FROM ZUS" + w_typDokDRAMERO_nazwa + " A, DOKUMENT B, KEDU C " +
                             "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU " +
                             "AND C.GUIDKEDU = " + w_guidKedu;
 
@@ -249,7 +249,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 enTypDokumentu.RZA,
                 enTypDokumentu.ZPA,
                 enTypDokumentu.ZWUA,
-                enTypDokumentu.ZNA,
+                enTypDokumentu.ZCNA,
                 enTypDokumentu.ZUA
             };
             
@@ -273,9 +273,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                // year is used, for ZUA and ZNA, which are matched on I_2 instead
                                // of the report identifier and period.
                                string sIdentyfikatorOkresu = DateTime.Parse(dr["IDOKRES"].ToString()).Year.ToString();
-                               string where = dok == enTypDokumentu.ZUA || dok == enTypDokumentu.ZNA ? " AND A.I_2 = '" + sIdentyfikatorOkresu + "'" :
+                               string where = dok == enTypDokumentu.ZUA || dok == enTypDokumentu.ZCNA ? " AND A.I_2 = '" + sIdentyfikatorOkresu + "'" :
                                    " AND A.I_1_1 = '" + dr["IDNR"].ToString().Replace("'", "''") + "' AND A.I_1_2 = '" + dr["IDOKRES"].ToString().Replace("'", "''") + "'";
-                               select = "SELECT COUNT(*) FROM DRAMERO" + typDok + " A, " +
+                               select = "SELECT COUNT(*) FROM ZUS" + typDok + " A, " +
                                         "DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND " +
                                         "B.GUIDKEDU = C.GUIDKEDU AND " +
                                         "C.GUIDKEDU = " + w_guidKedu +
@@ -329,7 +329,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             string select = "SELECT " +
                             "A.ID_DOKUMENTU, " + w_typDokDRAMERO_kod + " TYP, NULL ID_BLOKU, A.ID_PL_DRAMERO, A.I_2_1 IDNR, A.I_2_2 IDOKRES, A.STATUS_KONTROLI " +
-                            "FROM DRAMERO" + w_typDokDRAMERO_nazwa + " A, DOKUMENT B, KEDU C " +
+                            "FROM ZUS" + w_typDokDRAMERO_nazwa + " A, DOKUMENT B, KEDU C " +
                             "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU " +
                             "AND C.GUIDKEDU = " + w_guidKedu;
 
@@ -343,7 +343,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 enTypDokumentu.RZA,
                 enTypDokumentu.ZPA,
                 enTypDokumentu.ZWUA,
-                enTypDokumentu.ZNA,
+                enTypDokumentu.ZCNA,
                 enTypDokumentu.ZUA
             };
 
@@ -361,9 +361,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             {
                                 string typDok = dok.ToString();
                                 string sIdentyfikatorOkresu = DateTime.Parse(dr["IDOKRES"].ToString()).Year.ToString();
-                                string where = dok == enTypDokumentu.ZUA || dok == enTypDokumentu.ZNA ? " AND A.I_2 = '" + sIdentyfikatorOkresu + "'" :
+                                string where = dok == enTypDokumentu.ZUA || dok == enTypDokumentu.ZCNA ? " AND A.I_2 = '" + sIdentyfikatorOkresu + "'" :
                                     " AND A.I_1_1 = '" + dr["IDNR"].ToString().Replace("'", "''") + "' AND A.I_1_2 = '" + dr["IDOKRES"].ToString().Replace("'", "''") + "'";
-                                select = "SELECT COUNT(*) FROM DRAMERO" + typDok + " A, " +
+                                select = "SELECT COUNT(*) FROM ZUS" + typDok + " A, " +
                                          "DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND " +
                                          "B.GUIDKEDU = C.GUIDKEDU AND " +
                                          "C.GUIDKEDU = " + w_guidKedu +
@@ -409,7 +409,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         /// </summary>
         public bool XU0037_5_6(string i_sKlasaBledu, char i_sStatusKontroli)
         {
-            enTypDokumentu w_typDokDRAMERO = enTypDokumentu.ZIPAmiesieczna;
+            enTypDokumentu w_typDokDRAMERO = enTypDokumentu.RCA;
             int w_typDokDRAMERO_kod = Convert.ToInt32(w_typDokDRAMERO);
             string w_typDokDRAMERO_nazwa = w_typDokDRAMERO.ToString();
 
@@ -421,15 +421,15 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             enTypDokumentu[] listaDoKontroli = new enTypDokumentu[]
             {
-                enTypDokumentu.DrameRoAJUS,
+                enTypDokumentu.ZUA,
                 enTypDokumentu.ZZA,
-                enTypDokumentu.ZIPAmiesieczna
+                enTypDokumentu.RCA
             };
 
             Boolean ret = true;
 
             string select = "SELECT A.ID_DOKUMENTU, " + w_typDokDRAMERO_kod + " AS TYP_DOK, A.ID_UB_DRAMERO" +
-                            " FROM DRAMERO" + w_typDokDRAMERO_nazwa + " A, DOKUMENT B, KEDU C " +
+                            " FROM ZUS" + w_typDokDRAMERO_nazwa + " A, DOKUMENT B, KEDU C " +
                             "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU " +
                             "AND C.GUIDKEDU = " + w_guidKedu;
 
@@ -447,7 +447,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             // The queue tables K_DRAMERO... are not limited to this package, so
                             // documents for the same insured person from anywhere in the queue are
                             // counted.
-                            select = "SELECT COUNT(*) FROM K_DRAMERO" + typDok + " A " +
+                            select = "SELECT COUNT(*) FROM K_ZUS" + typDok + " A " +
                             "WHERE A.ID_UB_DRAMERO ='" + dr["ID_UB_DRAMERO"].ToString().Replace("'", "''") + "' " +
                             "   AND A.STATUS_KONTROLI = '" + i_sStatusKontroli.ToString().Replace("'", "''") + "'";
 
@@ -510,7 +510,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             int w_typDok_kod = Convert.ToInt32(w_typDok);
             string w_typDok_nazwa = w_typDok.ToString();
 
-            enTypDokumentu w_typDokRCA = enTypDokumentu.ZIPAmiesieczna;
+            enTypDokumentu w_typDokRCA = enTypDokumentu.RCA;
             int w_typDokRCA_kod = Convert.ToInt32(w_typDokRCA);
             string w_typDokRCA_nazwa = w_typDokRCA.ToString();
 
@@ -524,7 +524,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             DataTable raport_bez_ident = new DataTable();
             string select = "SELECT A.ID_DOKUMENTU, " + w_typDok_kod + " AS TYP_DOK, 0 AS ID_BLOKU, A.ID_PL_DRAMERO, A.III_2 AS DATA_WYREJ" +
-                            " FROM DRAMERO" + w_typDok_nazwa + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU " +
+                            " FROM ZUS" + w_typDok_nazwa + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU " +
                             "AND C.GUIDKEDU = " + w_guidKedu;
 
             using (DbCommand cmd = Connection.CreateCommand())
@@ -567,7 +567,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                             // or 2, and only 0 is reported.
                                             select = "SELECT COUNT(*) FROM " +
                                                     "( " +
-                                                    "SELECT '1' AS Id FROM DRAMERO" + w_typDokRCA_nazwa + " A, DOKUMENT B, KEDU C WHERE " +
+                                                    "SELECT '1' AS Id FROM ZUS" + w_typDokRCA_nazwa + " A, DOKUMENT B, KEDU C WHERE " +
                                                     "A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + w_guidKedu + " " +
                                                     "AND A.ID_PL_DRAMERO =" + idPlatnika + " " +
                                                     "AND A.ID_UB_DRAMERO =" + wiersz["ID_UB_DRAMERO"] + " " +

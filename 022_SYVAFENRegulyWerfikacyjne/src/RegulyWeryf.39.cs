@@ -46,7 +46,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         + "A.III_5 AS NAZWISKO, "
                         + "A.III_6 AS IMIE, "
                         + "A.III_7 AS DATA_URODZ "
-                        + "FROM DRAMERO" + rTypZIUA.ToString() + " A, "
+                        + "FROM ZUS" + rTypZIUA.ToString() + " A, "
                         + "DOKUMENT B, KEDU C "
                         + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                         + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = "
@@ -77,7 +77,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 // numeric ZIUA type the error table expects.
                                 sSQL = "SELECT A.ID_DOKUMENTU,"
                                     + (short)rTypZIUA + " AS RODZAJ "
-                                    + "FROM DRAMERO" + rTypZIUA.ToString()
+                                    + "FROM ZUS" + rTypZIUA.ToString()
                                     + " A, DOKUMENT B, KEDU C "
                                     + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                                     + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = "
@@ -181,7 +181,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // 2011-10-01. Only these pairs can make the FP and FGŚP contributions not due.
             string sSQL = "SELECT DISTINCT A.I_1_1 IDNR, "
                         + "A.I_1_2 IDOKRES "
-                        + "FROM DRAMERO" + sTypZUSIII + " A, DOKUMENT B, KEDU C "
+                        + "FROM ZUS" + sTypZUSIII + " A, DOKUMENT B, KEDU C "
                         + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                         + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = "
                         + sGuidKEDU + " "
@@ -210,7 +210,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         // Counts block III rows of the matching ZUA documents whose code is
                         // outside 0430 and 0431. A single such row means contributions may be due
                         // for this pair, and the pair is skipped.
-                        sSQL = "SELECT COUNT(*) FROM DRAMERO" + sTypZUSIII + "_III D ,DRAMERO" + sTypZUSIII + " A, DOKUMENT B, KEDU C "
+                        sSQL = "SELECT COUNT(*) FROM ZUS" + sTypZUSIII + "_III D ,ZUS" + sTypZUSIII + " A, DOKUMENT B, KEDU C "
                             + "WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT AND A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                             + "AND B.GUIDKEDU = C.GUIDKEDU "
                             + "AND C.GUIDKEDU = " + sGuidKEDU
@@ -490,16 +490,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // increments iTyp, so the next type would then put " UNION " at the start of sSQL.
             STALEWERYFIKACJI.enTypDokumentu[] enumDRAMERO = new STALEWERYFIKACJI.enTypDokumentu[] {
                  STALEWERYFIKACJI.enTypDokumentu.ZUA, STALEWERYFIKACJI.enTypDokumentu.ZZA,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZB, STALEWERYFIKACJI.enTypDokumentu.ZZC,
-                 STALEWERYFIKACJI.enTypDokumentu.DRA, STALEWERYFIKACJI.enTypDokumentu.DR1, 
-                 STALEWERYFIKACJI.enTypDokumentu.DR2, STALEWERYFIKACJI.enTypDokumentu.DRB, 
-                 STALEWERYFIKACJI.enTypDokumentu.ZIUA, STALEWERYFIKACJI.enTypDokumentu.ZZM, 
-                 STALEWERYFIKACJI.enTypDokumentu.ZZK, STALEWERYFIKACJI.enTypDokumentu.ZZL, 
-                 STALEWERYFIKACJI.enTypDokumentu.DRG, STALEWERYFIKACJI.enTypDokumentu.DRK, 
-                 STALEWERYFIKACJI.enTypDokumentu.DRI, STALEWERYFIKACJI.enTypDokumentu.DRL, 
-                 STALEWERYFIKACJI.enTypDokumentu.DRM, STALEWERYFIKACJI.enTypDokumentu.ZZN, 
-                 STALEWERYFIKACJI.enTypDokumentu.DRN, STALEWERYFIKACJI.enTypDokumentu.DRP,
-                 STALEWERYFIKACJI.enTypDokumentu.DRR, STALEWERYFIKACJI.enTypDokumentu.DRS };
+                 STALEWERYFIKACJI.enTypDokumentu.ZWUA, STALEWERYFIKACJI.enTypDokumentu.ZCNA,
+                 STALEWERYFIKACJI.enTypDokumentu.DRA, STALEWERYFIKACJI.enTypDokumentu.RCA, 
+                 STALEWERYFIKACJI.enTypDokumentu.RZA, STALEWERYFIKACJI.enTypDokumentu.RSA, 
+                 STALEWERYFIKACJI.enTypDokumentu.ZIUA, STALEWERYFIKACJI.enTypDokumentu.ZWPA, 
+                 STALEWERYFIKACJI.enTypDokumentu.ZFA, STALEWERYFIKACJI.enTypDokumentu.ZIPA, 
+                 STALEWERYFIKACJI.enTypDokumentu.IWA, STALEWERYFIKACJI.enTypDokumentu.ZBA, 
+                 STALEWERYFIKACJI.enTypDokumentu.ZAA, STALEWERYFIKACJI.enTypDokumentu.ZSWA, 
+                 STALEWERYFIKACJI.enTypDokumentu.RPA, STALEWERYFIKACJI.enTypDokumentu.ZPA, 
+                 STALEWERYFIKACJI.enTypDokumentu.AKU, STALEWERYFIKACJI.enTypDokumentu.AKP,
+                 STALEWERYFIKACJI.enTypDokumentu.DOKPL, STALEWERYFIKACJI.enTypDokumentu.OSW };
 
             // iTyp only decides whether a " UNION " separator goes before the next part.
             iTyp = 0;
@@ -507,7 +507,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             {
                 // DRK has no personal fields. It joins only the NIP/REGON/name union, where its
                 // short name is in II_3, not II_6.
-                if (!x.Equals(STALEWERYFIKACJI.enTypDokumentu.DRK))
+                if (!x.Equals(STALEWERYFIKACJI.enTypDokumentu.ZBA))
                 {
                     if (iTyp > 0)
                     {
@@ -521,19 +521,19 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     "SELECT distinct A.ID_PL_DRAMERO IdPl, A.II_1  NIP," +
                     " A.II_2 REGON,TRIM(A.II_6) NAZWSKROC, A.II_3 PESEL, A.II_4 RODZDOK, "
                     + "A.II_5 SERIANRDOK, A.II_7 NAZWISKO, A.II_8 IMIE, A.II_9 DATA_URODZ "
-                    + "FROM DRAMERO" + x.ToString() + " A, DOKUMENT B, KEDU C "
+                    + "FROM ZUS" + x.ToString() + " A, DOKUMENT B, KEDU C "
                     + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                     + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU;
                     string sSQLPrefix_U = "SELECT A.ID_PL_DRAMERO IdPl, A.II_1 NIP, "
                     + "A.II_2 REGON, "
                     + "TRIM(A.II_6) NAZWSKROC "
-                    + "FROM DRAMERO" + x.ToString() + " A, DOKUMENT B, KEDU C "
+                    + "FROM ZUS" + x.ToString() + " A, DOKUMENT B, KEDU C "
                     + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                     + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU;
 
                     // DRN keeps the payer block in the I_ columns, so the II_ names are rewritten.
                     // For example, A.II_1 becomes A.I_1.
-                    if (x.Equals(STALEWERYFIKACJI.enTypDokumentu.DRN))
+                    if (x.Equals(STALEWERYFIKACJI.enTypDokumentu.AKU))
                     {
                         sSQLPrefix = sSQLPrefix.Replace("A.II_", "A.I_");
                         sSQLPrefix_U = sSQLPrefix_U.Replace("A.II_", "A.I_");
@@ -552,7 +552,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     sSQLUnion = sSQLUnion 
                         + "SELECT distinct A.ID_PL_DRAMERO IdPl, A.II_1 NIP, "
                         + "A.II_2 REGON, TRIM(A.II_3) NAZWSKROC "
-                        + "FROM DRAMERO" + x.ToString() + " A, DOKUMENT B, KEDU C "
+                        + "FROM ZUS" + x.ToString() + " A, DOKUMENT B, KEDU C "
                         + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                         + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU;
                 }
@@ -603,7 +603,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 }
                                 sSQLDokumenty = sSQLDokumenty
                                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, " + (short)x + " AS TYP "
-                                    + "FROM DRAMERO" + x.ToString() + " A, DOKUMENT B, KEDU C "
+                                    + "FROM ZUS" + x.ToString() + " A, DOKUMENT B, KEDU C "
                                     + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                                     + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU
                                     + " AND A.ID_PL_DRAMERO " + sSQLWhere;
@@ -649,7 +649,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     {
                                         // This pass did not compare DRK, so DRK documents are left
                                         // out of its report.
-                                        if (!x.Equals(STALEWERYFIKACJI.enTypDokumentu.DRK))
+                                        if (!x.Equals(STALEWERYFIKACJI.enTypDokumentu.ZBA))
                                         {
                                             if (iTyp > 0)
                                             {
@@ -657,7 +657,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                             }
                                             sSQLDokumenty = sSQLDokumenty
                                                 + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, " + (short)x + " AS TYP "
-                                                + "FROM DRAMERO" + x.ToString() + " A, DOKUMENT B, KEDU C "
+                                                + "FROM ZUS" + x.ToString() + " A, DOKUMENT B, KEDU C "
                                                 + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
                                                 + "AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU
                                                 + " AND A.ID_PL_DRAMERO " + sSQLWhere;
@@ -700,21 +700,21 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             STALEWERYFIKACJI.enTypDokumentu[] enumDRAMERO = new STALEWERYFIKACJI.enTypDokumentu[] {
                  STALEWERYFIKACJI.enTypDokumentu.ZUA, STALEWERYFIKACJI.enTypDokumentu.ZZA,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZB, STALEWERYFIKACJI.enTypDokumentu.DRA,
-                 STALEWERYFIKACJI.enTypDokumentu.DR1, STALEWERYFIKACJI.enTypDokumentu.DR2,
-                 STALEWERYFIKACJI.enTypDokumentu.DRB, STALEWERYFIKACJI.enTypDokumentu.ZIUA,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZM, STALEWERYFIKACJI.enTypDokumentu.ZZK,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZL, STALEWERYFIKACJI.enTypDokumentu.DRG,
-                 STALEWERYFIKACJI.enTypDokumentu.DRK, STALEWERYFIKACJI.enTypDokumentu.DRI,
-                 STALEWERYFIKACJI.enTypDokumentu.DRL, STALEWERYFIKACJI.enTypDokumentu.DRM,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZN };
+                 STALEWERYFIKACJI.enTypDokumentu.ZWUA, STALEWERYFIKACJI.enTypDokumentu.DRA,
+                 STALEWERYFIKACJI.enTypDokumentu.RCA, STALEWERYFIKACJI.enTypDokumentu.RZA,
+                 STALEWERYFIKACJI.enTypDokumentu.RSA, STALEWERYFIKACJI.enTypDokumentu.ZIUA,
+                 STALEWERYFIKACJI.enTypDokumentu.ZWPA, STALEWERYFIKACJI.enTypDokumentu.ZFA,
+                 STALEWERYFIKACJI.enTypDokumentu.ZIPA, STALEWERYFIKACJI.enTypDokumentu.IWA,
+                 STALEWERYFIKACJI.enTypDokumentu.ZBA, STALEWERYFIKACJI.enTypDokumentu.ZAA,
+                 STALEWERYFIKACJI.enTypDokumentu.ZSWA, STALEWERYFIKACJI.enTypDokumentu.RPA,
+                 STALEWERYFIKACJI.enTypDokumentu.ZPA };
 
             // Column 0 is IdDok. The comparison loop starts at index 1 so the document id is never
             // compared. DRK returns fewer columns, so with DRK only IdPl, NIP, REGON and name are
             // compared.
             sSQLWhere = "SELECT A.ID_DOKUMENTU IdDok, A.ID_PL_DRAMERO IdPl, A.II_1 NIP, A.II_2 REGON";
-            sSQLPrefix = ", A.II_6 AS NAZWSKROC, A.II_3 PESEL, A.II_4 RODZDOK, A.II_5 SERIANRDOK, A.II_7 AS NAZWISKO, A.II_8 AS IMIE, A.II_9 AS DATA_URODZ FROM DRAMERO";
-            sSQLPrefix1 = ", A.II_3 AS NAZWSKROC FROM DRAMERO";
+            sSQLPrefix = ", A.II_6 AS NAZWSKROC, A.II_3 PESEL, A.II_4 RODZDOK, A.II_5 SERIANRDOK, A.II_7 AS NAZWISKO, A.II_8 AS IMIE, A.II_9 AS DATA_URODZ FROM ZUS";
+            sSQLPrefix1 = ", A.II_3 AS NAZWSKROC FROM ZUS";
 
             sSQLTyp = " A, DOKUMENT B, KEDU C "
                 + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT "
@@ -725,7 +725,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             {
                 iTyp++;
                 sTyp = x.ToString();
-                if (x.Equals(STALEWERYFIKACJI.enTypDokumentu.DRK))
+                if (x.Equals(STALEWERYFIKACJI.enTypDokumentu.ZBA))
                 {
                     sSQL = sSQLWhere + sSQLPrefix1 + sTyp + sSQLTyp;
                 }
@@ -753,7 +753,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     // the same type are never compared with each other.
                                     if (iTyp1 > iTyp)
                                     {
-                                        if (x1.Equals(STALEWERYFIKACJI.enTypDokumentu.DRK))
+                                        if (x1.Equals(STALEWERYFIKACJI.enTypDokumentu.ZBA))
                                         {
                                             sSQL_ = sSQLWhere + sSQLPrefix1 + sTyp1 + sSQLTyp;
                                         }
@@ -825,9 +825,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sGuidKEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
             var enumDRAMERO = new STALEWERYFIKACJI.enTypDokumentu[] {
                  STALEWERYFIKACJI.enTypDokumentu.ZUA, STALEWERYFIKACJI.enTypDokumentu.ZZA,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZB, 
-                 STALEWERYFIKACJI.enTypDokumentu.ZZK,STALEWERYFIKACJI.enTypDokumentu.ZZL,
-                 STALEWERYFIKACJI.enTypDokumentu.ZZM,STALEWERYFIKACJI.enTypDokumentu.ZZN};
+                 STALEWERYFIKACJI.enTypDokumentu.ZWUA, 
+                 STALEWERYFIKACJI.enTypDokumentu.ZFA,STALEWERYFIKACJI.enTypDokumentu.ZIPA,
+                 STALEWERYFIKACJI.enTypDokumentu.ZWPA,STALEWERYFIKACJI.enTypDokumentu.ZPA};
             using (DataTable tabA = new DataTable())
             {
                 using (DbDataAdapter da = this.RegulySkrosneBazyObj.CreateDataAdapter("", Connection))
@@ -835,11 +835,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     foreach (var sTyp in enumDRAMERO)
                     {
                         long iDRAMEROType = System.Convert.ToInt64(sTyp);
-                        string sDRAMERO = "DRAMERO" + sTyp.ToString();
+                        string sDRAMERO = "ZUS" + sTyp.ToString();
                         string sIII = sDRAMERO;
                         // ZZM keeps its repeated blocks in the _IV table. The other types keep
                         // them in _III.
-                        if (sTyp == STALEWERYFIKACJI.enTypDokumentu.ZZM)
+                        if (sTyp == STALEWERYFIKACJI.enTypDokumentu.ZWPA)
                         {
                             sIII += "_IV";
                         }

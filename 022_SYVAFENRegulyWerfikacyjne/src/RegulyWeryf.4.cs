@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
 using System.Collections.Generic;
-using SYVAFEN.Reguly_Do_Dokumentow;
 using System.Xml;
 using SlownikiXml_ns;
 using System.Data;
@@ -9,8 +8,6 @@ using System.Data.Common;
 using System.Globalization;
 using SYVAFEN.NARZEDZIA;
 using SYVAFEN.USTAWIENIA;
-using SYVAFEN.LOGOWANIE.Logi;
-using SYVAFEN.REG_WER;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {
@@ -36,10 +33,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 int nr = atol(i_sIdentyfikatorNumer);
                 // The number must lie strictly inside the range (exclusive bounds), and the range
                 // must be valid for the whole month of the period.
-                lista.Add(new cWarunek("SZND_ZAKRES_OD", eOperator.Mniejsze, nr));
-                lista.Add(new cWarunek("SZND_ZAKRES_DO", eOperator.Wieksze, nr));
-                lista.Add(new cWarunek("SZND_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(data)));
-                lista.Add(new cWarunek("SZND_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(data)));
+                lista.Add(new cWarunek("SZND_ZAKRES_OD", eOperator.mniejszy, nr));
+                lista.Add(new cWarunek("SZND_ZAKRES_DO", eOperator.wiekszy, nr));
+                lista.Add(new cWarunek("SZND_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
+                lista.Add(new cWarunek("SZND_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(data)));
                 // If no matching range exists, the amount limits are not applied and the rule
                 // passes.
                 bool istnieje = SlownikiXml.CzyIstniejeWierszW("slU_Zakresy", lista);
@@ -55,9 +52,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     else
                     {
                         lista.Clear();
-                        lista.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.Rowne, "Parametr_wysokoscFP"));
-                        lista.Add(new cWarunek("DATA_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(data)));
-                        lista.Add(new cWarunek("DATA_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(data)));
+                        lista.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_wysokoscFP"));
+                        lista.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
+                        lista.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(data)));
                         XmlNode warXML = SlownikiXml.DajWierszW("slU_KodNaDokWar", lista);
                         // A missing parameter row for the month leaves the status unchanged, so
                         // the rule passes.

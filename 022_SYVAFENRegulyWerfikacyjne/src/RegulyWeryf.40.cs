@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Data.Common;
 using System.Runtime.InteropServices;
 using System.Data;
-using SYVAFEN.REGWERYF;
 
 using SYVAFEN.STALEWERYFIKACJI;
 
@@ -15,7 +14,7 @@ using SYVAFEN.NARZEDZIA;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {
-    public partial class RegulyWeryf : SYVAFEN.REGWERYF.IRegulyWeryf
+    public partial class RegulyWeryf : IRegulyWeryf
     {
         /// <summary>
         /// Flags documents whose field I_1_1 is 999 and that share the same I_1_2 and VII_1 values
@@ -26,7 +25,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
                 Boolean sPowtorzone = true;
                 string sGuidKEDU = SYVAFEN.NARZEDZIA.GuidFormat.ToString(this.RegulySkrosneGuidKEDU, this.Connection);
-                var typ = enTypDokumentu.ZUSPIU;
+                var typ = enTypDokumentu.IWA;
                 DateTime d_Okr;
                 DateTime d_DatWyp;
 
@@ -37,7 +36,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // Only the groups that occur more than once come back. Each group is then re-queried
             // to get the individual document ids.
             dbComm.CommandText = "SELECT A.I_1_2 AS Okr, A.VII_1 As DatWyp FROM " +
-                "DRAMERO" + typ.ToString() + " A, DOKUMENT B, KEDU C WHERE " +
+                "ZUS" + typ.ToString() + " A, DOKUMENT B, KEDU C WHERE " +
                 "A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + " AND A.I_1_1 = 999 " +
                 @"GROUP BY Okr, DatWyp HAVING COUNT(*) > 1";
 
@@ -72,7 +71,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             // document, because a document has only one pair of values.
                             sel.CommandText =
                             "SELECT DISTINCT A.ID_DOKUMENTU, " + ((short)typ).ToString() + @" AS TYP "
-                                                 + " FROM DRAMERO" + typ.ToString() + " A, DOKUMENT B, KEDU C WHERE " +
+                                                 + " FROM ZUS" + typ.ToString() + " A, DOKUMENT B, KEDU C WHERE " +
                                                  "A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + @" AND A.I_1_1 = 999 " +
                                                  "AND A.I_1_2 = '" + d_Okr.Date.ToString() + "' AND A.VII_1 = '" + d_DatWyp.ToString() + "'";
 
@@ -104,7 +103,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
                 Boolean sPowtorzone = true;
                 string sGuidKEDU = SYVAFEN.NARZEDZIA.GuidFormat.ToString(this.RegulySkrosneGuidKEDU, this.Connection);
-                var typ = enTypDokumentu.ZUSPIU;
+                var typ = enTypDokumentu.IWA;
                 DateTime d_Okr;
                 int iNumZgl;
 
@@ -112,7 +111,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             {
                 using (DbCommand dbComm = Connection.CreateCommand())
                 {
-                dbComm.CommandText = "SELECT A.I_1_2 AS Okr, A.I_1_1 As Num FROM " + "DRAMERO" + typ.ToString() + " A, DOKUMENT B, KEDU C WHERE " + "A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + @" AND A.I_1_1 <> 999 GROUP BY Num, Okr HAVING COUNT(*) > 1";
+                dbComm.CommandText = "SELECT A.I_1_2 AS Okr, A.I_1_1 As Num FROM " + "ZUS" + typ.ToString() + " A, DOKUMENT B, KEDU C WHERE " + "A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + @" AND A.I_1_1 <> 999 GROUP BY Num, Okr HAVING COUNT(*) > 1";
 
             DbDataReader rdr = dbComm.ExecuteReader(); // reader używamy, bo data adapter niestety nie pobiera pusztych wartości
 
@@ -140,7 +139,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             // taken from the first query already excludes 999.
                             sel.CommandText =
                                 "SELECT DISTINCT A.ID_DOKUMENTU, " + ((short)typ).ToString() + @" AS TYP "
-                                                    + " FROM DRAMERO" + typ.ToString() + @" A, DOKUMENT B, KEDU C WHERE "
+                                                    + " FROM ZUS" + typ.ToString() + @" A, DOKUMENT B, KEDU C WHERE "
                                                     + @"A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sGuidKEDU + @" "
                                                     + @"AND A.I_1_2 = '" + d_Okr.Date.ToString() + "' AND A.I_1_1 = " + iNumZgl.ToString();
                             da.Fill(DocGUIDs);
@@ -180,7 +179,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // Coalesce(trim(x),0) makes an empty field compare equal to another empty one.
                 // Without it, NULL = NULL would be false and duplicates with blank optional fields
                 // would be missed.
-                da.SelectCommand.CommandText = @"SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZUA).ToString() + @" AS TYP "
+                da.SelectCommand.CommandText = @"SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZUA  a, ZUSZUA a1   WHERE " +
                     @" a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO AND a.ID_DOKUMENTU <> a1.ID_DOKUMENTU " +
                     @"   AND a.V_1_1 = a1.V_1_1 AND a.V_1_2 = a1.V_1_2 AND  a.V_1_3 = a1.V_1_3 " +
@@ -198,7 +197,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  AND  Coalesce(trim(a.VIII_6),0) =  Coalesce(trim(a1.VIII_6),0) " +
                     @"  AND  Coalesce(trim(a.IX_1),0) = Coalesce(trim(a1.IX_1),0) " +
                     @"  union " +
-                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZUA).ToString() + @" AS TYP "
+                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZUA  a , k_ZUSZUA a1   WHERE " +
                     @"  " +
                     @"   a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO " +
@@ -218,7 +217,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  AND  Coalesce(trim(a.IX_1),0) = Coalesce(trim(a1.IX_1),0) " +
                     @"  AND a1.STATUSPT <> 'N' " +
                     @"  union " +
-                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZUA).ToString() + @" AS TYP "
+                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZUA  a, ZUSZZA a1   WHERE " +
                     @"  " +
                     @"   a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO " +
@@ -226,7 +225,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  AND Coalesce(trim(a.VII_1),0) = Coalesce(trim(a1.VI_1),0) " +
                     @"  AND Coalesce(trim(a.IX_1),0) = Coalesce(trim(a1.VII_1),0) " +
                     @"  union " +
-                    @"  SELECT DISTINCT a1.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZZA).ToString() + @" AS TYP "
+                    @"  SELECT DISTINCT a1.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZZA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZUA  a , ZUSZZA a1   WHERE " +
                     @"  " +
                     @"   a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO " +
@@ -234,7 +233,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  AND Coalesce(trim(a.VII_1),0) = Coalesce(trim(a1.VI_1),0) " +
                     @"  AND Coalesce(trim(a.IX_1),0) = Coalesce(trim(a1.VII_1),0) " +
                     @"  union " +
-                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZZA).ToString() + @" AS TYP "
+                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZZA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZZA  a, ZUSZZA a1   WHERE " +
                     @"  " +
                     @"   a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO AND a.ID_DOKUMENTU <> a1.ID_DOKUMENTU " +
@@ -242,7 +241,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  AND Coalesce(trim(a.VI_1),0) = Coalesce(trim(a1.VI_1),0) " +
                     @"  AND Coalesce(trim(a.VII_1),0) = Coalesce(trim(a1.VII_1),0) " +
                     @"  union " +
-                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZZA).ToString() + @" AS TYP "
+                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZZA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZZA  a, k_ZUSZZA a1  WHERE " +
                     @"  " +
                     @"   a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO " +
@@ -260,8 +259,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                 // The type codes are built once and inlined into every block, so the TYP column
                 // has the same type in every branch of the UNION.
-                string sTyp1 = ((short)enTypDokumentu.ZUSZUA).ToString();
-                string sTyZZA = ((short)enTypDokumentu.ZUSZZA).ToString();
+                string sTyp1 = ((short)enTypDokumentu.ZUA).ToString();
+                string sTyZZA = ((short)enTypDokumentu.ZZA).ToString();
 
                 da.SelectCommand.CommandText +=
                     @"  union " +
@@ -353,7 +352,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                 using (DbDataAdapter da = this.RegulySkrosneBazyObj.CreateDataAdapter("", Connection))
                 {
-                da.SelectCommand.CommandText = @"SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZWUA).ToString() + @" AS TYP "
+                da.SelectCommand.CommandText = @"SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZWUA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZWUA  a, ZUSZWUA a1   WHERE " +
                     @" a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO AND a.ID_DOKUMENTU <> a1.ID_DOKUMENTU " +
                     @"   AND a.IV_1_1 = a1.IV_1_1 AND a.IV_1_2 = a1.IV_1_2 AND  a.IV_1_3 = a1.IV_1_3 " +
@@ -362,7 +361,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  AND  Coalesce(trim(a.IV_3),0) =  Coalesce(trim(a1.IV_3),0) " +
                     @"  AND  Coalesce(trim(a.V_1),0) = Coalesce(trim(a1.V_1),0) " +
                     @"  union " +
-                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZUSZWUA).ToString() + @" AS TYP "
+                    @"  SELECT DISTINCT a.ID_DOKUMENTU ," + ((short)enTypDokumentu.ZWUA).ToString() + @" AS TYP "
                     + @"  FROM ZUSZWUA  a , k_ZUSZWUA a1   WHERE " +
                     @"  " +
                     @"   a.ID_UB_DRAMERO = a1.ID_UB_DRAMERO " +
@@ -378,7 +377,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     @"  a.ID_UB_DRAMERO is NULL AND  a1.ID_UB_DRAMERO is NULL AND ((a.III_1 = a1.III_1) OR (a.III_3 = a1.III_3 AND a.III_4 = a1.III_4 AND  a.III_5 = a1.III_5 AND a.III_6 = a1.III_6))"
                     ;
 
-                string sTyp1 = ((short)enTypDokumentu.ZUSZWUA).ToString();
+                string sTyp1 = ((short)enTypDokumentu.ZWUA).ToString();
 
                 da.SelectCommand.CommandText +=
                     @"  union " +
@@ -420,7 +419,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             string sGuidKEDU = SYVAFEN.NARZEDZIA.GuidFormat.ToString(i_guidKEDU, Connection);
 
-            int enTyp = (int)enTypDokumentu.ZUSRPA;
+            int enTyp = (int)enTypDokumentu.RPA;
             string sKodBledu = "65002303";
             string sOpisBledu = "Nie powinien istnieć więcej niż jeden raport DRAMERO RPA z takim samym Identyfikatorem raportu. " +
                                 "Wszystkie bloki wielokrotne (tj. za wszystkich ubezpieczonych, za których zostały wypełnione) powinny być podpięte do jednego dokumentu DRAMERO RPA.";
@@ -455,34 +454,34 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             bool sWybrakowane = true;
 
             var typy = new enTypDokumentu[] {
-                                    enTypDokumentu.ZUSPL,
-                                    enTypDokumentu.ZUSPC,
-                                    enTypDokumentu.ZUSPO,
-                                    enTypDokumentu.ZUSUULA,
-                                    enTypDokumentu.ZUSZUA,
-                                    enTypDokumentu.ZUSZZA,
-                                    enTypDokumentu.ZUSZWUA,
-                                    enTypDokumentu.ZUSZWCA,
-                                    enTypDokumentu.ZUSZWAA,
-                                    enTypDokumentu.ZUSZWSA,
-                                    enTypDokumentu.ZUSRCA,
-                                    enTypDokumentu.ZUSIWA,
-                                    enTypDokumentu.ZUSRSA,
-                                    enTypDokumentu.ZUSRCA,
-                                    enTypDokumentu.ZUSDRA,
-                                    enTypDokumentu.ZUSDRWA,
-                                    enTypDokumentu.ZUSRPA,
-                                    enTypDokumentu.ZUSINFO,
-                                    enTypDokumentu.ZUSWYP,
-                                    enTypDokumentu.ZUSWYS
+                                    enTypDokumentu.ZCNA,
+                                    enTypDokumentu.ZFA,
+                                    enTypDokumentu.ZIPA,
+                                    enTypDokumentu.ZIUA,
+                                    enTypDokumentu.ZUA,
+                                    enTypDokumentu.ZZA,
+                                    enTypDokumentu.ZWUA,
+                                    enTypDokumentu.ZPA,
+                                    enTypDokumentu.ZAA,
+                                    enTypDokumentu.ZSWA,
+                                    enTypDokumentu.RCA,
+                                    enTypDokumentu.IWA,
+                                    enTypDokumentu.RSA,
+                                    enTypDokumentu.RCA,
+                                    enTypDokumentu.DRA,
+                                    enTypDokumentu.ZWPA,
+                                    enTypDokumentu.RPA,
+                                    enTypDokumentu.ZBA,
+                                    enTypDokumentu.AKP,
+                                    enTypDokumentu.AKU
                                              };
 
             // The ZUSASP documents are read first. When there are none, the other types are never
             // queried and the rule passes.
-            var temp_typ = enTypDokumentu.ZUSASP;
+            var temp_typ = enTypDokumentu.OSW;
 
             string sSql =
-                @"SELECT a.ID_DOKUMENTU, " + (short)temp_typ + @" AS RODZAJ FROM DRAMERO" + temp_typ.ToString() + @" a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU " +
+                @"SELECT a.ID_DOKUMENTU, " + (short)temp_typ + @" AS RODZAJ FROM ZUS" + temp_typ.ToString() + @" a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU " +
                 @"AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sGuidKEDU;
 
             using (DataTable dts = new DataTable())
@@ -505,7 +504,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         temp_typ = typ;
                         
                         dba.SelectCommand.CommandText =
-                            @"SELECT a.ID_DOKUMENTU, " + (short)temp_typ + @" AS RODZAJ FROM DRAMERO" + typ.ToString() + @" a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU " +
+                            @"SELECT a.ID_DOKUMENTU, " + (short)temp_typ + @" AS RODZAJ FROM ZUS" + typ.ToString() + @" a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU " +
                             @"AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sGuidKEDU;
 
                         // temp_dts is cleared before each fill. Without that, rows from earlier

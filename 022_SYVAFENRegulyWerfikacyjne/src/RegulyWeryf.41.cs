@@ -245,8 +245,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         List<cWarunek> l_obCWarunkiLista = new List<cWarunek>();
                         // Insert(0, ...) puts each condition at the front, so the list ends up in
                         // reverse order of the calls.
-                        l_obCWarunkiLista.Insert(0, new cWarunek("Reguła", eOperator.Równa_Się, "XH0001_1"));
-                        l_obCWarunkiLista.Insert(0, new cWarunek("Wartość", eOperator.Równa_Się, l_sPrzycz_wyrej));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("Reguła", eOperator.rowny, "XH0001_1"));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("Wartość", eOperator.rowny, l_sPrzycz_wyrej));
                         // Looks up an exemption row in dictionary 10069 for this rule and the
                         // deregistration reason code. The result gates the coverage search below.
                         bool blnObciazKonto = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10069), l_obCWarunkiLista);
@@ -407,9 +407,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     if (ObiektMaWartosc(l_dtrRekord["kod_tyt"]))
                     {
                         List<cWarunek> l_obCWarunkiLista = new List<cWarunek>();
-                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Równa_Się, l_dtrRekord["kod_tyt"]));
-                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Różne_Od, "6"));
-                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Nie_Równa_Się, "7"));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, l_dtrRekord["kod_tyt"]));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "6"));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "7"));
                         // A single matching title code in dictionary 10065, outside groups 6 and
                         // 7, passes the rule for the whole package. Later checks are skipped.
                         if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), l_obCWarunkiLista))
@@ -433,9 +433,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     if (ObiektMaWartosc(l_dtrRekord["kod_tyt"]))
                     {
                         List<cWarunek> l_obCWarunkiLista = new List<cWarunek>();
-                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Równa_Się, l_dtrRekord["kod_tyt"]));
-                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Różne_Od, "6"));
-                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Nie_Równa_Się, "7"));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, l_dtrRekord["kod_tyt"]));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "6"));
+                        l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "7"));
                         if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), l_obCWarunkiLista))
                         {
                             return f_Tab_bZapiszBlad(RegulySkrosneGuidKEDU, i_sKlasaBledu, "61102001", l_sKomunikat, l_dtbListaDanych);
@@ -470,9 +470,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             DateTime l_dDataRozwiazania = Convert.ToDateTime(Convert.ToString(l_dtrRekord["data_rozwiazania"]));
                             string l_sKod_tyt = Convert.ToString(l_dtrRekord["kod_tyt"]);
                             List<cWarunek> l_obCWarunkiLista = new List<cWarunek>();
-                            l_obCWarunkiLista.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Równa_Się, l_sKod_tyt));
-                            l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Różne_Od, "6"));
-                            l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Nie_Równa_Się, "7"));
+                            l_obCWarunkiLista.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, l_sKod_tyt));
+                            l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "6"));
+                            l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "7"));
                             if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), l_obCWarunkiLista))
                             {
                                 // Any exact date match passes the whole rule at once, even if

@@ -83,8 +83,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         // Both conditions are inserted at position 0, so the title-code condition
                         // ends up first in the list. Group 3 restricts the match to titles in the
                         // DRAMERO contribution group.
-                        warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));//3 - składki DRAMERO
-                        warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, drasekret["kod_tyt"].ToString().Trim()));
+                        warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));//3 - składki DRAMERO
+                        warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, drasekret["kod_tyt"].ToString().Trim()));
                         // Rows whose insurance title is not in the dictionary group are skipped
                         // entirely.
                         if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)eSlopoz.PYTAN_GRUPY_TYT_UB_KOD)
@@ -214,8 +214,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             };
 
                             var warunki_tytul_ubezpieczenia = new List<cWarunek>();
-                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));//3 - składki DRAMERO
-                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, TytUbezp.Trim()));
+                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));//3 - składki DRAMERO
+                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, TytUbezp.Trim()));
                             if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)eSlopoz.PYTAN_GRUPY_TYT_UB_KOD)
                                 , warunki_tytul_ubezpieczenia))
                             {
@@ -336,8 +336,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 }
                             };
                             var warunki_tytul_ubezpieczenia = new List<cWarunek>();
-                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Equal, "3"));//3 - składki DRAMERO
-                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.Equal, TytUbezp.Trim()));
+                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));//3 - składki DRAMERO
+                            warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, TytUbezp.Trim()));
                             if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)eSlopoz.PYTAN_GRUPY_TYT_UB_KOD)
                                 , warunki_tytul_ubezpieczenia))
                             {

@@ -867,10 +867,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 // Insert(0) places the group-id condition ahead of the title-code
                                 // condition. The two date conditions match dictionary rows whose
                                 // validity range contains the period date.
-                                slowTab.Insert(0, new cWarunek("GRP_KOD_TYT_UB",eOperator.r, kodTyt));
-                                slowTab.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.r, "3"));
-                                slowTab.Add(new cWarunek("GRP_OKRES_OD",eOperator.le, x.ToString("yyyy-MM-dd")));
-                                slowTab.Add(new cWarunek("GRP_OKRES_DO",eOperator.ge, x.ToString("yyyy-MM-dd")));
+                                slowTab.Insert(0, new cWarunek("GRP_KOD_TYT_UB",eOperator.rowny, kodTyt));
+                                slowTab.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
+                                slowTab.Add(new cWarunek("GRP_OKRES_OD",eOperator.mniejszy_rowny, x.ToString("yyyy-MM-dd")));
+                                slowTab.Add(new cWarunek("GRP_OKRES_DO",eOperator.wiekszy_rowny, x.ToString("yyyy-MM-dd")));
 
                                 if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), slowTab))
                                 { // jezeli mamy pasujacy kodtyt

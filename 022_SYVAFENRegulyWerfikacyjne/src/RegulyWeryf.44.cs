@@ -93,11 +93,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 								// puts the two equality conditions ahead of the date bounds.
 								List<cWarunek> warunki = new List<cWarunek>();
 
-								warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.eRowne, kodTyt));
-								warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.eRowne, "3"));
+								warunki.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, kodTyt));
+								warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
 
-								warunki.Add(new cWarunek("GRP_OKRES_OD", eOperator.eMniejszeRowne, dataOkres.ToString("yyyy-MM-dd")));
-								warunki.Add(new cWarunek("GRP_OKRES_DO", eOperator.eWiekszeRowne, dataOkres.ToString("yyyy-MM-dd")));
+								warunki.Add(new cWarunek("GRP_OKRES_OD", eOperator.mniejszy_rowny, dataOkres.ToString("yyyy-MM-dd")));
+								warunki.Add(new cWarunek("GRP_OKRES_DO", eOperator.wiekszy_rowny, dataOkres.ToString("yyyy-MM-dd")));
 
 
 
@@ -154,7 +154,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 				+ "A.I_1_1 IDNR, "
 				+ "A.I_1_2 IDOKRES, "
 				+ "A.STATUS_KONTROLI "
-				+ "FROM DRAMERO" + sTypDokOdczyt + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo;
+				+ "FROM ZUS" + sTypDokOdczyt + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo;
 
 			DataTable dt = new DataTable();
 			dt.Columns.Add("ID_DOKUMENTU", System.Type.GetType("System.Int64"));
@@ -185,7 +185,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 								// sprawdzamy czy na zestawie istnieje deklaracją o tych samych cechach
 								// identyfikujących, co "sprawdzana"
 								String sTypDokum = eDok.ToString();
-								sql = "SELECT COUNT(*) FROM DRAMERO" + sTypDokum + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo +
+								sql = "SELECT COUNT(*) FROM ZUS" + sTypDokum + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo +
 									" AND A.ID_PL_DRAMERO = '" + dr["ID_PL_DRAMERO"].ToString().Replace("'", "''") + "' " +
 									" AND A.I_1_1 = '" + dr["IDNR"].ToString().Replace("'", "''") + "'" +
 									" AND A.I_1_2 = '" + dr["IDOKRES"].ToString().Replace("'", "''") + "' " +
@@ -259,7 +259,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 				+ "A.I_1_1 IDNR, "
 				+ "A.I_1_2 IDOKRES, "
 				+ "A.STATUS_KONTROLI "
-				+ "FROM DRAMERO" + sTypDokOdczyt + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo;
+				+ "FROM ZUS" + sTypDokOdczyt + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo;
 
 			DataTable dt = new DataTable();
 			dt.Columns.Add("ID_DOKUMENTU", System.Type.GetType("System.Int64"));
@@ -288,7 +288,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 								// sprawdzamy czy na zestawie istnieje deklaracją o tych samych cechach
 								// identyfikujących, co "sprawdzana"
 								String sTypDokum = eDok.ToString();
-								sql = "SELECT COUNT(*) FROM DRAMERO" + sTypDokum + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo +
+								sql = "SELECT COUNT(*) FROM ZUS" + sTypDokum + " A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + sApo +
 									" AND A.ID_PL_DRAMERO = '" + dr["ID_PL_DRAMERO"].ToString().Replace("'", "''") + "' " +
 									" AND A.I_1_1 = '" + dr["IDNR"].ToString().Replace("'", "''") + "' " +
 									" AND A.I_1_2 = '" + dr["IDOKRES"].ToString().Replace("'", "''") + "' " +

@@ -121,21 +121,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             command.CommandText = "INSERT INTO MIEJSCE (GUIDMIEJSCE, GUIDBLAD, ID_OBIEKTU, TYP, ID_BLOKU) VALUES(" + sGuidMiejsce + "," + sGuidBlad + "," + sIdDok + ",'" + sTyp + "'," + sIdBlok + ")";
             return (command.ExecuteNonQuery() == 1);
         }
-        /// <summary>
-        /// A null value is sent as an empty string, so parameters never carry DBNull.
-        /// </summary>
-        private void DodajParametr(System.Data.Common.DbCommand command, string sNazwa, string sWartosc)
-        {
-            DbParameter parametr = command.CreateParameter();
-            parametr.ParameterName = sNazwa;
-            parametr.Value = sWartosc ?? "";
-            command.Parameters.Add(parametr);
-        }
         #endregion Procedury sluzace do reestrowania rekordu w bazie
 
         /// <summary>
         /// The table name is built from the enum name, so iTyp must name an existing
-        /// DRAMERO&lt;type&gt; table. Only the first matching document gets a place; when none exists
+        /// ZUS&lt;type&gt; table. Only the first matching document gets a place; when none exists
         /// nothing is inserted and true is still returned.
         /// </summary>
         private bool InsertMiejsceBledu_XF_0057_1(SYVAFEN.STALEWERYFIKACJI.enTypDokumentu iTyp, System.Guid guiKedu, System.Guid guidBlad, System.Data.Common.DbCommand command)
@@ -143,7 +133,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string guidKedu = GuidFormat.ToString(guiKedu, command.Connection);
             string sTyp = iTyp.ToString();
 
-            command.CommandText = "SELECT ID_DOKUMENTU FROM DRAMERO" + sTyp + " A,DOKUMENT B,KEDU C WHERE C.GUIDKEDU=B.GUIDKEDU AND B.GUIDDOKUMENT=A.GUIDDOKUMENT AND C.GUIDKEDU=" + guidKedu;
+            command.CommandText = "SELECT ID_DOKUMENTU FROM ZUS" + sTyp + " A,DOKUMENT B,KEDU C WHERE C.GUIDKEDU=B.GUIDKEDU AND B.GUIDDOKUMENT=A.GUIDDOKUMENT AND C.GUIDKEDU=" + guidKedu;
             object o = command.ExecuteScalar();
             if (o != null)
             {
@@ -253,7 +243,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             string XM0152_1_GUID_KEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, this.Connection);
             string sOPIS31 = "W jednym komplecie dokumentów rozliczeniowych nie może być wielu raportów RCA niezerowych za różnych ubezpieczonych z kodem 0543. Istnieje konieczność posiadania przez wspólników odrębnych kont płatników składek , a co za tym idzie odrębnego rozliczania się przez każdego ze wspólników w odrębnej DRA SZS";
-            string SQLQuery = "SELECT A.ID_DOKUMENTU, " + ((short)enTypDokumentu.DRAMERO_RCA).ToString() + " AS TYP, D.ID_BLOKU "
+            string SQLQuery = "SELECT A.ID_DOKUMENTU, " + ((short)enTypDokumentu.RCA).ToString() + " AS TYP, D.ID_BLOKU "
                              + "FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D "
                              + "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDDOKUMENT = D.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + XM0152_1_GUID_KEDU + " "
                              + "AND D.III_B_1_1 = '0543' "
@@ -593,7 +583,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                 // The ZWUA document is the first place; every matching ZUA and ZZA document for
                 // the same insured person is added under the same error id.
-                blad = this.InsertMiejsceBledu_BladIddokTyp(idBlad, sIdDokum, enTypDokumentu.DRAMERO_ZWUA, command);
+                blad = this.InsertMiejsceBledu_BladIddokTyp(idBlad, sIdDokum, enTypDokumentu.ZWUA, command);
 
                 command.CommandText = "SELECT a.ID_DOKUMENTU  FROM ZUSZUA a WHERE a.ID_UB_DRAMERO = " + i_idUb +
                               " AND a.V_1_1 = @KOD_TYT AND a.V_1_2 = @PRAW_EM_RENT AND a.V_1_3 = @NIEPEL";
@@ -613,7 +603,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                         // blad keeps only the result of the last insert, so an earlier failed
                         // place is not reported.
-                        blad = this.InsertMiejsceBledu_BladIddokTyp(idBlad, sIdDokum, enTypDokumentu.DRAMERO_ZUA, command_2);
+                        blad = this.InsertMiejsceBledu_BladIddokTyp(idBlad, sIdDokum, enTypDokumentu.ZUA, command_2);
                     }
                 }
 
@@ -633,7 +623,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                         sIdDokum = i_idDokum.ToString();
 
-                        blad = this.InsertMiejsceBledu_BladIddokTyp(idBlad, sIdDokum, enTypDokumentu.DRAMERO_ZZA, command_2);
+                        blad = this.InsertMiejsceBledu_BladIddokTyp(idBlad, sIdDokum, enTypDokumentu.ZZA, command_2);
                     }
                 }
 

@@ -10,7 +10,6 @@ using SYVAFEN.SHEMATYWYLICZ;
 using SYVAFEN.STALEWERYFIKACJI;
 using SYVAFEN.TABLEINDEX;
 using SYVAFEN.Reguly_Werfikacyjne;
-using SlownikiX;
 using System.Globalization;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
@@ -123,7 +122,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         s_iddok = i_idDokum.ToString();
                         // An earlier failed insert is overwritten by a later successful one, so
                         // only the last row decides bwynik.
-                        bwynik = InsertMiejsceBledu_BladIddokTyp(guidblad, s_iddok, enTypDokumentu.VxZUSZBA, command_2);
+                        bwynik = InsertMiejsceBledu_BladIddokTyp(guidblad, s_iddok, enTypDokumentu.ZBA, command_2);
                     }
                 }
                 reader_2.Close();
@@ -173,7 +172,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             // open reader.
                             using (DbCommand command_2 = Connection.CreateCommand())
                             {
-                                bwynik = InsertMiejsceBledu_BladIddokTyp(guidblad, s_iddok, enTypDokumentu.VxZUSZAA, command_2);
+                                bwynik = InsertMiejsceBledu_BladIddokTyp(guidblad, s_iddok, enTypDokumentu.ZAA, command_2);
                             }
                         }
                     }

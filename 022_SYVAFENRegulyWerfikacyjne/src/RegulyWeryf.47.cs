@@ -64,12 +64,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     {
                         enTypDok = (enTypDokumentu)iTyp;
                         // DRAMERO_DRA, DRAMERO_ANN and erswia are left out of both passes. The table name
-                        // for each remaining type is built as "DRAMERO" plus the enum member name.
-                        if (enTypDok != enTypDokumentu.DRAMERO_DRA && enTypDok != enTypDokumentu.DRAMERO_ANN && enTypDok != enTypDokumentu.erswia)
+                        // for each remaining type is built as "ZUS" plus the enum member name.
+                        if (enTypDok != enTypDokumentu.DRA && enTypDok != enTypDokumentu.DOKPL && enTypDok != enTypDokumentu.AKU)
                         {
                             // Pobieranie flagi zliczności dokumentu z DRAMERO
                             _Comm.CommandText = "SELECT COUNT(*) " +
-                                                "FROM DRAMERO" + enTypDok.ToString() + " A, DOKUMENT B, KEDU C " +
+                                                "FROM ZUS" + enTypDok.ToString() + " A, DOKUMENT B, KEDU C " +
                                                 "WHERE C.GUIDKEDU=B.GUIDKEDU " +
                                                 "AND B.GUIDDOKUMENT=A.GUIDDOKUMENT " +
                                                 "AND C.GUIDKEDU=" + sGuidKEDU +
@@ -95,10 +95,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     foreach (Int16 i in Enum.GetValues(typeof(enTypDokumentu)))
                     {
                         enTypDok = (enTypDokumentu)i;
-                        if (enTypDok != enTypDokumentu.DRAMERO_DRA && enTypDok != enTypDokumentu.DRAMERO_ANN && enTypDok != enTypDokumentu.erswia)
+                        if (enTypDok != enTypDokumentu.DRA && enTypDok != enTypDokumentu.DOKPL && enTypDok != enTypDokumentu.AKU)
                         {
                             _Comm.CommandText = "SELECT A.ID_DOKUMENTU AS IdDok " +
-                                                "FROM DRAMERO" + enTypDok.ToString() + " A, DOKUMENT B, KEDU C " +
+                                                "FROM ZUS" + enTypDok.ToString() + " A, DOKUMENT B, KEDU C " +
                                                 "WHERE C.GUIDKEDU=B.GUIDKEDU " +
                                                 "AND B.GUIDDOKUMENT=A.GUIDDOKUMENT " +
                                                 "AND C.GUIDKEDU=" + sGuidKEDU +
@@ -188,7 +188,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         // different DRAMERO tables in the one result can be told apart.
                         int iin = (short)i;
                         adapter.SelectCommand.CommandText = "SELECT ID_DOKUMENTU, " + iin.ToString() + " AS IdTyp " +
-                                                    "FROM DRAMERO" + i.ToString() + " A, DOKUMENT B, KEDU C " +
+                                                    "FROM ZUS" + i.ToString() + " A, DOKUMENT B, KEDU C " +
                                                     "WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT " +
                                                     "AND B.GUIDKEDU = C.GUIDKEDU " +
                                                     "AND C.GUIDKEDU = " + i_sGuidKEDU;

@@ -39,58 +39,58 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // The row's validity must cover the whole month of the given date. For a date in
                 // March, DATA_OD must fall on or before the 1st and DATA_DO on or after the 31st.
                 // A row that ends mid-month does not match.
-                slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdSchem) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ID_SCHEMATU_UB", eOperator.Rowne, i_sIdSchem));
+                slWA.Add(new cWarunek("SSU_ID_SCHEMATU_UB", eOperator.rowny, i_sIdSchem));
             }
 
             if(POMINSPACJE(i_sTyp) > 0)
             {
-                slWA.Add(new cWarunek("SSU_TYP_SCHEMATU", eOperator.Rowne, i_sTyp));
+                slWA.Add(new cWarunek("SSU_TYP_SCHEMATU", eOperator.rowny, i_sTyp));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
             {
-                slWA.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.Rowne, i_sKod));
+                slWA.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.rowny, i_sKod));
             }
 
             if(POMINSPACJE(i_sPrawoEmIRent) > 0)
             {
-                slWA.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.Rowne, i_sPrawoEmIRent));
+                slWA.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.rowny, i_sPrawoEmIRent));
             }
 
             if(POMINSPACJE(i_sUbEmeryt) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ST_UB_EMERYT", eOperator.Rowne, i_sUbEmeryt));
+                slWA.Add(new cWarunek("SSU_ST_UB_EMERYT", eOperator.rowny, i_sUbEmeryt));
             }
 
             if(POMINSPACJE(i_sUbRent) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ST_UB_RENT", eOperator.Rowne, i_sUbRent));
+                slWA.Add(new cWarunek("SSU_ST_UB_RENT", eOperator.rowny, i_sUbRent));
             }
 
             if(POMINSPACJE(i_sUbChorob) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ST_UB_CHOROB", eOperator.Rowne, i_sUbChorob));
+                slWA.Add(new cWarunek("SSU_ST_UB_CHOROB", eOperator.rowny, i_sUbChorob));
             }
 
             if(POMINSPACJE(i_sUbWypadek) > 0)
             {
-                slWA.Add(new cWarunek("SU_ST_UB_WYPADK", eOperator.Rowne, i_sUbWypadek));
+                slWA.Add(new cWarunek("SU_ST_UB_WYPADK", eOperator.rowny, i_sUbWypadek));
             }
 
             if(POMINSPACJE(i_sUbZdrow) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ST_UB_ZDROW", eOperator.Rowne, i_sUbZdrow));
+                slWA.Add(new cWarunek("SSU_ST_UB_ZDROW", eOperator.rowny, i_sUbZdrow));
             }
 
             if(POMINSPACJE(i_sKodKontynu) > 0)
             {
-                slWA.Add(new cWarunek("SSU_KOD_KONT", eOperator.Rowne, i_sKodKontynu));
+                slWA.Add(new cWarunek("SSU_KOD_KONT", eOperator.rowny, i_sKodKontynu));
             }
 
             // The dictionary is found by its number through fb_NazwaSlownika. All the SSU_ methods
@@ -122,33 +122,33 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sData) > 0)
             {
-                slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdSchem) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ID_SCHEMATU_UB", eOperator.Rowne, i_sIdSchem));
+                slWA.Add(new cWarunek("SSU_ID_SCHEMATU_UB", eOperator.rowny, i_sIdSchem));
             }
 
             if(POMINSPACJE(i_sTypSchem) > 0)
             {
-                slWA.Add(new cWarunek("SSU_TYP_SCHEMATU", eOperator.Rowne, i_sTypSchem));
+                slWA.Add(new cWarunek("SSU_TYP_SCHEMATU", eOperator.rowny, i_sTypSchem));
             }
 
             if(POMINSPACJE(i_sKodTytUb) > 0)
             {
-                slWA.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.Rowne, i_sKodTytUb));
+                slWA.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.rowny, i_sKodTytUb));
             }
 
             if(POMINSPACJE(i_sPrawoEmIRent) > 0)
             {
-                slWA.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.Rowne, i_sPrawoEmIRent));
+                slWA.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.rowny, i_sPrawoEmIRent));
             }
 
             if(POMINSPACJE(i_sKodKont) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ST_UB_ZDROW", eOperator.Rowne, i_sKodKont));
+                slWA.Add(new cWarunek("SSU_ST_UB_ZDROW", eOperator.rowny, i_sKodKont));
             }
 
             // Only the first matching row is read, so the criteria should narrow the search to one
@@ -178,33 +178,33 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sData) > 0)
             {
-                slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdSchem) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ID_SCHEMATU_UB", eOperator.Rowne, i_sIdSchem));
+                slWA.Add(new cWarunek("SSU_ID_SCHEMATU_UB", eOperator.rowny, i_sIdSchem));
             }
 
             if(POMINSPACJE(i_sTypSchem) > 0)
             {
-                slWA.Add(new cWarunek("SSU_TYP_SCHEMATU", eOperator.Rowne, i_sTypSchem));
+                slWA.Add(new cWarunek("SSU_TYP_SCHEMATU", eOperator.rowny, i_sTypSchem));
             }
 
             if(POMINSPACJE(i_sKodTytUb) > 0)
             {
-                slWA.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.Rowne, i_sKodTytUb));
+                slWA.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.rowny, i_sKodTytUb));
             }
 
             if(POMINSPACJE(i_sPrawoEmIRent) > 0)
             {
-                slWA.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.Rowne, i_sPrawoEmIRent));
+                slWA.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.rowny, i_sPrawoEmIRent));
             }
 
             if(POMINSPACJE(i_sKodKont) > 0)
             {
-                slWA.Add(new cWarunek("SSU_KOD_KONT", eOperator.Rowne, i_sKodKont));
+                slWA.Add(new cWarunek("SSU_KOD_KONT", eOperator.rowny, i_sKodKont));
             }
 
             return SlownikiXml.DajWierszeW(fb_NazwaSlownika(10003), slWA);
@@ -256,18 +256,18 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sData) > 0)
             {
-                slWA.Add(new cWarunek("SSR_DATA_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSR_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
             {
-                slWA.Add(new cWarunek("SSR_KODPRSZCZ", eOperator.Rowne, i_sKod));
+                slWA.Add(new cWarunek("SSR_KODPRSZCZ", eOperator.rowny, i_sKod));
             }
 
             if(POMINSPACJE(i_sIdSchemUb) > 0)
             {
-                slWA.Add(new cWarunek("SSR_ID_SCHEMATU_UB", eOperator.Rowne, i_sIdSchemUb));
+                slWA.Add(new cWarunek("SSR_ID_SCHEMATU_UB", eOperator.rowny, i_sIdSchemUb));
             }
 
             bool blReturn = SlownikiXml.CzyIstniejeWierszW("slU_SschemUbezpSzczW", slWA);
@@ -284,18 +284,18 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sData) > 0)
             {
-                slWA.Add(new cWarunek("SSR_DATA_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSR_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
             {
-                slWA.Add(new cWarunek("SSR_KODPRSZCZ", eOperator.Rowne, i_sKod));
+                slWA.Add(new cWarunek("SSR_KODPRSZCZ", eOperator.rowny, i_sKod));
             }
 
             if(POMINSPACJE(i_sIdSchemUb) > 0)
             {
-                slWA.Add(new cWarunek("SSR_ID_SCHEMATU_UB", eOperator.Rowne, i_sIdSchemUb));
+                slWA.Add(new cWarunek("SSR_ID_SCHEMATU_UB", eOperator.rowny, i_sIdSchemUb));
             }
 
             return SlownikiXml.DajWierszeW("slU_SschemUbezpSzczW", slWA);
@@ -351,43 +351,43 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             {
                 // Here the validity columns are DATA_WAZN_OD and DATA_WAZN_DO, with the same
                 // whole-month rule as the other dictionaries.
-                slWA.Add(new cWarunek("DATA_WAZN_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("DATA_WAZN_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
             {
-                slWA.Add(new cWarunek("KOD_SWIADPRZERW", eOperator.Rowne, i_sKod));
+                slWA.Add(new cWarunek("KOD_SWIADPRZERW", eOperator.rowny, i_sKod));
             }
 
             if(POMINSPACJE(i_sCzyKwota) > 0)
             {
-                slWA.Add(new cWarunek("CZY_KWOTA", eOperator.Rowne, i_sCzyKwota));
+                slWA.Add(new cWarunek("CZY_KWOTA", eOperator.rowny, i_sCzyKwota));
             }
 
             if(POMINSPACJE(i_sCzyDniZasil) > 0)
             {
-                slWA.Add(new cWarunek("CZY_DNIZASIL", eOperator.Rowne, i_sCzyDniZasil));
+                slWA.Add(new cWarunek("CZY_DNIZASIL", eOperator.rowny, i_sCzyDniZasil));
             }
 
             if(POMINSPACJE(i_sCzyOkres) > 0)
             {
-                slWA.Add(new cWarunek("CZY_OKRES", eOperator.Rowne, i_sCzyOkres));
+                slWA.Add(new cWarunek("CZY_OKRES", eOperator.rowny, i_sCzyOkres));
             }
 
             if(POMINSPACJE(i_sCzyDatyMc) > 0)
             {
-                slWA.Add(new cWarunek("CZY_DATY_MC", eOperator.Rowne, i_sCzyDatyMc));
+                slWA.Add(new cWarunek("CZY_DATY_MC", eOperator.rowny, i_sCzyDatyMc));
             }
 
             if(POMINSPACJE(i_sWdr) > 0)
             {
-                slWA.Add(new cWarunek("WDR", eOperator.Rowne, i_sWdr));
+                slWA.Add(new cWarunek("WDR", eOperator.rowny, i_sWdr));
             }
 
             if(POMINSPACJE(i_sIleMcWstecz) > 0)
             {
-                slWA.Add(new cWarunek("ILE_MC_WSTECZ", eOperator.Rowne, i_sIleMcWstecz));
+                slWA.Add(new cWarunek("ILE_MC_WSTECZ", eOperator.rowny, i_sIleMcWstecz));
             }
 
             XmlNode xmlTreeNode = SlownikiXml.DajWierszW("slU_SwiadPrzerw", slWA);
@@ -503,33 +503,33 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sData) > 0)
             {
-                slWA.Add(new cWarunek("OKRES_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKodTytUb) > 0)
             {
-                slWA.Add(new cWarunek("KODTYTUB", eOperator.Rowne, i_sKodTytUb));
+                slWA.Add(new cWarunek("KODTYTUB", eOperator.rowny, i_sKodTytUb));
             }
 
             if(POMINSPACJE(i_sEmreOgranicz) > 0)
             {
-                slWA.Add(new cWarunek("EMRE_OGRANICZ", eOperator.Rowne, i_sEmreOgranicz));
+                slWA.Add(new cWarunek("EMRE_OGRANICZ", eOperator.rowny, i_sEmreOgranicz));
             }
 
             if(POMINSPACJE(i_sChOgranicz) > 0)
             {
-                slWA.Add(new cWarunek("CH_OGRANICZ", eOperator.Rowne, i_sChOgranicz));
+                slWA.Add(new cWarunek("CH_OGRANICZ", eOperator.rowny, i_sChOgranicz));
             }
 
             if(POMINSPACJE(i_sWyOgranicz) > 0)
             {
-                slWA.Add(new cWarunek("WY_OGRANICZ", eOperator.Rowne, i_sWyOgranicz));
+                slWA.Add(new cWarunek("WY_OGRANICZ", eOperator.rowny, i_sWyOgranicz));
             }
 
             if(POMINSPACJE(i_sZdOgranicz) > 0)
             {
-                slWA.Add(new cWarunek("ZD_OGRANICZ", eOperator.Rowne, i_sZdOgranicz));
+                slWA.Add(new cWarunek("ZD_OGRANICZ", eOperator.rowny, i_sZdOgranicz));
             }
 
             bool blReturn = SlownikiXml.CzyIstniejeWierszW("slU_Podstawy", slWA);
@@ -563,11 +563,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             bool blReturn = false;
             // These compare as numbers, so a value such as 9 stays below 10 rather than being
             // ordered as text.
-            slWA.Add(new cWarunek("NR_OD", eOperator.MniejszeLubRowneLiczbowo, Wart));
-            slWA.Add(new cWarunek("NR_DO", eOperator.WiekszeLubRowneLiczbowo, Wart));
+            slWA.Add(new cWarunek("NR_OD", eOperator.mniejszy_rowny_int, Wart));
+            slWA.Add(new cWarunek("NR_DO", eOperator.wiekszy_rowny_int, Wart));
             // Insert puts the DRASZS condition first in the list. The same three conditions are
             // applied either way.
-            slWA.Insert(0, new cWarunek("DRASZS", eOperator.Rowne, "T"));
+            slWA.Insert(0, new cWarunek("DRASZS", eOperator.rowny, "T"));
             blReturn = SlownikiXml.CzyIstniejeWierszW("slU_TerminCechaPlat", slWA);
             return blReturn;
         }
@@ -634,22 +634,22 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             {
                 // atol turns the identifier into a number for the numeric range check.
                 int iIn = atol(i_sIdNr);
-                slWA.Add(new cWarunek("NR_OD", eOperator.MniejszeLubRowneLiczbowo, iIn));
+                slWA.Add(new cWarunek("NR_OD", eOperator.mniejszy_rowny_int, iIn));
                 // NR_DO is compared with a strict greater-than, so the range is [NR_OD, NR_DO).
                 // For example, with NR_OD 1 and NR_DO 10, the number 5 matches and 10 does not.
-                slWA.Add(new cWarunek("NR_DO", eOperator.Wieksze, iIn));
+                slWA.Add(new cWarunek("NR_DO", eOperator.wiekszy, iIn));
             }
             if(POMINSPACJE(i_sDraszs) > 0)
             {
-                slWA.Add(new cWarunek("DRASZS", eOperator.Rowne, i_sDraszs));
+                slWA.Add(new cWarunek("DRASZS", eOperator.rowny, i_sDraszs));
             }
             if(POMINSPACJE(i_sTermin) > 0)
             {
-                slWA.Add(new cWarunek("TERMIN", eOperator.Rowne, i_sTermin));
+                slWA.Add(new cWarunek("TERMIN", eOperator.rowny, i_sTermin));
             }
             if(POMINSPACJE(i_sOstrzerzenie) > 0)
             {
-                slWA.Add(new cWarunek("OSTRZEZENIE", eOperator.Rowne, i_sOstrzerzenie));
+                slWA.Add(new cWarunek("OSTRZEZENIE", eOperator.rowny, i_sOstrzerzenie));
             }
             if(POMINSPACJE(i_sIdentyfikatorOkres) > 0)
             {
@@ -657,8 +657,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // month. For example, "032024" becomes "2024-03-01". It must have at least six
                 // characters, or Substring throws.
                 string sIn = i_sIdentyfikatorOkres.Substring(2, 4) + "-" + i_sIdentyfikatorOkres.Substring(0, 2) + "-01";
-                slWA.Add(new cWarunek("OKRES_OD", eOperator.MniejszeLubRowne, sIn));
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.WiekszeLubRowne, sIn));
+                slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, sIn));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, sIn));
             }
             ReadOnlyCollection<XmlNode> rows = SlownikiXml.DajWierszeW("slU_TerminCechaPlat", slWA);
 
@@ -716,27 +716,27 @@ namespace SYVAFEN.Reguly_Werfikacyjne
              //Okres obejmuje podana date
             if(POMINSPACJE(i_sData) > 0)
             {
-                slWA.Add(new cWarunek("OKRES_OD", eOperator.MniejszeLubRowne, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.WiekszeLubRowne, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdNr) > 0)
             {
                 int iIn = atol(i_sIdNr);
-                slWA.Add(new cWarunek("NR_POCZ", eOperator.MniejszeLubRowne, iIn));
+                slWA.Add(new cWarunek("NR_POCZ", eOperator.mniejszy_rowny, iIn));
                 // The range is [NR_POCZ, NR_KON), with the end number excluded, as in
                 // fb_bSprawdzTerminCechaPlat.
-                slWA.Add(new cWarunek("NR_KON", eOperator.Wieksze, iIn));
+                slWA.Add(new cWarunek("NR_KON", eOperator.wiekszy, iIn));
             }
 
             if(POMINSPACJE(i_sZakres) > 0)
             {
-                slWA.Add(new cWarunek("ZAKRES", eOperator.Rowne, i_sZakres));
+                slWA.Add(new cWarunek("ZAKRES", eOperator.rowny, i_sZakres));
             }
 
             if(POMINSPACJE(i_sCechaPlatn) > 0)
             {
-                slWA.Add(new cWarunek("CECHA_PLATN", eOperator.Rowne, i_sCechaPlatn));
+                slWA.Add(new cWarunek("CECHA_PLATN", eOperator.rowny, i_sCechaPlatn));
             }
 
             bool blReturn = SlownikiXml.CzyIstniejeWierszW("slU_PrzedzIdentCechaPlat", slWA);
@@ -757,34 +757,34 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sZAKRES) > 0)
             {
-                slWA.Add(new cWarunek("ZAKRES", eOperator.Rowne, i_sZAKRES));
+                slWA.Add(new cWarunek("ZAKRES", eOperator.rowny, i_sZAKRES));
             }
 
             if(POMINSPACJE(i_sCECHA_PLATN) > 0)
             {
-                slWA.Add(new cWarunek("CECHA_PLATN", eOperator.Rowne, i_sCECHA_PLATN));
+                slWA.Add(new cWarunek("CECHA_PLATN", eOperator.rowny, i_sCECHA_PLATN));
             }
 
             if(POMINSPACJE(i_sNR_POCZ) > 0)
             {
                 // The number limits stay strings but are compared numerically. A row matches when
                 // its range spans the whole range the caller gives.
-                slWA.Add(new cWarunek("NR_POCZ", eOperator.MniejszeLubRowneLiczbowo, i_sNR_POCZ));
+                slWA.Add(new cWarunek("NR_POCZ", eOperator.mniejszy_rowny_int, i_sNR_POCZ));
             }
 
             if(POMINSPACJE(i_sNR_KON) > 0)
             {
-                slWA.Add(new cWarunek("NR_KON", eOperator.WiekszeLubRowneLiczbowo, i_sNR_KON));
+                slWA.Add(new cWarunek("NR_KON", eOperator.wiekszy_rowny_int, i_sNR_KON));
             }
 
             if(POMINSPACJE(i_sOKRES_OD) > 0)
             {
-                slWA.Add(new cWarunek("OKRES_OD", eOperator.MniejszeLubRowne, i_sOKRES_OD));
+                slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
             }
 
             if(POMINSPACJE(i_sOKRES_DO) > 0)
             {
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.WiekszeLubRowne, i_sOKRES_DO));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
             }
 
             return SlownikiXml.DajWierszeW("slU_PrzedzIdentCechaPlat", slWA);

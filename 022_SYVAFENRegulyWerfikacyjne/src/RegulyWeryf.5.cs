@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using SYVAFEN.Reguly_Werfikacyjne;
-using SYVAFEN.StaleWeryfikacji;
 using System.Globalization;
 using System.Xml;
 using SlownikiXml_ns;
@@ -142,16 +141,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // date in yyyy-MM-dd form.
                 List<cWarunek> lista = new List<cWarunek>();
                 //w;,0002,DATADOD,<=,yyyy-mm-dd,
-                cWarunek jeden = new cWarunek("", eOperator.EOP_KONIEC, "");
+                cWarunek jeden = new cWarunek("", eOperator.mniejszy_rowny, "");
                 jeden.m_sNazwaPola = "DATA_WAZN_OD";
-                jeden.m_eOperator = eOperator.EOP_KONIEC;
+                jeden.m_eOperator = eOperator.mniejszy_rowny;
                 jeden.m_oWartosc = myDate.ToString("yyyy-MM-dd");
                 lista.Add(jeden);
 
                 //w;,0002,DATAODD,>=,yyyy-mm-dd,
-                cWarunek dwa = new cWarunek("", eOperator.EOP_KONIEC, "");
+                cWarunek dwa = new cWarunek("", eOperator.mniejszy_rowny, "");
                 dwa.m_sNazwaPola = "DATA_WAZN_DO";
-                dwa.m_eOperator = eOperator.EOP_ROWNE_WIEKSZE;
+                dwa.m_eOperator = eOperator.wiekszy_rowny;
                 dwa.m_oWartosc = myDate.ToString("yyyy-MM-dd");
                 lista.Add(dwa);
 

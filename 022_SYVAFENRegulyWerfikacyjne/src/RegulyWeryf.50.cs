@@ -23,16 +23,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // on or after its last day.
             if (POMINSPACJE(i_sData) > 0)
             {
-                listaWarunkow.Add(new cWarunek("OKRES_OD", eOperator.mniejrowne, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszerowne, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
             // Every blank criterion is skipped, so passing all blanks matches any row.
             if (POMINSPACJE(i_sTyp) > 0)
-                listaWarunkow.Add(new cWarunek("TYP", eOperator.rowne, i_sTyp));
+                listaWarunkow.Add(new cWarunek("TYP", eOperator.rowny, i_sTyp));
             if (POMINSPACJE(i_sNazwa) > 0)
-                listaWarunkow.Add(new cWarunek("NAZWA", eOperator.rowne, i_sNazwa));
+                listaWarunkow.Add(new cWarunek("NAZWA", eOperator.rowny, i_sNazwa));
             if (POMINSPACJE(i_sWartosc) > 0)
-                listaWarunkow.Add(new cWarunek("WARTOSC", eOperator.rowne, i_sWartosc));
+                listaWarunkow.Add(new cWarunek("WARTOSC", eOperator.rowny, i_sWartosc));
 
             // Only the first matching row is used, so several matches give one arbitrary value.
             // The output column must exist in the row, or the indexer returns null and .Value
@@ -57,22 +57,22 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             List<cWarunek> listaWarunkow = new List<cWarunek>();
             if (POMINSPACJE(i_sData) > 0)
             {
-                listaWarunkow.Add(new cWarunek("WP_DATA_OD", eOperator.mniejrowne, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("WP_DATA_DO", eOperator.wiekszerowne, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("WP_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("WP_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sWpId) > 0)
-                listaWarunkow.Add(new cWarunek("WP_ID", eOperator.rowne, i_sWpId));
+                listaWarunkow.Add(new cWarunek("WP_ID", eOperator.rowny, i_sWpId));
             if (POMINSPACJE(i_sWpIdParam) > 0)
-                listaWarunkow.Add(new cWarunek("WP_ID_PARAM", eOperator.rowne, i_sWpIdParam));
+                listaWarunkow.Add(new cWarunek("WP_ID_PARAM", eOperator.rowny, i_sWpIdParam));
 
             if (POMINSPACJE(i_sWpWartoscM) > 0)
-                listaWarunkow.Add(new cWarunek("WP_WARTOSC_M", eOperator.rowne, i_sWpWartoscM));
+                listaWarunkow.Add(new cWarunek("WP_WARTOSC_M", eOperator.rowny, i_sWpWartoscM));
             if (POMINSPACJE(i_sWpWartoscC) > 0)
-                listaWarunkow.Add(new cWarunek("WP_WARTOSC_C", eOperator.rowne, i_sWpWartoscC));
+                listaWarunkow.Add(new cWarunek("WP_WARTOSC_C", eOperator.rowny, i_sWpWartoscC));
             if (POMINSPACJE(i_sWpWartoscD) > 0)
-                listaWarunkow.Add(new cWarunek("WP_WARTOSC_D", eOperator.rowne, i_sWpWartoscD));
+                listaWarunkow.Add(new cWarunek("WP_WARTOSC_D", eOperator.rowny, i_sWpWartoscD));
             if (POMINSPACJE(i_sWpWartoscS) > 0)
-                listaWarunkow.Add(new cWarunek("WP_WARTOSC_S", eOperator.rowne, i_sWpWartoscS));
+                listaWarunkow.Add(new cWarunek("WP_WARTOSC_S", eOperator.rowny, i_sWpWartoscS));
 
             string sTitle = "slU_R_Param_Wart";
             var row = SlownikiXml.DajWierszW(sTitle, listaWarunkow);
@@ -98,21 +98,21 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             List<cWarunek> listaWarunkow = new List<cWarunek>();
             if (POMINSPACJE(i_sData) > 0)
             {
-                listaWarunkow.Add(new cWarunek("STU_OKRES_OD", eOperator.mniejrowne, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("STU_OKRES_DO", eOperator.wiekszerowne, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("STU_OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("STU_OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sSTU_KOD_TYT_UBEZP) > 0)
-                listaWarunkow.Add(new cWarunek("STU_KOD_TYT_UBEZP", eOperator.rowne, i_sSTU_KOD_TYT_UBEZP));
+                listaWarunkow.Add(new cWarunek("STU_KOD_TYT_UBEZP", eOperator.rowny, i_sSTU_KOD_TYT_UBEZP));
             if (POMINSPACJE(i_sSTU_MOZLPRWSZCZWAR) > 0)
-                listaWarunkow.Add(new cWarunek("STU_MOZLPRWSZCZWAR", eOperator.rowne, i_sSTU_MOZLPRWSZCZWAR));
+                listaWarunkow.Add(new cWarunek("STU_MOZLPRWSZCZWAR", eOperator.rowny, i_sSTU_MOZLPRWSZCZWAR));
             if (POMINSPACJE(i_sSTU_CZYPLZASIEBIE) > 0)
-                listaWarunkow.Add(new cWarunek("STU_CZYPLZASIEBIE", eOperator.rowne, i_sSTU_CZYPLZASIEBIE));
+                listaWarunkow.Add(new cWarunek("STU_CZYPLZASIEBIE", eOperator.rowny, i_sSTU_CZYPLZASIEBIE));
             if (POMINSPACJE(i_sSTU_CZYWYNPLZDR) > 0)
-                listaWarunkow.Add(new cWarunek("STU_CZYWYNPLZDR", eOperator.rowne, i_sSTU_CZYWYNPLZDR));
+                listaWarunkow.Add(new cWarunek("STU_CZYWYNPLZDR", eOperator.rowny, i_sSTU_CZYWYNPLZDR));
             if (POMINSPACJE(i_sSTU_CZYWYDZOFE) > 0)
-                listaWarunkow.Add(new cWarunek("STU_CZYWYDZOFE", eOperator.rowne, i_sSTU_CZYWYDZOFE));
+                listaWarunkow.Add(new cWarunek("STU_CZYWYDZOFE", eOperator.rowny, i_sSTU_CZYWYDZOFE));
             if (POMINSPACJE(i_sSTU_CZYFEP) > 0)
-                listaWarunkow.Add(new cWarunek("STU_CZYFEP", eOperator.rowne, i_sSTU_CZYFEP));
+                listaWarunkow.Add(new cWarunek("STU_CZYFEP", eOperator.rowny, i_sSTU_CZYFEP));
 
             bool bCzyIstniejeWierszW = SlownikiXml.CzyIstniejeWierszW("slU_TytUb", listaWarunkow);
             // The result is already stored, so clearing the list does not change it.
@@ -154,15 +154,15 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             List<cWarunek> listaWarunkow = new List<cWarunek>();
             if (POMINSPACJE(i_sData) > 0)
             {
-                listaWarunkow.Add(new cWarunek("DATA_OD", eOperator.mniejrowne, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("DATA_DO", eOperator.wiekszerowne, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sKOD) > 0)
-                listaWarunkow.Add(new cWarunek("KOD", eOperator.rowne, i_sKOD));
+                listaWarunkow.Add(new cWarunek("KOD", eOperator.rowny, i_sKOD));
             if (POMINSPACJE(i_sTYP_DOK) > 0)
-                listaWarunkow.Add(new cWarunek("TYP_DOK", eOperator.rowne, i_sTYP_DOK));
+                listaWarunkow.Add(new cWarunek("TYP_DOK", eOperator.rowny, i_sTYP_DOK));
             if (POMINSPACJE(i_sSTATUS) > 0)
-                listaWarunkow.Add(new cWarunek("STATUS", eOperator.rowne, i_sSTATUS));
+                listaWarunkow.Add(new cWarunek("STATUS", eOperator.rowny, i_sSTATUS));
 
             string sTabela = "slU_Tytub_Ident";
             string sDATA_DO = SlownikiXml.DajNazweKolumny(sTabela, "DATA_DO");
@@ -187,11 +187,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if (POMINSPACJE(i_sData) > 0)
             {
-                listaWarunkow.Add(new cWarunek("OKRES_OD", eOperator.mniejrowne, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszerowne, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sKOD_TYTULU) > 0)
-                listaWarunkow.Add(new cWarunek("KOD_TYTULU", eOperator.rowne, i_sKOD_TYTULU));
+                listaWarunkow.Add(new cWarunek("KOD_TYTULU", eOperator.rowny, i_sKOD_TYTULU));
 
 
             bool bCzyIstniejeWierszW = SlownikiXml.CzyIstniejeWierszW("slU_BezZglosz", listaWarunkow);
@@ -206,11 +206,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> listaWarunkow = new List<cWarunek>();
             if (POMINSPACJE(i_sNUMER_SCHEM) > 0)
-                listaWarunkow.Add(new cWarunek("NUMER_SCHEM", eOperator.rowne, i_sNUMER_SCHEM));
+                listaWarunkow.Add(new cWarunek("NUMER_SCHEM", eOperator.rowny, i_sNUMER_SCHEM));
             if (POMINSPACJE(i_sRODZAJ) > 0)
-                listaWarunkow.Add(new cWarunek("RODZAJ", eOperator.rowne, i_sRODZAJ));
+                listaWarunkow.Add(new cWarunek("RODZAJ", eOperator.rowny, i_sRODZAJ));
             if (POMINSPACJE(i_sOBSLUGA) > 0)
-                listaWarunkow.Add(new cWarunek("OBSLUGA", eOperator.rowne, i_sOBSLUGA));
+                listaWarunkow.Add(new cWarunek("OBSLUGA", eOperator.rowny, i_sOBSLUGA));
 
             string sTabela = "slU_SchIndyw";
 
@@ -460,9 +460,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 {
                     List<cWarunek> listaWarunkow = new List<cWarunek>();
 
-                    cWarunek i_cWarunek1 = new cWarunek("", eOperator.rowne, "");
+                    cWarunek i_cWarunek1 = new cWarunek("", eOperator.rowny, "");
                     i_cWarunek1.m_sNazwaPola = "SFP_KOD_TYT_UBEZP";
-                    i_cWarunek1.m_eOperator = eOperator.rowne;
+                    i_cWarunek1.m_eOperator = eOperator.rowny;
                     // Column order in the SELECT matters: row[0], row[1] and row[2] are KODTYTUB,
                     // PRDOEM and STNIEP. Positions 0-3, 4 and 5 of the joined string are assumed
                     // to hold those three fields, so a KODTYTUB that is not four characters long
@@ -471,12 +471,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                     listaWarunkow.Add(i_cWarunek1);
 
-                    listaWarunkow.Add(new cWarunek("SFP_KOD_PRAW_DO_ER", eOperator.rowne, i_sTYTUB_WKBP.Substring(4, 1)));
-                    listaWarunkow.Add(new cWarunek("SFP_KOD_ST_NIEPEL", eOperator.rowne, i_sTYTUB_WKBP.Substring(5, 1)));
+                    listaWarunkow.Add(new cWarunek("SFP_KOD_PRAW_DO_ER", eOperator.rowny, i_sTYTUB_WKBP.Substring(4, 1)));
+                    listaWarunkow.Add(new cWarunek("SFP_KOD_ST_NIEPEL", eOperator.rowny, i_sTYTUB_WKBP.Substring(5, 1)));
 
-                    cWarunek i_cWarunekOd = new cWarunek("", eOperator.mniejrowne, "");
+                    cWarunek i_cWarunekOd = new cWarunek("", eOperator.mniejszy_rowny, "");
                     i_cWarunekOd.m_sNazwaPola = "SFP_DATA_WAZN_OD";
-                    i_cWarunekOd.m_eOperator = eOperator.mniejrowne;
+                    i_cWarunekOd.m_eOperator = eOperator.mniejszy_rowny;
                     i_cWarunekOd.m_oWartosc = doTemp.ToString("yyyy-MM-dd");
 
                     listaWarunkow.Add(i_cWarunekOd);
@@ -486,18 +486,18 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     // The constructor operator is overwritten on the next lines. The condition
                     // that takes effect is SFP_DATA_WAZN_DO >= doTemp, so the dictionary row must
                     // be valid on the last covered day.
-                    cWarunek i_cWarunekDo = new cWarunek("", eOperator.mniejrowne, "");
+                    cWarunek i_cWarunekDo = new cWarunek("", eOperator.mniejszy_rowny, "");
                     i_cWarunekDo.m_sNazwaPola = "SFP_DATA_WAZN_DO";
-                    i_cWarunekDo.m_eOperator = eOperator.wiekszerowne;
+                    i_cWarunekDo.m_eOperator = eOperator.wiekszy_rowny;
                     i_cWarunekDo.m_oWartosc = doTemp.ToString("yyyy-MM-dd");
 
                     listaWarunkow.Add(i_cWarunekDo);
 
 
-                    cWarunek i_cWarunekKont = new cWarunek("", eOperator.mniejrowne, "");
+                    cWarunek i_cWarunekKont = new cWarunek("", eOperator.mniejszy_rowny, "");
                     i_cWarunekKont.m_sNazwaPola = "KONTYNUACJA";
 
-                    i_cWarunekKont.m_eOperator = eOperator.rowne;
+                    i_cWarunekKont.m_eOperator = eOperator.rowny;
                     // Only the title code 3000 looks up KONTYNUACJA 1. Every other code looks up 2
                     // first and falls back to 3 when no dictionary row matches.
                     if (i_sKodTytUb == "3000")
@@ -520,7 +520,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         // This reuses the same condition object that is already in listaWarunkow,
                         // so changing its value here changes the second lookup without rebuilding
                         // the list.
-                        i_cWarunekKont.m_eOperator = eOperator.rowne;
+                        i_cWarunekKont.m_eOperator = eOperator.rowny;
                         i_cWarunekKont.m_oWartosc = "3";
                         row2 = SlownikiXml.DajWierszW("slU_TypFinPodm", listaWarunkow);
                         if (row2 != null)

@@ -1,22 +1,14 @@
 using System;
 using System.Collections.Generic;
-using SYVAFEN.Schematy_Lic_Konf_Work;
-using SYVAFEN.WEW.LOGOWANIE;
 
 using System.Data.Common;
 using System.Collections.ObjectModel;
 using SYVAFEN.NARZEDZIA;
 using System.Xml;
 using SlownikiXml_ns;
-using SYVAFEN.NarzedziaBD;
-using SYVAFEN.KALK_REG;
-using SYVAFEN.TableIndex;
 using SYVAFEN.BAZAINFO;
-using SYVAFEN.PUP;
 using System.Data;
 using System.Xml.Serialization;
-using SYVAFEN.KONFIGURACJE;
-using SYVAFEN.STALE_WERYFIKACJI;
 
 namespace SYVAFEN.Reguly_Werfikacyjne
 {   
@@ -28,9 +20,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // The validity window is widened to whole months. A dictionary row matches only if it
             // starts no later than the first day of the month of i_sData1 and ends no earlier than
             // the last day of the month of i_sData2.
-            if (POMINSPACJE(i_sData1) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.e_mniejsze_lub_rowne, DateFirstDayInMonth(i_sData1)));
-            if (POMINSPACJE(i_sData2) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.e_wieksze_lub_rowne, DateLastDayInMonth(i_sData2)));
-            if (POMINSPACJE(i_sSPA_KODPARAM) > 0) oWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.e_rowne, i_sSPA_KODPARAM));
+            if (POMINSPACJE(i_sData1) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData1)));
+            if (POMINSPACJE(i_sData2) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData2)));
+            if (POMINSPACJE(i_sSPA_KODPARAM) > 0) oWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, i_sSPA_KODPARAM));
             return SlownikiXml.DajWierszeW("slU_ParametryWar", oWarunki);
         }
 
@@ -54,14 +46,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private ReadOnlyCollection<XmlNode> sl_DajZakresyWiersze(string i_sSZND_KOD, string i_sSZND_ZAKRES_OD, string i_sSZND_ZAKRES_DO, string i_sSZND_OPIS, string i_sSZND_OD, string i_sSZND_DO)
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
-            if (POMINSPACJE(i_sSZND_KOD) > 0) oWarunki.Add(new cWarunek("SZND_KOD", eOperator.e_rowne, i_sSZND_KOD));
+            if (POMINSPACJE(i_sSZND_KOD) > 0) oWarunki.Add(new cWarunek("SZND_KOD", eOperator.rowny, i_sSZND_KOD));
             // These operators compare the declaration number with the range bounds. A number given
             // as both the lower and the upper bound selects the ranges that contain it.
-            if (POMINSPACJE(i_sSZND_ZAKRES_OD) > 0) oWarunki.Add(new cWarunek("SZND_ZAKRES_OD", eOperator.e_mniejsze_rowne_OD, i_sSZND_ZAKRES_OD));
-            if (POMINSPACJE(i_sSZND_ZAKRES_DO) > 0) oWarunki.Add(new cWarunek("SZND_ZAKRES_DO", eOperator.e_wieksze_rowne_DO, i_sSZND_ZAKRES_DO));
-            if (POMINSPACJE(i_sSZND_OPIS) > 0) oWarunki.Add(new cWarunek("SZND_OPIS", eOperator.e_rowne, i_sSZND_OPIS));
-            if (POMINSPACJE(i_sSZND_OD) > 0) oWarunki.Add(new cWarunek("SZND_OD", eOperator.e_mniejsze_lub_rowne, i_sSZND_OD));
-            if (POMINSPACJE(i_sSZND_DO) > 0) oWarunki.Add(new cWarunek("SZND_DO", eOperator.e_wieksze_lub_rowne, i_sSZND_DO));
+            if (POMINSPACJE(i_sSZND_ZAKRES_OD) > 0) oWarunki.Add(new cWarunek("SZND_ZAKRES_OD", eOperator.mniejszy_rowny, i_sSZND_ZAKRES_OD));
+            if (POMINSPACJE(i_sSZND_ZAKRES_DO) > 0) oWarunki.Add(new cWarunek("SZND_ZAKRES_DO", eOperator.wiekszy_rowny, i_sSZND_ZAKRES_DO));
+            if (POMINSPACJE(i_sSZND_OPIS) > 0) oWarunki.Add(new cWarunek("SZND_OPIS", eOperator.rowny, i_sSZND_OPIS));
+            if (POMINSPACJE(i_sSZND_OD) > 0) oWarunki.Add(new cWarunek("SZND_OD", eOperator.mniejszy_rowny, i_sSZND_OD));
+            if (POMINSPACJE(i_sSZND_DO) > 0) oWarunki.Add(new cWarunek("SZND_DO", eOperator.wiekszy_rowny, i_sSZND_DO));
             return SlownikiXml.DajWierszeW("slU_Zakresy", oWarunki);
         }
 
@@ -292,29 +284,29 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private ReadOnlyCollection<XmlNode> sl_DajObnizenieZdrWiersze(string i_sKOD_TYT_UB,string i_sPRAWO_EMRE,string i_sSNIEPELN,string i_sOBNIZENIE,string i_sOKRES_OD,string i_sOKRES_DO)
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
-            if (POMINSPACJE(i_sKOD_TYT_UB) > 0) oWarunki.Add(new cWarunek("KOD_TYT_UB", eOperator.e_rowne, i_sKOD_TYT_UB));
-            if (POMINSPACJE(i_sPRAWO_EMRE) > 0) oWarunki.Add(new cWarunek("PRAWO_EMRE", eOperator.e_rowne, i_sPRAWO_EMRE));
-            if (POMINSPACJE(i_sSNIEPELN) > 0) oWarunki.Add(new cWarunek("SNIEPELN", eOperator.e_rowne, i_sSNIEPELN));
-            if (POMINSPACJE(i_sOBNIZENIE) > 0) oWarunki.Add(new cWarunek("OBNIZENIE", eOperator.e_rowne, i_sOBNIZENIE));
-            if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.e_mniejsze_lub_rowne, i_sOKRES_OD));
-            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.e_wieksze_lub_rowne, i_sOKRES_DO));
+            if (POMINSPACJE(i_sKOD_TYT_UB) > 0) oWarunki.Add(new cWarunek("KOD_TYT_UB", eOperator.rowny, i_sKOD_TYT_UB));
+            if (POMINSPACJE(i_sPRAWO_EMRE) > 0) oWarunki.Add(new cWarunek("PRAWO_EMRE", eOperator.rowny, i_sPRAWO_EMRE));
+            if (POMINSPACJE(i_sSNIEPELN) > 0) oWarunki.Add(new cWarunek("SNIEPELN", eOperator.rowny, i_sSNIEPELN));
+            if (POMINSPACJE(i_sOBNIZENIE) > 0) oWarunki.Add(new cWarunek("OBNIZENIE", eOperator.rowny, i_sOBNIZENIE));
+            if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
+            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
             return SlownikiXml.DajWierszeW("slU_ObnizenieZdr", oWarunki);
         }
 
         public ReadOnlyCollection<XmlNode> sl_DajBRUZakresRozWiersze(string i_sZAKRES, string i_sCECHA_PLATN, string i_sKOD_TYT)
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
-            if (POMINSPACJE(i_sZAKRES) > 0) oWarunki.Add(new cWarunek("ZAKRES", eOperator.e_rowne, i_sZAKRES));
-            if (POMINSPACJE(i_sCECHA_PLATN) > 0) oWarunki.Add(new cWarunek("CECHA_PLATN", eOperator.e_rowne, i_sCECHA_PLATN));
-            if (POMINSPACJE(i_sKOD_TYT) > 0) oWarunki.Add(new cWarunek("KOD_TYT", eOperator.e_rowne, i_sKOD_TYT));
+            if (POMINSPACJE(i_sZAKRES) > 0) oWarunki.Add(new cWarunek("ZAKRES", eOperator.rowny, i_sZAKRES));
+            if (POMINSPACJE(i_sCECHA_PLATN) > 0) oWarunki.Add(new cWarunek("CECHA_PLATN", eOperator.rowny, i_sCECHA_PLATN));
+            if (POMINSPACJE(i_sKOD_TYT) > 0) oWarunki.Add(new cWarunek("KOD_TYT", eOperator.rowny, i_sKOD_TYT));
             return SlownikiXml.DajWierszeW("slU_BRU_ZakresRoz", oWarunki);
         }
         public bool sl_bSprawdzBRUZakresRoz(string i_sZAKRES, string i_sCECHA_PLATN, string i_sKOD_TYT)
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
-            if (POMINSPACJE(i_sZAKRES) > 0) oWarunki.Add(new cWarunek("ZAKRES", eOperator.e_rowne, i_sZAKRES));
-            if (POMINSPACJE(i_sCECHA_PLATN) > 0) oWarunki.Add(new cWarunek("CECHA_PLATN", eOperator.e_rowne, i_sCECHA_PLATN));
-            if (POMINSPACJE(i_sKOD_TYT) > 0) oWarunki.Add(new cWarunek("KOD_TYT", eOperator.e_rowne, i_sKOD_TYT));
+            if (POMINSPACJE(i_sZAKRES) > 0) oWarunki.Add(new cWarunek("ZAKRES", eOperator.rowny, i_sZAKRES));
+            if (POMINSPACJE(i_sCECHA_PLATN) > 0) oWarunki.Add(new cWarunek("CECHA_PLATN", eOperator.rowny, i_sCECHA_PLATN));
+            if (POMINSPACJE(i_sKOD_TYT) > 0) oWarunki.Add(new cWarunek("KOD_TYT", eOperator.rowny, i_sKOD_TYT));
             bool lOut = SlownikiXml.CzyIstniejeWierszW("slU_BRU_ZakresRoz", oWarunki);
             // Clearing the list does not change the result. It only releases the conditions after
             // the lookup.
@@ -325,12 +317,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         public bool sl_bSprawdzBezBRU(string i_sKOD_TYTULU, string i_sOKRES_OD, string i_sOKRES_DO, string i_sCECHA, String i_sSCENARIUSZ, String i_sDATA_ZMIANY)
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
-            if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.e_mniejsze_lub_rowne, i_sOKRES_OD));
-            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.e_wieksze_lub_rowne, i_sOKRES_DO));
-            if (POMINSPACJE(i_sKOD_TYTULU) > 0) oWarunki.Add(new cWarunek("KOD_TYTULU", eOperator.e_rowne, i_sKOD_TYTULU));
-            if (POMINSPACJE(i_sCECHA) > 0) oWarunki.Add(new cWarunek("CECHA", eOperator.e_rowne, i_sCECHA));
-            if (POMINSPACJE(i_sSCENARIUSZ) > 0) oWarunki.Add(new cWarunek("SCENARIUSZ", eOperator.e_rowne, i_sSCENARIUSZ));
-            if (POMINSPACJE(i_sDATA_ZMIANY) > 0) oWarunki.Add(new cWarunek("DATA_ZMIANY", eOperator.e_rowne, i_sDATA_ZMIANY));
+            if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
+            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
+            if (POMINSPACJE(i_sKOD_TYTULU) > 0) oWarunki.Add(new cWarunek("KOD_TYTULU", eOperator.rowny, i_sKOD_TYTULU));
+            if (POMINSPACJE(i_sCECHA) > 0) oWarunki.Add(new cWarunek("CECHA", eOperator.rowny, i_sCECHA));
+            if (POMINSPACJE(i_sSCENARIUSZ) > 0) oWarunki.Add(new cWarunek("SCENARIUSZ", eOperator.rowny, i_sSCENARIUSZ));
+            if (POMINSPACJE(i_sDATA_ZMIANY) > 0) oWarunki.Add(new cWarunek("DATA_ZMIANY", eOperator.rowny, i_sDATA_ZMIANY));
             bool lOut = SlownikiXml.CzyIstniejeWierszW("slU_BezBRU", oWarunki);
             oWarunki.Clear();
             return lOut;
@@ -478,12 +470,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private ReadOnlyCollection<XmlNode> sl_DajStopaWypWiersze(string i_sPROC_WYP, string i_sSZS, string i_sOKRES_OD, string i_sOKRES_DO, string i_sZRODLO, string i_sDATAOD)
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
-            if (POMINSPACJE(i_sPROC_WYP) > 0) oWarunki.Add(new cWarunek("PROC_WYP", eOperator.e_rowne, i_sPROC_WYP));
-            if (POMINSPACJE(i_sSZS) > 0) oWarunki.Add(new cWarunek("SZS", eOperator.e_rowne, i_sSZS));
-            if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.e_mniejsze_lub_rowne, i_sOKRES_OD));
-            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.e_wieksze_lub_rowne, i_sOKRES_DO));
-            if (POMINSPACJE(i_sZRODLO) > 0) oWarunki.Add(new cWarunek("ZRODLO", eOperator.e_rowne, i_sZRODLO));
-            if (POMINSPACJE(i_sDATAOD) > 0) oWarunki.Add(new cWarunek("DATAOD", eOperator.e_rowne, i_sDATAOD));
+            if (POMINSPACJE(i_sPROC_WYP) > 0) oWarunki.Add(new cWarunek("PROC_WYP", eOperator.rowny, i_sPROC_WYP));
+            if (POMINSPACJE(i_sSZS) > 0) oWarunki.Add(new cWarunek("SZS", eOperator.rowny, i_sSZS));
+            if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
+            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
+            if (POMINSPACJE(i_sZRODLO) > 0) oWarunki.Add(new cWarunek("ZRODLO", eOperator.rowny, i_sZRODLO));
+            if (POMINSPACJE(i_sDATAOD) > 0) oWarunki.Add(new cWarunek("DATAOD", eOperator.rowny, i_sDATAOD));
             return SlownikiXml.DajWierszeW("slU_StopaWyp", oWarunki);
         }
 

@@ -222,34 +222,34 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 if (int.Parse(dDD.ToString("yyyyMM")) < int.Parse(Okres.ToString("yyyyMM")))
                 {
                     List<cWarunek> lstWarunki = new List<cWarunek>();
-                    cWarunek oCWar = new cWarunek("", eOperator.jesttjeżeliwszystkietrue, "");
+                    cWarunek oCWar = new cWarunek("", eOperator.rowny, "");
 
                     oCWar.m_sNazwaPola = "SFP_KOD_TYT_UBEZP";
-                    oCWar.m_eOperator = eOperator.jesttjeżeliwszystkietrue;
+                    oCWar.m_eOperator = eOperator.rowny;
                     oCWar.m_oWartosc = sLancuch.Substring(0, 4);
                     lstWarunki.Add(oCWar);
 
-                    lstWarunki.Add(new cWarunek("SFP_KOD_PRAW_DO_ER", eOperator.jesttjeżeliwszystkietrue, sLancuch.Substring(4, 1)));
+                    lstWarunki.Add(new cWarunek("SFP_KOD_PRAW_DO_ER", eOperator.rowny, sLancuch.Substring(4, 1)));
 
-                    lstWarunki.Add(new cWarunek("SFP_KOD_ST_NIEPEL", eOperator.jesttjeżeliwszystkietrue, sLancuch.Substring(5, 1)));
+                    lstWarunki.Add(new cWarunek("SFP_KOD_ST_NIEPEL", eOperator.rowny, sLancuch.Substring(5, 1)));
 
-                    cWarunek oCWar2 = new cWarunek("", eOperator.mniejrówneż, "");
+                    cWarunek oCWar2 = new cWarunek("", eOperator.mniejszy_rowny, "");
                     oCWar2.m_sNazwaPola = "SFP_DATA_WAZN_OD";
-                    oCWar2.m_eOperator = eOperator.mniejrówneż;
+                    oCWar2.m_eOperator = eOperator.mniejszy_rowny;
                     oCWar2.m_oWartosc = dDD.ToString("yyyy-MM-dd");
                     lstWarunki.Add(oCWar2);
 
-                    cWarunek oCWar3 = new cWarunek("", eOperator.mniejrówneż, "");
+                    cWarunek oCWar3 = new cWarunek("", eOperator.mniejszy_rowny, "");
                     oCWar3.m_sNazwaPola = "SFP_DATA_WAZN_DO";
                     // The operator set in the constructor is overwritten. The end of validity must
                     // be on or after the date, or empty, so open-ended entries match.
-                    oCWar3.m_eOperator = eOperator.większerówneżlubnull;
+                    oCWar3.m_eOperator = eOperator.wiekszy_rowny_data;
                     oCWar3.m_oWartosc = dDD.ToString("yyyy-MM-dd");
                     lstWarunki.Add(oCWar3);
 
-                    cWarunek oCWar4 = new cWarunek("", eOperator.mniejrówneż, "");
+                    cWarunek oCWar4 = new cWarunek("", eOperator.mniejszy_rowny, "");
                     oCWar4.m_sNazwaPola = "KONTYNUACJA";
-                    oCWar4.m_eOperator = eOperator.jesttjeżeliwszystkietrue;
+                    oCWar4.m_eOperator = eOperator.rowny;
                     // The continuation flag depends on the declaration's title code argument, not
                     // on the code read from the row.
                     if (i_sKod_tyt == "3000")
@@ -272,7 +272,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     {
                         // oCWar4 is already in lstWarunki, so changing it in place makes the
                         // second lookup use flag 3 with all other conditions unchanged.
-                        oCWar4.m_eOperator = eOperator.jesttjeżeliwszystkietrue;
+                        oCWar4.m_eOperator = eOperator.rowny;
                         oCWar4.m_oWartosc = "3";
                         oXml = SlownikiXml.DajWierszW("slU_TypFinPodm", lstWarunki);
                         if (oXml != null)
@@ -382,8 +382,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     if (Convert.ToInt32(row["id_platnik"]) == ID_PL_DRAMERO && Convert.ToInt32(row["id_ubezp"]) == ID_UB_DRAMERO)
                     {
                         var szukanySlownik = new List<SlownikiXml_ns.cWarunek>();
-                        szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, grpIDGrupy));
-                        szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("GRP_KOD_TYT_UB", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, Convert.ToString(row["kod_tyt"])));
+                        szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.rowny, grpIDGrupy));
+                        szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("GRP_KOD_TYT_UB", SlownikiXml_ns.eOperator.rowny, Convert.ToString(row["kod_tyt"])));
                         bool code_isIn = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), szukanySlownik);
                         if (code_isIn)
                         {
@@ -429,14 +429,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private bool fb_CzyIstniejeKodTytZid(string i_sKodtyt, string i_sId, string date = "")
         {
             var szukanySlownik = new List<cWarunek>();
-            szukanySlownik.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.jesttjeżeliwszystkietrue, i_sId));
-            szukanySlownik.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.jesttjeżeliwszystkietrue, i_sKodtyt));
+            szukanySlownik.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, i_sId));
+            szukanySlownik.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodtyt));
             // With a date, the group entry must also be valid on that day. The end date may be
             // empty, which means open-ended.
             if (date != "")
             {
-                szukanySlownik.Add(new cWarunek("GRP_OKRES_OD", eOperator.mniejrówneż, date));
-                szukanySlownik.Add(new cWarunek("GRP_OKRES_DO", eOperator.większerówneżlubnull, date));
+                szukanySlownik.Add(new cWarunek("GRP_OKRES_OD", eOperator.mniejszy_rowny, date));
+                szukanySlownik.Add(new cWarunek("GRP_OKRES_DO", eOperator.wiekszy_rowny_data, date));
             }
             var war = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), szukanySlownik);
             return war;
@@ -449,7 +449,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private List<RegulyWeryf.KodTytulu> f_PobierzKodyTytZGrupy(string i_sId)
         {
             var szukanySlownik = new List<SlownikiXml_ns.cWarunek>();
-            szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, i_sId));
+            szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.rowny, i_sId));
             var res = SlownikiXml.DajWierszeW(fb_NazwaSlownika(10065), szukanySlownik);
             var lstOfKodTytOd = new List<RegulyWeryf.KodTytulu>();
             foreach (XmlNode node in res)
@@ -472,8 +472,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private bool fs_DajParamW(string nazwaParametru, string typParametru, DateTime data, out string out_wartosc)
         {
             var szukanySlownik = new List<SlownikiXml_ns.cWarunek>();
-            szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, nazwaParametru));
-            szukanySlownik.Add(new SlownikiXml_ns.cWarunek("SRP_TYPPARAM", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, typParametru));
+            szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", SlownikiXml_ns.eOperator.rowny, nazwaParametru));
+            szukanySlownik.Add(new SlownikiXml_ns.cWarunek("SRP_TYPPARAM", SlownikiXml_ns.eOperator.rowny, typParametru));
             var wynikXml = SlownikiXml.DajWierszW("slU_RodzajParametru", szukanySlownik);
             string wynik = "";
             if (wynikXml != null)
@@ -506,7 +506,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         private string sl_dajIdGrupy(string OPG_KOD_GRUPY)
         {
             var szukanySlownik = new List<SlownikiXml_ns.cWarunek>();
-            szukanySlownik.Add(new SlownikiXml_ns.cWarunek("OPG_KOD_GRUPY", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, OPG_KOD_GRUPY));
+            szukanySlownik.Add(new SlownikiXml_ns.cWarunek("OPG_KOD_GRUPY", SlownikiXml_ns.eOperator.rowny, OPG_KOD_GRUPY));
             var wynikXml = SlownikiXml.DajWierszW("slU_GrupyOpis", szukanySlownik);
             // Returns an empty string when no group has that code.
             string id_grupy = "";
@@ -668,7 +668,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             var szukanySlownik = new List<SlownikiXml_ns.cWarunek>();
             // The identifier is matched exactly against the start of a range, not tested for
             // falling inside one.
-            szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("SZND_ZAKRES_OD", SlownikiXml_ns.eOperator.jesttjeżeliwszystkietrue, atol(i_sIdent)));
+            szukanySlownik.Insert(0, new SlownikiXml_ns.cWarunek("SZND_ZAKRES_OD", SlownikiXml_ns.eOperator.rowny, atol(i_sIdent)));
 
             bool istnieje = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10072), szukanySlownik);
             return istnieje;
@@ -744,7 +744,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             {
                 var current = dt.DayOfWeek;
                 var szukanySlownik = new List<SlownikiXml_ns.cWarunek>();
-                szukanySlownik.Add(new SlownikiXml_ns.cWarunek("SDW_DATA", eOperator.jesttjeżeliwszystkietrue, dt.ToString("yyyy-MM-dd")));
+                szukanySlownik.Add(new SlownikiXml_ns.cWarunek("SDW_DATA", eOperator.rowny, dt.ToString("yyyy-MM-dd")));
                 if (!current.Equals(DayOfWeek.Saturday) && !current.Equals(DayOfWeek.Sunday) && !SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10073), szukanySlownik))
                 {
                     break;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using SYVAFEN.BazaInfo;
 using System.Globalization;
 
 namespace SYVAFEN.Reguly_Werfikacyjne

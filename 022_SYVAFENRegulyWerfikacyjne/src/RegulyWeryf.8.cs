@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
-using SlownikiXml;
+using SlownikiXml_ns;
 using SYVAFEN.STALEWERYFIKACJI;
 using System.Data.Common;
 
@@ -75,13 +75,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
 
                 List<cWarunek> warunki = new List<cWarunek>();
-                warunki.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.RÓWNE_W, i_sKodTytUbezp));
-                warunki.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.RÓWNE_W, i_sPrawoDoEmIRent));
-                warunki.Add(new cWarunek("SSU_DATA_OD", eOperator.MNIEJSZE_RÓWNE_NIŻ_W, dataWyrej.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.rowny, i_sKodTytUbezp));
+                warunki.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.rowny, i_sPrawoDoEmIRent));
+                warunki.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, dataWyrej.ToString("yyyy-MM-dd")));
                 // The row must start on or before the deregistration date and end no earlier than
                 // the day before it. A title that ends the day before the deregistration still
                 // counts as valid.
-                warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.WIĘKSZE_RÓWNE_NIŻ_W, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
                 istniejaRekordy = SlownikiXml.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10003), warunki);
                 warunki.Clear();
 
@@ -131,9 +131,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 DateTime.TryParseExact(i_sIdOkres, "MMyyyy", null, System.Globalization.DateTimeStyles.None, out data);
                 List<cWarunek> warunki = new List<cWarunek>();
                 warunki.Clear();
-                warunki.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.RÓWNE_W, "Parametr_zatrzymania"));
-                warunki.Add(new cWarunek("DATA_OD", eOperator.MNIEJSZE_RÓWNE_NIŻ_W, data.ToString("yyyy-MM-dd")));
-                warunki.Add(new cWarunek("DATA_DO", eOperator.WIĘKSZE_RÓWNE_NIŻ_W, data.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_zatrzymania"));
+                warunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, data.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, data.ToString("yyyy-MM-dd")));
 
                 System.Xml.XmlNode wiersz = SlownikiXml.SlownikiXml.DajWierszW("slU_KodNaDokWar", warunki);
 
@@ -740,9 +740,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             bool bKontynuuj = false;
 
             List<cWarunek> warunki = new List<cWarunek>();
-            warunki.Add(new cWarunek("KOD", eOperator.RÓWNE_W, i_sKodTytUb));
-            warunki.Add(new cWarunek("STATUS", eOperator.RÓWNE_W, "1"));
-            warunki.Add(new cWarunek("TYP_DOK", eOperator.RÓWNE_W, TypDokumentu.ToString().ToUpper()));
+            warunki.Add(new cWarunek("KOD", eOperator.rowny, i_sKodTytUb));
+            warunki.Add(new cWarunek("STATUS", eOperator.rowny, "1"));
+            warunki.Add(new cWarunek("TYP_DOK", eOperator.rowny, TypDokumentu.ToString().ToUpper()));
 
             // The payer status is read only when at least one active title row for this document
             // type has no DATA_DO, that is, it is open-ended.

@@ -761,7 +761,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             String[] sTypyAdresow;
             // DRAMERO_ZUA also checks the third address block (type Z). Other document types check
             // only the seat (S) and correspondence (K) addresses.
-            if (TypDokumentu.Equals(enTypDokumentu.DRAMERO_ZUA))
+            if (TypDokumentu.Equals(enTypDokumentu.ZUA))
             {
                 sTypyAdresow = new String[] { "S", "K", "Z" };
                 bAdresPelny = EXIST(i_sK_Kod_pocztowy) || EXIST(i_sK_Miejscowosc) || EXIST(i_sK_Ulica) ||

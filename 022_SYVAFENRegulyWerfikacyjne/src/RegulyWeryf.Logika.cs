@@ -1,10 +1,7 @@
 using SYVAFEN.BAZAINFO;
 using SYVAFEN.NARZEDZIA;
-using SYVAFEN.NARZEDZIA.ClassExtensions;
 using SYVAFEN.SHEMATYWYLICZ;
 using SYVAFEN.TABLEINDEX;
-using SYVAFEN.Ustawienia;
-using SYVAFEN.WERYFIKACJA;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -293,16 +290,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 // Insert(0) puts each condition at the front of the list. The
                                 // final order is the title code, group <= 7, group >= 6, then the
                                 // two dates that are appended.
-                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.GreaterOrEquals, "6"));
+                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.wiekszy_rowny, "6"));
 
-                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.LessOrEquals, "7"));
+                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.mniejszy_rowny, "7"));
 
-                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_KOD_TYT_UB", SlownikiXml.eOperator.Equals, kodTyt));
+                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_KOD_TYT_UB", SlownikiXml.eOperator.rowny, kodTyt));
                                 // The dates describe the current month: the dictionary entry must
                                 // start on or before its first day and end on or after its last
                                 // day, or have no end date.
-                                warunki.Add(new SlownikiXml.cWarunek("GRP_DATA_OD", SlownikiXml.eOperator.LessOrEquals, DateFirstDayInMonth(data)));
-                                warunki.Add(new SlownikiXml.cWarunek("GRP_DATA_DO", SlownikiXml.eOperator.GreaterOrEqualsOrNull, DateLastDayInMonth(data)));
+                                warunki.Add(new SlownikiXml.cWarunek("GRP_DATA_OD", SlownikiXml.eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
+                                warunki.Add(new SlownikiXml.cWarunek("GRP_DATA_DO", SlownikiXml.eOperator.wiekszy_rowny_data, DateLastDayInMonth(data)));
 
                                 if (SlownikiXml.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki))
                                 {
@@ -681,8 +678,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         }
 
                         var warunki = new List<SlownikiXml.cWarunek>();
-                        warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.Equals, "3"));
-                        warunki.Insert(0, new SlownikiXml.cWarunek("GRP_KOD_TYT_UB", SlownikiXml.eOperator.Equals, kod_tyt));
+                        warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.rowny, "3"));
+                        warunki.Insert(0, new SlownikiXml.cWarunek("GRP_KOD_TYT_UB", SlownikiXml.eOperator.rowny, kod_tyt));
 
                         // The check applies only to title codes in dictionary group 3 and to dates
                         // before the MDG_PLUS_MC_OD boundary.

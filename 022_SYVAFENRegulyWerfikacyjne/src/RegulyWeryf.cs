@@ -366,7 +366,7 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
        
         List<cWarunek> Warunki = new List<cWarunek>();
 
-        Warunki.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.Rowne, "ILE_MC_ZGON"));
+        Warunki.Add(new cWarunek("SRP_NAZWAPARAM", eOperator.rowny, "ILE_MC_ZGON"));
         System.Xml.XmlNode oNazwaIMiesiace = SlownikiXml.DajWierszW("slU_RodzajParametru", Warunki);
         if (oNazwaIMiesiace != null)
         {
@@ -385,11 +385,11 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
             DateTime.TryParseExact(i_sIdentyfikator_okres, "MMyyyy", culture, DateTimeStyles.None, out Data_Pocz_Miesiaca);
 
             List<cWarunek> Warunki1 = new List<cWarunek>();
-            Warunki1.Add(new cWarunek("SPA_KODPARAM", eOperator.Rowne, sNazwaIMiesiace));
+            Warunki1.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sNazwaIMiesiace));
             // The month is built without zero padding here, for example "2020-3". Compare this
             // with XU0028_4, which formats it as "yyyy-MM".
-            Warunki1.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.Mniejsze_lub_rowne, DateFirstDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
-            Warunki1.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.Wieksze_lub_rowne, DateLastDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
+            Warunki1.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
+            Warunki1.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
 
             System.Xml.XmlNode oOddalenieOdZgonu = SlownikiXml.DajWierszW("slU_ParametryWar", Warunki1);
             if (oOddalenieOdZgonu != null)
@@ -470,7 +470,7 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
 
         List<SlownikiXml_ns.cWarunek> Warunki = new List<SlownikiXml_ns.cWarunek>();
 
-        Warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", eOperator.Rowne, "ILE_MC_ZGON"));
+        Warunki.Add(new SlownikiXml_ns.cWarunek("SRP_NAZWAPARAM", eOperator.rowny, "ILE_MC_ZGON"));
         System.Xml.XmlNode oNazwaIMiesiace = SlownikiXml.DajWierszW("slU_RodzajParametru", Warunki);
         if (oNazwaIMiesiace != null)
         {
@@ -487,9 +487,9 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
             DateTime.TryParseExact(i_sIdentyfikator_okres, "MMyyyy", culture, DateTimeStyles.None, out Data_Pocz_Miesiaca);
 
             List<SlownikiXml_ns.cWarunek> Warunki1 = new List<SlownikiXml_ns.cWarunek>();
-            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", eOperator.Rowne, sNazwaIMiesiace));
-            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", eOperator.Mniejsze_lub_rowne, DateFirstDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
-            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", eOperator.Wieksze_lub_rowne, DateLastDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
+            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", eOperator.rowny, sNazwaIMiesiace));
+            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
+            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
 
             System.Xml.XmlNode oOddalenieOdZgonu = SlownikiXml.DajWierszW("slU_ParametryWar", Warunki1);
             if (oOddalenieOdZgonu != null)

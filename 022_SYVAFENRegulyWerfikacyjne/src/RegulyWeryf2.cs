@@ -541,8 +541,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             int liczbaDni = f_liczbaDniMDG((data).Month.ToString(), (data).Year.ToString(), TempObj.miesiac.ToString(), TempObj.rok.ToString());
 
             var Warunki = new List<cWarunek>();
-            Warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Rowne, sl_dajIdGrupy("MDG")));
-            Warunki.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.Rowne, i_sKodTyt));
+            Warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            Warunki.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             // The code must appear in the MDG group of dictionary 10065.
             var czyWKodziePowinFunkcjonowac = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), Warunki);
             // When a bonus applied in the window, the day threshold is raised by the bonus
@@ -598,8 +598,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             int liczbaDni = f_liczbaDniMDG((data).Month.ToString(), (data).Year.ToString(), TempObj.miesiac.ToString(), TempObj.rok.ToString());
 
             var Warunki = new List<cWarunek>();
-            Warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.Rowne, sl_dajIdGrupy("MDG")));
-            Warunki.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.Rowne, i_sKodTyt));
+            Warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, sl_dajIdGrupy("MDG")));
+            Warunki.Add(new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, i_sKodTyt));
             var czyWKodziePowinFunkcjonowac = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), Warunki);
             var czy2023MdgZBonusem = f_czyBonusMDGwOkresie(TempObj.rok + "-" + TempObj.miesiac + "-01", data.ToString("yyyy-MM-dd"));
 
@@ -653,9 +653,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string dzien = "20";
             var Warunki = new List<cWarunek>();
             // The row must cover January 1 of the settlement year.
-            Warunki.Insert(0, new cWarunek("OKRES_OD", eOperator.MniejszyLubRowne, i_sRok + "-01-01"));
-            Warunki.Add(new cWarunek("OKRES_DO", eOperator.WiekszyLubRowne, i_sRok + "-01-01"));
-            Warunki.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.Rowne, "6"));
+            Warunki.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
+            Warunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Warunki.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode terminPlatnosciXmlNode = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Warunki);
             if (terminPlatnosciXmlNode != null)

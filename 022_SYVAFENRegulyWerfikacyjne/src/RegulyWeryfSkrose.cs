@@ -20,7 +20,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             string i_sGuidKedu = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
-            Int32 iTypDokumentu = Convert.ToInt32(enTypDokumentu.Dramero_rsa);
+            Int32 iTypDokumentu = Convert.ToInt32(enTypDokumentu.RSA);
 
             // Tworzymy zapytanie na podstawie którego stworzony zostanie widok.
             //-------------------------------------------------------------------
@@ -124,8 +124,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 DateTime? dtMaxDat = f_bDates_dMaxDate(dtOD_Bad, Convert.ToDateTime(wW["OD"]));
 
                                 List<cWarunek> lWarunki = new List<cWarunek>();
-                                lWarunki.Add(new cWarunek("KODSWIAD_1", eOperator.EQ, s1));
-                                lWarunki.Add(new cWarunek("KODSWIAD_2", eOperator.EQ, s2));
+                                lWarunki.Add(new cWarunek("KODSWIAD_1", eOperator.rowny, s1));
+                                lWarunki.Add(new cWarunek("KODSWIAD_2", eOperator.rowny, s2));
 
                                 if (dtMaxDat != null)
                                 {
@@ -134,10 +134,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     // culture's date format being ten characters long.
                                     string s = dtMaxDat.ToString().Remove(10);
 
-                                    lWarunki.Add(new cWarunek("DATA_OD", eOperator.LE, s));
+                                    lWarunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, s));
                                     // The dictionary row must be valid from on or before the
                                     // overlap date and through to the end of that month.
-                                    lWarunki.Add(new cWarunek("DATA_DO", eOperator.GE, DateLastDayInMonth(s)));
+                                    lWarunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(s)));
                                 }
 
                                 // No matching row in slU_SwiadPokryw means this pair of codes may
@@ -240,10 +240,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                         if (f_bSprZAA_XF0005_1(dX_1))
                         {
-                            iTyp = enTypDokumentu.Dramero_zfa;
+                            iTyp = enTypDokumentu.ZFA;
                             if (sTypDok.Equals("ZPA"))
                             {
-                                iTyp = enTypDokumentu.Dramero_zpa;
+                                iTyp = enTypDokumentu.ZPA;
                             }
 
                             f_bZapiszBlad_XF0005_1(ID_DOKUMENTU, i_sKlasaBledu, iTyp, dX_1);
@@ -315,21 +315,21 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         {
 
                             case ("RCA"):
-                                iTyp = enTypDokumentu.Dramero_rca;
+                                iTyp = enTypDokumentu.RCA;
                                 break;
 
                             case ("RZA"):
-                                iTyp = enTypDokumentu.Dramero_rza;
+                                iTyp = enTypDokumentu.RZA;
                                 break;
 
                             case ("RPA"):
-                                iTyp = enTypDokumentu.Dramero_rpa;
+                                iTyp = enTypDokumentu.RPA;
                                 break;
 
                             // Any type other than RCA, RZA or RPA reaches here; after the UNION
                             // that can only be 'RSA'.
                             default:
-                                iTyp = enTypDokumentu.Dramero_rsa;
+                                iTyp = enTypDokumentu.RSA;
                                 break;
 
                         }
@@ -350,8 +350,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         /// </summary>
         public bool XF0008_1(string i_sKlasaBledu)
         {
-            enTypDokumentu TYP_DOK_1 = enTypDokumentu.Dramero_rca;
-            enTypDokumentu TYP_DOK_2 = enTypDokumentu.Dramero_rza;
+            enTypDokumentu TYP_DOK_1 = enTypDokumentu.RCA;
+            enTypDokumentu TYP_DOK_2 = enTypDokumentu.RZA;
 
             int I_TYP_DOK_1 = Convert.ToInt32(TYP_DOK_1);
             int I_TYP_DOK_2 = Convert.ToInt32(TYP_DOK_2);
@@ -377,7 +377,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // wstawienie wszystkich ubezpieczonych do tabeli tymczasowej w ramach testu weryfikacyjnej.
             sql = " insert into TMP_TAB(ID_1, BLOK_1, ID_UBEZPIECZONY, IDRAPS, IDOKRROL, KODTYTUB,          	PRDOEM, STNIEP, PODWYMER, PODWYMCH,PODWYMWY, PODWYMZDR, TYP_1, ID_PROGRAM,NAZWISKO,IMIE,TYPID,IDENTYFIK)          select          	A.id_dokumentu, AU.id_bloku, AU.ID_UB_DRAMERO, A.I_1_1, A.I_1_2,          	AU.III_B_1_1, AU.III_B_1_2, AU.III_B_1_3, coalesce(AU.III_B_4,0),          	coalesce(AU.III_B_5,0),coalesce(AU.III_B_6,0),coalesce(AU.III_C_1,0), " +
                     I_TYP_DOK_1 + " , -1 , AU.III_A_1  ,  AU.III_A_2 ,AU.III_A_3,AU.III_A_4 " +
-                    "        from   DRAMERO" + S_TYP_DOK_1 + "_III AU, DRAMERO" + S_TYP_DOK_1 + " A, DOKUMENT B, KEDU C " +
+                    "        from   ZUS" + S_TYP_DOK_1 + "_III AU, ZUS" + S_TYP_DOK_1 + " A, DOKUMENT B, KEDU C " +
                     @"WHERE AU.GUIDDOKUMENT = A.GUIDDOKUMENT AND A.GUIDDOKUMENT = B.GUIDDOKUMENT " +
                     @"AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + guidKEDU + @" ";
 
@@ -388,7 +388,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // III_B_2 goes into PODWYMZDR, which lets both types be summed together.
             sql = " insert into TMP_TAB(ID_1, BLOK_1, ID_UBEZPIECZONY, IDRAPS, IDOKRROL, KODTYTUB,          	PRDOEM, STNIEP, PODWYMER, PODWYMCH,PODWYMWY, PODWYMZDR, TYP_1, ID_PROGRAM,NAZWISKO,IMIE,TYPID,IDENTYFIK)          select          	A.id_dokumentu, AU.id_bloku, AU.ID_UB_DRAMERO, A.I_1_1, A.I_1_2,          	AU.III_B_1_1, AU.III_B_1_2, AU.III_B_1_3, 0,          	0,0 ,coalesce(AU.III_B_2,0), " +
                     I_TYP_DOK_2 + " , -1 , AU.III_A_1  ,  AU.III_A_2 ,AU.III_A_3,AU.III_A_4 " +
-                    "        from   DRAMERO" + S_TYP_DOK_2 + "_III AU, DRAMERO" + S_TYP_DOK_2 + " A, DOKUMENT B, KEDU C " +
+                    "        from   ZUS" + S_TYP_DOK_2 + "_III AU, ZUS" + S_TYP_DOK_2 + " A, DOKUMENT B, KEDU C " +
                     @"WHERE AU.GUIDDOKUMENT = A.GUIDDOKUMENT AND A.GUIDDOKUMENT = B.GUIDDOKUMENT " +
                     @"AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + guidKEDU + @" ";
 

@@ -42,7 +42,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // The same role for RZA blocks, which have a shorter list of amount fields. III_B_4 to
             // III_B_7 appear in both lists but are read from different tables.
             string[] zeroLinearFields = { "III_B_2", "III_B_3", "III_B_4", "III_B_5", "III_B_6", "III_B_7" };
-            iTyp = (int)enTypDokumentu.PZUS_RCA;
+            iTyp = (int)enTypDokumentu.RCA;
 
             // Selects withdrawing RCA blocks. The insured id, report id, period and the three
             // title-code parts are returned so they can later be matched against contribution
@@ -61,7 +61,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             }
 
 
-            iTyp = (int)enTypDokumentu.PZUS_RZA;
+            iTyp = (int)enTypDokumentu.RZA;
             string sUsunCommand2 =
                 "SELECT a.ID_DOKUMENTU, " + iTyp.ToString() + " AS TYP"
                 + ",d.ID_BLOKU, d.ID_UB_DRAMERO, a.I_1_1 AS ID_NR, a.I_1_2 AS ID_OKRES"
@@ -74,7 +74,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 sUsunCommand2 = sUsunCommand2 + " AND (d." + field + " = 0 OR d." + field + " IS NULL)";
             }
 
-            iTyp = (int)enTypDokumentu.PZUS_RCA;
+            iTyp = (int)enTypDokumentu.RCA;
 
             string sSprawdzSkladkiCommand = "SELECT a.ID_DOKUMENTU, " + iTyp.ToString() + " AS TYP"
                 + ",d.ID_BLOKU"
@@ -93,7 +93,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             sSprawdzSkladkiCommand = sSprawdzSkladkiCommand + ")";
 
-            iTyp = (int)enTypDokumentu.PZUS_RZA;
+            iTyp = (int)enTypDokumentu.RZA;
 
             string sSprawdzSkladkiCommand2 = "SELECT  a.ID_DOKUMENTU, " + iTyp.ToString() + " AS TYP"
                 + ",d.ID_BLOKU"
@@ -259,14 +259,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             string sKEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
-            enTypDokumentu rodzaj = enTypDokumentu.PZUS_RZA;
+            enTypDokumentu rodzaj = enTypDokumentu.RZA;
 
 
             // The self-join pairs two different documents in the same set that have an equal
             // report id (I_1_1, I_1_2). DISTINCT lists each document once. For example, three RZA
             // documents sharing one id produce six pairs but only three rows. Rows where I_1_1 is
             // 0 or below, or where I_1_2 is null, are never compared.
-            string sSQL = "SELECT DISTINCT a.ID_DOKUMENTU, " + ((int)rodzaj).ToString() + " FROM DRAMERO" + rodzaj.ToString() + " a, DOKUMENT b, DRAMERO" + rodzaj.ToString() + " a1, DOKUMENT b1, KEDU c WHERE c.GUIDKEDU = " + sKEDU +
+            string sSQL = "SELECT DISTINCT a.ID_DOKUMENTU, " + ((int)rodzaj).ToString() + " FROM ZUS" + rodzaj.ToString() + " a, DOKUMENT b, ZUS" + rodzaj.ToString() + " a1, DOKUMENT b1, KEDU c WHERE c.GUIDKEDU = " + sKEDU +
                 " AND c.GUIDKEDU = b.GUIDKEDU AND c.GUIDKEDU = b1.GUIDKEDU" +
                 " AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND b1.GUIDDOKUMENT = a1.GUIDDOKUMENT AND b.GUIDDOKUMENT != b1.GUIDDOKUMENT" +
                 " AND a.I_1_1 > 0 AND a.I_1_2 IS NOT NULL AND a.I_1_1 = a1.I_1_1 AND a.I_1_2 = a1.I_1_2";
@@ -289,7 +289,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         public bool XF0011_2(Guid i_guidKEDU, string i_sKlasaBledu)
         {
             string sKEDU = GuidFormat.ToString(i_guidKEDU, Connection);
-            int iTypDokumentu = (int)enTypDokumentu.PZUS_RSA;
+            int iTypDokumentu = (int)enTypDokumentu.RSA;
 
             // The same pairing as the RZA check, run on ZUSRSA and on the set passed in rather
             // than on RegulySkrosneGuidKEDU.
@@ -316,7 +316,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             bool bResult = true;
 
-            int iRodzajDokumentu = (int)enTypDokumentu.PZUS_ZCBA;
+            int iRodzajDokumentu = (int)enTypDokumentu.ZCNA;
 
             string sKEDU = GuidFormat.ToString(this.RegulySkrosneGuidKEDU, this.Connection);
 
@@ -398,7 +398,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             string sDRAMERO;
 
-            enTypDokumentu rodzaj = enTypDokumentu.PZUS_ZCBA;
+            enTypDokumentu rodzaj = enTypDokumentu.ZCNA;
             int iRodzajDokumentu = (int)rodzaj;
 
             sDRAMERO = rodzaj.ToString();
@@ -410,7 +410,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // compared in the filter.
             string sql = "SELECT A.ID_DOKUMENTU, " + iRodzajDokumentu.ToString() + ", D.ID_BLOKU, coalesce(A.ID_UB_DRAMERO,-1) AS ID_UB_DRAMERO, D.IV_A_1 AS RODZ_ZGL, D.IV_A_2 AS DATA_UZYSK, D.IV_A_3 AS PESEL, D.IV_A_4 AS NIP"
                                 + ",  D.IV_A_5 AS RODZ_DOK, D.IV_A_6 AS SERNR, D.IV_A_7 AS NAZWISKO, D.IV_A_8 AS IMIE, D.IV_A_9 AS DATA_URODZ, D.IV_A_10 AS KOD_ST_POKR"
-                                + ", D.IV_A_11 AS WSP_GOSP, D.IV_A_12 AS NIEPEL, '0' AS MARK FROM DRAMERO" + sDRAMERO + "_IV D, DRAMERO" + sDRAMERO
+                                + ", D.IV_A_11 AS WSP_GOSP, D.IV_A_12 AS NIEPEL, '0' AS MARK FROM ZUS" + sDRAMERO + "_IV D, ZUS" + sDRAMERO
                                 + " A, DOKUMENT B, KEDU C WHERE C.GUIDKEDU = B.GUIDKEDU AND B.GUIDDOKUMENT = A.GUIDDOKUMENT AND D.GUIDDOKUMENT = A.GUIDDOKUMENT AND C.GUIDKEDU = " + sKEDU;
 
             using (DataTable dtBlokiWielokrotneZBledami = new DataTable())
@@ -529,7 +529,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             string sKEDU = GuidFormat.ToString(i_guidKEDU, this.Connection);
 
-            int iTypDokumentu = (int)enTypDokumentu.PZUS_DRA;
+            int iTypDokumentu = (int)enTypDokumentu.DRA;
 
             string kodBledu = "65002101";
 
@@ -555,7 +555,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         public bool XF0023_1(Guid i_guidKEDU, string i_sKlasaBledu)
         {
             string sKEDU = GuidFormat.ToString(i_guidKEDU, Connection);
-            int iTypDokumentu = (int)enTypDokumentu.PZUS_RCA;
+            int iTypDokumentu = (int)enTypDokumentu.RCA;
 
             string sSQL = "SELECT DISTINCT a.ID_DOKUMENTU, " + iTypDokumentu.ToString() + " FROM ZUSRCA a, ZUSRCA a1, DOKUMENT b, DOKUMENT b1, KEDU c WHERE c.GUIDKEDU = " + sKEDU +
             " AND c.GUIDKEDU = b.GUIDKEDU AND c.GUIDKEDU = b1.GUIDKEDU" +
@@ -588,37 +588,37 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             //rodzaje dokumentów
             enTypDokumentu[] aRodzajeDokumentu = {    
-                enTypDokumentu.PZUS_RCA,//5
-                enTypDokumentu.PZUS_RSA,//8
-                enTypDokumentu.PZUS_RZA,//642
-                enTypDokumentu.PZUS_PEA,//27
-                enTypDokumentu.PZUS_DRA,//4
-                enTypDokumentu.PZUS_ZCNA, //1018
-                enTypDokumentu.PZUS_ZRPA, //1021
-                enTypDokumentu.PZUS_ZUCA,   //49
-                enTypDokumentu.PZUS_ZZA,    //16
-                enTypDokumentu.PZUS_ZCBA, //643
-                enTypDokumentu.PZUS_P_IOPL, //646
-                enTypDokumentu.PZUS_ZAA,    //25
-                enTypDokumentu.PZUS_ZCPA,   //648
-                enTypDokumentu.PZUS_PD_IASS,//645
-                enTypDokumentu.PZUS_OBAA,   //11
-                enTypDokumentu.PZUS_OBRB,   //637
-                enTypDokumentu.PZUS_PD_ZUA, //644
-                enTypDokumentu.PZUS_UDA,    //26
-                enTypDokumentu.PZUS_DIAA,   //28
-                enTypDokumentu.PZUS_DFAA,   //29
-                enTypDokumentu.PZUS_DCAA    //30
+                enTypDokumentu.RCA,//5
+                enTypDokumentu.RSA,//8
+                enTypDokumentu.RZA,//642
+                enTypDokumentu.ZUA,//27
+                enTypDokumentu.DRA,//4
+                enTypDokumentu.ZCNA, //1018
+                enTypDokumentu.RPA, //1021
+                enTypDokumentu.ZWUA,   //49
+                enTypDokumentu.ZZA,    //16
+                enTypDokumentu.ZCNA, //643
+                enTypDokumentu.ZPA, //646
+                enTypDokumentu.ZAA,    //25
+                enTypDokumentu.ZWPA,   //648
+                enTypDokumentu.ZIPA,//645
+                enTypDokumentu.ZBA,   //11
+                enTypDokumentu.ZSWA,   //637
+                enTypDokumentu.ZFA, //644
+                enTypDokumentu.ZIUA,    //26
+                enTypDokumentu.AKP,   //28
+                enTypDokumentu.AKU,   //29
+                enTypDokumentu.DOKPL    //30
             };
 
-            int iTypDok = (int)enTypDokumentu.PZUS_IWA;
+            int iTypDok = (int)enTypDokumentu.IWA;
 
             string cSQL;
 
             // Counts IWA documents first. The other types are queried only when the set contains
             // at least one IWA document.
             cSQL = "SELECT a.ID_DOKUMENTU, " + iTypDok.ToString() +
-                " AS RODZAJ FROM DRAMERO" + ((enTypDokumentu)iTypDok).ToString() +
+                " AS RODZAJ FROM ZUS" + ((enTypDokumentu)iTypDok).ToString() +
                 " a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU" +
                 " AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sKEDU;
 
@@ -645,7 +645,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 iTypDok = (int)rodzaj;
 
                                 sqlDaPDIwa.SelectCommand.CommandText = "SELECT a.ID_DOKUMENTU, " + iTypDok.ToString() +
-                                " AS RODZAJ FROM DRAMERO" + ((enTypDokumentu)rodzaj).ToString() +
+                                " AS RODZAJ FROM ZUS" + ((enTypDokumentu)rodzaj).ToString() +
                                 " a, DOKUMENT b, KEDU c WHERE c.GUIDKEDU = b.GUIDKEDU" +
                                 " AND b.GUIDDOKUMENT = a.GUIDDOKUMENT AND c.GUIDKEDU = " + sKEDU;
 
@@ -689,7 +689,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             string sKEDU = GuidFormat.ToString(this.RegulySkrosneGuidKEDU, this.Connection);
 
-            int iTypDok = (int)enTypDokumentu.PZUS_IWA;
+            int iTypDok = (int)enTypDokumentu.IWA;
 
             string kodBledu = "65004301";
             string msgTxt = "Nie powinna istnieć za dany rok więcej niż jedna informacja DRAMERO IWA o numerze 39 z taką samą Datą wypełnienia.";
@@ -719,7 +719,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             string sKEDU = GuidFormat.ToString(this.RegulySkrosneGuidKEDU, this.Connection);
 
-            int iTypDok = (int)enTypDokumentu.PZUS_IWA;
+            int iTypDok = (int)enTypDokumentu.IWA;
 
             string kodBledu = "65004302";
             string msgTxt = "Nie powinna istnieć za dany rok więcej niż jedna informacja DRAMERO IWA z takim samym numerem, chyba że jest to ostatni numer z przedziału.";

@@ -6,10 +6,8 @@ using System.Globalization;
 using SlownikiXml_ns;
 using System.Xml;       
 using System.Xml.Schema;
-using SYVAFEN.Logowanie;
 using SYVAFEN.BAZAINFO;
 using SYVAFEN.TABLEINDEX;
-using SYVAFEN.TabeleWartosci;
 using System.Data.OleDb;
 using System.Data.Odbc;
 
@@ -181,9 +179,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // month lies within the row's inclusive range.
                 List<cWarunek> kryteria = new List<cWarunek>();
 
-                kryteria.Add(new cWarunek("FRM_FORMA", eOperator.rownaSie, i_sFormaOpodatkowania));
-                kryteria.Add(new cWarunek("FRM_OKRES_OD", eOperator.mniejszeRowne, sOkres));
-                kryteria.Add(new cWarunek("FRM_OKRES_DO", eOperator.wiekszeRowne, sOkres));
+                kryteria.Add(new cWarunek("FRM_FORMA", eOperator.rowny, i_sFormaOpodatkowania));
+                kryteria.Add(new cWarunek("FRM_OKRES_OD", eOperator.mniejszy_rowny, sOkres));
+                kryteria.Add(new cWarunek("FRM_OKRES_DO", eOperator.wiekszy_rowny, sOkres));
 
                 XmlNode xWiersz = SlownikiXml.DajWierszW("slU_GrupyOpis", kryteria);
                 if (xWiersz == null)
@@ -712,7 +710,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     string sTKLPrefix = (bCzyDokROZL) ? "X" : "III_B";
 
                     List<cWarunek> kryteria = new List<cWarunek>();
-                    kryteria.Insert(0, new cWarunek("SZND_ZAKRES_DO", eOperator.rownaSie, atol(i_sIdentNumer)));
+                    kryteria.Insert(0, new cWarunek("SZND_ZAKRES_DO", eOperator.rowny, atol(i_sIdentNumer)));
                     // Identifiers found in dictionary 10072 also match a document of the same
                     // period and identifier, not only ones with a lower identifier.
                     bool isSuezNumer = SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10072), kryteria);
@@ -844,10 +842,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     return 0;
 
                                 List<cWarunek> kryteria = new List<cWarunek>();
-                                kryteria.Insert(0, new cWarunek("POD_KODTYTUB", eOperator.rownaSie, i_sKodTyt)); // wartość parametru '0' (podstawiona)
-                                kryteria.Add(new cWarunek("POD_RODZAJ", eOperator.rownaSie, "ZD")); //wartość parametru '1' (podstawiona)
-                                kryteria.Add(new cWarunek("POD_OKRES_OD", eOperator.mniejszeRowne, DataWmmyyyy)); //wartość parametru '2'
-                                kryteria.Add(new cWarunek("POD_OKRES_DO", eOperator.wiekszeRowne, DataWmmyyyy)); //wartość parametru '3'
+                                kryteria.Insert(0, new cWarunek("POD_KODTYTUB", eOperator.rowny, i_sKodTyt)); // wartość parametru '0' (podstawiona)
+                                kryteria.Add(new cWarunek("POD_RODZAJ", eOperator.rowny, "ZD")); //wartość parametru '1' (podstawiona)
+                                kryteria.Add(new cWarunek("POD_OKRES_OD", eOperator.mniejszy_rowny, DataWmmyyyy)); //wartość parametru '2'
+                                kryteria.Add(new cWarunek("POD_OKRES_DO", eOperator.wiekszy_rowny, DataWmmyyyy)); //wartość parametru '3'
                                 // The dictionary row is chosen by title, kind "ZD" and a range
                                 // containing the period's first day. Without a row, or without the
                                 // two columns, the data pass.

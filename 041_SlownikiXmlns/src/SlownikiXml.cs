@@ -219,6 +219,8 @@ namespace SlownikiXml_ns
           return false;
       return jeden.Substring(0, dwa.ToString().Length) == dwa.ToString();
      break;
+     case eOperator.rozny:
+      return !Porownaj( jeden, eOperator.rowny, dwa );
 
      default:
       RejestrujBlad( "Nieznany operator w porównaniu." );
@@ -1083,6 +1085,8 @@ namespace SlownikiXml_ns
       case SlownikiXml_ns.eOperator.wiekszy_rowny_int:return "9";
       break;
       case SlownikiXml_ns.eOperator.rowny_podciag:return "10";
+      break;
+      case SlownikiXml_ns.eOperator.rozny:return "11";
       break;
   default: 
   RejestrujBlad( "Nieznany operator.");

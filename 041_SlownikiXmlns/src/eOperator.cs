@@ -6,5 +6,5 @@ namespace SlownikiXml_ns {
     /// 0.
     /// </summary>
     public enum eOperator { mniejszy_rowny = -2, mniejszy, rowny, wiekszy, wiekszy_rowny, wiekszy_data, wiekszy_rowny_data,
-        mniejszy_rowny_int, mniejszy_int,rowny_int,wiekszy_int, wiekszy_rowny_int, rowny_podciag }
+        mniejszy_rowny_int, mniejszy_int,rowny_int,wiekszy_int, wiekszy_rowny_int, rowny_podciag, rozny }
 }

@@ -108,6 +108,16 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// </summary>
         DOKPL = 22,
 
+        /// <summary>
+        /// Raport imienny RPA
+        /// </summary>
+        RPA = 651,
+
+        /// <summary>
+        /// Oświadczenie OSW
+        /// </summary>
+        OSW = 654,
+
 
     }
 }
