@@ -539,7 +539,7 @@ public partial class RegulyWeryf : IRegulyWeryf
 
                 //parametr RIA_ROK_DO roku
                 DataRow[] rParam;
-                rParam = m_slowniki.PrzeszukajTablice(SYVAFEN.TABLEINDEX.SLU.enNazwaSlownika.slu_RodzajParametru, "SRP_NAZWAPARAM", "RIA_ROK_DO");
+                rParam = m_slowniki.PrzeszukajTablice(SYVAFEN.TABLEINDEX.SLU.enNazwaSlownika.RodzajParametru, "SRP_NAZWAPARAM", "RIA_ROK_DO");
 
                 if (rParam.Length == 0)
                 {

@@ -371,7 +371,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 									{
 										// Only payers with a range start in the slU_Zakresy
 										// dictionary are checked. An empty result skips the row.
-										sZakresOd = SlownikiXml.SlownikiXml.DajWartosc("slU_Zakresy", "SZND_ZAKRES_OD", sNymer, "SZND_KOD");
+										sZakresOd = SlownikiXml_ns.SlownikiXml.DajWartosc("slU_Zakresy", "SZND_ZAKRES_OD", sNymer, "SZND_KOD");
 
 										if (sZakresOd.Length > 0)
 										{

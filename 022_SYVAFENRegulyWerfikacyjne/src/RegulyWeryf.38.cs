@@ -218,7 +218,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             catch (Exception ex)
             { 
                 m_log.ZapiszBlad(ex,null);
-                m_log.Zapisz(enTypZdarzenia.Uwaga, "REGUŁA XF0024  Zapytanie -> " + w_debugSql);
+                m_log.Zapisz(enTypZdarzenia.Warrning, "REGUŁA XF0024  Zapytanie -> " + w_debugSql);
             }
             return true;
         }

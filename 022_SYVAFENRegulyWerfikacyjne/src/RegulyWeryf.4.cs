@@ -394,7 +394,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     (tekstChar != '.') &&
                     (tekstChar != '(') &&
                     (tekstChar != ')') &&
-                    (regulyWeryf.WRF_isdigit(tekstChar) == false)
+                    (regulyWeryf.isWRFdigit(tekstChar) == false)
                 )
                 {
                     return 60006601;
@@ -430,7 +430,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     (tekstChar != '.') &&
                     (tekstChar != '(') &&
                     (tekstChar != ')') &&
-                    (regulyWeryf.WRF_isdigit(tekstChar) == false)
+                    (regulyWeryf.isWRFdigit(tekstChar) == false)
                 )
                 {
                     return 60006601;

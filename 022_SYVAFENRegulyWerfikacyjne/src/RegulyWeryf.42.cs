@@ -36,11 +36,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string kedu = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
             string txt = "W danych z DRAMERO brak dokumentów rozliczeniowych " +
                 " DRAMERO DRA cz. II, DRAMERO Raport cz. II";
-            string sql = "SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSDRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
+            string sql = "SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.DRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
                 " A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu +
-                " UNION SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSRCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
+                " UNION SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.RCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
 				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND A.GUIDDOKUMENT = D.GUIDDOKUMENT" +
-                " UNION SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSRZA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt FROM ZUSRZA A, DOKUMENT B, KEDU C, ZUSRZA_III D WHERE" +
+                " UNION SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.RZA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt FROM ZUSRZA A, DOKUMENT B, KEDU C, ZUSRZA_III D WHERE" +
 				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND A.GUIDDOKUMENT = D.GUIDDOKUMENT"
                 ;
             using (DbDataAdapter da = RegulySkrosneBazyObj.CreateDataAdapter(sql, Connection))
@@ -87,7 +87,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, drasekret["kod_tyt"].ToString().Trim()));
                         // Rows whose insurance title is not in the dictionary group are skipped
                         // entirely.
-                        if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)eSlopoz.PYTAN_GRUPY_TYT_UB_KOD)
+                        if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)Slowniki_Int.SL_GRUPY_KOD_TYT)
                             , warunki_tytul_ubezpieczenia) && data_dramero.CompareTo(data_deklaracji_plus) >= 0)
                         {
                             // Annual data may come from the payer table or from the DRAMERO DRA cz. II
@@ -154,12 +154,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             string txt = "Wysokość Podstawy emerytalno- rentowej jest wyższa od kwoty Najniższej podstawy wymiaru składek na ubezpieczenia emerytalne i rentowe w danych DRAMERO";
 
-            string sql = "SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSDRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt, A.X_2 emre FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
+            string sql = "SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.DRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt, A.X_2 emre FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
 				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND " +
 				" (A.X_2 IS NOT NULL AND A.X_2 != '0') OR (A.X_3 IS NOT NULL AND A.X_3 != '0') OR " +
                 " (A.X_4 IS NOT NULL  AND A.X_4 != '0') OR (A.X_5 IS NOT NULL AND A.X_5 != '0') " +
 
-                "UNION SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSRCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt, D.III_B_4 emre FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
+                "UNION SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.RCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt, D.III_B_4 emre FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
                 " A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND A.GUIDDOKUMENT = D.GUIDDOKUMENT" +
                 " AND (D.III_B_4 IS NOT NULL AND D.III_B_4 != '0') OR (D.III_B_5 IS NOT NULL AND D.III_B_5 != '0') OR" +
 				" (D.III_B_6 IS NOT NULL  AND D.III_B_6 != '0') OR (D.III_C_1 IS NOT NULL AND D.III_C_1 != '0') "
@@ -216,7 +216,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             var warunki_tytul_ubezpieczenia = new List<cWarunek>();
                             warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));//3 - składki DRAMERO
                             warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, TytUbezp.Trim()));
-                            if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)eSlopoz.PYTAN_GRUPY_TYT_UB_KOD)
+                            if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)Slowniki_Int.SL_GRUPY_KOD_TYT)
                                 , warunki_tytul_ubezpieczenia))
                             {
                                 // The three annual sources are unioned and sorted by id
@@ -287,12 +287,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             string txt = "Wysokość Podstawy emerytalno- rentowej jest niższa od kwoty Najniższej podstawy wymiaru składek na ubezpieczenia emerytalne i rentowe w danych DRAMERO";
 
-            string sql = "SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSDRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt, A.X_2 emre FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
+            string sql = "SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.DRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt, A.X_2 emre FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
 				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND " +
 				" (A.X_2 IS NOT NULL AND A.X_2 != '0') OR (A.X_3 IS NOT NULL AND A.X_3 != '0') OR " +
                 " (A.X_4 IS NOT NULL  AND A.X_4 != '0') OR (A.X_5 IS NOT NULL AND A.X_5 != '0') " +
 
-                "UNION SELECT A.ID_DOKUMENTU, " + ((int)eDokumenty.ZUSRCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt, D.III_B_4 emre FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
+                "UNION SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.RCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt, D.III_B_4 emre FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
 				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND A.GUIDDOKUMENT = D.GUIDDOKUMENT" +
 				" AND (D.III_B_4 IS NOT NULL AND D.III_B_4 != '0') OR (D.III_B_5 IS NOT NULL AND D.III_B_5 != '0') OR" +
 				" (D.III_B_6 IS NOT NULL  AND D.III_B_6 != '0') OR (D.III_C_1 IS NOT NULL AND D.III_C_1 != '0') "
@@ -338,7 +338,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             var warunki_tytul_ubezpieczenia = new List<cWarunek>();
                             warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));//3 - składki DRAMERO
                             warunki_tytul_ubezpieczenia.Insert(0, new cWarunek("GRP_KOD_TYT_UB", eOperator.rowny, TytUbezp.Trim()));
-                            if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)eSlopoz.PYTAN_GRUPY_TYT_UB_KOD)
+                            if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika((int)Slowniki_Int.SL_GRUPY_KOD_TYT)
                                 , warunki_tytul_ubezpieczenia))
                             {
                                 // Rows[0] after the descending sort by id is the only annual row

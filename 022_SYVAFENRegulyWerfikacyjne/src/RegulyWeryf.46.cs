@@ -464,7 +464,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // aby sprawdzać koniec w jednakowy sposób
             foreach (OdDo okr in Okresy)
             {
-                DateTime DataDo = okr.GetDataDo();
+                DataDo = okr.GetDataDo();
                 // Stored ends are exclusive. After this step every closed end is the last day
                 // covered, so 01.03 becomes 28.02 or 29.02. DataMax_DMR stays as it is.
                 if (!DataDo.Equals(DataMax_DMR)) { okr.SetDataDo(okr.GetDataDo().AddDays(-1)); }

@@ -82,7 +82,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // the day before it. A title that ends the day before the deregistration still
                 // counts as valid.
                 warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
-                istniejaRekordy = SlownikiXml.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10003), warunki);
+                istniejaRekordy = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10003), warunki);
                 warunki.Clear();
 
                 if (!istniejaRekordy)
@@ -135,12 +135,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 warunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, data.ToString("yyyy-MM-dd")));
                 warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, data.ToString("yyyy-MM-dd")));
 
-                System.Xml.XmlNode wiersz = SlownikiXml.SlownikiXml.DajWierszW("slU_KodNaDokWar", warunki);
+                System.Xml.XmlNode wiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_KodNaDokWar", warunki);
 
                 string parametr_Zatrzymania = PARAMETR_ZATRZYMANIA;
                 if (wiersz != null)
                 {
-                    parametr_Zatrzymania = wiersz.Attributes[SlownikiXml.SlownikiXml.DajNazweKolumny("slU_KodNaDokWar", "WAR_KOD_WARTOSC")].Value;
+                    parametr_Zatrzymania = wiersz.Attributes[SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_KodNaDokWar", "WAR_KOD_WARTOSC")].Value;
                     // The dictionary holds the limit as a plain count of months; it is turned into
                     // years*100 + months so it can be subtracted from the converted period values.
                     // For example, 30 months gives 2*100 + 6 = 206.
@@ -746,8 +746,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             // The payer status is read only when at least one active title row for this document
             // type has no DATA_DO, that is, it is open-ended.
-            System.Collections.ObjectModel.ReadOnlyCollection<System.Xml.XmlNode> slownik = SlownikiXml.SlownikiXml.DajWierszeW("slU_Tytub_Ident", warunki);
-            string nazwaKolumny = SlownikiXml.SlownikiXml.DajNazweKolumny("slU_Tytub_Ident", "DATA_DO");
+            System.Collections.ObjectModel.ReadOnlyCollection<System.Xml.XmlNode> slownik = SlownikiXml_ns.SlownikiXml.DajWierszeW("slU_Tytub_Ident", warunki);
+            string nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_Tytub_Ident", "DATA_DO");
             foreach (System.Xml.XmlNode wiersz in slownik)
             {
                 temp = wiersz.Attributes[nazwaKolumny];

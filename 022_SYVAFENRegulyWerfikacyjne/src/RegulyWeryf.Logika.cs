@@ -286,22 +286,22 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                                 bool czyUbezpieczony = false;
 
-                                var warunki = new List<SlownikiXml.cWarunek>();
+                                var warunki = new List<SlownikiXml_ns.cWarunek>();
                                 // Insert(0) puts each condition at the front of the list. The
                                 // final order is the title code, group <= 7, group >= 6, then the
                                 // two dates that are appended.
-                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.wiekszy_rowny, "6"));
+                                warunki.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.wiekszy_rowny, "6"));
 
-                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.mniejszy_rowny, "7"));
+                                warunki.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.mniejszy_rowny, "7"));
 
-                                warunki.Insert(0, new SlownikiXml.cWarunek("GRP_KOD_TYT_UB", SlownikiXml.eOperator.rowny, kodTyt));
+                                warunki.Insert(0, new SlownikiXml_ns.cWarunek("GRP_KOD_TYT_UB", SlownikiXml_ns.eOperator.rowny, kodTyt));
                                 // The dates describe the current month: the dictionary entry must
                                 // start on or before its first day and end on or after its last
                                 // day, or have no end date.
-                                warunki.Add(new SlownikiXml.cWarunek("GRP_DATA_OD", SlownikiXml.eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
-                                warunki.Add(new SlownikiXml.cWarunek("GRP_DATA_DO", SlownikiXml.eOperator.wiekszy_rowny_data, DateLastDayInMonth(data)));
+                                warunki.Add(new SlownikiXml_ns.cWarunek("GRP_DATA_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
+                                warunki.Add(new SlownikiXml_ns.cWarunek("GRP_DATA_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, DateLastDayInMonth(data)));
 
-                                if (SlownikiXml.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki))
+                                if (SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki))
                                 {
                                     czyUbezpieczony = true;
                                 }
@@ -677,13 +677,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             return false;
                         }
 
-                        var warunki = new List<SlownikiXml.cWarunek>();
-                        warunki.Insert(0, new SlownikiXml.cWarunek("GRP_ID_GRUPY", SlownikiXml.eOperator.rowny, "3"));
-                        warunki.Insert(0, new SlownikiXml.cWarunek("GRP_KOD_TYT_UB", SlownikiXml.eOperator.rowny, kod_tyt));
+                        var warunki = new List<SlownikiXml_ns.cWarunek>();
+                        warunki.Insert(0, new SlownikiXml_ns.cWarunek("GRP_ID_GRUPY", SlownikiXml_ns.eOperator.rowny, "3"));
+                        warunki.Insert(0, new SlownikiXml_ns.cWarunek("GRP_KOD_TYT_UB", SlownikiXml_ns.eOperator.rowny, kod_tyt));
 
                         // The check applies only to title codes in dictionary group 3 and to dates
                         // before the MDG_PLUS_MC_OD boundary.
-                        if (SlownikiXml.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki) && dataZU < granica)
+                        if (SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), warunki) && dataZU < granica)
                         {
                             //sprawdzanie czy mamy dokumenty RA.
                             string SQL2 = @"SELECT A.ID FROM PLATN_DRA2RCA2 A WHERE " +
