@@ -128,7 +128,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
         /// <returns></returns>
         private BLEDYWERYFIKACJI.BledyWeryfikacji Weryfikuj2(DataRow iDokument, DataRow iBlokWielokrotny, enWeryfikujOpcje iOpcje)
         {
-            // Table name of the document row; it must start with "DRAMERO" and, once that prefix is
+            // Table name of the document row; it must start with "ZUS" and, once that prefix is
             // removed, name a member of enTypDokumentu.
             string NazwaFormularza = iDokument.Table.TableName;
 
@@ -200,14 +200,14 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                 GUIDDOKUMENT = (Guid)iDokument["GUIDDOKUMENT"];
 
                 // ustalenie typu dokumentu
-                string symbolFormularza = iDokument.Table.TableName.Replace("DRAMERO", "");
+                string symbolFormularza = iDokument.Table.TableName.Replace("ZUS", "");
                 enTypDokumentu TypDokumentu;
                 // Enum.Parse runs before the prefix check below. A table name without the prefix
                 // that is also not an enum member throws here, not with the "Nieznany typ
                 // dokumentu" message.
                 TypDokumentu = (enTypDokumentu)Enum.Parse(typeof(enTypDokumentu), symbolFormularza);
 
-                if (!NazwaFormularza.StartsWith("DRAMERO"))
+                if (!NazwaFormularza.StartsWith("ZUS"))
                 {
                     throw new Exception("Nieznany typ dokumentu.");
                 }
@@ -223,11 +223,11 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                 {
                     // Only occurrences dedicated to this form with flag "1" are fetched. The
                     // result is cached under the current key, including a null result.
-                    tListaWystapien = DaneRegwer.ListaWystapienDedykowanych(REGWER.enTypReguly.WERYFIKACJA, NazwaFormularza, "1");
+                    tListaWystapien = DaneRegwer.ListaWystapienDedykowanych(REGWER.enTypReguly.PLASKA, NazwaFormularza, "1");
                     Weryfikuj2_tListaWystapien_prev = tListaWystapien;
                 }
 
-                m_Liczniki.Start(Liczniki.enLicznik.WERYFIKACJA, true);
+                m_Liczniki.Start(Liczniki.enLicznik.CzasLIBWRF_Weryfikuj, true);
                 if (tListaWystapien != null)
                 {
                     //** z tabeli wystapien reguly pobierz rozwiazanie reguly oraz wystapienie
@@ -356,7 +356,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
 
                         //** Wykonaj program pobrany z metadanych
 
-                        m_Liczniki.Start(Liczniki.enLicznik.WERYFIKACJA_EXE, true);
+                        m_Liczniki.Start(Liczniki.enLicznik.CzasLIBWRF_Weryfikuj_Reguly, true);
 
                         m_log.ZapiszParametr("IReguly.Wykonaj wejscie", new object[] { sNazwaReguly, parametry });
                         DateTime dt1 = DateTime.Now;
@@ -389,16 +389,16 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                         // duration.
                         if (czas.TotalSeconds > 1)
                         {
-                            m_log.Zapisz(enTypZdarzenia.Czas, "WywolanieReguly." + sNazwaReguly, czas);
+                            m_log.Zapisz(enTypZdarzenia.Informacja, "WywolanieReguly." + sNazwaReguly, czas);
                         }
 
                         m_log.ZapiszParametr("IReguly.Wykonaj wyjscie", new object[] { sNazwaReguly, parametry });
-                        m_Liczniki.Stop(Liczniki.enLicznik.WERYFIKACJA_EXE, true);
+                        m_Liczniki.Stop(Liczniki.enLicznik.CzasLIBWRF_Weryfikuj_Reguly, true);
 
                         //**  Jezeli reguła zwróciła błąd, dodaj numer błędu i nazwę reguły
                         if (ret != 0)
                         {
-                            m_Liczniki.Start(Liczniki.enLicznik.WERYFIKACJA_EXE2, true);
+                            m_Liczniki.Start(Liczniki.enLicznik.CzasLIBWRF_Weryfikuj_Bledy, true);
 
                             //** Przygotowanie punktów błędu (pole dokumentu, które trzeba zmienić)
                             DataRow[] miejscaBledu = DaneRegwer.MiejscaBledowWystapieniaReguly(sNazwaReguly, sNrWystapieniaReguly);
@@ -441,7 +441,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
 
                             oret.Dodaj(bladWeryfikacji);
 
-                            m_Liczniki.Stop(Liczniki.enLicznik.WERYFIKACJA_EXE2, true);
+                            m_Liczniki.Stop(Liczniki.enLicznik.CzasLIBWRF_Weryfikuj_Bledy, true);
                         }
                     }
                 }

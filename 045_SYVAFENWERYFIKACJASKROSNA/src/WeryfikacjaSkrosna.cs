@@ -9,7 +9,6 @@ using SYVAFEN.REGWER;
 using SYVAFEN.NARZEDZIA;
 using SYVAFEN.LOGOWANIE;
 
-using SYVAFEN.REGWERYF;
 
 namespace SYVAFEN.WERYFIKACJASKROSNA
 {
@@ -411,7 +410,7 @@ namespace SYVAFEN.WERYFIKACJASKROSNA
       
 /*-------------------------grupowanie ------------------------------------*/      
 /*--czytam reguły tylko z siebie */
-      DataRow[] drowList = DaneRegwer.ListaWystapienDedykowanych(enTypReguly.WeryfikacjaSkrosna, "Zestaw", "1");
+      DataRow[] drowList = DaneRegwer.ListaWystapienDedykowanych(enTypReguly.SKROSNA, "Zestaw", "1");
       // Connection and DaneRegwer are passed on before any rule runs. The rule methods use them in
       // place of the commands for the calls that take no command arguments.
       REGULY.Connection = Connection;
