@@ -56,11 +56,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             RegulySkrosneBazyObj = BazyObj;
             RegulySkrosneGuidKEDU = i_guidKEDU;
 
-            SlownikiXml.UstawSciezkeDanych(@"C:\KOD.NET\trunk\src\WEBWRF\DANE");
+            SlownikiXml.UstawSciezkeDanych(Ustawienia.DANE);
         }
         public RegulyWeryf()
         {
-            SlownikiXml.UstawSciezkeDanych(@"C:\KOD.NET\trunk\src\WEBWRF\DANE");
+            SlownikiXml.UstawSciezkeDanych(Ustawienia.DANE);
         }
         #endregion Konstruktory
 
