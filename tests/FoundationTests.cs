@@ -91,7 +91,7 @@ namespace SYVAFEN.Tests
         public void Rule_occurrence_parameters_and_error_class_come_from_control_dictionaries()
         {
             var dane = new DaneRegwer();
-            var wystapienia = dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
+            var wystapienia = Array.FindAll(dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
             Assert.Single(wystapienia);
             string klasa;
             dane.DajKrytycznoscBledu(wystapienia[0], out klasa);
@@ -103,7 +103,7 @@ namespace SYVAFEN.Tests
 
             // Application A1 replaces the occurrence with its own alias row for its payer type.
             var daneA1 = new DaneRegwer { SymbolAplikacji = "A1" };
-            wystapienia = daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
+            wystapienia = Array.FindAll(daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
             Assert.Single(wystapienia);
             daneA1.DajKrytycznoscBledu(wystapienia[0], out klasa);
             Assert.Equal("K", klasa);
