@@ -1,6 +1,9 @@
 using System;
 using System.Data;
+using System.Data.Common;
+using SYVAFEN.BAZAINFO;
 using System.IO;
+using System.Linq;
 using SYVAFEN.Reguly_Werfikacyjne;
 using SYVAFEN.STALEWERYFIKACJI;
 using SYVAFEN.USTAWIENIA;
@@ -78,6 +81,57 @@ namespace SYVAFEN.Tests
             Assert.Equal(-1, r.XM0049_3("2021", "1500000", "1", "366"));
             Assert.Equal(0, r.XM0049_3("2022", "1500000", "1", "366"));
             Assert.Equal(-1, r.XM0049_3("2022", "1500000", "1", "365"));
+        }
+
+        static void Wstaw(DbConnection conn, string sql, params object[] wartosci)
+        {
+            using (DbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                for (int i = 0; i < wartosci.Length; i++)
+                {
+                    DbParameter p = cmd.CreateParameter();
+                    p.ParameterName = "@p" + i;
+                    p.Value = wartosci[i];
+                    cmd.Parameters.Add(p);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void Cross_check_writes_error_for_two_rpa_reports_with_one_identifier()
+        {
+            Ustawienia.DANE = Dane;
+            Obiekty obiekty = new Obiekty();
+            using (DbConnection conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false"))
+            {
+                conn.Open();
+                obiekty.CreateDatabase(conn);
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, @p1)", kedu, "TEST");
+                // Two RPA reports number 01 for 03.2024 and one number 02: only the first two clash.
+                int id = 0;
+                foreach (int numer in new[] { 1, 1, 2 })
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, @p2)", dok, kedu, "ZUSRPA");
+                    Wstaw(conn, "INSERT INTO ZUSRPA (GUIDDOKUMENT, ID_DOKUMENTU, I_1_1, I_1_2) VALUES (@p0, @p1, @p2, @p3)", dok, ++id, numer, new DateTime(2024, 3, 1));
+                }
+
+                var skrosna = new WERYFIKACJASKROSNA.WeryfikacjaSkrosna { Connection = conn, DaneRegwer = new REGWER.DaneRegwer() };
+                skrosna.Wykonaj(kedu);
+
+                var blad = new DataTable();
+                using (DbDataAdapter da = obiekty.CreateDataAdapter("SELECT KOD, KLASA, ID_DOKUMENTU FROM BLAD", conn))
+                    da.Fill(blad);
+                DataRow wiersz = Assert.Single(blad.Rows.Cast<DataRow>());
+                Assert.Equal(65002303L, Convert.ToInt64(wiersz["KOD"]));
+                Assert.Equal("K", wiersz["KLASA"].ToString());
+                Assert.Contains(Convert.ToInt64(wiersz["ID_DOKUMENTU"]), new[] { 1L, 2L });
+                using (DbCommand cmd = obiekty.CreateCommand("SELECT COUNT(*) FROM MIEJSCE", conn))
+                    Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
         }
     }
 }

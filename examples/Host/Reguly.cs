@@ -1,6 +1,7 @@
 // Verification rules (022, 028, 045) as the host calls them.
 using System;
 using System.Data;
+using System.Data.Common;
 using System.Linq;
 using SYVAFEN.Reguly_Werfikacyjne;
 using SYVAFEN.USTAWIENIA;
@@ -54,6 +55,38 @@ namespace Host
             foreach (var blad in bledy.Bledy)
                 Console.WriteLine("Błąd " + blad.Kod + " klasa " + blad.Klasa + " (blok " + blad.NrBloku + ", pole " + blad.NrPola + ")");
             Console.WriteLine("Błędów: " + bledy.Bledy.Count);
+            return 0;
+        }
+
+        /// <summary>
+        /// skrosna &lt;plik.sqlite&gt; &lt;GUIDKEDU&gt;: 045 WeryfikacjaSkrosna.Wykonaj on a KEDU loaded into the
+        /// working database (baza_utworz, baza_wstaw); runs the cross-document rules the rule-control
+        /// dictionaries list for "Zestaw" and prints the BLAD rows of that KEDU.
+        /// </summary>
+        public static int Cmd_skrosna(string[] a)
+        {
+            if (a.Length < 2) { Console.WriteLine("skrosna <plik.sqlite> <GUIDKEDU>"); return 1; }
+            Ustawienia.DANE = Dane;
+            Guid kedu = new Guid(a[1]);
+            var obiekty = new SYVAFEN.BAZAINFO.Obiekty();
+            using (DbConnection conn = obiekty.CreateConnection("Data Source=" + a[0] + ";Pooling=false"))
+            {
+                conn.Open();
+                var skrosna = new SYVAFEN.WERYFIKACJASKROSNA.WeryfikacjaSkrosna { Connection = conn, DaneRegwer = new SYVAFEN.REGWER.DaneRegwer() };
+                skrosna.Wykonaj(kedu);
+                var bledy = new DataTable();
+                using (DbDataAdapter da = obiekty.CreateDataAdapter("SELECT KOD, KLASA, ID_DOKUMENTU FROM BLAD WHERE GUIDKEDU = @KEDU", conn))
+                {
+                    DbParameter p = da.SelectCommand.CreateParameter();
+                    p.ParameterName = "@KEDU";
+                    p.Value = kedu;
+                    da.SelectCommand.Parameters.Add(p);
+                    da.Fill(bledy);
+                }
+                foreach (DataRow r in bledy.Rows)
+                    Console.WriteLine("BLAD " + r["KOD"] + " klasa " + r["KLASA"] + " dokument " + r["ID_DOKUMENTU"]);
+                Console.WriteLine("Błędów: " + bledy.Rows.Count);
+            }
             return 0;
         }
     }
