@@ -12,7 +12,6 @@ using SYVAFEN.TABLEINDEX;
 
 
 
-using stand_TOOLS;
 
 namespace SYVAFEN.WYLICZENIE
 {
@@ -134,7 +133,7 @@ namespace SYVAFEN.WYLICZENIE
                             // each active occurrence.
                             if (old_DRA_X_02 > 0 && DRA_X_02 == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 2, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 2, 0);
                                 nError++;
                             }
                             break;
@@ -148,7 +147,7 @@ namespace SYVAFEN.WYLICZENIE
                             // nothing.
                             if (old_DRA_X_02 > DRA_X_02)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 2, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 2, 0);
                                 nError++;
                             }
                             break;
@@ -162,7 +161,7 @@ namespace SYVAFEN.WYLICZENIE
                             // change is left to the occurrence 3 check below.
                             if (old_DRA_X_03 > 0 && DRA_X_03 == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 3, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 3, 0);
                                 nError++;
                             }
                             break;
@@ -174,7 +173,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1020_3_DRA_X.03":
                             if (old_DRA_X_03 > DRA_X_03)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 3, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 3, 0);
                                 nError++;
                             }
                             break;
@@ -188,7 +187,7 @@ namespace SYVAFEN.WYLICZENIE
                             // earlier value is never flagged by this test.
                             if (old_DRA_X_04 > 0 && DRA_X_04 == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 4, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 4, 0);
                                 nError++;
                             }
                             break;
@@ -200,7 +199,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1110_2_DRA_X.04":
                             if (old_DRA_X_04 > DRA_X_04)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 4, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 4, 0);
                                 nError++;
                             }
                             break;
@@ -212,7 +211,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1050_1_DRA_X.05":
                             if (old_DRA_X_05 > 0 && DRA_X_05 == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 5, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 5, 0);
                                 nError++;
                             }
                             break;
@@ -224,7 +223,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1050_2_DRA_X.05":
                             if (old_DRA_X_05 > DRA_X_05)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.X, 5, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 10, 5, 0);
                                 nError++;
                             }
                             break;
@@ -238,7 +237,7 @@ namespace SYVAFEN.WYLICZENIE
                             // tests whether the Pola entry for field IV.04 is zero.
                             if (Pola[4] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 4, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 4, 0);
                                 nError++;
                                 // Only the XW4010 rules count toward Bledyskladek as well as
                                 // nError.
@@ -253,7 +252,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.05":
                             if (Pola[5] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 5, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 5, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -266,7 +265,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.07":
                             if (Pola[7] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 7, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 7, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -279,7 +278,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.08":
                             if (Pola[8] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 8, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 8, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -292,7 +291,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.10":
                             if (Pola[10] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 10, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 10, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -305,7 +304,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.11":
                             if (Pola[11] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 11, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 11, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -318,7 +317,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.13":
                             if (Pola[13] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 13, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 13, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -331,7 +330,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.14":
                             if (Pola[14] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 14, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 14, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -344,7 +343,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.16":
                             if (Pola[16] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 16, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 16, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -357,7 +356,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.17":
                             if (Pola[17] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 17, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 17, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -370,7 +369,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.22":
                             if (Pola[22] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 22, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 22, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -383,7 +382,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.23":
                             if (Pola[23] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 23, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 23, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -396,7 +395,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.25":
                             if (Pola[25] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 25, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 25, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -409,7 +408,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.26":
                             if (Pola[26] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 26, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 26, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -422,7 +421,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.28":
                             if (Pola[28] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 28, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 28, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -435,7 +434,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.29":
                             if (Pola[29] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 29, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 29, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -448,7 +447,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.31":
                             if (Pola[31] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 31, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 31, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -461,7 +460,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.32":
                             if (Pola[32] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 32, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 32, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -474,7 +473,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.34":
                             if (Pola[34] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 34, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 34, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -487,7 +486,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_IV.35":
                             if (Pola[35] == 0)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 35, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 35, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -506,7 +505,7 @@ namespace SYVAFEN.WYLICZENIE
                                 // Section VII positions go through konwertujNa7SerieDRA instead of
                                 // being cast straight from the enum, as the X, IV, V and IX
                                 // positions are.
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 1, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 1, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -519,7 +518,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_VII.02":
                             if (old_DRA_VII_02 != DRA_VII_02)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 2, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 2, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -532,7 +531,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_VII.03":
                             if (old_DRA_VII_03 != DRA_VII_03)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 3, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 3, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -545,7 +544,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW4010_1_DRA_VII.04":
                             if (old_DRA_VII_04 != DRA_VII_04)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 4, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 4, 0);
                                 nError++;
                                 Bledyskladek++;
                             }
@@ -561,7 +560,7 @@ namespace SYVAFEN.WYLICZENIE
                             // Bledyskladek.
                             if (old_DRA_IV_01 != DRA_IV_01)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 1, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 1, 0);
                                 nError++;
                             }
                             break;
@@ -573,7 +572,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2070_1_DRA_IV.02":
                             if (old_DRA_IV_02 != DRA_IV_02)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 2, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 2, 0);
                                 nError++;
                             }
                             break;
@@ -585,7 +584,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2100_1_DRA_IV.03":
                             if (old_DRA_IV_03 != DRA_IV_03)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 3, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 3, 0);
                                 nError++;
                             }
                             break;
@@ -597,7 +596,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2110_1_DRA_IV.06":
                             if (old_DRA_IV_06 != DRA_IV_06)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 6, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 6, 0);
                                 nError++;
                             }
                             break;
@@ -609,7 +608,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2120_1_DRA_IV.09":
                             if (old_DRA_IV_09 != DRA_IV_09)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 9, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 9, 0);
                                 nError++;
                             }
                             break;
@@ -621,7 +620,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2130_1_DRA_IV.12":
                             if (old_DRA_IV_12 != DRA_IV_12)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 12, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 12, 0);
                                 nError++;
                             }
                             break;
@@ -633,7 +632,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2140_1_DRA_IV.15":
                             if (old_DRA_IV_15 != DRA_IV_15)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 15, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 15, 0);
                                 nError++;
                             }
                             break;
@@ -645,7 +644,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2150_1_DRA_IV.18":
                             if (old_DRA_IV_18 != DRA_IV_18)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 18, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 18, 0);
                                 nError++;
                             }
                             break;
@@ -657,7 +656,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2080_1_DRA_IV.19":
                             if (old_DRA_IV_19 != DRA_IV_19)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 19, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 19, 0);
                                 nError++;
                             }
                             break;
@@ -669,7 +668,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2090_1_DRA_IV.20":
                             if (old_DRA_IV_20 != DRA_IV_20)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 20, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 20, 0);
                                 nError++;
                             }
                             break;
@@ -681,7 +680,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2160_1_DRA_IV.21":
                             if (old_DRA_IV_21 != DRA_IV_21)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 21, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 21, 0);
                                 nError++;
                             }
                             break;
@@ -693,7 +692,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2170_1_DRA_IV.24":
                             if (old_DRA_IV_24 != DRA_IV_24)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 24, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 24, 0);
                                 nError++;
                             }
                             break;
@@ -705,7 +704,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2180_1_DRA_IV.27":
                             if (old_DRA_IV_27 != DRA_IV_27)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 27, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 27, 0);
                                 nError++;
                             }
                             break;
@@ -717,7 +716,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1270_1_DRA_IV.30":
                             if (old_DRA_IV_30 != DRA_IV_30)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 30, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 30, 0);
                                 nError++;
                             }
                             break;
@@ -729,7 +728,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1190_1_DRA_IV.33":
                             if (old_DRA_IV_33 != DRA_IV_33)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 33, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 33, 0);
                                 nError++;
                             }
                             break;
@@ -741,7 +740,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2200_1_DRA_IV.36":
                             if (old_DRA_IV_36 != DRA_IV_36)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 36, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 36, 0);
                                 nError++;
                             }
                             break;
@@ -753,7 +752,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2210_1_DRA_IV.37":
                             if (old_DRA_IV_37 != DRA_IV_37)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.IV, 37, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 4, 37, 0);
                                 nError++;
                             }
                             break;
@@ -766,7 +765,7 @@ namespace SYVAFEN.WYLICZENIE
                             // Unlike the other section V check, this one reports only a decrease.
                             if (old_DRA_V_02 > DRA_V_02)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.V, 2, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 5, 2, 0);
                                 nError++;
                             }
                             break;
@@ -778,7 +777,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2010_1_DRA_V.05":
                             if (old_DRA_V_05 != DRA_V_05)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, (int)RODZAJ_DRA.V, 5, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, 5, 5, 0);
                                 nError++;
                             }
                             break;
@@ -790,7 +789,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2021_1_DRA_VII.05":
                             if (old_DRA_VII_05 != DRA_VII_05)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 5, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 5, 0);
                                 nError++;
                             }
                             break;
@@ -802,7 +801,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW2020_1_DRA_VII.07":
                             if (old_DRA_VII_07 != DRA_VII_07)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 7, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 7, 0);
                                 nError++;
                             }
                             break;
@@ -816,7 +815,7 @@ namespace SYVAFEN.WYLICZENIE
                             {
                                 // Section VIII positions go through the same konwertujNa7SerieDRA
                                 // conversion as section VII.
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VIII), 3, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(8), 3, 0);
                                 nError++;
                             }
                             break;
@@ -828,7 +827,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1170_1_DRA_VII.06":
                             if (old_DRA_VII_06 != DRA_VII_06)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VII), 6, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(7), 6, 0);
                                 nError++;
                             }
                             break;
@@ -841,7 +840,7 @@ namespace SYVAFEN.WYLICZENIE
                             if (old_DRA_IX_1 != DRA_IX_1)
                             {
                                 // The block id is passed as a literal 0 here, not as ID_BLOKU.
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, 0, (int)RODZAJ_DRA.IX, 1, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, 0, 9, 1, 0);
                                 nError++;
                             }
                             break;
@@ -853,7 +852,7 @@ namespace SYVAFEN.WYLICZENIE
                         case "XW1040_2_DRA_IX.02":
                             if (old_DRA_IX_2 != DRA_IX_2)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, 0, (int)RODZAJ_DRA.IX, 2, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, 0, 9, 2, 0);
                                 nError++;
                             }
                             break;
@@ -870,7 +869,7 @@ namespace SYVAFEN.WYLICZENIE
                             if ((pWyliczenia.Wybschematu.SFP_KOD_TYT_UBEZP == "0510" || pWyliczenia.Wybschematu.SFP_KOD_TYT_UBEZP == "510") &&
                                 old_DRA_VIII_01 != DRA_VIII_01)
                             {
-                                DodajBlad(err, KODBLEDU, KodKrytBledu, RODZAJ_BLEDU.ERROR, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA((int)RODZAJ_DRA.VIII), 1, 0);
+                                DodajBlad(err, KODBLEDU, KodKrytBledu, (int)TypDokumentu.ZUSDRA, ID_DOKUMENTU, ID_BLOKU, konwertujNa7SerieDRA(8), 1, 0);
                                 nError++;
                             }
                             break;

@@ -221,15 +221,15 @@ namespace SYVAFEN.WYLICZENIE
             // VII_6 - Suma kodów tytułów ubezpieczenia, których dotyczą kody (kwoty) w poz. 1,2,4 & 5
             List<cWarunek> lista = new List<cWarunek>();
 
-            cWarunek warunku1 = new cWarunek("", eOperator.rowne, "");
+            cWarunek warunku1 = new cWarunek("", eOperator.rowny, "");
             warunku1.m_sNazwaPola = "STU_KOD_TYT_UBEZP";
-            warunku1.m_eOperator = eOperator.rowne;
+            warunku1.m_eOperator = eOperator.rowny;
             warunku1.m_oWartosc = this.KodTytuluUbezpieczenia.Substring(0, 4);
             lista.Add(warunku1);
 
-            cWarunek warunku2 = new cWarunek("", eOperator.rowne, "");
+            cWarunek warunku2 = new cWarunek("", eOperator.rowny, "");
             warunku2.m_sNazwaPola = "STU_CZYWYNPLZDR";
-            warunku2.m_eOperator = eOperator.rowne;
+            warunku2.m_eOperator = eOperator.rowny;
             // Identifiers 90 through 99 select the "Z" flag value and every other identifier
             // selects "T".
             if ((this.NR_IDENTYFIKATORA >= 90) && (this.NR_IDENTYFIKATORA <= 99))
@@ -241,15 +241,15 @@ namespace SYVAFEN.WYLICZENIE
             // The constructor's operator is overwritten below, and warunku4 ends up with the
             // greater-or-equal-or-null operator. Taken together, the two conditions require
             // STU_OKRES_OD <= period <= STU_OKRES_DO, with a null bound left open.
-            cWarunek warunku3 = new cWarunek("", eOperator.mniejrownejestnull, "");
+            cWarunek warunku3 = new cWarunek("", eOperator.mniejszy_rowny, "");
             warunku3.m_sNazwaPola = "STU_OKRES_OD";
-            warunku3.m_eOperator = eOperator.mniejrownejestnull;
+            warunku3.m_eOperator = eOperator.mniejszy_rowny;
             warunku3.m_oWartosc = this.OKRESROZL.ToString("yyyy-MM-dd");
             lista.Add(warunku3);
 
-            cWarunek warunku4 = new cWarunek("", eOperator.mniejrownejestnull, "");
+            cWarunek warunku4 = new cWarunek("", eOperator.mniejszy_rowny, "");
             warunku4.m_sNazwaPola = "STU_OKRES_DO";
-            warunku4.m_eOperator = eOperator.wiekszerownejestnull;
+            warunku4.m_eOperator = eOperator.wiekszy_rowny_data;
             warunku4.m_oWartosc = this.OKRESROZL.ToString("yyyy-MM-dd");
             lista.Add(warunku4);
 

@@ -103,9 +103,9 @@ namespace SYVAFEN.WYLICZENIE
             // VII_6 - Suma kodów tytułów ubezpieczenia, których dotyczą kody (kwoty) w poz. 1,2,4 & 5
 
             List<cWarunek> lista = new List<cWarunek>();
-            cWarunek warunku1 = new cWarunek("", eOperator.rowne, "");
+            cWarunek warunku1 = new cWarunek("", eOperator.rowny, "");
             warunku1.m_sNazwaPola = "STU_KOD_TYT_UBEZP";
-            warunku1.m_eOperator = eOperator.rowne;
+            warunku1.m_eOperator = eOperator.rowny;
             // The six-character check above already guarantees at least four characters here, so
             // the blank fallback is never reached.
             if (this.KodTytUbezp.Length >= 4)
@@ -114,25 +114,25 @@ namespace SYVAFEN.WYLICZENIE
                 warunku1.m_oWartosc = "    ";
             lista.Add(warunku1);
             
-            cWarunek warunku2 = new cWarunek("", eOperator.rowne, "");
+            cWarunek warunku2 = new cWarunek("", eOperator.rowny, "");
             warunku2.m_sNazwaPola = "STU_CZYWYNPLZDR";
-            warunku2.m_eOperator = eOperator.rowne;
+            warunku2.m_eOperator = eOperator.rowny;
             if ((this.NR_IDENTYFIKATORA >= 90) && (this.NR_IDENTYFIKATORA <= 99))
                 warunku2.m_oWartosc = "Z";
             else
                 warunku2.m_oWartosc = "T";
             
             lista.Add(warunku2);
-            cWarunek warunku3 = new cWarunek("", eOperator.mniejrownejestnull, "");
+            cWarunek warunku3 = new cWarunek("", eOperator.mniejszy_rowny, "");
             warunku3.m_sNazwaPola = "STU_OKRES_OD";
-            warunku3.m_eOperator = eOperator.mniejrownejestnull;
+            warunku3.m_eOperator = eOperator.mniejszy_rowny;
             warunku3.m_oWartosc = this.OKRESROZL.ToString("yyyy-MM-dd");
             lista.Add(warunku3);
-            cWarunek warunku4 = new cWarunek("", eOperator.mniejrownejestnull, "");
+            cWarunek warunku4 = new cWarunek("", eOperator.mniejszy_rowny, "");
             warunku4.m_sNazwaPola = "STU_OKRES_DO";
             // The operator given to the constructor is replaced, so the date must lie between
             // STU_OKRES_OD and STU_OKRES_DO, with a null bound left open.
-            warunku4.m_eOperator = eOperator.wiekszerownejestnull;
+            warunku4.m_eOperator = eOperator.wiekszy_rowny_data;
             warunku4.m_oWartosc = this.OKRESROZL.ToString("yyyy-MM-dd");
             lista.Add(warunku4);
 

@@ -367,33 +367,33 @@ namespace SYVAFEN.WYLICZENIE
         {
             List<cWarunek> lista = new List<cWarunek>();
 
-            cWarunek Warunek = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek = new cWarunek("", eOperator.rowny, "");
             Warunek.m_sNazwaPola = "KOD_TYT_UBEZP";
-            Warunek.m_eOperator = eOperator.Rowne;
+            Warunek.m_eOperator = eOperator.rowny;
             Warunek.m_oWartosc = KodTytUbezpieczC.Substring(0, 4);
             lista.Add(Warunek);
 
-            cWarunek Warunek2 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek2 = new cWarunek("", eOperator.rowny, "");
             Warunek2.m_sNazwaPola = "PRAWOEMRE";
-            Warunek2.m_eOperator = eOperator.Rowne;
+            Warunek2.m_eOperator = eOperator.rowny;
             Warunek2.m_oWartosc = KodTytUbezpieczC.Substring(4, 1);
             lista.Add(Warunek2);
 
-            cWarunek Warunek3 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek3 = new cWarunek("", eOperator.rowny, "");
             Warunek3.m_sNazwaPola = "IDTYPSWPRZERW";
-            Warunek3.m_eOperator = eOperator.Rowne;
+            Warunek3.m_eOperator = eOperator.rowny;
             Warunek3.m_oWartosc = KodSwiadczeniaLubPrzerwyC;
             lista.Add(Warunek3);
             
-            cWarunek Warunek4 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek4 = new cWarunek("", eOperator.rowny, "");
             Warunek4.m_sNazwaPola = "DATA_WAZN_OD";
-            Warunek4.m_eOperator = eOperator.Mniejszerówne;
+            Warunek4.m_eOperator = eOperator.mniejszy_rowny;
             Warunek4.m_oWartosc = DataOd.ToString("yyyy-MM-dd");
             lista.Add(Warunek4);
 
-            cWarunek Warunek5 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek5 = new cWarunek("", eOperator.rowny, "");
             Warunek5.m_sNazwaPola = "DATA_WAZN_DO";
-            Warunek5.m_eOperator = eOperator.Wiekszerówne;
+            Warunek5.m_eOperator = eOperator.wiekszy_rowny_data;
             Warunek5.m_oWartosc = DataDo.ToString("yyyy-MM-dd");
             lista.Add(Warunek5);
 
@@ -451,28 +451,28 @@ namespace SYVAFEN.WYLICZENIE
         {
             List<cWarunek> lista = new List<cWarunek>();
 
-            cWarunek Warunek = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek = new cWarunek("", eOperator.rowny, "");
             Warunek.m_sNazwaPola = "KOD_SWIADPRZERW";
-            Warunek.m_eOperator = eOperator.Rowne;
+            Warunek.m_eOperator = eOperator.rowny;
             Warunek.m_oWartosc = KodSwiadczeniaLubPrzerwyC;
 
             lista.Add(Warunek);
 
-            cWarunek Warunek2 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek2 = new cWarunek("", eOperator.rowny, "");
             Warunek2.m_sNazwaPola = "DATA_WAZN_OD";
-            Warunek2.m_eOperator = eOperator.Mniejszerówne;
+            Warunek2.m_eOperator = eOperator.mniejszy_rowny;
             Warunek2.m_oWartosc = i_lOkresRozl.ToString("yyyy-MM-dd");
 
             lista.Add(Warunek2);
 
-            cWarunek Warunek3 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek3 = new cWarunek("", eOperator.rowny, "");
             Warunek3.m_sNazwaPola = "DATA_WAZN_DO";
-            Warunek3.m_eOperator = eOperator.Wiekszerówne;
+            Warunek3.m_eOperator = eOperator.wiekszy_rowny_data;
             Warunek3.m_oWartosc = i_lOkresRozl.ToString("yyyy-MM-dd");
 
             lista.Add(Warunek3);
 
-            cWarunek Warunek4 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek4 = new cWarunek("", eOperator.rowny, "");
             switch (TypZaleznosci)
             {
                 case 1: Warunek4.m_oWartosc = "CHOR"; break;
@@ -482,7 +482,7 @@ namespace SYVAFEN.WYLICZENIE
             }
 
             Warunek4.m_sNazwaPola = "WDR";
-            Warunek4.m_eOperator = eOperator.Rowne;
+            Warunek4.m_eOperator = eOperator.rowny;
 
             lista.Add(Warunek4);
 
@@ -503,21 +503,21 @@ namespace SYVAFEN.WYLICZENIE
         {
             List<cWarunek> lista = new List<cWarunek>();
 
-            cWarunek Warunek = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek = new cWarunek("", eOperator.rowny, "");
             Warunek.m_sNazwaPola = "KODTYTUB";
-            Warunek.m_eOperator = eOperator.Rowne;
+            Warunek.m_eOperator = eOperator.rowny;
             Warunek.m_oWartosc = KodTytUbezpieczC;
             lista.Add(Warunek);
 
-            cWarunek Warunek2 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek2 = new cWarunek("", eOperator.rowny, "");
             Warunek2.m_sNazwaPola = "KODTYTUB";
-            Warunek2.m_eOperator = eOperator.Rowne;
+            Warunek2.m_eOperator = eOperator.rowny;
             Warunek2.m_oWartosc = KodSwiadczeniaLubPrzerwyC;
             lista.Add(Warunek2);
 
-            cWarunek Warunek3 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek3 = new cWarunek("", eOperator.rowny, "");
             Warunek3.m_sNazwaPola = "OKRES_OD";
-            Warunek3.m_eOperator = eOperator.Mniejszerówne;
+            Warunek3.m_eOperator = eOperator.mniejszy_rowny;
             Warunek3.m_oWartosc = a_Id_raportuC.ToString("yyyy-MM-dd");
             lista.Add(Warunek3);
 
@@ -532,27 +532,27 @@ namespace SYVAFEN.WYLICZENIE
         {
             List<cWarunek> lista = new List<cWarunek>();
 
-            cWarunek Warunek = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek = new cWarunek("", eOperator.rowny, "");
             Warunek.m_sNazwaPola = "KOD_SWIADPRZERW";
-            Warunek.m_eOperator = eOperator.Rowne;
+            Warunek.m_eOperator = eOperator.rowny;
             Warunek.m_oWartosc = KodSwiadczeniaC;
             lista.Add(Warunek);
 
-            cWarunek Warunek2 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek2 = new cWarunek("", eOperator.rowny, "");
             Warunek2.m_sNazwaPola = "CZY_KWOTA";
-            Warunek2.m_eOperator = eOperator.Rowne;
+            Warunek2.m_eOperator = eOperator.rowny;
             Warunek2.m_oWartosc = "M";
             lista.Add(Warunek2);
 
-            cWarunek Warunek3 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek3 = new cWarunek("", eOperator.rowny, "");
             Warunek3.m_sNazwaPola = "DATA_WAZN_OD";
-            Warunek3.m_eOperator = eOperator.Mniejszerówne;
+            Warunek3.m_eOperator = eOperator.mniejszy_rowny;
             Warunek3.m_oWartosc = DataOd.ToString("yyyy-MM-dd");
             lista.Add(Warunek3);
 
-            cWarunek Warunek4 = new cWarunek("", eOperator.Brak, "");
+            cWarunek Warunek4 = new cWarunek("", eOperator.rowny, "");
             Warunek4.m_sNazwaPola = "DATA_WAZN_DO";
-            Warunek4.m_eOperator = eOperator.Wiekszerówne;
+            Warunek4.m_eOperator = eOperator.wiekszy_rowny_data;
             Warunek4.m_oWartosc = DataDo.ToString("yyyy-MM-dd");
             lista.Add(Warunek4);
 

@@ -339,6 +339,7 @@ namespace SYVAFEN.WYLICZENIE
 
  
       private const int WER_III_NR = 3;
+      private const int INFORMACJA_POJAWILA_SIE = 1;
       /// <summary>
       /// Walks the active rule occurrences and records an error for every one whose condition
       /// holds. The switch key is REGULA + "_" + WYSTAPIENIE, so a rule only matches if both
@@ -383,7 +384,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1030_1_RCA_III.B.04":
                 if ((old_B_04 > 0) && (B_04 == 0))
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_04);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_04, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -391,7 +392,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1030_2_RCA_III.B.04":
                 if (old_B_04 > B_04)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_04);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_04, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -400,7 +401,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1020_1_RCA_III.B.05":
                 if ((old_B_05 > 0) && (B_05 == 0))
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_05);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_05, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -408,7 +409,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1020_3_RCA_III.B.05":
                 if (old_B_05 > B_05)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_05);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_05, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -417,7 +418,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1110_1_RCA_III.B.06":
                 if ((old_B_06 > 0) && (B_06 == 0))
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_06);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_06, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -425,7 +426,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1110_2_RCA_III.B.06":
                 if (old_B_06 > B_06)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_06);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_06, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -434,7 +435,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1050_1_RCA_III.C.01":
                 if ((old_C_01 > 0) && (C_01 == 0))
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_01);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_01, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -442,7 +443,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW1050_2_RCA_III.C.01":
                 if (old_C_01 > C_01)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_01);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_01, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                 }
@@ -453,7 +454,7 @@ namespace SYVAFEN.WYLICZENIE
                 // that field.
                 if (Pola[(int)enumPola.B_07] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_07);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_07, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -462,7 +463,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.08":
                 if (Pola[(int)enumPola.B_08] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_08);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_08, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -471,7 +472,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.09":
                 if (Pola[(int)enumPola.B_09] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_09);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_09, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -480,7 +481,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.10":
                 if (Pola[(int)enumPola.B_10] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_10);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_10, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -489,7 +490,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.11":
                 if (Pola[(int)enumPola.B_11] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_11);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_11, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -498,7 +499,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.12":
                 if (Pola[(int)enumPola.B_12] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_12);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_12, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -507,7 +508,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.13":
                 if (Pola[(int)enumPola.B_13] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_13);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_13, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -516,7 +517,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.14":
                 if (Pola[(int)enumPola.B_14] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_14);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_14, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -525,7 +526,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.15":
                 if (Pola[(int)enumPola.B_15] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_15);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_15, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -534,7 +535,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.16":
                 if (Pola[(int)enumPola.B_16] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_16);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_16, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -543,7 +544,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.17":
                 if (Pola[(int)enumPola.B_17] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_17);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_17, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -552,7 +553,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.18":
                 if (Pola[(int)enumPola.B_18] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_18);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_18, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -561,7 +562,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.19":
                 if (Pola[(int)enumPola.B_19] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_19);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_19, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -570,7 +571,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.20":
                 if (Pola[(int)enumPola.B_20] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_20);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_20, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -579,7 +580,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.21":
                 if (Pola[(int)enumPola.B_21] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_21);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_21, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -588,7 +589,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.22":
                 if (Pola[(int)enumPola.B_22] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_22);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_22, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -597,7 +598,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.23":
                 if (Pola[(int)enumPola.B_23] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_23);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_23, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -606,7 +607,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.24":
                 if (Pola[(int)enumPola.B_24] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_24);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_24, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -615,7 +616,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.25":
                 if (Pola[(int)enumPola.B_25] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_25);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_25, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -624,7 +625,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.B.26":
                 if (Pola[(int)enumPola.B_26] == 0)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_26);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_26, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -667,7 +668,7 @@ namespace SYVAFEN.WYLICZENIE
 
                 if (old_B_29 != B_29)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_29);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.B_29, 0);
                   nError++;
                 }
                 break;
@@ -680,7 +681,7 @@ namespace SYVAFEN.WYLICZENIE
                 D_04 = D_01 + D_02 + D_03;
                 if (old_D_04 != D_04)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.D_04);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.D_04, 0);
                   nError++;
                 }
                 break;
@@ -690,7 +691,7 @@ namespace SYVAFEN.WYLICZENIE
                 // unlike the bases, where only a decrease counts.
                 if (old_C_02 != C_02)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_02);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_02, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -699,7 +700,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.C.03":
                 if (old_C_03 != C_03)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_03);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_03, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -708,7 +709,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.C.04":
                 if (old_C_04 != C_04)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_04);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_04, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;
@@ -717,7 +718,7 @@ namespace SYVAFEN.WYLICZENIE
               case "XW4010_1_RCA_III.C.05":
                 if (old_C_05 != C_05)
                 {
-                  DodajBlad(err, iKod, iStatus, enTypDok.RCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_05);
+                  DodajBlad(err, iKod, iStatus, (int)TypDokumentu.ZUSRCA, ID_DOKUMENTU, ID_BLOKU, iBlok, (int)enumPola.C_05, 0);
                   nError++;
                   ZaraportowanoBlad = INFORMACJA_POJAWILA_SIE;
                   Bledyskladek++;

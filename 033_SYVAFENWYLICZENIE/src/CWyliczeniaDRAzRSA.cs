@@ -4,7 +4,6 @@ using SYVAFEN.XMLINFO;
 using SYVAFEN.REGWER;
 using SYVAFEN.STALEWERYFIKACJI;
 using SYVAFEN.TABLEINDEX;
-using SYVAFEN.SlownikiX;
 
 namespace SYVAFEN.WYLICZENIE
 // ******************************************************************************************

@@ -4,7 +4,6 @@ using SYVAFEN.NARZEDZIA;
 using SYVAFEN.XMLINFO;
 using SYVAFEN.STALEWERYFIKACJI;
 using SYVAFEN.TABLEINDEX;
-using SYVAFEN.SlownikiX;
 
 namespace SYVAFEN.WYLICZENIE
 // ******************************************************************************************

@@ -546,21 +546,21 @@ namespace SYVAFEN.WYLICZENIE
             List<cWarunek> warunki = new List<cWarunek>();
             // The constructor arguments are overwritten field by field below. The operator that
             // counts is the one set afterwards.
-            cWarunek w = new cWarunek("", eOperator.gte, "");
+            cWarunek w = new cWarunek("", eOperator.mniejszy_rowny, "");
             w.m_sNazwaPola = "SPA_DATA_WAZN_OD";
-            w.m_eOperator = eOperator.gte;
+            w.m_eOperator = eOperator.mniejszy_rowny;
             // The dates are compared as yyyy-MM-dd strings. That string order matches date order
             // only because the format is fixed-width, year first.
             w.m_oWartosc = this.OKRESROZL.ToString("yyyy-MM-dd");
             warunki.Add(w);
-            w = new cWarunek("", eOperator.gte, "");
+            w = new cWarunek("", eOperator.mniejszy_rowny, "");
             w.m_sNazwaPola = "SPA_DATA_WAZN_DO";
-            w.m_eOperator = eOperator.lte;
+            w.m_eOperator = eOperator.wiekszy_rowny_data;
             w.m_oWartosc = this.OKRESROZL.ToString("yyyy-MM-dd");
             warunki.Add(w);
-            w = new cWarunek("", eOperator.gte, "");
+            w = new cWarunek("", eOperator.mniejszy_rowny, "");
             w.m_sNazwaPola = "SPA_KODPARAM";
-            w.m_eOperator = eOperator.eq;
+            w.m_eOperator = eOperator.rowny;
             w.m_oWartosc = WYNAGR_CHOR.ToString();
             warunki.Add(w);
             // The code is reset to 0 before the lookup, so a missing parameter row or an
