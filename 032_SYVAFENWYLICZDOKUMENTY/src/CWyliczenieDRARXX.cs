@@ -266,13 +266,13 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                 loZrodlo.PrzepiszParametrySterujaceWRF();
 
                 loZrodlo.Filtr = DRA2;
-                loZrodlo.Filtruj = enTypFiltruj.enTylkoTKL;
+                loZrodlo.Filtruj = enTypFiltruj.TKL;
                 // With no TKL, reports are matched by settlement period (I_2_1, I_2_2) instead of
                 // by payer.
                 if (DRA["TKL"].ToString() == "")
                 {
                     loZrodlo.Filtr = DRA1;
-                    loZrodlo.Filtruj = enTypFiltruj.enTylkoOkres;
+                    loZrodlo.Filtruj = enTypFiltruj.OKRESROZLICZENIOWY;
                 }
 
                 DataRow RSA, RCA, RZA, RIP;
@@ -289,10 +289,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         if (RSA != null)
                         {
                             CWyliczeniaDRAzRSA wyliczDraZRsa = new CWyliczeniaDRAzRSA(ref DRA, null);
+                            DataRow ZUSRSA_III;
                             do
                             {
 
-                                DataRow ZUSRSA_III = loZrodlo.PobierzBlok(RSA, false);
+                                ZUSRSA_III = loZrodlo.PobierzBlok(RSA, false);
                                 if (ZUSRSA_III != null)
                                 {
                                     // Brakbloków stays true only if none of the four loops
@@ -326,10 +327,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         {
                             CWyliczeniaDRAzRCA wyliczDraZRca = new CWyliczeniaDRAzRCA(ref DRA, null);
                             CWyliczeniaDRAzRSA wyliczDraZRsa = new CWyliczeniaDRAzRSA(ref DRA, null);
+                            DataRow DRARaport;
                             do
                             {
 
-                                DataRow DRARaport = loZrodlo.PobierzBlok(RIP, false);
+                                DRARaport = loZrodlo.PobierzBlok(RIP, false);
                                 if (DRARaport != null)
                                 {
                                     Brakbloków = false;
@@ -413,10 +415,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         if (RCA != null)
                         {
                             CWyliczeniaDRAzRCA wyliczDraZRca = new CWyliczeniaDRAzRCA(ref DRA, null);
+                            DataRow ZUSRZA_III;
                             do
                             {
 
-                                DataRow ZUSRZA_III = loZrodlo.PobierzBlok(RCA, false);
+                                ZUSRZA_III = loZrodlo.PobierzBlok(RCA, false);
                                 if (ZUSRZA_III != null)
                                 {
 
@@ -478,10 +481,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         if (RZA != null)
                         {
                             CWyliczeniaDRAzRZA wyliczDraZRza = new CWyliczeniaDRAzRZA(ref DRA, null);
+                            DataRow ZUSRZA_III;
                             do
                             {
 
-                                DataRow ZUSRZA_III = loZrodlo.PobierzBlok(RZA, false);
+                                ZUSRZA_III = loZrodlo.PobierzBlok(RZA, false);
                                 if (ZUSRZA_III != null)
                                 {
 
@@ -606,7 +610,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                 DataRow[] wierszTypyDanych = schemaTableZUSDRA.Select("ColumnName ='" + kolumnaDRA.ColumnName.ToString() + "'");
                 if (wierszTypyDanych[0]["DataType"].ToString() == "System.Decimal")
                 {
-                    enStatusWeryfikacji KrytycznoscBledu = enStatusWeryfikacji.enKEDUObligatoryjneZBrakowyplatnikaW;
+                    enStatusWeryfikacji KrytycznoscBledu = enStatusWeryfikacji.KRYTYCZNY;
 
                     int KodBledu = 70000000;
                     decimal WartoscDRAdek;
@@ -759,7 +763,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
 
             CDokDRA DRAWEL = new CDokDRA(DRA);
             
-            m_tListaWystapien = DaneRegwer.ListaWystapienDedykowanych(enTypReguly.enWerDRA, DRA.Table.TableName, "1");
+            m_tListaWystapien = DaneRegwer.ListaWystapienDedykowanych(enTypReguly.WYLICZENIE, DRA.Table.TableName, "1");
 
             if (m_tListaWystapien != null)
             {

@@ -292,15 +292,15 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                    // For periods before 2003 the rate comes from the dictionary row valid on the
                    // settlement date. It is stored there as a percent and converted to a fraction.
                    List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika = new List<SlownikiXml_ns.cWarunek>();
-                   SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+                   SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
                    warunek_of_param_slownika.m_sNazwaPola = "DATA_WAZN_OD";
-                   warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator._Indexof;
+                   warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator.mniejszy_rowny;
                    warunek_of_param_slownika.m_oWartosc = OKRESROZL.ToString("yyyy-MM-dd");
                    lstWarunki_of_param_slownika.Add(warunek_of_param_slownika);
 
-                   SlownikiXml_ns.cWarunek warunek_of_param_slownika1 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+                   SlownikiXml_ns.cWarunek warunek_of_param_slownika1 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
                    warunek_of_param_slownika1.m_sNazwaPola = "DATA_WAZN_DO";
-                   warunek_of_param_slownika1.m_eOperator = SlownikiXml_ns.eOperator._mniejszelubrowne;
+                   warunek_of_param_slownika1.m_eOperator = SlownikiXml_ns.eOperator.wiekszy_rowny_data;
                    warunek_of_param_slownika1.m_oWartosc = OKRESROZL.ToString("yyyy-MM-dd");
                    lstWarunki_of_param_slownika.Add(warunek_of_param_slownika1);
                    System.Xml.XmlNode node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_StopaProcSkl", lstWarunki_of_param_slownika);
@@ -362,15 +362,15 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             // This pair of date conditions is reused further down. The field names are switched to
             // the SPA_ columns, and a code condition is added for the slU_ParametryWar lookups.
             List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika = new List<SlownikiXml_ns.cWarunek>();
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika.m_sNazwaPola = "DATA_WAZN_OD";
-            warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator._Indexof;
+            warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator.mniejszy_rowny;
             warunek_of_param_slownika.m_oWartosc = Identyfikator.ToString("yyyy-MM-dd");
             lstWarunki_of_param_slownika.Add(warunek_of_param_slownika);
 
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika1 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika1 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika1.m_sNazwaPola = "DATA_WAZN_DO";
-            warunek_of_param_slownika1.m_eOperator = SlownikiXml_ns.eOperator._mniejszelubrowne;
+            warunek_of_param_slownika1.m_eOperator = SlownikiXml_ns.eOperator.wiekszy_rowny_data;
             warunek_of_param_slownika1.m_oWartosc = Identyfikator.ToString("yyyy-MM-dd");
             lstWarunki_of_param_slownika.Add(warunek_of_param_slownika1);
             System.Xml.XmlNode node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_StopaProcSkl", lstWarunki_of_param_slownika);
@@ -484,9 +484,9 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             string strZDR_FORMAOPODAT_OD = SlownikiXml_ns.SlownikiXml.DajWartosc("slU_RodzajParametru", "SRP_NAZWAPARAM", "ZDR_FORMAOPODAT_OD", "SRP_KODPARAM");
             string strZDR_ROZLICZROK_OD = SlownikiXml_ns.SlownikiXml.DajWartosc("slU_RodzajParametru", "SRP_NAZWAPARAM", "ZDR_ROZLICZROK_OD", "SRP_KODPARAM");
             int.TryParse(SlownikiXml_ns.SlownikiXml.DajWartosc("slU_RodzajParametru", "SRP_NAZWAPARAM", "ZDR_LMC_RYCZALT_URZAD", "SRP_KODPARAM"), out m_ParWylicz.Slowniki.slU_RodzajParametru.ZDR_LMC_RYCZALT_URZAD);
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.WYNAGR_ZDR.ToString();
             // Added once. Each block below changes only the expected code of this condition before
             // it runs the lookup again.
@@ -508,7 +508,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
 
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.MAX_PODSTAWA_CHOR.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -521,7 +521,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
 
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.MIN_PODSTAWA.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -534,7 +534,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
 
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.MIN_PODSTAWA_30.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -547,7 +547,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
 
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.MIN_PODSTAWA_ZDR.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -560,7 +560,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
 
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.SR_PODSTAWA_60.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -573,7 +573,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
 
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.WYNAGR_CHOR.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -585,7 +585,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                m_ParWylicz.Slowniki.slU_RodzajParametru.WYNAGR_CHOR = 0.0M;
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.ZAS_STA_SWIAD_PIEL.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -597,7 +597,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                m_ParWylicz.Slowniki.slU_RodzajParametru.ZAS_STA_SWIAD_PIEL = 0.0M;
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.ZASILEK_STALY.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -610,7 +610,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             }
         
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.IleGroszy.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -625,7 +625,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                m_ParWylicz.IleGroszy = 0.0M;
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.SWK.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -637,7 +637,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                m_ParWylicz.Slowniki.slU_RodzajParametru.SWK = 0.0M;
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.SPM_4.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -649,7 +649,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                m_ParWylicz.Slowniki.slU_RodzajParametru.SPM_4 = 0.0M; 
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = strZDR_FORMAOPODAT_OD;
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -667,7 +667,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                }
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = strZDR_ROZLICZROK_OD;
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -683,7 +683,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                }
             }
             warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2.m_oWartosc = m_ParWylicz.Slowniki.slU_RodzajParametru.ZDR_LMC_RYCZALT_URZAD.ToString();
             node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki_of_param_slownika);
             if (node_of_param_slownika != null)
@@ -702,7 +702,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             {
                string kod = Parametry_KodParametru[rodzajparam];
                warunek_of_param_slownika2.m_sNazwaPola = "SPA_KODPARAM";
-               warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+               warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
                warunek_of_param_slownika2.m_oWartosc = kod;
                warunek_of_param_slownika.m_sNazwaPola = "SPA_DATA_WAZN_OD";
                warunek_of_param_slownika1.m_sNazwaPola = "SPA_DATA_WAZN_DO";
@@ -952,21 +952,21 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             m_ParWylicz.Slowniki.slU_Podstawy.ZD_RODZAJ = "";
             m_ParWylicz.Slowniki.slU_Podstawy.ZD_WYSOKOSC = 0;
             List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika = new List<SlownikiXml_ns.cWarunek>();
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika.m_sNazwaPola = "KODTYTUB";
-            warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika.m_oWartosc = KodTytuluUbezp.Substring(0, 4);
             lstWarunki_of_param_slownika.Add(warunek_of_param_slownika);
 
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika4 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika4 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika4.m_sNazwaPola = "OKRES_OD";
-            warunek_of_param_slownika4.m_eOperator = SlownikiXml_ns.eOperator._Indexof;
+            warunek_of_param_slownika4.m_eOperator = SlownikiXml_ns.eOperator.mniejszy_rowny;
             warunek_of_param_slownika4.m_oWartosc = Identyfikator.ToString("yyyy-MM-dd");
             lstWarunki_of_param_slownika.Add(warunek_of_param_slownika4);
 
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika5 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika5 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika5.m_sNazwaPola = "OKRES_DO";
-            warunek_of_param_slownika5.m_eOperator = SlownikiXml_ns.eOperator._mniejszelubrowne;
+            warunek_of_param_slownika5.m_eOperator = SlownikiXml_ns.eOperator.wiekszy_rowny_data;
             warunek_of_param_slownika5.m_oWartosc = Identyfikator.ToString("yyyy-MM-dd");
             lstWarunki_of_param_slownika.Add(warunek_of_param_slownika5);
 
@@ -1085,22 +1085,22 @@ namespace SYVAFEN.WYLICZDOKUMENTY
            
 
             List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika_2 = new List<SlownikiXml_ns.cWarunek>();
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika_2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika_2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika_2.m_sNazwaPola = "KOD_TYT_UB";
-            warunek_of_param_slownika_2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika_2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika_2.m_oWartosc = KodTytuluUbezp.Substring(0, 4);
             lstWarunki_of_param_slownika_2.Add(warunek_of_param_slownika_2);
 
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika2_2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika2_2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika2_2.m_sNazwaPola = "PRAWO_EMRE";
-            warunek_of_param_slownika2_2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika2_2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika2_2.m_oWartosc = KodTytuluUbezp.Substring(4, 1);
             lstWarunki_of_param_slownika_2.Add(warunek_of_param_slownika2_2);
 
 
-            SlownikiXml_ns.cWarunek warunek_of_param_slownika3_2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+            SlownikiXml_ns.cWarunek warunek_of_param_slownika3_2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
             warunek_of_param_slownika3_2.m_sNazwaPola = "NIEPELN";
-            warunek_of_param_slownika3_2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+            warunek_of_param_slownika3_2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
             warunek_of_param_slownika3_2.m_oWartosc = KodTytuluUbezp.Substring(5, 1);
             lstWarunki_of_param_slownika_2.Add(warunek_of_param_slownika3_2);
 
@@ -1143,7 +1143,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
          try
          {
             // The list of dedicated rules is replaced for each document, based on its table name.
-            m_tListaWystapien = DaneRegwer.ListaWystapienDedykowanych(SYVAFEN.REGWER.enTypReguly.WyliczanieDokumentow, Dok.Table.TableName,"1");
+            m_tListaWystapien = DaneRegwer.ListaWystapienDedykowanych(SYVAFEN.REGWER.enTypReguly.WYLICZENIE, Dok.Table.TableName,"1");
             ID_PL_DRAMERO = 0;
             ID_DOKUMENTU = 0;
             KodTytuluUbezpieczenia = "";
@@ -1294,13 +1294,13 @@ namespace SYVAFEN.WYLICZDOKUMENTY
          {
             switch (Status)
             {
-               case (int)enStatusWeryfikacji.Przetwarzany:
+               case (int)enStatusWeryfikacji.POPRAWNY:
                   Dok["STATUS_WYLICZENIA"] = "P";
                   break;
-               case (int)enStatusWeryfikacji.Blad:
+               case (int)enStatusWeryfikacji.KRYTYCZNY:
                   Dok["STATUS_WYLICZENIA"] = "K";
                   break;
-               case (int)enStatusWeryfikacji.Ostrzezenie:
+               case (int)enStatusWeryfikacji.OSTRZEZENIE:
                   Dok["STATUS_WYLICZENIA"] = "Z";
                   break;
                case (int)enStatusWeryfikacji.PoprawnyZKorekta:
@@ -1318,19 +1318,19 @@ namespace SYVAFEN.WYLICZDOKUMENTY
       private int PobierzStatusWyliczenia(DataRow Dok)
       {
          // A missing column or an unknown letter is read as Przetwarzany.
-         int Tmp = (int)enStatusWeryfikacji.Przetwarzany;
+         int Tmp = (int)enStatusWeryfikacji.POPRAWNY;
          if (Dok.Table.Columns.Contains("STATUS_WYLICZENIA"))
          {
             switch (Dok["STATUS_WYLICZENIA"].ToString())
             {
                case "P":
-                  Tmp = (int)enStatusWeryfikacji.Przetwarzany;
+                  Tmp = (int)enStatusWeryfikacji.POPRAWNY;
                   break;
                case "K":
-                  Tmp = (int)enStatusWeryfikacji.Blad;
+                  Tmp = (int)enStatusWeryfikacji.KRYTYCZNY;
                   break;
                case "Z":
-                  Tmp = (int)enStatusWeryfikacji.Ostrzezenie;
+                  Tmp = (int)enStatusWeryfikacji.OSTRZEZENIE;
                   break;
                case "C":
                   Tmp = (int)enStatusWeryfikacji.PoprawnyZKorekta;
@@ -1346,7 +1346,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
       /// <returns></returns>
       public bool SprawdzWarunkiWej(DataRow Dok)
       {
-         int status = (int)enStatusWeryfikacji.Przetwarzany;
+         int status = (int)enStatusWeryfikacji.POPRAWNY;
          if (Dok.Table.TableName == "ZUSDRA")
          {
             int ID = -1;
@@ -1362,7 +1362,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             status = WeryfikacjaWstepnaRXX(Dok);
             UstawStatusWyliczenia(status, Dok);
          }
-         if (status == (int)enStatusWeryfikacji.Przetwarzany || status == (int)enStatusWeryfikacji.Ostrzezenie) { return true; }
+         if (status == (int)enStatusWeryfikacji.POPRAWNY || status == (int)enStatusWeryfikacji.OSTRZEZENIE) { return true; }
          return false;
       }
       /// <summary>
@@ -1372,7 +1372,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
       /// <returns></returns>
       private int WeryfikacjaWstepnaRXX(DataRow DokumentBlok)
       {
-         int status = (int)enStatusWeryfikacji.Przetwarzany;
+         int status = (int)enStatusWeryfikacji.POPRAWNY;
          try
          {
             if (DokumentBlok.Table.TableName == "ZUSRCA" || DokumentBlok.Table.TableName == "ZUSRZA")
@@ -1399,23 +1399,23 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                // recorded. The final status is Blad if any of them failed.
                if (Fabryka.Wykonaj("XP0148_1", NumerIdentyfikatora.ToString("D2"), OKRESROZL.ToString("MMyyyy")) > 0)
                {
-                  DodajBlad(err, 60004101, enStatusWeryfikacji.Blad, ZRD, ID_DOKUMENTU, 0, 1, 1, 0);
-                  status = (int)enStatusWeryfikacji.Blad;
+                  DodajBlad(err, 60004101, enStatusWeryfikacji.KRYTYCZNY, ZRD, ID_DOKUMENTU, 0, 1, 1, 0);
+                  status = (int)enStatusWeryfikacji.KRYTYCZNY;
                }
                if (Fabryka.Wykonaj("XP0157_1", OKRESROZL.ToString("MMyyyy")) > 0)
                {
-                  DodajBlad(err, 61015103, enStatusWeryfikacji.Blad, ZRD, ID_DOKUMENTU, 0, 1, 1, 0);
-                  status = (int)enStatusWeryfikacji.Blad;
+                  DodajBlad(err, 61015103, enStatusWeryfikacji.KRYTYCZNY, ZRD, ID_DOKUMENTU, 0, 1, 1, 0);
+                  status = (int)enStatusWeryfikacji.KRYTYCZNY;
                }
                if (FabrykaNet.XP0158_1(OKRESROZL.ToString("MMyyyy")) > 0)
                {
-                  DodajBlad(err, 61015104, enStatusWeryfikacji.Blad, ZRD, ID_DOKUMENTU, 0, 1, 1, 2);
-                  status = (int)enStatusWeryfikacji.Blad;
+                  DodajBlad(err, 61015104, enStatusWeryfikacji.KRYTYCZNY, ZRD, ID_DOKUMENTU, 0, 1, 1, 2);
+                  status = (int)enStatusWeryfikacji.KRYTYCZNY;
                }
                if (Fabryka.Wykonaj("XP0150_2", NumerIdentyfikatora.ToString("D2")) > 0)
                {
-                  DodajBlad(err, 60008101, enStatusWeryfikacji.Blad, ZRD, ID_DOKUMENTU, 0, 1, 1, 1);
-                  status = (int)enStatusWeryfikacji.Blad;
+                  DodajBlad(err, 60008101, enStatusWeryfikacji.KRYTYCZNY, ZRD, ID_DOKUMENTU, 0, 1, 1, 1);
+                  status = (int)enStatusWeryfikacji.KRYTYCZNY;
                }
                return status;
             }
@@ -1442,39 +1442,39 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                   {
                      if (FabrykaNet.XP0389_1(DokumentBlok["III_B_1_1"].ToString(), DokumentBlok["III_B_1_2"].ToString(), DokumentBlok["III_B_1_3"].ToString(), OKRESROZL.ToString("MMyyyy")) > 0)
                      {
-                        DodajBlad(err, 61038901, enStatusWeryfikacji.Blad, (int)ZRD, ID_DOKUMENTU, ID_BLOKU, 3, 5, 1);
-                        status = (int)enStatusWeryfikacji.Blad;
+                        DodajBlad(err, 61038901, enStatusWeryfikacji.KRYTYCZNY, (int)ZRD, ID_DOKUMENTU, ID_BLOKU, 3, 5, 1);
+                        status = (int)enStatusWeryfikacji.KRYTYCZNY;
                         return status;
                      }
 
                      #region Slownik kody tytulow nie na formularzu
                      List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika = new List<SlownikiXml_ns.cWarunek>();
-                     SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._eq,"");
+                     SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.rowny,"");
                      warunek_of_param_slownika.m_sNazwaPola = "KOD_TYT_UBEZ";
-                     warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator._eq;
+                     warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator.rowny;
                      warunek_of_param_slownika.m_oWartosc = KES.Substring(0, 4);
                      lstWarunki_of_param_slownika.Add(warunek_of_param_slownika);
-                     SlownikiXml_ns.cWarunek warunek_of_param_slownika2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._eq,"");
+                     SlownikiXml_ns.cWarunek warunek_of_param_slownika2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.rowny,"");
                      warunek_of_param_slownika2.m_sNazwaPola = "PR_EM_RENT";
-                     warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+                     warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
                      warunek_of_param_slownika2.m_oWartosc = KES.Substring(4, 1);
                      lstWarunki_of_param_slownika.Add(warunek_of_param_slownika2);
-                     SlownikiXml_ns.cWarunek warunek_of_param_slownika3 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._eq,"");
+                     SlownikiXml_ns.cWarunek warunek_of_param_slownika3 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.rowny,"");
                      warunek_of_param_slownika3.m_sNazwaPola = "KOD_ST_NIEPEL";
-                     warunek_of_param_slownika3.m_eOperator = SlownikiXml_ns.eOperator._eq;
+                     warunek_of_param_slownika3.m_eOperator = SlownikiXml_ns.eOperator.rowny;
                      warunek_of_param_slownika3.m_oWartosc = KES.Substring(5, 1);
                      lstWarunki_of_param_slownika.Add(warunek_of_param_slownika3);
 
 
-                     SlownikiXml_ns.cWarunek warunek_of_param_slownika4 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+                     SlownikiXml_ns.cWarunek warunek_of_param_slownika4 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
                      warunek_of_param_slownika4.m_sNazwaPola = "OKRES_OD";
-                     warunek_of_param_slownika4.m_eOperator = SlownikiXml_ns.eOperator._Indexof;
+                     warunek_of_param_slownika4.m_eOperator = SlownikiXml_ns.eOperator.mniejszy_rowny;
                      warunek_of_param_slownika4.m_oWartosc = OKRESROZL.ToString("yyyy-MM-dd");
                      lstWarunki_of_param_slownika.Add(warunek_of_param_slownika4);
 
-                     SlownikiXml_ns.cWarunek warunek_of_param_slownika5 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+                     SlownikiXml_ns.cWarunek warunek_of_param_slownika5 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
                      warunek_of_param_slownika5.m_sNazwaPola = "OKRES_DO";
-                     warunek_of_param_slownika5.m_eOperator = SlownikiXml_ns.eOperator._mniejszelubrowne;
+                     warunek_of_param_slownika5.m_eOperator = SlownikiXml_ns.eOperator.wiekszy_rowny_data;
                      warunek_of_param_slownika5.m_oWartosc = OKRESROZL.ToString("yyyy-MM-dd");
                      lstWarunki_of_param_slownika.Add(warunek_of_param_slownika5);
 
@@ -1484,7 +1484,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                      System.Xml.XmlNode node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_KodTytNieNaFormularzu", lstWarunki_of_param_slownika);
                      if (node_of_param_slownika != null)
                      {
-                        status = (int)enStatusWeryfikacji.Ostrzezenie;
+                        status = (int)enStatusWeryfikacji.OSTRZEZENIE;
                         return status;
                      }
 
@@ -1494,7 +1494,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                   }
                   else
                   {
-                     status = (int)enStatusWeryfikacji.Blad;
+                     status = (int)enStatusWeryfikacji.KRYTYCZNY;
                      return status;
                   }
                
@@ -1508,26 +1508,26 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                   decimal.TryParse(DokumentBlok["III_B_4"].ToString(), out tmpsum);
                   if (tmpsum < 0.00M)
                   {
-                     status = (int)enStatusWeryfikacji.Ostrzezenie;
+                     status = (int)enStatusWeryfikacji.OSTRZEZENIE;
                      return status;
                   }
                   decimal.TryParse(DokumentBlok["III_B_5"].ToString(), out tmpsum);
                   if (tmpsum < 0.00M)
                   {
-                     status = (int)enStatusWeryfikacji.Ostrzezenie;
+                     status = (int)enStatusWeryfikacji.OSTRZEZENIE;
                      return status;
                   }
                   decimal.TryParse(DokumentBlok["III_B_6"].ToString(), out tmpsum);
                   if (tmpsum < 0.00M)
                   {
-                     status = (int)enStatusWeryfikacji.Ostrzezenie;
+                     status = (int)enStatusWeryfikacji.OSTRZEZENIE;
                      return status;
                   }
 
                   decimal.TryParse(DokumentBlok["III_C_1"].ToString(), out tmpsum);
                   if (tmpsum < 0.00M)
                   {
-                     status = (int)enStatusWeryfikacji.Ostrzezenie;
+                     status = (int)enStatusWeryfikacji.OSTRZEZENIE;
                      return status;
                   }
 
@@ -1538,7 +1538,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                   decimal.TryParse(DokumentBlok["III_B_2"].ToString(), out tmpsum);
                   if (tmpsum < 0.00M)
                   {
-                     status = (int)enStatusWeryfikacji.Ostrzezenie;
+                     status = (int)enStatusWeryfikacji.OSTRZEZENIE;
                      return status;
                   }
                }
@@ -1548,12 +1548,12 @@ namespace SYVAFEN.WYLICZDOKUMENTY
          }
          catch (Exception Ex)
          {m_log.ZapiszBlad(Ex, null);
-            status = (int)enStatusWeryfikacji.Blad;
+            status = (int)enStatusWeryfikacji.KRYTYCZNY;
             return status;
          }
          // Reached only for tables that are not among the four above. The status is Przetwarzany
          // no matter what was set.
-         return (int)enStatusWeryfikacji.Przetwarzany;
+         return (int)enStatusWeryfikacji.POPRAWNY;
       }
 
       #region metody do weryfikacji wstepnej
@@ -1564,7 +1564,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
        /// <returns></returns>
       private int WeryfikacjaWstepnaDRA(DataRow DRA)
       {
-         int status = (int)enStatusWeryfikacji.Przetwarzany;
+         int status = (int)enStatusWeryfikacji.POPRAWNY;
          try
          {
             DateTime dataI_2_2 = new DateTime();
@@ -1576,23 +1576,23 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             int.TryParse(DRA["I_2_1"].ToString(), out NumerIdentyfikatora);
             if (Fabryka.Wykonaj("XP0148_1", NumerIdentyfikatora.ToString("D2"), OKRESROZL.ToString("MMyyyy")) > 0)
             {
-               DodajBlad(err, 60004101, enStatusWeryfikacji.Blad, 4, ID_DOKUMENTU, 0, 1, 2, 0);
-               status = (int)enStatusWeryfikacji.Blad;
+               DodajBlad(err, 60004101, enStatusWeryfikacji.KRYTYCZNY, 4, ID_DOKUMENTU, 0, 1, 2, 0);
+               status = (int)enStatusWeryfikacji.KRYTYCZNY;
             }
             if (Fabryka.Wykonaj("XP0157_1", OKRESROZL.ToString("MMyyyy")) > 0)
             {
-               DodajBlad(err, 61015103, enStatusWeryfikacji.Blad, 4, ID_DOKUMENTU, 0, 1, 2, 0);
-               status = (int)enStatusWeryfikacji.Blad;
+               DodajBlad(err, 61015103, enStatusWeryfikacji.KRYTYCZNY, 4, ID_DOKUMENTU, 0, 1, 2, 0);
+               status = (int)enStatusWeryfikacji.KRYTYCZNY;
             }
             if (FabrykaNet.XP0158_1(OKRESROZL.ToString("MMyyyy")) > 0)
             {
-               DodajBlad(err, 61015104, enStatusWeryfikacji.Blad, 4, ID_DOKUMENTU, 0, 1, 2, 2);
-               status = (int)enStatusWeryfikacji.Blad;
+               DodajBlad(err, 61015104, enStatusWeryfikacji.KRYTYCZNY, 4, ID_DOKUMENTU, 0, 1, 2, 2);
+               status = (int)enStatusWeryfikacji.KRYTYCZNY;
             }
             if (Fabryka.Wykonaj("XP0150_2", NumerIdentyfikatora.ToString("D2")) > 0)
             {
-               DodajBlad(err, 60008101, enStatusWeryfikacji.Blad, 4, ID_DOKUMENTU, 0, 1, 2, 1);
-               status = (int)enStatusWeryfikacji.Blad;
+               DodajBlad(err, 60008101, enStatusWeryfikacji.KRYTYCZNY, 4, ID_DOKUMENTU, 0, 1, 2, 1);
+               status = (int)enStatusWeryfikacji.KRYTYCZNY;
             }
             string KES = DRA["X_1_1"].ToString().Trim();
             KES += DRA["X_1_2"].ToString().Trim();
@@ -1603,36 +1603,36 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                // arguments.
                if (FabrykaNet.XP0150_3(DRA["X_1_1"].ToString(), NumerIdentyfikatora.ToString("D2"), DRA["X_1_2"].ToString(), DRA["X_1_3"].ToString(), "", "", "", "", "") > 0)
                {
-                  DodajBlad(err, 61015003, enStatusWeryfikacji.Blad, 4, ID_DOKUMENTU, 0, 1, 2, 1);
-                  status = (int)enStatusWeryfikacji.Blad;
+                  DodajBlad(err, 61015003, enStatusWeryfikacji.KRYTYCZNY, 4, ID_DOKUMENTU, 0, 1, 2, 1);
+                  status = (int)enStatusWeryfikacji.KRYTYCZNY;
                }
                if (FabrykaNet.XP0389_1(DRA["X_1_1"].ToString(), DRA["X_1_2"].ToString(), DRA["X_1_3"].ToString(), OKRESROZL.ToString("MMyyyy")) > 0)
                {
-                  DodajBlad(err, 61038901, enStatusWeryfikacji.Blad, 4, ID_DOKUMENTU, 0, 10, 1, 1);
-                  status = (int)enStatusWeryfikacji.Blad;
+                  DodajBlad(err, 61038901, enStatusWeryfikacji.KRYTYCZNY, 4, ID_DOKUMENTU, 0, 10, 1, 1);
+                  status = (int)enStatusWeryfikacji.KRYTYCZNY;
                }
 
                #region Slownik kody tytulow nie wystepujacych w DRA
                List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika = new List<SlownikiXml_ns.cWarunek>();
-               SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._eq,"");
+               SlownikiXml_ns.cWarunek warunek_of_param_slownika = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.rowny,"");
                warunek_of_param_slownika.m_sNazwaPola = "STU_KOD_TYT_UBEZP";
-               warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator._eq;
+               warunek_of_param_slownika.m_eOperator = SlownikiXml_ns.eOperator.rowny;
                warunek_of_param_slownika.m_oWartosc = KES.Substring(0, 4);
                lstWarunki_of_param_slownika.Add(warunek_of_param_slownika);
-               SlownikiXml_ns.cWarunek warunek_of_param_slownika2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._eq,"");
+               SlownikiXml_ns.cWarunek warunek_of_param_slownika2 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.rowny,"");
                warunek_of_param_slownika2.m_sNazwaPola = "STU_CZYPLZASIEBIE";
-               warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator._eq;
+               warunek_of_param_slownika2.m_eOperator = SlownikiXml_ns.eOperator.rowny;
                warunek_of_param_slownika2.m_oWartosc = "T";
                lstWarunki_of_param_slownika.Add(warunek_of_param_slownika2);
-               SlownikiXml_ns.cWarunek warunek_of_param_slownika4 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+               SlownikiXml_ns.cWarunek warunek_of_param_slownika4 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
                warunek_of_param_slownika4.m_sNazwaPola = "STU_OKRES_OD";
-               warunek_of_param_slownika4.m_eOperator = SlownikiXml_ns.eOperator._Indexof;
+               warunek_of_param_slownika4.m_eOperator = SlownikiXml_ns.eOperator.mniejszy_rowny;
                warunek_of_param_slownika4.m_oWartosc = OKRESROZL.ToString("yyyy-MM-dd");
                lstWarunki_of_param_slownika.Add(warunek_of_param_slownika4);
 
-               SlownikiXml_ns.cWarunek warunek_of_param_slownika5 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator._Indexof, "");
+               SlownikiXml_ns.cWarunek warunek_of_param_slownika5 = new SlownikiXml_ns.cWarunek("", SlownikiXml_ns.eOperator.mniejszy_rowny, "");
                warunek_of_param_slownika5.m_sNazwaPola = "STU_OKRES_DO";
-               warunek_of_param_slownika5.m_eOperator = SlownikiXml_ns.eOperator._mniejszelubrowne;
+               warunek_of_param_slownika5.m_eOperator = SlownikiXml_ns.eOperator.wiekszy_rowny_data;
                warunek_of_param_slownika5.m_oWartosc = OKRESROZL.ToString("yyyy-MM-dd");
                lstWarunki_of_param_slownika.Add(warunek_of_param_slownika5);
                #region wyjatki
@@ -1647,7 +1647,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                System.Xml.XmlNode node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_TytUb", lstWarunki_of_param_slownika);
                if (node_of_param_slownika == null && !wyjatek_SZS)
                {
-                  return (int)enStatusWeryfikacji.Blad;
+                  return (int)enStatusWeryfikacji.KRYTYCZNY;
                }
                else
                {
@@ -1657,22 +1657,22 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                   // warning replaces any Blad set by the header rules above.
                   if (i2 < 0.00M)
                   {
-                     return (int)enStatusWeryfikacji.Ostrzezenie;
+                     return (int)enStatusWeryfikacji.OSTRZEZENIE;
                   }
                   decimal.TryParse(DRA["X_3"].ToString(), out i2);
                   if (i2 < 0.00M)
                   {
-                     return (int)enStatusWeryfikacji.Ostrzezenie;
+                     return (int)enStatusWeryfikacji.OSTRZEZENIE;
                   }
                   decimal.TryParse(DRA["X_4"].ToString(), out i2);
                   if (i2 < 0.00M)
                   {
-                     return (int)enStatusWeryfikacji.Ostrzezenie;
+                     return (int)enStatusWeryfikacji.OSTRZEZENIE;
                   }
                   decimal.TryParse(DRA["X_5"].ToString(), out i2);
                   if (i2 < 0.00M)
                   {
-                     return (int)enStatusWeryfikacji.Ostrzezenie;
+                     return (int)enStatusWeryfikacji.OSTRZEZENIE;
                   }
                }
                #endregion
@@ -1682,12 +1682,12 @@ namespace SYVAFEN.WYLICZDOKUMENTY
          }
          catch (Exception Ex)
          {m_log.ZapiszBlad(Ex, null);
-            status = (int)enStatusWeryfikacji.Blad;
+            status = (int)enStatusWeryfikacji.KRYTYCZNY;
             return status;
          }
          // Reached when the title code is not 6 characters long. The header errors are then
          // recorded but not returned as the status.
-         return (int)enStatusWeryfikacji.Przetwarzany;
+         return (int)enStatusWeryfikacji.POPRAWNY;
       }
 
       #endregion
@@ -2009,7 +2009,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             DRA_III_03_StopaProcWypadkowa = "";
             DRA_III_02_KodRefundacjiSkladek = "";
             zrodlo.Filtr = oo;
-            zrodlo.Filtruj = enTypFiltruj.ZPlatnikiem;
+            zrodlo.Filtruj = enTypFiltruj.TKL;
             string[] tabele = new string[] { "ZUSDRA", "ZUSRCA", "ZUSRZA" };
             foreach (string Z_nazwa in tabele)
             {
@@ -2046,7 +2046,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
       {
          try
          {
-             m_log.Zapisz(enTypZdarzenia.PoczatekFunkcji, "WyliczDokumenty.WeryfikujDokDra");
+             m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "WyliczDokumenty.WeryfikujDokDra");
              base.Connection = zrodlo.Connection;
 
          err = Bledy;
@@ -2088,7 +2088,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
          {
             PobierzParametrySterujaceDokumentu(Dok);
          }
-         m_log.Zapisz(enTypZdarzenia.KoniecFunkcji, "WyliczDokumenty.WeryfikujDokDra");
+         m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "WyliczDokumenty.WeryfikujDokDra");
          }
          catch (Exception Ex)
          {
@@ -2191,7 +2191,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                DRA_III_03_StopaProcWypadkowa = "";
                DRA_III_02_KodRefundacjiSkladek = "";
                zrodlo.Filtr = oo;
-               zrodlo.Filtruj = enTypFiltruj.ZOkresemRozliczeniowym;
+               zrodlo.Filtruj = enTypFiltruj.OKRESROZLICZENIOWY;
                DRAzRXX = false;
                string[] tabele = new string[] { "ZUSDRA", "ZUSRCA", "ZUSRZA" };
                foreach (string Z_nazwa in tabele)
@@ -2219,7 +2219,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         zrodlo.DopiszBledy(err);
                      }
                      int r = PobierzStatusWyliczenia(d);
-                     if (r == (int)enStatusWeryfikacji.Blad)
+                     if (r == (int)enStatusWeryfikacji.KRYTYCZNY)
                      {
                         StatusZUSDRA = true;
                      }
@@ -2227,11 +2227,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                      {
                         StatusZKorekt = true;
                      }
-                     if (r == (int)enStatusWeryfikacji.Ostrzezenie)
+                     if (r == (int)enStatusWeryfikacji.OSTRZEZENIE)
                      {
                         StatusZUSRXX = true;
                      }
-                     if (r == (int)enStatusWeryfikacji.Przetwarzany)
+                     if (r == (int)enStatusWeryfikacji.POPRAWNY)
                      {
                         StatusZUSRCA = true;
                      }
@@ -2244,15 +2244,15 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             DataRow row_kedu = zrodlo.PobierzDane("KEDU", false);
             if (StatusZUSRCA)
             {
-               UstawStatusWyliczenia((int)enStatusWeryfikacji.Przetwarzany, row_kedu);
+               UstawStatusWyliczenia((int)enStatusWeryfikacji.POPRAWNY, row_kedu);
             }
             if (StatusZUSRXX)
             {
-               UstawStatusWyliczenia((int)enStatusWeryfikacji.Ostrzezenie, row_kedu);
+               UstawStatusWyliczenia((int)enStatusWeryfikacji.OSTRZEZENIE, row_kedu);
             }
             if (StatusZUSDRA)
             {
-               UstawStatusWyliczenia((int)enStatusWeryfikacji.Blad, row_kedu);
+               UstawStatusWyliczenia((int)enStatusWeryfikacji.KRYTYCZNY, row_kedu);
             }
             if (StatusZKorekt)
             {
@@ -2384,7 +2384,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                      // The status is read back even for blocks that failed the pre-check, so they
                      // still count in the document result.
                      r = PobierzStatusWyliczenia(Blok);
-                     if (r == (int)enStatusWeryfikacji.Blad)
+                     if (r == (int)enStatusWeryfikacji.KRYTYCZNY)
                      {
                         StatusZUSRCA = true;
                      }
@@ -2392,11 +2392,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                      {
                         StatusZUSDRA = true;
                      }
-                     if (r == (int)enStatusWeryfikacji.Przetwarzany)
+                     if (r == (int)enStatusWeryfikacji.POPRAWNY)
                      {
                         StatusZUSRXX = true;
                      }
-                     if (r == (int)enStatusWeryfikacji.Ostrzezenie)
+                     if (r == (int)enStatusWeryfikacji.OSTRZEZENIE)
                      {
                         StatusZUSDRA_ZKorekta = true;
                      }
@@ -2406,15 +2406,15 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                // that is not Blad gives PoprawnyZKorekta. Blad alone gives Blad.
                if (StatusZUSRXX)
                {
-                  UstawStatusWyliczenia((int)enStatusWeryfikacji.Przetwarzany, Dok);
+                  UstawStatusWyliczenia((int)enStatusWeryfikacji.POPRAWNY, Dok);
                }
                if (StatusZUSDRA_ZKorekta)
                {
-                  UstawStatusWyliczenia((int)enStatusWeryfikacji.Ostrzezenie, Dok);
+                  UstawStatusWyliczenia((int)enStatusWeryfikacji.OSTRZEZENIE, Dok);
                }
                if (StatusZUSRCA)
                {
-                  UstawStatusWyliczenia((int)enStatusWeryfikacji.Blad, Dok);
+                  UstawStatusWyliczenia((int)enStatusWeryfikacji.KRYTYCZNY, Dok);
                }
                if (StatusZUSRCA)
                {
@@ -2446,7 +2446,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         Wylicz(Blok);
                      }
                      StatusWeryfikacjiBlokRZA = PobierzStatusWyliczenia(Blok);
-                     if (StatusWeryfikacjiBlokRZA == (int)enStatusWeryfikacji.Blad)
+                     if (StatusWeryfikacjiBlokRZA == (int)enStatusWeryfikacji.KRYTYCZNY)
                      {
                         StatusZUSRZA = true;
                      }
@@ -2454,11 +2454,11 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                      {
                         StatusZUSDRA = true;
                      }
-                     if (StatusWeryfikacjiBlokRZA == (int)enStatusWeryfikacji.Przetwarzany)
+                     if (StatusWeryfikacjiBlokRZA == (int)enStatusWeryfikacji.POPRAWNY)
                      {
                         StatusZUSRXX = true;
                      }
-                     if (StatusWeryfikacjiBlokRZA == (int)enStatusWeryfikacji.Ostrzezenie)
+                     if (StatusWeryfikacjiBlokRZA == (int)enStatusWeryfikacji.OSTRZEZENIE)
                      {
                         StatusZUSDRA_ZKorekta = true;
                      }
@@ -2466,15 +2466,15 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                } while (Blok != null);
                if (StatusZUSRXX)
                {
-                  UstawStatusWyliczenia((int)enStatusWeryfikacji.Przetwarzany, Dok);
+                  UstawStatusWyliczenia((int)enStatusWeryfikacji.POPRAWNY, Dok);
                }
                if (StatusZUSDRA_ZKorekta)
                {
-                  UstawStatusWyliczenia((int)enStatusWeryfikacji.Ostrzezenie, Dok);
+                  UstawStatusWyliczenia((int)enStatusWeryfikacji.OSTRZEZENIE, Dok);
                }
                if (StatusZUSRZA)
                {
-                  UstawStatusWyliczenia((int)enStatusWeryfikacji.Blad, Dok);
+                  UstawStatusWyliczenia((int)enStatusWeryfikacji.KRYTYCZNY, Dok);
                }
                if (StatusZUSRZA)
                {
@@ -2754,7 +2754,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
       {
          string Idzwracane = "";
          List<SlownikiXml_ns.cWarunek> lstWarunki_of_param_slownika = new List<SlownikiXml_ns.cWarunek>();
-         lstWarunki_of_param_slownika.Add(new SlownikiXml_ns.cWarunek("OPG_KOD_GRUPY", SlownikiXml_ns.eOperator._eq, OPG_KOD_GRUPY));
+         lstWarunki_of_param_slownika.Add(new SlownikiXml_ns.cWarunek("OPG_KOD_GRUPY", SlownikiXml_ns.eOperator.rowny, OPG_KOD_GRUPY));
          System.Xml.XmlNode node_of_param_slownika = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_GrupyOpis", lstWarunki_of_param_slownika);
          if (node_of_param_slownika != null)
          {

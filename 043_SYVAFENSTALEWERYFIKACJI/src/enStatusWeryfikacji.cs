@@ -31,7 +31,11 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// <summary>
         /// Wartości Niedopuszczalne (klasa błędu 9)
         /// </summary>
-        KRYTYCZNY = 'K'
+        KRYTYCZNY = 'K',
+        /// <summary>
+        /// Wyliczony z korektą (status wyliczenia 'C')
+        /// </summary>
+        PoprawnyZKorekta = 'C'
     }
 
 }
