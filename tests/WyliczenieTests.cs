@@ -1,0 +1,122 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.Linq;
+using SYVAFEN.BAZAINFO;
+using SYVAFEN.BLEDYWERYFIKACJI;
+using SYVAFEN.BULKINSERT;
+using SYVAFEN.WYLICZDOKUMENTY;
+using SYVAFEN.ZRODLODANYCH;
+using Xunit;
+
+namespace SYVAFEN.Tests
+{
+    /// <summary>
+    /// The calculation (032 driving 033) over a KEDU put into the working database as the loader
+    /// leaves it: a self-payer ZUSDRA for May 2021 (title 0570, bases only) and a ZUSRCA with two
+    /// insured persons (title 0120, bases only; the second one's pension base is above the annual
+    /// cap of the dictionaries, 157770.00). Rates: pension 19.52, disability 8.00, sickness 2.45,
+    /// accident 1.67 (III_3 of the DRA), health 9.00.
+    /// </summary>
+    public class WyliczenieTests : IDisposable
+    {
+        readonly Guid m_Kedu = Guid.NewGuid();
+        readonly DbConnection m_Conn;
+
+        public WyliczenieTests()
+        {
+            Obiekty obiekty = new Obiekty();
+            m_Conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false");
+            m_Conn.Open();
+            obiekty.CreateDatabase(m_Conn);
+
+            BazaStruktura baza = new BazaStruktura(m_Conn);
+            DataSet ds = new DataSet();
+            foreach (string t in new[] { "KEDU", "PARAM_WRF", "DOKUMENT", "ZUSDRA", "ZUSRCA", "ZUSRCA_III" })
+                ds.Tables.Add(baza.StworzObiektBazodanowy(t));
+            Dodaj(ds, "KEDU", "GUIDKEDU", m_Kedu, "SYMBOL", "TEST");
+            Dodaj(ds, "PARAM_WRF", "GUIDKEDU", m_Kedu);
+            Guid dra = Guid.NewGuid(), rca = Guid.NewGuid();
+            Dodaj(ds, "DOKUMENT", "GUIDDOKUMENT", dra, "GUIDKEDU", m_Kedu, "NAZWA", "ZUSDRA");
+            Dodaj(ds, "DOKUMENT", "GUIDDOKUMENT", rca, "GUIDKEDU", m_Kedu, "NAZWA", "ZUSRCA");
+            // The entered total IV_37 (900.00) is not the sum of the contributions (949.20).
+            Dodaj(ds, "ZUSDRA", "GUIDDOKUMENT", dra, "ID_DOKUMENTU", 1, "I_2_1", 1, "I_2_2", new DateTime(2021, 5, 1), "III_3", 1.67m,
+                "X_1_1", "0570", "X_1_2", "0", "X_1_3", "0", "X_2", 3000m, "X_3", 3000m, "X_4", 3000m, "X_5", 4000m, "IV_37", 900m);
+            Dodaj(ds, "ZUSRCA", "GUIDDOKUMENT", rca, "ID_DOKUMENTU", 2, "I_1_1", 1, "I_1_2", new DateTime(2021, 5, 1));
+            foreach (var b in new[] { Tuple.Create(1, 5000m), Tuple.Create(2, 200000m) })
+                Dodaj(ds, "ZUSRCA_III", "GUIDDOKUMENT", rca, "ID_BLOKU", b.Item1, "III_A_3", "P", "III_A_4", "8001011234" + b.Item1,
+                    "III_B_1_1", "0120", "III_B_1_2", "0", "III_B_1_3", "0", "III_B_4", b.Item2, "III_B_5", 5000m, "III_B_6", 5000m, "III_C_1", 4000m);
+            new WkladanieDoBAZY(m_Conn, null).InsertBulk(ds);
+        }
+
+        static void Dodaj(DataSet ds, string tabela, params object[] pola)
+        {
+            DataRow r = ds.Tables[tabela].NewRow();
+            for (int i = 0; i < pola.Length; i += 2) r[(string)pola[i]] = pola[i + 1];
+            ds.Tables[tabela].Rows.Add(r);
+        }
+
+        DataRow Wiersz(string sql)
+        {
+            DataTable t = new DataTable();
+            using (DbCommand cmd = m_Conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                using (DbDataReader r = cmd.ExecuteReader()) t.Load(r);
+            }
+            return t.Rows[0];
+        }
+
+        public void Dispose()
+        {
+            m_Conn.Dispose();
+        }
+
+        [Fact]
+        public void WyliczZestawDokumentow_fills_block_amounts_and_DRA_sums_from_the_rates()
+        {
+            Assert.True(new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu));
+
+            DataRow blok = Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1");
+            Assert.Equal(976.00m, blok["III_B_7"]);    // 5000 × 19.52 %
+            Assert.Equal(400.00m, blok["III_B_8"]);    // 5000 × 8 %
+            Assert.Equal(122.50m, blok["III_B_9"]);    // 5000 × 2.45 %
+            Assert.Equal(83.50m, blok["III_B_10"]);    // 5000 × 1.67 %
+            Assert.Equal(1582.00m, blok["III_B_29"]);
+            Assert.Equal(360.00m, blok["III_C_4"]);    // 4000 × 9 %
+
+            DataRow dra = Wiersz("SELECT * FROM ZUSDRA");
+            Assert.Equal(585.60m, dra["IV_4"]);
+            Assert.Equal(825.60m, dra["IV_6"]);
+            Assert.Equal(949.20m, dra["IV_37"]);
+            Assert.Equal(360.00m, dra["VI_2"]);
+            Assert.Equal("P", Wiersz("SELECT STATUS_WYLICZENIA FROM KEDU")[0]);
+        }
+
+        [Fact]
+        public void Pension_base_above_the_annual_cap_is_capped_before_the_amounts()
+        {
+            new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
+
+            DataRow blok = Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 2");
+            Assert.Equal(157770.00m, blok["III_B_4"]);
+            Assert.Equal(30796.70m, blok["III_B_7"]);
+        }
+
+        [Fact]
+        public void WeryfikujDokDra_reports_the_XW_error_of_a_wrong_entered_sum()
+        {
+            ZrodloDanych zrodlo = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu };
+            zrodlo.PrzepiszParametrySterujaceWRF();
+            DataRow dra = zrodlo.PobierzDokument("ZUSDRA");
+            BledyWeryfikacji bledy = new BledyWeryfikacji();
+
+            Assert.True(new WyliczDokumenty(true).WeryfikujDokDra(dra, zrodlo, bledy));
+
+            BladWeryfikacji blad = Assert.Single(bledy.Bledy);
+            Assert.Equal(62221001, blad.Kod);
+            Assert.Equal(4, blad.NrBloku);
+            Assert.Equal(37, blad.NrPola);
+        }
+    }
+}
