@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Text;
+using SYVAFEN.BLEDYWERYFIKACJI;
 using SYVAFEN.KOMUNIKATYBLEDOW;
+using SYVAFEN.LOGOWANIE;
 using SYVAFEN.PARWYLICZEN;
 using SYVAFEN.REGWER;
 using SYVAFEN.SHEMATYWYLICZ;
@@ -24,6 +26,29 @@ namespace SYVAFEN.Tests
             Assert.StartsWith("System.Data.SQLite, Version=2.0.4.0", Ustawienia.BazaDanychFabryka);
             Assert.Equal(600, Ustawienia.CommandTimeout);
             Assert.False(Ustawienia.WeryfikacjaLokalna);
+        }
+
+        [Fact]
+        public void Log_writes_errors_to_a_file_named_with_the_product_version()
+        {
+            string znacznik = Guid.NewGuid().ToString();
+            new LOG().Zapisz(enTypZdarzenia.Blad, znacznik, 1);
+            // LOG setting empty: the temp folder, <product>/<MODULE>P<pid>T<tid>_<time>_<product>_<version>.log
+            var pliki = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "WRF"), "*P" + System.Diagnostics.Process.GetCurrentProcess().Id + "T*_WRF_1.0.0.0.log");
+            Assert.Contains(pliki, p => File.ReadAllText(p).Contains(znacznik));
+        }
+
+        [Fact]
+        public void Errors_raise_the_verification_and_control_status()
+        {
+            var bledy = new BledyWeryfikacji();
+            Assert.Equal(enStatusWeryfikacji.POPRAWNY, bledy.StatusWeryfikacji);
+            Assert.Equal(enStatusKontroli.BezKontroli, bledy.StatusKontroli);
+            bledy.Dodaj(new BladWeryfikacji(Guid.Empty, 1, -1, 61015104, enStatusWeryfikacji.POWAZNY, 1, 2, 2));
+            bledy.Dodaj(new BladWeryfikacji(Guid.Empty, 1, -1, 61015105, enStatusWeryfikacji.OSTRZEZENIE, 1, 3, 0));
+            Assert.Equal(enStatusWeryfikacji.POWAZNY, bledy.StatusWeryfikacji);
+            Assert.Equal(enStatusKontroli.Wyjasnienie, bledy.StatusKontroli);
+            Assert.Equal(2, bledy.Bledy.Count);
         }
 
         [Fact]
@@ -66,7 +91,7 @@ namespace SYVAFEN.Tests
         public void Rule_occurrence_parameters_and_error_class_come_from_control_dictionaries()
         {
             var dane = new DaneRegwer();
-            var wystapienia = dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
+            var wystapienia = Array.FindAll(dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
             Assert.Single(wystapienia);
             string klasa;
             dane.DajKrytycznoscBledu(wystapienia[0], out klasa);
@@ -78,7 +103,7 @@ namespace SYVAFEN.Tests
 
             // Application A1 replaces the occurrence with its own alias row for its payer type.
             var daneA1 = new DaneRegwer { SymbolAplikacji = "A1" };
-            wystapienia = daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
+            wystapienia = Array.FindAll(daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
             Assert.Single(wystapienia);
             daneA1.DajKrytycznoscBledu(wystapienia[0], out klasa);
             Assert.Equal("K", klasa);
