@@ -75,9 +75,9 @@ namespace SYVAFEN.KONWDOK
                 try
                 {
 
-                    // Splitting "ZUSRCA_III" on "DRAMERO" and "_" gives "", "RCA", "III", so index 1
+                    // Splitting "ZUSRCA_III" on "ZUS" and "_" gives "", "RCA", "III", so index 1
                     // is the document name.
-                    string[] s = iDokSrc.Table.TableName.Split(new string[] { "DRAMERO", "_" }, StringSplitOptions.None);
+                    string[] s = iDokSrc.Table.TableName.Split(new string[] { "ZUS", "_" }, StringSplitOptions.None);
                     if (s.Length < 2)
                         return false;
                     string nazwaDokumentu = s[1];
@@ -121,7 +121,7 @@ namespace SYVAFEN.KONWDOK
                 try
                 {
 
-                    string[] s = iDokSrc.Table.TableName.Split(new string[] { "DRAMERO", "_" }, StringSplitOptions.None);
+                    string[] s = iDokSrc.Table.TableName.Split(new string[] { "ZUS", "_" }, StringSplitOptions.None);
                     if (s.Length < 2)
                         return false;
                     string nazwaDokumentu = s[1];
@@ -206,7 +206,7 @@ namespace SYVAFEN.KONWDOK
             // Only the title code goes into the index search. The pension and disability codes are
             // matched by hand below, because a "-" in the dictionary means any value.
             StworzZapytanie(iNazwaDokumentu, null, iKodT, null, null, out polaDoSzukania, out wartosciDoSzukania);
-            DataRow[] wpisy = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.slu_KON_DOK, polaDoSzukania, wartosciDoSzukania);
+            DataRow[] wpisy = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.Konwersja, polaDoSzukania, wartosciDoSzukania);
             if (wpisy != null)
             {
                 if (wpisy.Length == 1)
@@ -275,7 +275,7 @@ namespace SYVAFEN.KONWDOK
             // Fallback: the type-only query adds Domyslny = 1. The first row found is used, so the
             // dictionary must hold a default entry for every document type reached here.
             StworzZapytanie(iNazwaDokumentu, null, null, null, null, out polaDoSzukania, out wartosciDoSzukania);
-            wpisy = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.slu_KON_DOK, polaDoSzukania, wartosciDoSzukania);
+            wpisy = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.Konwersja, polaDoSzukania, wartosciDoSzukania);
             return wpisy[0];
         }
 
@@ -364,11 +364,11 @@ namespace SYVAFEN.KONWDOK
             DateTime iOkres2 = (DateTime)iOkres;
             decimal? ret = null;
 
-            DataRow[] slu_RodzajParametrow = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.slu_RodzajParametru, "SRP_NAZWAPARAM", i_NazwaParametru);
+            DataRow[] slu_RodzajParametrow = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.RodzajParametru, "SRP_NAZWAPARAM", i_NazwaParametru);
             if (slu_RodzajParametrow.Length != 1)
                 throw new Exception("Nie znaleziono parametru w słowniku slu_RodzajParametru: " + i_NazwaParametru);
             string kodParametru = slu_RodzajParametrow[0]["SRP_KODPARAM"].ToString();
-            DataRow[] slu_ParametryWar = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.slu_ParametryWar, "SPA_KODPARAM", kodParametru);
+            DataRow[] slu_ParametryWar = m_Slowniki.PrzeszukajTablice(TABLEINDEX.SLU.enNazwaSlownika.ParametryWar, "SPA_KODPARAM", kodParametru);
             if (slu_ParametryWar.Length == 0)
                 throw new Exception("Nie znaleziono wpisów w słowniku slu_ParametryWar dla parametru: " + i_NazwaParametru + "(" + kodParametru + ")");
             foreach (DataRow row in slu_ParametryWar)
@@ -576,14 +576,14 @@ namespace SYVAFEN.KONWDOK
                         }
                         else
                         {
-                            m_log.ZapiszIRzucWyjatek("Nieprawidłowy wpis w słowniku konwersji: " + slownik_3Tuple["ID_W"].ToString());
+                            m_log.ZapiszIRzucWyjatek("Nieprawidłowy wpis w słowniku konwersji: " + wiersz["ID_W"].ToString());
                         }
 
                     }
                 }
                 else
                 {
-                    m_log.Zapisz(enTypZdarzenia.Ostrzezenie, "Nie znaleziono wpisu w konwersji, a powinien być: " + slownik_3Tuple["ID_W"].ToString());
+                    m_log.Zapisz(enTypZdarzenia.Warrning, "Nie znaleziono wpisu w konwersji, a powinien być: " + key);
                 }
             }
         }
@@ -809,7 +809,7 @@ namespace SYVAFEN.KONWDOK
             if (m_TabeleSlownikow == null)
             {
                 m_TabeleSlownikow = new TABLEINDEX.TabeleSlownikow(Ustawienia.DANE);
-                DataTable tabelaSlownika = m_TabeleSlownikow.PobierzSlownik(TABLEINDEX.SLU.enNazwaSlownika.slu_ParametryWar);
+                DataTable tabelaSlownika = m_TabeleSlownikow.PobierzSlownik(TABLEINDEX.SLU.enNazwaSlownika.ParametryWar);
                 m_viewTabeleSlownikow = new DataView(tabelaSlownika);
             }
 

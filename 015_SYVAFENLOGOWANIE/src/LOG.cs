@@ -154,7 +154,7 @@ namespace SYVAFEN.LOGOWANIE
      
       
 
-        public void Zapisz(enTypZdarzenia iTypZdarzenia, string iKomunikat, Object[] iParametry)
+        public void Zapisz(enTypZdarzenia iTypZdarzenia, string iKomunikat, params Object[] iParametry)
         {
 
             Inicjuj();

@@ -98,7 +98,7 @@ namespace SYVAFEN.PARSER
             FileStream xmlStream = System.IO.File.Open(iPlikKEDU, FileMode.Open);
             this.Parsuj(xmlStream);
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "Parsuj");
+            log.Zapisz(enTypZdarzenia.Debug, "Parsuj");
         }
 
         /// <summary>
@@ -140,17 +140,17 @@ namespace SYVAFEN.PARSER
             // Przewiń do dokumentu
             this.PrzesunDoDokumentu();
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "Parsuj");
+            log.Zapisz(enTypZdarzenia.Debug, "Parsuj");
         }
 
         private bool PrzesunDoDokumentu()
         {
             log.Zapisz(enTypZdarzenia.Debug, "PrzesunDoDokumentu");
 
-            // Skips nodes until the opening tag of a document whose name starts with "DRAMERO". It
+            // Skips nodes until the opening tag of a document whose name starts with "ZUS". It
             // returns false at </KEDU>, at <stopka.KEDU> or at the end of input, so the caller
             // knows no further document exists.
-            while (ParserKEDU.Nazwa.StartsWith("DRAMERO") == false ||
+            while (ParserKEDU.Nazwa.StartsWith("ZUS") == false ||
                    ParserKEDU.TypElementu != XmlNodeType.Element)
             {
                 // Jeżeli znacznik zamykający <KEDU> - zakończ działanie
@@ -164,7 +164,7 @@ namespace SYVAFEN.PARSER
                     return false;
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "PrzesunDoDokumentu");
+            log.Zapisz(enTypZdarzenia.Debug, "PrzesunDoDokumentu");
             return true;
         }
 
@@ -215,11 +215,11 @@ namespace SYVAFEN.PARSER
                 }
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "WczytajNaglowekKEDU");
+            log.Zapisz(enTypZdarzenia.Debug, "WczytajNaglowekKEDU");
         }
 
         /// <summary>
-        /// If a DRAMERO document starts before cechy.KEDU, no features are read, and the reader stays
+        /// If a ZUS document starts before cechy.KEDU, no features are read, and the reader stays
         /// on that document's opening tag for PrzesunDoDokumentu.
         /// </summary>
         private void WczytajCechyKEDU()
@@ -232,7 +232,7 @@ namespace SYVAFEN.PARSER
             {
                 if (this.ParserKEDU.TypElementu == XmlNodeType.Element)
                 {
-                    if (this.ParserKEDU.Nazwa.StartsWith("DRAMERO"))
+                    if (this.ParserKEDU.Nazwa.StartsWith("ZUS"))
                     {
                         zakoncz = true;
                         break;
@@ -277,7 +277,7 @@ namespace SYVAFEN.PARSER
                 }
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "WczytajCechyKEDU");
+            log.Zapisz(enTypZdarzenia.Debug, "WczytajCechyKEDU");
         }
 
         private IParserKEDU ZaladujParser()
@@ -286,7 +286,7 @@ namespace SYVAFEN.PARSER
 
             IParserKEDU parser = this.PobierzInterfejsParsera(this.WersjaKEDU);
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "ZaladujParser");
+            log.Zapisz(enTypZdarzenia.Debug, "ZaladujParser");
             return parser;
         }
 
@@ -298,7 +298,7 @@ namespace SYVAFEN.PARSER
         /// </summary>
         private IParserKEDU PobierzInterfejsParsera(string iWersjaKEDU)
         {
-            log.Zapisz(enTypZdarzenia.Debug_stan, "PobierzInterfejsParsera", iWersjaKEDU);
+            log.Zapisz(enTypZdarzenia.Debug, "PobierzInterfejsParsera", iWersjaKEDU);
 
             IParserKEDU parser = null;
 
@@ -315,14 +315,14 @@ namespace SYVAFEN.PARSER
                 string assemblyName = fabryka["ASSEMBLY"];
                 Assembly assembly = Assembly.Load(assemblyName);
                 
-                log.Zapisz(enTypZdarzenia.Debug_stan, "ASSEMBLY", fabryka["ASSEMBLY"].ToString());
+                log.Zapisz(enTypZdarzenia.Debug, "ASSEMBLY", fabryka["ASSEMBLY"].ToString());
                 if (assembly == null)
                 {
                     throw new Exception("Nie udało się załadować assembly: " + fabryka["ASSEMBLY"].ToString());
                 }
 
                 o = assembly.CreateInstance(fabryka["KLASA"]);
-                log.Zapisz(enTypZdarzenia.Debug_stan, "KLASA", fabryka["KLASA"].ToString());
+                log.Zapisz(enTypZdarzenia.Debug, "KLASA", fabryka["KLASA"].ToString());
                 if (o == null)
                 {
                     throw new Exception("Nie udało się załadować klasy parsera: " + fabryka["KLASA"].ToString());
@@ -335,7 +335,7 @@ namespace SYVAFEN.PARSER
                 throw new Exception("Nie udało się pobrać interfejsu IParserKEDU.");
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "PobierzInterfejsParsera");
+            log.Zapisz(enTypZdarzenia.Debug, "PobierzInterfejsParsera");
             return parser;
         }
 
@@ -353,7 +353,7 @@ namespace SYVAFEN.PARSER
 
                 // Nazwa pliku z konfiguracją parserów jest określona w module Ustawienia.
                 string pathParseryKEDU = Path.Combine(Ustawienia.DANE, Ustawienia.ParseryKEDU);
-                log.Zapisz(enTypZdarzenia.Debug_stan, "pathParseryKEDU", pathParseryKEDU); 
+                log.Zapisz(enTypZdarzenia.Debug, "pathParseryKEDU", pathParseryKEDU); 
                 
                 DataSet ds = new DataSet();
                 ds.ReadXml(pathParseryKEDU);
@@ -373,7 +373,7 @@ namespace SYVAFEN.PARSER
                 }
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "WczytajKonfiguracjeParserow");
+            log.Zapisz(enTypZdarzenia.Debug, "WczytajKonfiguracjeParserow");
         }
 
         /// <summary>
@@ -456,7 +456,7 @@ namespace SYVAFEN.PARSER
 
             // This point is reached only when the stream holds no element at all, and then
             // WersjaKEDU stays unset.
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "RozpoznajWersjeKEDU");
+            log.Zapisz(enTypZdarzenia.Debug, "RozpoznajWersjeKEDU");
             return;
         }
 
@@ -487,7 +487,7 @@ namespace SYVAFEN.PARSER
         /// <summary>
         /// The stack holds the element path inside the current block, and the method recurses when
         /// it meets a complex-type child whose name does not start with "p". It returns null at a
-        /// DRAMERO end tag, at stopka.DP or at stopka.KEDU, so those ends are signalled to the caller
+        /// ZUS end tag, at stopka.DP or at stopka.KEDU, so those ends are signalled to the caller
         /// as null.
         /// </summary>
         public DaneDok ParsujBlok()
@@ -553,7 +553,7 @@ namespace SYVAFEN.PARSER
 
                         break;
                     case XmlNodeType.EndElement:
-                        if (ParserKEDU.Nazwa.StartsWith("DRAMERO"))
+                        if (ParserKEDU.Nazwa.StartsWith("ZUS"))
                             return null;
                         if (ParserKEDU.Nazwa == "stopka.DP")
                             return null;
@@ -575,7 +575,7 @@ namespace SYVAFEN.PARSER
             do
             {
                 if (ParserKEDU.TypElementu == XmlNodeType.EndElement &&
-                    ParserKEDU.Nazwa.StartsWith("DRAMERO"))
+                    ParserKEDU.Nazwa.StartsWith("ZUS"))
                     return;
             } while (ParserKEDU.Nastepny());
         }
@@ -597,15 +597,15 @@ namespace SYVAFEN.PARSER
                 // Jeżeli znacznik stopki - zakończ działanie
                 if (ParserKEDU.Nazwa.StartsWith("stopka.KEDU") == true && ParserKEDU.TypElementu == XmlNodeType.Element)
                     return false;
-                // Jeżeli znacznik zamykający dokumentu DRAMERO - zakończ działanie
-                if (ParserKEDU.Nazwa.StartsWith("DRAMERO") == true && ParserKEDU.TypElementu == XmlNodeType.EndElement)
+                // Jeżeli znacznik zamykający dokumentu ZUS - zakończ działanie
+                if (ParserKEDU.Nazwa.StartsWith("ZUS") == true && ParserKEDU.TypElementu == XmlNodeType.EndElement)
                     return false;
 
                 if (!ParserKEDU.Nastepny())
                     return false;
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "RozpocznijParsowanieStopkiDP");
+            log.Zapisz(enTypZdarzenia.Debug, "RozpocznijParsowanieStopkiDP");
             return this.ParserKEDU.Nastepny();
         }
 
@@ -638,7 +638,7 @@ namespace SYVAFEN.PARSER
                     return false;
             }
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "RozpocznijParsowanieStopkiKEDU");
+            log.Zapisz(enTypZdarzenia.Debug, "RozpocznijParsowanieStopkiKEDU");
             return this.ParserKEDU.Nastepny();
         }
 
@@ -653,7 +653,7 @@ namespace SYVAFEN.PARSER
                     break;
             } while (ParserKEDU.Nastepny());
 
-            log.Zapisz(enTypZdarzenia.Debug_koniec, "ZakonczParsowanieStopkiKEDU");
+            log.Zapisz(enTypZdarzenia.Debug, "ZakonczParsowanieStopkiKEDU");
         }
     }
 }
