@@ -32,4 +32,18 @@ namespace TypyProste_Platnik
     [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType = "System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=4.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
     IEnumerator GetEnumerator();
   }
+
+  /// <summary>
+  /// The host's document type, as IDokument.Typ reports it; the values follow the document type
+  /// numbers of the client library (SYVAFEN.KLIENT.WEBWRF.enTypDokumentu).
+  /// </summary>
+  public enum tag_enTypDokumentu
+  {
+    tdZUSDRA = 4,
+    tdZUSRCA = 5,
+    tdZUSRZA = 9,
+    tdZUSZUA = 18,
+    tdZUSZWUA = 20,
+    tdZUSZZA = 21
+  }
 }
