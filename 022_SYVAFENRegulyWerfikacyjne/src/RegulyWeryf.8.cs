@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Data;
 using System.Data.OleDb;
-using SlownikiXml;
+using SlownikiXml_ns;
 using SYVAFEN.STALEWERYFIKACJI;
 using System.Data.Common;
 
@@ -75,14 +75,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
 
                 List<cWarunek> warunki = new List<cWarunek>();
-                warunki.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.RÓWNE_W, i_sKodTytUbezp));
-                warunki.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.RÓWNE_W, i_sPrawoDoEmIRent));
-                warunki.Add(new cWarunek("SSU_DATA_OD", eOperator.MNIEJSZE_RÓWNE_NIŻ_W, dataWyrej.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("SSU_KOD_TYT_UBEZP", eOperator.rowny, i_sKodTytUbezp));
+                warunki.Add(new cWarunek("SSU_PRAWODOEMIREN", eOperator.rowny, i_sPrawoDoEmIRent));
+                warunki.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, dataWyrej.ToString("yyyy-MM-dd")));
                 // The row must start on or before the deregistration date and end no earlier than
                 // the day before it. A title that ends the day before the deregistration still
                 // counts as valid.
-                warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.WIĘKSZE_RÓWNE_NIŻ_W, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
-                istniejaRekordy = SlownikiXml.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10003), warunki);
+                warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
+                istniejaRekordy = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10003), warunki);
                 warunki.Clear();
 
                 if (!istniejaRekordy)
@@ -131,16 +131,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 DateTime.TryParseExact(i_sIdOkres, "MMyyyy", null, System.Globalization.DateTimeStyles.None, out data);
                 List<cWarunek> warunki = new List<cWarunek>();
                 warunki.Clear();
-                warunki.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.RÓWNE_W, "Parametr_zatrzymania"));
-                warunki.Add(new cWarunek("DATA_OD", eOperator.MNIEJSZE_RÓWNE_NIŻ_W, data.ToString("yyyy-MM-dd")));
-                warunki.Add(new cWarunek("DATA_DO", eOperator.WIĘKSZE_RÓWNE_NIŻ_W, data.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_zatrzymania"));
+                warunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, data.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, data.ToString("yyyy-MM-dd")));
 
-                System.Xml.XmlNode wiersz = SlownikiXml.SlownikiXml.DajWierszW("slU_KodNaDokWar", warunki);
+                System.Xml.XmlNode wiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_KodNaDokWar", warunki);
 
                 string parametr_Zatrzymania = PARAMETR_ZATRZYMANIA;
                 if (wiersz != null)
                 {
-                    parametr_Zatrzymania = wiersz.Attributes[SlownikiXml.SlownikiXml.DajNazweKolumny("slU_KodNaDokWar", "WAR_KOD_WARTOSC")].Value;
+                    parametr_Zatrzymania = wiersz.Attributes[SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_KodNaDokWar", "WAR_KOD_WARTOSC")].Value;
                     // The dictionary holds the limit as a plain count of months; it is turned into
                     // years*100 + months so it can be subtracted from the converted period values.
                     // For example, 30 months gives 2*100 + 6 = 206.
@@ -740,14 +740,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             bool bKontynuuj = false;
 
             List<cWarunek> warunki = new List<cWarunek>();
-            warunki.Add(new cWarunek("KOD", eOperator.RÓWNE_W, i_sKodTytUb));
-            warunki.Add(new cWarunek("STATUS", eOperator.RÓWNE_W, "1"));
-            warunki.Add(new cWarunek("TYP_DOK", eOperator.RÓWNE_W, TypDokumentu.ToString().ToUpper()));
+            warunki.Add(new cWarunek("KOD", eOperator.rowny, i_sKodTytUb));
+            warunki.Add(new cWarunek("STATUS", eOperator.rowny, "1"));
+            warunki.Add(new cWarunek("TYP_DOK", eOperator.rowny, TypDokumentu.ToString().ToUpper()));
 
             // The payer status is read only when at least one active title row for this document
             // type has no DATA_DO, that is, it is open-ended.
-            System.Collections.ObjectModel.ReadOnlyCollection<System.Xml.XmlNode> slownik = SlownikiXml.SlownikiXml.DajWierszeW("slU_Tytub_Ident", warunki);
-            string nazwaKolumny = SlownikiXml.SlownikiXml.DajNazweKolumny("slU_Tytub_Ident", "DATA_DO");
+            System.Collections.ObjectModel.ReadOnlyCollection<System.Xml.XmlNode> slownik = SlownikiXml_ns.SlownikiXml.DajWierszeW("slU_Tytub_Ident", warunki);
+            string nazwaKolumny = SlownikiXml_ns.SlownikiXml.DajNazweKolumny("slU_Tytub_Ident", "DATA_DO");
             foreach (System.Xml.XmlNode wiersz in slownik)
             {
                 temp = wiersz.Attributes[nazwaKolumny];

@@ -1,0 +1,137 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using SYVAFEN.BAZAINFO;
+using System.IO;
+using System.Linq;
+using SYVAFEN.Reguly_Werfikacyjne;
+using SYVAFEN.STALEWERYFIKACJI;
+using SYVAFEN.USTAWIENIA;
+using Xunit;
+
+namespace SYVAFEN.Tests
+{
+    /// <summary>Verification rules: 022 through IRegulyWeryf, 028 WeryfikujDokument.</summary>
+    public class RegulyTests
+    {
+        static string Dane { get { return Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Dane"); } }
+
+        static IRegulyWeryf Reguly()
+        {
+            Ustawienia.DANE = Dane;
+            return new RegulyWeryf();
+        }
+
+        [Fact]
+        public void Pesel_rule_through_com_interface_checks_the_checksum()
+        {
+            IRegulyWeryf r = Reguly();
+            Assert.Equal(0, r.XP0023_3("P", "44051401359"));
+            Assert.Equal(61002303, r.XP0023_3("P", "44051401358"));
+        }
+
+        [Fact]
+        public void Nip_rule_checks_the_checksum()
+        {
+            IRegulyWeryf r = Reguly();
+            Assert.Equal(0, r.XP0023_2("N", "5261040828"));
+            Assert.Equal(61002302, r.XP0023_2("N", "5261040827"));
+        }
+
+        static BLEDYWERYFIKACJI.BledyWeryfikacji WeryfikujDra(string seriaNumer)
+        {
+            Ustawienia.DANE = Dane;
+            var t = new DataTable("ZUSDRA");
+            t.Columns.Add("GUIDDOKUMENT", typeof(Guid));
+            t.Columns.Add("ID_DOKUMENTU", typeof(long));
+            t.Columns.Add("II_4", typeof(string));
+            t.Columns.Add("II_5", typeof(string));
+            DataRow dok = t.Rows.Add(Guid.NewGuid(), 7L, "1", seriaNumer);
+            var w = new WERYFIKUJDOKUMENT.WeryfikujDokument();
+            w.DaneRegwer = new REGWER.DaneRegwer();
+            return w.Weryfikuj(dok);
+        }
+
+        [Fact]
+        public void Weryfikuj_reports_wrong_identity_card_on_zusdra_with_its_class()
+        {
+            var bledy = WeryfikujDra("ABA300001");
+            var blad = Assert.Single(bledy.Bledy);
+            Assert.Equal(61002302, blad.Kod);
+            Assert.Equal(enStatusWeryfikacji.KRYTYCZNY, blad.Klasa);
+            Assert.Equal(7L, blad.IDDokumentu);
+
+            Assert.Empty(WeryfikujDra("ABA300000").Bledy);
+        }
+
+        [Fact]
+        public void Day_difference_rule_compares_benefit_days_with_the_period()
+        {
+            IRegulyWeryf r = Reguly();
+            // 01.01-10.01.2005 is 10 days of benefit code 331 (days counted, "DN").
+            Assert.Equal(0, r.XP0044_1("10", "01012005", "10012005", "331", "012005"));
+            Assert.Equal(61004401, r.XP0044_1("9", "01012005", "10012005", "331", "012005"));
+        }
+
+        [Fact]
+        public void Leap_year_of_the_previous_year_decides_the_full_year_day_count()
+        {
+            IRegulyWeryf r = Reguly();
+            // Income over the limit with a full previous year of activity: 2020 has 366 days, 2021 has 365.
+            Assert.Equal(-1, r.XM0049_3("2021", "1500000", "1", "366"));
+            Assert.Equal(0, r.XM0049_3("2022", "1500000", "1", "366"));
+            Assert.Equal(-1, r.XM0049_3("2022", "1500000", "1", "365"));
+        }
+
+        static void Wstaw(DbConnection conn, string sql, params object[] wartosci)
+        {
+            using (DbCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = sql;
+                for (int i = 0; i < wartosci.Length; i++)
+                {
+                    DbParameter p = cmd.CreateParameter();
+                    p.ParameterName = "@p" + i;
+                    p.Value = wartosci[i];
+                    cmd.Parameters.Add(p);
+                }
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void Cross_check_writes_error_for_two_rpa_reports_with_one_identifier()
+        {
+            Ustawienia.DANE = Dane;
+            Obiekty obiekty = new Obiekty();
+            using (DbConnection conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false"))
+            {
+                conn.Open();
+                obiekty.CreateDatabase(conn);
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, @p1)", kedu, "TEST");
+                // Two RPA reports number 01 for 03.2024 and one number 02: only the first two clash.
+                int id = 0;
+                foreach (int numer in new[] { 1, 1, 2 })
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, @p2)", dok, kedu, "ZUSRPA");
+                    Wstaw(conn, "INSERT INTO ZUSRPA (GUIDDOKUMENT, ID_DOKUMENTU, I_1_1, I_1_2) VALUES (@p0, @p1, @p2, @p3)", dok, ++id, numer, new DateTime(2024, 3, 1));
+                }
+
+                var skrosna = new WERYFIKACJASKROSNA.WeryfikacjaSkrosna { Connection = conn, DaneRegwer = new REGWER.DaneRegwer() };
+                skrosna.Wykonaj(kedu);
+
+                var blad = new DataTable();
+                using (DbDataAdapter da = obiekty.CreateDataAdapter("SELECT KOD, KLASA, ID_DOKUMENTU FROM BLAD", conn))
+                    da.Fill(blad);
+                DataRow wiersz = Assert.Single(blad.Rows.Cast<DataRow>());
+                Assert.Equal(65002303L, Convert.ToInt64(wiersz["KOD"]));
+                Assert.Equal("K", wiersz["KLASA"].ToString());
+                Assert.Contains(Convert.ToInt64(wiersz["ID_DOKUMENTU"]), new[] { 1L, 2L });
+                using (DbCommand cmd = obiekty.CreateCommand("SELECT COUNT(*) FROM MIEJSCE", conn))
+                    Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
+    }
+}
