@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography.X509Certificates;
-using Microsoft.Win32;
 using SYVAFEN.UZAL;
 using Xunit;
 
@@ -12,37 +11,37 @@ namespace SYVAFEN.Tests
 {
     /// <summary>
     /// 001 run as a program on a package written by AktualizacjaPlikow.Start: product folders and
-    /// their registry entries (Mono's registry, kept in a folder of this test run through
+    /// their registry entries (Mono's registry files in a folder the program is pointed at through
     /// MONO_REGISTRY_PATH), UZAL parameters trusting the test CA, and a PUB_METRYKA manifest signed
     /// (XAdES) by the test certificate through 027's engine.
     /// </summary>
     public class AktualizujPPTests
     {
-        static readonly string Rejestr = Path.Combine(Path.GetTempPath(), "syvafen_rejestr_" + Process.GetCurrentProcess().Id);
         const string Odinstaluj = @"SOFTWARE\Microsoft\Windows\CurrentVersion\Uninstall\";
-
-        static AktualizujPPTests()
-        {
-            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Rejestr);
-        }
 
         readonly string Katalog = Path.Combine(Path.GetTempPath(), "pp_" + Guid.NewGuid().ToString("N"));
         string Dir(string n) { return Path.Combine(Katalog, n); }
+        string Rejestr { get { return Dir("rejestr"); } }
+
+        /// <summary>A HKEY_LOCAL_MACHINE key with string values, in Mono's registry file layout.</summary>
+        void Klucz(string klucz, params string[] nazwaWartosc)
+        {
+            string d = Path.Combine(new[] { Rejestr, "LocalMachine" }.Concat(klucz.ToLowerInvariant().Split('\\')).ToArray());
+            Directory.CreateDirectory(d);
+            var x = new System.Xml.Linq.XElement("values");
+            for (int i = 0; i < nazwaWartosc.Length; i += 2)
+                x.Add(new System.Xml.Linq.XElement("value", new System.Xml.Linq.XAttribute("name", nazwaWartosc[i]), new System.Xml.Linq.XAttribute("type", "string"), nazwaWartosc[i + 1]));
+            x.Save(Path.Combine(d, "values.xml"));
+        }
 
         void Przygotuj()
         {
             foreach (string d in new[] { "a1", "wrf", "wrfkl", "wrfsl", "dane", "slowniki", "zrodlo", "TSL", "CRL" }) Directory.CreateDirectory(Dir(d));
             foreach (var p in new[] { Tuple.Create("{05381030-963D-4779-BECA-0D7D49268EDB}", "a1"), Tuple.Create("{460BE803-88CF-4FD2-9082-2450A5959959}", "wrf"),
                                       Tuple.Create("{A98C53C1-D7D5-43FE-82F4-EACD66292004}", "wrfkl"), Tuple.Create("{98A95680-71E0-4C6B-B3D0-384193FCA4F6}", "wrfsl") })
-                using (var k = Registry.LocalMachine.CreateSubKey(Odinstaluj + p.Item1))
-                {
-                    k.SetValue("InstallLocation", Dir(p.Item2));
-                    k.SetValue("DisplayVersion", "1.0");
-                    k.SetValue("DisplayName", "Płatnik");
-                }
-            using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\Syvafen Poland SA\Płatnik\1.0\Lokalizacja")) k.SetValue("LokalizacjaDaneProgramu", Dir("dane"));
-            using (var k = Registry.LocalMachine.CreateSubKey(@"SOFTWARE\KSI\WRFSL\1.0\Lokalizacja")) k.SetValue("LokalizacjaSlowniki", Dir("slowniki"));
-            Assert.True(Directory.Exists(Path.Combine(Rejestr, "LocalMachine")));
+                Klucz(Odinstaluj + p.Item1, "InstallLocation", Dir(p.Item2), "DisplayVersion", "1.0", "DisplayName", "Płatnik");
+            Klucz(@"SOFTWARE\Syvafen Poland SA\Płatnik\1.0\Lokalizacja", "LokalizacjaDaneProgramu", Dir("dane"));
+            Klucz(@"SOFTWARE\KSI\WRFSL\1.0\Lokalizacja", "LokalizacjaSlowniki", Dir("slowniki"));
 
             X509Certificate2 ca = new X509Certificate2(Path.Combine(UpdaterStanowisko.Dane, "ca.cer"));
             var zaufane = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
@@ -102,7 +101,7 @@ namespace SYVAFEN.Tests
             return cel;
         }
 
-        static DataSet Uruchom(string paczka)
+        DataSet Uruchom(string paczka)
         {
             var psi = new ProcessStartInfo("mono", "\"" + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "SYVAFEN.AKTUALIZUJ.PP.exe") + "\" \"" + paczka + "\" 0")
             { UseShellExecute = false, RedirectStandardOutput = true };

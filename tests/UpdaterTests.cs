@@ -166,7 +166,7 @@ namespace SYVAFEN.Tests
                 var t = new System.Windows.Forms.Timer { Interval = 200 };
                 t.Tick += (o, e) =>
                 {
-                    var okno = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault();
+                    var okno = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().FirstOrDefault(f => f.Text == "Wskazanie pliku metryki komponentów.");
                     if (okno == null) return;
                     t.Stop();
                     okno.Controls.OfType<System.Windows.Forms.ComboBox>().First(c => c.DropDownStyle != System.Windows.Forms.ComboBoxStyle.DropDownList).Text = plik;
@@ -177,6 +177,7 @@ namespace SYVAFEN.Tests
                 t.Dispose();
             });
             watek.SetApartmentState(ApartmentState.STA);
+            watek.IsBackground = true;
             watek.Start();
             Assert.True(watek.Join(60000));
             return wynik;

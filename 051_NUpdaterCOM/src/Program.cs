@@ -1592,12 +1592,13 @@ namespace NUpdater_COM
                     m_Downer.DoWork += new System.ComponentModel.DoWorkEventHandler(m_Downer_DoWork);
                     m_Downer.WorkerSupportsCancellation = true;
                     m_Downer.RunWorkerCompleted += new System.ComponentModel.RunWorkerCompletedEventHandler(m_Downer_RunWorkerCompleted);
-                    m_Downer.RunWorkerAsync();
-                    // These flags are set after RunWorkerAsync. The worker can already be running,
-                    // and it resets m_bAbort itself.
+                    // The flags are set before RunWorkerAsync: a worker that finishes at once
+                    // clears them itself, and must not have them set again after it. The worker
+                    // also resets m_bAbort itself.
                     m_bPobieranie = true;
                     m_bComplete = false;
                     m_bAbort = false;
+                    m_Downer.RunWorkerAsync();
                 }
                 else
                 {
