@@ -153,7 +153,7 @@ namespace SYVAFEN.BAZA2KEDU4_1
             // Writes the header, every document of every table in Zrodlo.ListaDokumentow and the
             // file-level errors, then optionally copies the result to disk. Start must have run
             // first, otherwise KEDUStream is null.
-            m_log.Zapisz(enTypZdarzenia.TypInfo, "Baza2KEDU.ZapiszKEDU");
+            m_log.Zapisz(enTypZdarzenia.Info, "Baza2KEDU.ZapiszKEDU");
 
             KEDUStream.WriteLine(@"<?xml version=""1.0"" encoding=""UTF-8""?>");
             KEDUStream.WriteLine(@"<KEDU wersja_schematu=""1"" xmlns=""http://www.dramero.pl/2022/KEDU_5_5"" xmlns:xsi=""http://www.w3.org/2001/XMLSchema-instance"" xsi:schemaLocation=""http://www.dramero.pl/2022/KEDU_5_5 kedu_5_5.xsd""> ");
@@ -243,7 +243,7 @@ namespace SYVAFEN.BAZA2KEDU4_1
 
                         if (Ustawienia.ZapisujPliki == "1")
                         {
-                            m_log.Zapisz(enTypZdarzenia.TypInfo, "Baza2KEDU.ZapiszKEDU.ZapisujPliki");
+                            m_log.Zapisz(enTypZdarzenia.Info, "Baza2KEDU.ZapiszKEDU.ZapisujPliki");
 
                             // Rewinding needs a seekable output stream; a non-seekable one throws
                             // here and ends in the catch below.
@@ -252,13 +252,13 @@ namespace SYVAFEN.BAZA2KEDU4_1
                             {
                                 Narzedzia.StreamCopy(ioPomoc, tmpFileStr);
                             }
-                            m_log.Zapisz(enTypZdarzenia.TypInfoOK, "Baza2KEDU.ZapiszKEDU.ZapisujPliki");
+                            m_log.Zapisz(enTypZdarzenia.Info, "Baza2KEDU.ZapiszKEDU.ZapisujPliki");
 
                         }
 
                         if (Ustawienia.ZapisujPlikiPelne == "1")
                         {
-                            m_log.Zapisz(enTypZdarzenia.TypInfo, "Baza2KEDU.ZapiszKEDU.ZapisujPlikiPelne");
+                            m_log.Zapisz(enTypZdarzenia.Info, "Baza2KEDU.ZapiszKEDU.ZapisujPlikiPelne");
 
                             using (DataSet ds = this.Zrodlo.ZapiszCalaBazeDoDataSet())
                             using (MemoryStream tmpMStr = new MemoryStream())
@@ -272,7 +272,7 @@ namespace SYVAFEN.BAZA2KEDU4_1
                                     Narzedzia.StreamCopy(tmpMStr, tmpFileStr);
                                 }
                             }
-                            m_log.Zapisz(enTypZdarzenia.TypInfoOK, "Baza2KEDU.ZapiszKEDU.ZapisujPliki");
+                            m_log.Zapisz(enTypZdarzenia.Info, "Baza2KEDU.ZapiszKEDU.ZapisujPliki");
                         }
 
                     }
@@ -299,7 +299,7 @@ namespace SYVAFEN.BAZA2KEDU4_1
                 // start.
                 ioPomoc.Position = 0;
             }
-            m_log.Zapisz(enTypZdarzenia.TypInfoOK, "Baza2KEDU.ZapiszKEDU");
+            m_log.Zapisz(enTypZdarzenia.Info, "Baza2KEDU.ZapiszKEDU");
 
         }
 

@@ -154,7 +154,7 @@ namespace SYVAFEN.BAZA2KEDU
         /// <param name="iWersjaKEDU">Wersja dokumentu docelowego podmiotu.</param>
         private IBaza2KEDU PobierzInterfejsKlasy(string iWersjaKEDU)
         {
-            m_Log.Zapisz(enTypZdarzenia.biznesowe_parametr, "PobierzInterfejsKlasy", iWersjaKEDU);
+            m_Log.Zapisz(enTypZdarzenia.WartoscZmiennej, "PobierzInterfejsKlasy", iWersjaKEDU);
 
             IBaza2KEDU result = null;
             if (m_InterfejsKlas == null)
@@ -174,7 +174,7 @@ namespace SYVAFEN.BAZA2KEDU
                 NameValueCollection oNVC = FabrykaKlas[iWersjaKEDU];
 
                 Assembly oAssembly = Assembly.Load(oNVC["ASSEMBLY"]);
-                m_Log.Zapisz(enTypZdarzenia.biznesowe_parametr, "ASSEMBLY", oNVC["ASSEMBLY"].ToString());
+                m_Log.Zapisz(enTypZdarzenia.WartoscZmiennej, "ASSEMBLY", oNVC["ASSEMBLY"].ToString());
                 if (oAssembly == null)
                 {
                     throw new Exception("Nie udało się załadować assembly: " + oNVC["ASSEMBLY"].ToString());
@@ -183,7 +183,7 @@ namespace SYVAFEN.BAZA2KEDU
                 // KLASA must be a type name that CreateInstance can resolve in this assembly, and
                 // the type needs a parameterless constructor.
                 result0 = oAssembly.CreateInstance(oNVC["KLASA"]);
-                m_Log.Zapisz(enTypZdarzenia.biznesowe_parametr, "KLASA", oNVC["KLASA"].ToString());
+                m_Log.Zapisz(enTypZdarzenia.WartoscZmiennej, "KLASA", oNVC["KLASA"].ToString());
 
                 if (result0 == null)
                 {
@@ -199,19 +199,19 @@ namespace SYVAFEN.BAZA2KEDU
             {
                 throw new Exception("Nie udało się pobrać interfejsu IZrodloDanych.");
             }
-            m_Log.Zapisz(enTypZdarzenia.biznesowe_wyjscie, "PobierzInterfejsKlasy");
+            m_Log.Zapisz(enTypZdarzenia.WyjscieZMetody, "PobierzInterfejsKlasy");
             return result;
         }
 
         private void WczytajKonfiguracjeKlas()
         {
-            m_Log.Zapisz(enTypZdarzenia.biznesowe_wejscie, "WczytajKonfiguracjeKlas");
+            m_Log.Zapisz(enTypZdarzenia.WejscieDoMetody, "WczytajKonfiguracjeKlas");
             if (m_FabrykaKlas == null)
             {
                 m_FabrykaKlas = new Dictionary<string, NameValueCollection>();
 
                 string path = Path.Combine(Ustawienia.DANE, Ustawienia.ZapisyDoKEDU);
-                m_Log.Zapisz(enTypZdarzenia.biznesowe_parametr, "pathZrodlaDanych", path);
+                m_Log.Zapisz(enTypZdarzenia.WartoscZmiennej, "pathZrodlaDanych", path);
                 DataSet oPlikInfo = new DataSet();
                 // ReadXml builds one DataTable per repeated element. The file must contain
                 // BAZA2KEDU elements with the columns WERSJA, ASSEMBLY and KLASA.
@@ -244,7 +244,7 @@ namespace SYVAFEN.BAZA2KEDU
                 }
 
             }
-            m_Log.Zapisz(enTypZdarzenia.biznesowe_wyjscie, "WczytajKonfiguracjeKlas");
+            m_Log.Zapisz(enTypZdarzenia.WyjscieZMetody, "WczytajKonfiguracjeKlas");
         }
     }
 }

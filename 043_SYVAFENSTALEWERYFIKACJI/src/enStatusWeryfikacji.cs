@@ -31,7 +31,11 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// <summary>
         /// Wartości Niedopuszczalne (klasa błędu 9)
         /// </summary>
-        KRYTYCZNY = 'K'
+        KRYTYCZNY = 'K',
+        /// <summary>
+        /// Brak statusu (dokument jeszcze nieweryfikowany).
+        /// </summary>
+        Nieznany = 0
     }
 
 }

@@ -151,7 +151,7 @@ namespace SYVAFEN.BAZA2BLEDYWER
 
         public void Start(System.Guid iIdKEDU, System.IO.Stream iKEDUWyjscie)
         {
-            m_Liczniki.Start(Liczniki.enLicznik.licz4, true);// tylko do logu
+            m_Liczniki.Start(Liczniki.enLicznik.CzasZapisuBledowDoXML, true);// tylko do logu
 
             // The wrapper is kept only in KEDUStream; the implementation receives the raw
             // iKEDUWyjscie stream.
@@ -162,17 +162,17 @@ namespace SYVAFEN.BAZA2BLEDYWER
             this.ZapisXML.Connection = Connection;
             this.ZapisXML.Start(iIdKEDU, iKEDUWyjscie);
 
-            m_Liczniki.Stop(Liczniki.enLicznik.licz4, true);// tylko do logu
+            m_Liczniki.Stop(Liczniki.enLicznik.CzasZapisuBledowDoXML, true);// tylko do logu
         }
 
 
         public void ZapiszBledy()
         {
-            m_Liczniki.Start(Liczniki.enLicznik.licz4, true);// tylko do logu
+            m_Liczniki.Start(Liczniki.enLicznik.CzasZapisuBledowDoXML, true);// tylko do logu
 
             ZapisXML.ZapiszBledy();
 
-            m_Liczniki.Stop(Liczniki.enLicznik.licz4, true);// tylko do logu
+            m_Liczniki.Stop(Liczniki.enLicznik.CzasZapisuBledowDoXML, true);// tylko do logu
         }
 
 
@@ -191,7 +191,7 @@ namespace SYVAFEN.BAZA2BLEDYWER
         /// </summary>
         private IBAZA2BLEDYWER PobierzInterfejsKlasy(string iWersjaKEDU)
         {
-            log.Zapisz(enTypZdarzenia.Czas, "PobierzInterfejsKlasy", iWersjaKEDU);
+            log.Zapisz(enTypZdarzenia.WartoscZmiennej, "PobierzInterfejsKlasy", iWersjaKEDU);
 
             IBAZA2BLEDYWER l_Interfejs = null;
             // The configuration is read only on the first lookup; the cache and the class table
@@ -209,7 +209,7 @@ namespace SYVAFEN.BAZA2BLEDYWER
                 // is loaded.
                 NameValueCollection l_Struktura = FabrykaKlas[iWersjaKEDU];
                 Assembly l_Assembly = Assembly.Load(l_Struktura["ASSEMBLY"]);
-                log.Zapisz(enTypZdarzenia.Czas, "ASSEMBLY", l_Struktura["ASSEMBLY"].ToString());
+                log.Zapisz(enTypZdarzenia.WartoscZmiennej, "ASSEMBLY", l_Struktura["ASSEMBLY"].ToString());
 
                 if (l_Assembly == null)
                 {
@@ -219,7 +219,7 @@ namespace SYVAFEN.BAZA2BLEDYWER
                 // parameterless constructor; otherwise it returns null and the exception below is
                 // thrown.
                 o = l_Assembly.CreateInstance(l_Struktura["KLASA"]);
-                log.Zapisz(enTypZdarzenia.Czas, "KLASA", l_Struktura["KLASA"].ToString());
+                log.Zapisz(enTypZdarzenia.WartoscZmiennej, "KLASA", l_Struktura["KLASA"].ToString());
 
                 if (o == null)
                 {
@@ -235,7 +235,7 @@ namespace SYVAFEN.BAZA2BLEDYWER
             {
                 throw new Exception("Nie udało się pobrać interfejsu IZrodloDanych.");
             }
-            log.Zapisz(enTypZdarzenia.WyjscieMetodyFunkcji, "PobierzInterfejsKlasy");
+            log.Zapisz(enTypZdarzenia.WyjscieZMetody, "PobierzInterfejsKlasy");
 
             return l_Interfejs;
         }
@@ -244,14 +244,14 @@ namespace SYVAFEN.BAZA2BLEDYWER
         {
             //Odczytanie pliku konfiguracyjnego
             //Uzupełnienie kolekcji struktur z infomacjami
-            log.Zapisz(enTypZdarzenia.WejscieMetodyFunkcji, "WczytajKonfiguracjeKlas");
+            log.Zapisz(enTypZdarzenia.WejscieDoMetody, "WczytajKonfiguracjeKlas");
             if (m_FabrykaKlas == null)
             {
                 m_FabrykaKlas = new Dictionary<string, NameValueCollection>();
 
                 // sparsowanie pliku konfiguracyjnego do obiektu z danymi
                 string pathFile = System.IO.Path.Combine(Ustawienia.DANE, Ustawienia.ZapisyDoBledyWer);
-                log.Zapisz(enTypZdarzenia.Czas, "pathZapisyDoBledyWer", pathFile);
+                log.Zapisz(enTypZdarzenia.WartoscZmiennej, "pathZapisyDoBledyWer", pathFile);
                 System.Data.DataSet l_konfiguracja = new System.Data.DataSet();
                 // ReadXml throws when the file is missing or not valid XML.
                 l_konfiguracja.ReadXml(pathFile);
@@ -276,7 +276,7 @@ namespace SYVAFEN.BAZA2BLEDYWER
                     m_FabrykaKlas[row["WERSJA"].ToString()] = l_Element;
                 }
             }
-            log.Zapisz(enTypZdarzenia.WyjscieMetodyFunkcji, "WczytajKonfiguracjeKlas");
+            log.Zapisz(enTypZdarzenia.WyjscieZMetody, "WczytajKonfiguracjeKlas");
         }
 
     }

@@ -86,7 +86,7 @@ namespace SYVAFEN.BAZA2BLEDYWER1
 
         public void ZapiszBledy()
             {
-            m_log.Zapisz(enTypZdarzenia.StartModuluBledyWer, "Baza2BledyWer.ZapiszBledy");
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "Baza2BledyWer.ZapiszBledy");
 
             m_XMLStream.Formatting = Formatting.Indented;
             m_XMLStream.WriteStartDocument();
@@ -116,7 +116,7 @@ namespace SYVAFEN.BAZA2BLEDYWER1
 
             Assembly executingAssembly = Assembly.GetExecutingAssembly();
             string path = executingAssembly.CodeBase;
-            path = Path.GetDirectoryName(path).Replace(@"file:\", "");
+            path = Path.GetDirectoryName(new Uri(path).LocalPath);
             path = Path.Combine(path, @"WRF_About.exe");
             FileVersionInfo info = FileVersionInfo.GetVersionInfo(path);
 
@@ -208,18 +208,18 @@ namespace SYVAFEN.BAZA2BLEDYWER1
                             ".xml");
                         if (Ustawienia.ZapisujPliki == "1")
                             {
-                            m_log.Zapisz(enTypZdarzenia.StartModuluBledyWer, "Baza2BledyWer.ZapiszBledy.ZapisujPliki");
+                            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "Baza2BledyWer.ZapiszBledy.ZapisujPliki");
                             // Copying starts from the beginning of the report, which requires a
                             // seekable output stream.
                             str.Position = 0L;
                             using (FileStream StrFile = File.Create(fileName))
                                 Narzedzia.StreamCopy(str, StrFile);
-                            m_log.Zapisz(enTypZdarzenia.KoniecModuluBledyWer, "Baza2BledyWer.ZapiszBledy.ZapisujPliki");
+                            m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "Baza2BledyWer.ZapiszBledy.ZapisujPliki");
                             }
 
                         if (Ustawienia.ZapisujPlikiPelne == "1")
                             {
-                            m_log.Zapisz(enTypZdarzenia.StartModuluBledyWer, "Baza2BledyWer.ZapiszBledy.ZapisujPlikiPelne");
+                            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "Baza2BledyWer.ZapiszBledy.ZapisujPlikiPelne");
                             using (DataSet ds = this.m_Zrodlo.ZapiszCalaBazeDoDataSet())
                                 {
                                 using (MemoryStream memStr = new MemoryStream())
@@ -230,7 +230,7 @@ namespace SYVAFEN.BAZA2BLEDYWER1
                                         Narzedzia.StreamCopy(memStr, StrFile);
                                     }
                                 }
-                            m_log.Zapisz(enTypZdarzenia.KoniecModuluBledyWer, "Baza2BledyWer.ZapiszBledy.ZapisujPlikiPelne");
+                            m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "Baza2BledyWer.ZapiszBledy.ZapisujPlikiPelne");
                             }
                         }
                     }
@@ -241,7 +241,7 @@ namespace SYVAFEN.BAZA2BLEDYWER1
                 // Rewinding hands the caller a stream ready to read the report from its start.
                 str.Position = 0L;
                 }
-            m_log.Zapisz(enTypZdarzenia.KoniecModuluBledyWer, "Baza2BledyWer.ZapiszBledy");
+            m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "Baza2BledyWer.ZapiszBledy");
             }
 
         private void ZapiszBledyDokumentu(DataRow iRowDokument, string iStatusWeryfikacji)
