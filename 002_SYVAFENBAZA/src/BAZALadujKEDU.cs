@@ -139,7 +139,7 @@ namespace SYVAFEN.BAZA
         public Guid                                         Laduj( String iNazwaPliku )
         {
             // Stopped in finally, so the counter also stops when parsing or loading throws.
-            m_Liczniki.Start( Liczniki.enLicznik.BAZALadujKEDU, true );
+            m_Liczniki.Start( Liczniki.enLicznik.CzasParsowaniaKEDUiZapisuDoBazy, true );
 
             try
             {
@@ -153,7 +153,7 @@ namespace SYVAFEN.BAZA
             }
             finally
             {
-                m_Liczniki.Stop( Liczniki.enLicznik.BAZALadujKEDU, true );
+                m_Liczniki.Stop( Liczniki.enLicznik.CzasParsowaniaKEDUiZapisuDoBazy, true );
             }
         }
 
@@ -170,7 +170,7 @@ namespace SYVAFEN.BAZA
             m_log.debug( "bIdentyfikuj: {0}", bIdentyfikuj );
 
             m_log.debug( "KEDU wejscie: {0}", iStreamKEDU );
-            m_Liczniki.Start( Liczniki.enLicznik.BAZALadujKEDU, true );
+            m_Liczniki.Start( Liczniki.enLicznik.CzasParsowaniaKEDUiZapisuDoBazy, true );
 
             FileVersionInfo VersionInfo  = Narzedzia.WersjaProduktu( "WRF" );
             m_log.debug( "Wersja WRF: {0}", VersionInfo.ProductVersion );
@@ -204,7 +204,7 @@ namespace SYVAFEN.BAZA
                                 Narzedzia.StreamCopy(iStreamKEDU, fs);
                             }
 
-                            m_log.Zapisz(enTypZdarzenia.DebugKoniec,  "BazaLadujKedu.Laduj.ZapisujPliki" );
+                            m_log.Zapisz(enTypZdarzenia.WyjscieZMetody,  "BazaLadujKedu.Laduj.ZapisujPliki" );
                         }
                     }
                 }
@@ -283,7 +283,7 @@ namespace SYVAFEN.BAZA
                                 }
                             }
 
-                            m_log.Zapisz( enTypZdarzenia.DebugKoniec,  "BazaLadujKedu.Laduj.ZapisujPlikiPelne" );
+                            m_log.Zapisz( enTypZdarzenia.WyjscieZMetody,  "BazaLadujKedu.Laduj.ZapisujPlikiPelne" );
                         }
                     }
                 }
@@ -297,7 +297,7 @@ namespace SYVAFEN.BAZA
             }
             finally
             {
-                m_Liczniki.Stop( Liczniki.enLicznik.BAZALadujKEDU, true );
+                m_Liczniki.Stop( Liczniki.enLicznik.CzasParsowaniaKEDUiZapisuDoBazy, true );
             }
         }
 
@@ -330,7 +330,7 @@ namespace SYVAFEN.BAZA
         /// <returns>Zgodny interfejs do parsingu.</returns>
         private IZapisDoBazy PobierzInterfejsZapisuDoBazy( String iWersjaKEDU )
         {
-            m_log.Zapisz( enTypZdarzenia.DebugParametr, "PobierzInterfejsZapisuDoBazy", iWersjaKEDU );
+            m_log.Zapisz( enTypZdarzenia.WartoscZmiennej, "PobierzInterfejsZapisuDoBazy", iWersjaKEDU );
 
             IZapisDoBazy ZapisDoBazyWersja   = null;
             Object       ZapisDoBazyObiekt;
@@ -350,7 +350,7 @@ namespace SYVAFEN.BAZA
                 NameValueCollection ZapisDoBazyWersjaKEDU    = m_FabrykaZapisowDoBazy[ iWersjaKEDU ];
                 Assembly            AssemblyDLL              = Assembly.Load( ZapisDoBazyWersjaKEDU[ "ASSEMBLY" ] );
 
-                m_log.Zapisz( enTypZdarzenia.DebugParametr, "ASSEMBLY", ZapisDoBazyWersjaKEDU[ "ASSEMBLY" ].ToString() );
+                m_log.Zapisz( enTypZdarzenia.WartoscZmiennej, "ASSEMBLY", ZapisDoBazyWersjaKEDU[ "ASSEMBLY" ].ToString() );
 
                 if ( AssemblyDLL == null )
                     throw new Exception( "Nie udało się załadować assembly: " + ZapisDoBazyWersjaKEDU[ "ASSEMBLY" ].ToString() );
@@ -359,7 +359,7 @@ namespace SYVAFEN.BAZA
                 // not found in the assembly.
                 ZapisDoBazyObiekt                        = AssemblyDLL.CreateInstance( ZapisDoBazyWersjaKEDU[ "KLASA" ] );
 
-                m_log.Zapisz( enTypZdarzenia.DebugParametr, "KLASA", ZapisDoBazyWersjaKEDU[ "KLASA" ].ToString() );
+                m_log.Zapisz( enTypZdarzenia.WartoscZmiennej, "KLASA", ZapisDoBazyWersjaKEDU[ "KLASA" ].ToString() );
 
                 if ( ZapisDoBazyObiekt == null )
                     throw new Exception( "Nie udało się załadować klasy zapisu do bazy: " + ZapisDoBazyWersjaKEDU[ "KLASA" ].ToString() );
@@ -377,7 +377,7 @@ namespace SYVAFEN.BAZA
             // Set on every call so a cached writer gets the current connection.
             ZapisDoBazyWersja.Connection = this.Connection;
 
-            m_log.Zapisz( enTypZdarzenia.DebugWyjatek, "PobierzInterfejsParsera" );
+            m_log.Zapisz( enTypZdarzenia.WyjscieZMetody, "PobierzInterfejsParsera" );
 
             return ZapisDoBazyWersja;
         }
@@ -387,7 +387,7 @@ namespace SYVAFEN.BAZA
         /// </summary>
         private void WczytajKonfiguracjeZapisowDoBazy()
         {
-            m_log.Zapisz( enTypZdarzenia.DebugStart, "WczytajKonfiguracjeZapisowDoBazy" );
+            m_log.Zapisz( enTypZdarzenia.WejscieDoMetody, "WczytajKonfiguracjeZapisowDoBazy" );
 
             // The file is read only when no factory was supplied through FabrykaZapisowDoBazy.
             if ( m_FabrykaZapisowDoBazy == null )
@@ -395,7 +395,7 @@ namespace SYVAFEN.BAZA
                 m_FabrykaZapisowDoBazy          = new Dictionary<String, NameValueCollection>();
                 String pathZapisyDoBazy         = Path.Combine( Ustawienia.DANE, Ustawienia.ZapisyDoBazy );
 
-                m_log.Zapisz( enTypZdarzenia.DebugParametr, "pathZapisyDoBazy", pathZapisyDoBazy );
+                m_log.Zapisz( enTypZdarzenia.WartoscZmiennej, "pathZapisyDoBazy", pathZapisyDoBazy );
 
                 DataSet      DKonfiguracyjny    = new DataSet();
                 // ReadXml infers the tables from the elements. Each ZAPISYDOBAZY entry needs
@@ -423,7 +423,7 @@ namespace SYVAFEN.BAZA
                 }
             }
 
-            m_log.Zapisz( enTypZdarzenia.DebugWyjatek, "WczytajKonfiguracjeZapisowDoBazy" );
+            m_log.Zapisz( enTypZdarzenia.WyjscieZMetody, "WczytajKonfiguracjeZapisowDoBazy" );
         }
     }
 }

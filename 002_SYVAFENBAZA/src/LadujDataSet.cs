@@ -168,15 +168,15 @@ namespace SYVAFEN.BAZA {
             set { m_XmlInfo = value; }
         }
 
-        private LadujPUBDB m_LadujPUBDB = null;
+        private PubDataLoader m_LadujPUBDB = null;
 
-        public LadujPUBDB LadujPUBDB
+        public PubDataLoader LadujPUBDB
         {
             get 
             {
                 if (m_LadujPUBDB == null)
                 {
-                    m_LadujPUBDB = new LadujPUBDB();
+                    m_LadujPUBDB = new PubDataLoader();
                 }
                 return m_LadujPUBDB; 
             }
@@ -338,7 +338,7 @@ namespace SYVAFEN.BAZA {
         /// </summary>
         public Guid WczytajDataSet(Stream iDataSet, DbConnection iConnection)
         {
-            m_log.Zapisz(enTypZdarzenia.Start, "LadujDataSet.WczytajDataSet");
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "LadujDataSet.WczytajDataSet");
             if (iDataSet != null)
             {
                 m_log.ZapiszWejscie(iDataSet, iConnection);
@@ -666,12 +666,12 @@ namespace SYVAFEN.BAZA {
                 m_log.ZapiszBlad(wEX, null);
             }
             m_log.ZapiszWyjscie(wGuidKEDU);
-            m_log.Zapisz(enTypZdarzenia.Koniec, "LadujDataSet.WczytajDataSet");
+            m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "LadujDataSet.WczytajDataSet");
             return wGuidKEDU;
         }
 
         /// <summary>
-        /// This builds one ZADR_ADRES row per address block of each DRAMERO table whose field types
+        /// This builds one ZADR_ADRES row per address block of each ZUS table whose field types
         /// mention KODPOCZTOWY. It returns only rows with no country symbol and no PO box.
         /// </summary>
         public DataRow[] DajWierszeZDanymiAdresowymi(DataSet iDataSet)
@@ -708,7 +708,7 @@ namespace SYVAFEN.BAZA {
             }
             foreach (DataTable wTable in iDataSet.Tables)
             {
-                if (wTable.TableName.StartsWith("DRAMERO"))
+                if (wTable.TableName.StartsWith("ZUS"))
                 {
                     using (DataTable wTableUtworzonaPusto = BazaInfo.StworzObiektBazodanowy(wTable.TableName))
                     {
@@ -818,7 +818,7 @@ namespace SYVAFEN.BAZA {
                                                         wUstawionoBrakAdresu = true;
                                                     }
                                                 }
-                                                wRowADR_ADRES["NAZWADOKUMENTU"] = wIdDokumentu.Replace("DRAMERO", "");
+                                                wRowADR_ADRES["NAZWADOKUMENTU"] = wIdDokumentu.Replace("ZUS", "");
                                                 String[] wSplitAdres = wColumn.ColumnName.Split('_');
                                                 // BLOK is the block prefix converted from Roman to
                                                 // Arabic, for example "IV" gives 4. POLE is always
@@ -857,7 +857,7 @@ namespace SYVAFEN.BAZA {
             DataRow[] wWierszeNadrzedne = wTabelaNadrzedna.Select(wFiltr);
             if (wWierszeNadrzedne.Length == 0)
             {
-                m_log.Zapisz(enTypZdarzenia.Zdarzenie, "Wiersz,DataSet", iWiersz, iDataSet);
+                m_log.Zapisz(enTypZdarzenia.Informacja, "Wiersz,DataSet", iWiersz, iDataSet);
                 m_log.ZapiszIRzucWyjatek("Brak dokumentu nadrzednego");
             }
             return wWierszeNadrzedne[0];
@@ -885,7 +885,7 @@ namespace SYVAFEN.BAZA {
             {
                 return;
             }
-            m_log.Zapisz(enTypZdarzenia.Start, "LadujDataSet.SprawdzDaneAdresowe");
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "LadujDataSet.SprawdzDaneAdresowe");
 
             try
             {
@@ -900,7 +900,7 @@ namespace SYVAFEN.BAZA {
                 DaneRegwer.bPotwierdzPESEL = nZd.bPotwierdzPESEL;
                 DaneRegwer.bPlatnikWylaczonyZUszczelki = nZd.bPlatnikWylaczonyZUszczelki;
                 DaneRegwer.bBezAktualizacjiKartotekA1 = nZd.bBezAktualizacjiKartotekA1;
-                DataRow[] wWystapienieDedyk = DaneRegwer.ListaWystapienDedykowanych(enTypReguly.Reguly_XU001, Slowniki.k_ZestawSprawdzeniaRegulWeryfikacji, Slowniki.k_XU0052_1);
+                DataRow[] wWystapienieDedyk = DaneRegwer.ListaWystapienDedykowanych(enTypReguly.PLASKA, Slowniki.k_ZestawSprawdzeniaRegulWeryfikacji);
                 if (wWystapienieDedyk != null)
                 {
                     DataRow wWystapienieDedykRegula = null;
@@ -919,7 +919,7 @@ namespace SYVAFEN.BAZA {
                         String wStatusBledu = wWystapienieDedykRegula[Slowniki.k_StatusBledu].ToString();
                         if (i_testy == 0)
                         {
-                            BladyWeryfikacji iBledyWeryfikacji = new BladyWeryfikacji();
+                            BledyWeryfikacji iBledyWeryfikacji = new BledyWeryfikacji();
                             foreach (DataRow row in i_WierszeAdresowe)
                             {
                                 if (row["ADRES_POPRAWNY"].ToString() != "1")
@@ -951,20 +951,20 @@ namespace SYVAFEN.BAZA {
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.Koniec, "LadujDataSet.SprawdzDaneAdresowe");
+                m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "LadujDataSet.SprawdzDaneAdresowe");
             }
         }
 
         public void PobierzDokumentyZKolejki(DataTable i_ZamowieniaNaDaneKolejki, string i_ConnectionStringA1 = null)
         {
-            m_Liczniki.Start(Liczniki.enLicznik.PobierzDokumentyZKolejki, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasPobieraniaDokumentowZKolejki, true);
             try
             {
                 PobierzDokumentyZKolejkiA1(i_ZamowieniaNaDaneKolejki, i_ConnectionStringA1);
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.PobierzDokumentyZKolejki, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasPobieraniaDokumentowZKolejki, true);
             }
         }
 
@@ -991,8 +991,8 @@ namespace SYVAFEN.BAZA {
             {
                 return;
             }
-            m_log.Zapisz(enTypZdarzenia.Start, "LadujDataSet.DajDanezKont");
-            m_Liczniki.Start(Liczniki.enLicznik.DaneZKont, true);
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "LadujDataSet.DajDanezKont");
+            m_Liczniki.Start(Liczniki.enLicznik.CzasPobieraniaDanychZKont, true);
             try
             {
                 if (i_IdentyfikatoryPlatnikow != null)
@@ -1044,7 +1044,7 @@ namespace SYVAFEN.BAZA {
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.Koniec, "LadujDataSet.DajDanezKont");
+                m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "LadujDataSet.DajDanezKont");
             }
             m_log.ZapiszWyjscie();
         }
@@ -1237,7 +1237,7 @@ namespace SYVAFEN.BAZA {
                     {
                         i_BladUslugiZglosicDoTegoDokumentu = wWierszDokumentu;
                     }
-                    String wTypDokumentu = wWierszDokumentu.Table.TableName.Replace("DRAMERO", "");
+                    String wTypDokumentu = wWierszDokumentu.Table.TableName.Replace("ZUS", "");
 
                     wRowZDK["TYP_DOK"] = wTypDokumentu;
                     wRowZDK["ID_PL_DRAMERO"] = Narzedzia.PobierzWartoscPola(wWierszDokumentu, "ID_PL_DRAMERO");
@@ -1354,22 +1354,22 @@ namespace SYVAFEN.BAZA {
                     DataRow wSzablon;
                     // Wersja 1 - tylko najdokładniejsze pasowanie
                     nKlucz = new String[] { wTypDokumentu, wTypDokKorektyUbezpieczonego.ToString(), wZakresWeryfikacji.ToString() };
-                    DataRow[] nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.Sl_ZakresyDanychZRepliki, nFiltr, nKlucz);
+                    DataRow[] nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.ZakresyDanychZRepliki, nFiltr, nKlucz);
                     if (nSzablon == null)
                     {
                         // Wersja 2 - dokument + cecha + domyślny zakres
                         nKlucz = new String[] { wTypDokumentu, wTypDokKorektyUbezpieczonego.ToString(), ((char)en_ZAKRES_WER.Domyslny).ToString() };
-                        nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.Sl_ZakresyDanychZRepliki, nFiltr, nKlucz);
+                        nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.ZakresyDanychZRepliki, nFiltr, nKlucz);
                         if (nSzablon == null)
                         {
                             // Wersja 3 - dokument + domyślna cecha + zakres
                             nKlucz = new String[] { wTypDokumentu, ((char)en_CECHY.Domyslny).ToString(), wZakresWeryfikacji.ToString() };
-                            nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.Sl_ZakresyDanychZRepliki, nFiltr, nKlucz);
+                            nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.ZakresyDanychZRepliki, nFiltr, nKlucz);
                             if (nSzablon == null)
                             {
                                 // Wersja 4 - domyślne
                                 nKlucz = new String[] { "DEFAULT", ((char)en_CECHY.Domyslny).ToString(), ((char)en_ZAKRES_WER.Domyslny).ToString() };
-                                nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.Sl_ZakresyDanychZRepliki, nFiltr, nKlucz);
+                                nSzablon = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.ZakresyDanychZRepliki, nFiltr, nKlucz);
                             }
                         }
                     }
@@ -1405,7 +1405,7 @@ namespace SYVAFEN.BAZA {
 
             // na koniec dodanie zamówienia domyślnego - puste tabele
             nKlucz = new String[] { "DEFAULT", ((char)en_CECHY.Domyslny).ToString(), ((char)en_ZAKRES_WER.Domyslny).ToString() };
-            DataRow[] wSzablonX = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.Sl_ZakresyDanychZRepliki, nFiltr, nKlucz);
+            DataRow[] wSzablonX = m_slowniki.PrzeszukajTablice(SLU.enNazwaSlownika.ZakresyDanychZRepliki, nFiltr, nKlucz);
             if (wSzablonX == null)
             {
                 m_log.ZapiszIRzucWyjatek("Nie znaleziono domyślnego wpisu w słowniku slU_ZakresyDanychZRepliki");
@@ -1479,8 +1479,8 @@ namespace SYVAFEN.BAZA {
         public string[] IdentyfikujPlatnikow(DataRow[] i_wierszeDanePlatnikow)
         {
             m_log.ZapiszWejscie((object[])i_wierszeDanePlatnikow);
-            m_log.Zapisz(enTypZdarzenia.Start, "BazaLadujKEDU.IdentyfikujPlatnikow");
-            m_Liczniki.Start(Liczniki.enLicznik.IdentyfikujPlatnikow, true);
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "BazaLadujKEDU.IdentyfikujPlatnikow");
+            m_Liczniki.Start(Liczniki.enLicznik.CzasIdentyfikacjiPlatnikow, true);
             string[] wIdentyfikatoryPlatnikow;
             try
             {
@@ -1503,7 +1503,7 @@ namespace SYVAFEN.BAZA {
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.Koniec, "BazaLadujKEDU.IdentyfikujPlatnikow");
+                m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "BazaLadujKEDU.IdentyfikujPlatnikow");
             }
             return wIdentyfikatoryPlatnikow;
         }
@@ -1538,14 +1538,14 @@ namespace SYVAFEN.BAZA {
             m_log.ZapiszWejscie(i_IdentyfikatorPlatnika, i_wierszeZDanymiUbezpieczonych, i_wierszeZDanymiPlatnikow);
             if (bIdentyfikuj)
             {
-                m_log.Zapisz(enTypZdarzenia.Start, "LadujDataSet.IdentyfikujUbezpieczonych");
-                m_Liczniki.Start(Liczniki.enLicznik.IdentyfikujUbezpieczonych, true);
+                m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "LadujDataSet.IdentyfikujUbezpieczonych");
+                m_Liczniki.Start(Liczniki.enLicznik.CzasIdentyfikacjiUbezpieczonych, true);
                 try
                 {
                     m_log.debug("bPotwierdzPESEL: {0}", bPotwierdzPESEL);
                     if (bPotwierdzPESEL)
                     {
-                        m_log.Zapisz(enTypZdarzenia.Start, "LadujDataSet.KlientRUPESEL.PotwierdzPESEL");
+                        m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "LadujDataSet.KlientRUPESEL.PotwierdzPESEL");
                         int wKodBledu = KlientRUPESEL.PotwierdzPESEL(i_wierszeZDanymiUbezpieczonych, i_wierszeZDanymiPlatnikow);
                         if (wKodBledu != 0)
                         {
@@ -1561,14 +1561,14 @@ namespace SYVAFEN.BAZA {
                                 DopiszBlad(wKodBledu, i_wierszeZDanymiPlatnikow[0]);
                             }
                         }
-                        m_log.Zapisz(enTypZdarzenia.Koniec, "LadujDataSet.KlientRUPESEL.PotwierdzPESEL");
+                        m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "LadujDataSet.KlientRUPESEL.PotwierdzPESEL");
                     }
                 }
                 finally
                 {
-                    m_log.Zapisz(enTypZdarzenia.Koniec, "LadujDataSet.IdentyfikujUbezpieczonych");
+                    m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "LadujDataSet.IdentyfikujUbezpieczonych");
                 }
-                m_log.Zapisz(enTypZdarzenia.Komunikat, "Identyfikacja ubezpieczonych ... ok.");
+                m_log.Zapisz(enTypZdarzenia.Informacja, "Identyfikacja ubezpieczonych ... ok.");
             }
             m_log.ZapiszWyjscie(i_wierszeZDanymiUbezpieczonych, i_wierszeZDanymiPlatnikow);
         }
@@ -1578,7 +1578,7 @@ namespace SYVAFEN.BAZA {
             List<DataRow> wWierszeZDanymiPlatnikow = new List<DataRow>();
             foreach (DataTable wTable in iDataSet.Tables)
             {
-                if (wTable.TableName.StartsWith("DRAMERO"))
+                if (wTable.TableName.StartsWith("ZUS"))
                 {
                     using (DataTable wTableUtworzonaPusto = BazaInfo.StworzObiektBazodanowy(wTable.TableName))
                     {
@@ -1603,7 +1603,7 @@ namespace SYVAFEN.BAZA {
             List<DataRow> wWierszWRUS = new List<DataRow>();
             foreach (DataTable wTable in iDataSet.Tables)
             {
-                if (wTable.TableName.StartsWith("DRAMERO"))
+                if (wTable.TableName.StartsWith("ZUS"))
                 {
                     using (DataTable wTableUtworzonaPusto = BazaInfo.StworzObiektBazodanowy(wTable.TableName))
                     {
@@ -1665,7 +1665,7 @@ namespace SYVAFEN.BAZA {
             i_BladUslugiZglosicDoTegoDokumentu = null;
             foreach (DataTable wTable in iDataSet.Tables)
             {
-                if (wTable.TableName.StartsWith("DRAMERO"))
+                if (wTable.TableName.StartsWith("ZUS"))
                 {
                     using (DataTable wTableUtworzonaPusto = BazaInfo.StworzObiektBazodanowy(wTable.TableName))
                     {
@@ -1692,7 +1692,7 @@ namespace SYVAFEN.BAZA {
         private void DodajZamowienie(DataRow i_rowDok, DataTable i_dtZamowienia, Dictionary<string, int> i_unikalnoscZamowienia)
         {
             String wNazwaTabeli = i_rowDok.Table.TableName;
-            String wNazwaDokumentuXMLPierwszy = wNazwaTabeli.Replace("DRAMERO", "");
+            String wNazwaDokumentuXMLPierwszy = wNazwaTabeli.Replace("ZUS", "");
             int wZnakPodkreslenia = wNazwaDokumentuXMLPierwszy.IndexOf("_");
             if(wZnakPodkreslenia>0)
             {
@@ -1882,7 +1882,7 @@ namespace SYVAFEN.BAZA {
                     // only digits reach the SQL. The date is formatted as yyyy-MM-dd.
                     string wZapytanie = "SELECT DISTINCT ID_UB_DRAMERO " +
                         " FROM UBEZP_PODLEGANIE WHERE ID_PL_DRAMERO =" + wIdPlDramero.ToString() +
-                        "  AND DATAOD <= DateTime(" + wData.ToString("yyyy-MM-dd") + ") AND (DATADO >= DateTime(" + wData.ToString("yyyy-MM-dd") + ") OR DATADO IS NULL)";
+                        "  AND DATAOD <= DateTime('" + wData.ToString("yyyy-MM-dd") + "') AND (DATADO >= DateTime('" + wData.ToString("yyyy-MM-dd") + "') OR DATADO IS NULL)";
                     DataTable wTableUbezpiecz = new DataTable();
                     using (DbDataAdapter wAdapter = BazaObiekty.CreateDataAdapter(wZapytanie, Connection))
                     {
@@ -1902,10 +1902,10 @@ namespace SYVAFEN.BAZA {
             else if (wNazwaTabeli == "ZUSRCA_III" || wNazwaTabeli == "ZUSRZA_III" || wNazwaTabeli == "ZUSRSA_III" || wNazwaTabeli == "ZUSRPA_III")
             {
                 DataSet wDSet = i_rowDok.Table.DataSet;
-                // The block table's parent is the table named "DRAMERO" plus the document name, for
+                // The block table's parent is the table named "ZUS" plus the document name, for
                 // example ZUSRCA_III goes to ZUSRCA. The payer id comes from the parent row with
                 // the same GUIDDOKUMENT.
-                DataTable wDTableRodzNadrz = wDSet.Tables["DRAMERO" + wNazwaDokumentuXMLPierwszy]; // ZUSRCA, ZUSRZA
+                DataTable wDTableRodzNadrz = wDSet.Tables["ZUS" + wNazwaDokumentuXMLPierwszy]; // ZUSRCA, ZUSRZA
                 String wFiltrIVx2 = "GUIDDOKUMENT='" + i_rowDok["GUIDDOKUMENT"].ToString() + "'";
                 DataRow[] wWierszeIV_x = wDTableRodzNadrz.Select(wFiltrIVx2);
                 if (wDTableRodzNadrz.Columns.Contains("ID_PL_DRAMERO") == false)
@@ -2161,7 +2161,7 @@ namespace SYVAFEN.BAZA {
                 wIds_Dokument = int.Parse(i_wiersz["ID_DOKUMENTU"].ToString());
             }
 
-            enStatusWeryfikacji wErrorStatus = enStatusWeryfikacji.Ostrzezenie;
+            enStatusWeryfikacji wErrorStatus = enStatusWeryfikacji.OSTRZEZENIE;
             BladWeryfikacji wNowyBlad = new BladWeryfikacji(wGuidKEDU, wIds_Dokument, wIds_Blok, i_kodBledu, wErrorStatus, wBlok, wPole, -1, 0);
             BladWeryfikacjiMiejsce wNowyBladMiejsce = new BladWeryfikacjiMiejsce(wIds_Dokument, wIds_Blok, 0, wBlok, wPole, -1);
             wNowyBlad.MiejscaBledow.Add(wNowyBladMiejsce);
@@ -2181,7 +2181,7 @@ namespace SYVAFEN.BAZA {
             Dictionary<string, long> nSprawdzUnikalnoscIdDokumentu = new Dictionary<string, long>();
             foreach (DataTable wTable in iDataSet.Tables)
             {
-                if (wTable.TableName.StartsWith("DRAMERO"))
+                if (wTable.TableName.StartsWith("ZUS"))
                 {
                     String wNazwaTabeli = wTable.TableName;
                     if (wNazwaTabeli.IndexOf("_") < 0)
@@ -2217,7 +2217,7 @@ namespace SYVAFEN.BAZA {
         {
             foreach (DataTable wTable in iDataSet.Tables)
             {
-                if (wTable.TableName.StartsWith("DRAMERO"))
+                if (wTable.TableName.StartsWith("ZUS"))
                 {
                     String wNazwaTabeli = wTable.TableName;
                     if (wNazwaTabeli.IndexOf("_") > 0) // blok powtarzalny
@@ -2263,7 +2263,7 @@ namespace SYVAFEN.BAZA {
                 if (updatedRows > 0)
                 {
                     enTypDokumentu result;
-                    Enum.TryParse<enTypDokumentu>(dok.Replace("DRAMERO", ""), out result);
+                    Enum.TryParse<enTypDokumentu>(dok.Replace("ZUS", ""), out result);
                     sql = "INSERT INTO MIEJSCE (GUIDMIEJSCE, GUIDBLAD, ID_OBIEKTU, TYP, BLOK, POLE, SEGMENT,ID_BLOKU) SELECT GUIDBLAD, GUIDBLAD, ID_DOKUMENTU, '"+(int)result+"',BLOK, POLE, SEGMENT,ID_BLOKU FROM BLAD ";
                     command.CommandText = sql;
                     updatedRows = command.ExecuteNonQuery();

@@ -212,11 +212,11 @@ namespace SYVAFEN.BAZA6
                 
                 m_DataSet.Tables.Add(iTabela);
 
-                // DRAMERO tables get GUIDDOKUMENT and PARAM_WRF tables get GUIDKEDU; any other table
+                // ZUS tables get GUIDDOKUMENT and PARAM_WRF tables get GUIDKEDU; any other table
                 // gets GUID plus its own name, for example DOKUMENT gets GUIDDOKUMENT.
-                if (iTabela.TableName.StartsWith("DRAMERO"))
+                if (iTabela.TableName.StartsWith("ZUS"))
                 {
-                    //tablice PARAM_WRF i DRAMERO* po utworzeniu zbudowane przez parser
+                    //tablice PARAM_WRF i ZUS* po utworzeniu zbudowane przez parser
                     iTabela.Columns.Add("GUIDDOKUMENT", typeof(Guid));
                 }
                 else if (iTabela.TableName.StartsWith("PARAM_WRF"))
@@ -387,8 +387,8 @@ namespace SYVAFEN.BAZA6
             DataTable iTabela = DajBufor("MIEJSCE");
             CzyAutoZapis(iTabela);
             DataRow iNowyWpis = iTabela.NewRow();
-            iNowyWpis["ID"] = Guid.NewGuid();
-            ZapiszPoleDoBufora(iNowyWpis, "ID_BLAD", IdBlad);
+            iNowyWpis["GUIDMIEJSCE"] = Guid.NewGuid();
+            ZapiszPoleDoBufora(iNowyWpis, "GUIDBLAD", IdBlad);
             iTabela.Rows.Add(iNowyWpis);
             return iNowyWpis;
         }
@@ -397,9 +397,9 @@ namespace SYVAFEN.BAZA6
             DataTable iTabela = DajBufor("BLAD");
             CzyAutoZapis(iTabela);
             DataRow iNowyWpis = iTabela.NewRow();
-            iNowyWpis["ID"] = Guid.NewGuid();
+            iNowyWpis["GUIDBLAD"] = Guid.NewGuid();
             ZapiszPoleDoBufora(iNowyWpis, "GUIDKEDU", iGuidKEDU);
-            ZapiszPoleDoBufora(iNowyWpis, "GUIDDOK", iGuidDok);
+            ZapiszPoleDoBufora(iNowyWpis, "GUIDDOKUMENT", iGuidDok);
             iTabela.Rows.Add(iNowyWpis);
             return iNowyWpis;
         }

@@ -163,7 +163,7 @@ namespace SYVAFEN.BAZA6
 
         void Inicjuj()
         {
-            m_BazaBufory = new BazaBufory("DRAMERO");
+            m_BazaBufory = new BazaBufory("DRAMERO", null, null);
             m_IdBloku.Clear();
         }
 
@@ -185,7 +185,7 @@ namespace SYVAFEN.BAZA6
         /// </summary>
         public Guid Laduj(Parser iParser)
         {
-            m_log.Zapisz(enTypZdarzenia.Rozpoczecie, "BazaLadujKEDU.ParsujemyKEDU");
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "BazaLadujKEDU.ParsujemyKEDU");
             
             Guid guidKEDU;
 
@@ -317,6 +317,7 @@ namespace SYVAFEN.BAZA6
                                 }
 
                                 m_IdBloku[rowBlok.Table.TableName] = ++idBloku;
+                                m_CRC.DodajCRCBloku(rowDokument, rowBlok);
                             }
                         }
                     }
@@ -359,6 +360,8 @@ namespace SYVAFEN.BAZA6
                         }
                     }
 
+                    // The checksum (SKROT) sums the document's blocks and its repeated blocks above.
+                    m_CRC.DodajCRCBlokow(rowDokument);
                     m_BazaBufory.NowyWpisDokument(dokument, guidKEDU, Guiddok);
                     // Cleared again after each document so that numbering in the next document
                     // restarts at 1.
@@ -417,7 +420,7 @@ namespace SYVAFEN.BAZA6
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.Zakonczenie, "BazaLadujKEDU.ParsujemyKEDU");
+                m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "BazaLadujKEDU.ParsujemyKEDU");
             }
 
             m_log.ZapiszParametr("m_bIdentyfikuj", m_bIdentyfikuj);
@@ -440,7 +443,7 @@ namespace SYVAFEN.BAZA6
 
             if (bIdentyfikuj)
             {
-                m_log.Zapisz(enTypZdarzenia.Rozpoczecie, "BazaLadujKEDU.Identyfikacja");
+                m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "BazaLadujKEDU.Identyfikacja");
                 try
                 {
                     // Identyfikacja płatników i ubezpieczonych
@@ -463,7 +466,7 @@ namespace SYVAFEN.BAZA6
                 {
                     // The Identyfikacja counter is stopped here, but no matching Start call
                     // appears in this method.
-                    m_Liczniki.Stop(Liczniki.enLicznik.ASSECOBAZAKEDUIdentyfikacja, true);
+                    m_Liczniki.Stop(Liczniki.enLicznik.CzasIdentyfikacji, true);
                 }
 
                 Int32 bledyDDEpub = 0;
@@ -484,7 +487,7 @@ namespace SYVAFEN.BAZA6
                 {
                     LadujDataSet.PobierzDokumentyZKolejki(tablica, null);
                 }
-                m_log.Zapisz(enTypZdarzenia.Zakonczenie, "BazaLadujKEDU.Identyfikacja");
+                m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "BazaLadujKEDU.Identyfikacja");
             }
 
 
@@ -492,19 +495,19 @@ namespace SYVAFEN.BAZA6
             // check sees the saved state.
             RowAdres = LadujDataSet.DajWierszeZDanymiAdresowymi(m_BazaBufory.DataSet);
 
-            m_Liczniki.Start(Liczniki.enLicznik.ASSECOBAZAKEDUZapisDoBazyObiektow, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasZapisuKEDUiDanychDoBazy, true);
             try
             {
                 m_BazaBufory.ZapiszBufory();
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.ASSECOBAZAKEDUZapisDoBazyObiektow, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasZapisuKEDUiDanychDoBazy, true);
             }
 
             LadujDataSet.SprawdzDaneAdresowe(RowAdres);
 
-            m_Liczniki.Zwieksz(Liczniki.enLicznik.ASSECOBAZAKEDULadowanie, 1);
+            m_Liczniki.Zwieksz(Liczniki.enLicznik.LiczbaZapisanychKEDUDoBazy, 1);
 
             return guidKEDU;
         }
@@ -662,7 +665,7 @@ namespace SYVAFEN.BAZA6
             {
                 DataRow rowBlad = m_BazaBufory.NowyWpisBledu(iGuidKEDU, GuidDok);
 
-                Guid GuidBladu = (Guid)rowBlad["ID"];
+                Guid GuidBladu = (Guid)rowBlad["GUIDBLAD"];
 
                 m_BazaBufory.ZapiszPolaDoBufora(BLAD, blad.Pola);
 
@@ -689,15 +692,15 @@ namespace SYVAFEN.BAZA6
                 return iRowBlok;
             }
 
-            m_Liczniki.Start(Liczniki.enLicznik.Konwersja5_6Blok, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasKonwersjiDokumentow, true);
 
             string[] podzieloneNazwyTablic;
             try
             {
-                // Names are split on both "DRAMERO" and "_", so "ZUSRCA_III" gives "", "RCA" and
+                // Names are split on both "ZUS" and "_", so "ZUSRCA_III" gives "", "RCA" and
                 // "III". Tables with fewer than three parts are not block tables and are returned
                 // unchanged.
-                podzieloneNazwyTablic = iRowBlok.Table.TableName.Split(new String[] { "DRAMERO", "_" }, StringSplitOptions.None);
+                podzieloneNazwyTablic = iRowBlok.Table.TableName.Split(new String[] { "ZUS", "_" }, StringSplitOptions.None);
 
                 if (podzieloneNazwyTablic.Length < 3)
                 {
@@ -710,9 +713,8 @@ namespace SYVAFEN.BAZA6
                 }
                 if (iRowBlok["ID_BLOKU"] == DBNull.Value)
                 {
-                    // This assigns the Dictionary object itself, so the column receives its
-                    // ToString text, not a number.
-                    iRowBlok["ID_BLOKU"] = m_IdBloku;
+                    // A block without its own number takes the next number of its table.
+                    iRowBlok["ID_BLOKU"] = m_IdBloku.ContainsKey(iRowBlok.Table.TableName) ? m_IdBloku[iRowBlok.Table.TableName] : 1;
                 }
 
                 DataRow row_RCA = iRowBlok.Table.NewRow();
@@ -728,7 +730,7 @@ namespace SYVAFEN.BAZA6
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.Konwersja5_6Blok, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasKonwersjiDokumentow, true);
             }
             return iRowBlok;
         }
@@ -868,12 +870,12 @@ namespace SYVAFEN.BAZA6
                 return iRowBlok;
             }
 
-            m_Liczniki.Start(Liczniki.enLicznik.Konwersja5_6Blok, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasKonwersjiDokumentow, true);
 
             string[] podzieloneNazwyTablic;
             try
             {
-                podzieloneNazwyTablic = iRowBlok.Table.TableName.Split(new String[] { "DRAMERO", "_" }, StringSplitOptions.None);
+                podzieloneNazwyTablic = iRowBlok.Table.TableName.Split(new String[] { "ZUS", "_" }, StringSplitOptions.None);
 
                 if (podzieloneNazwyTablic.Length < 3)
                 {
@@ -886,7 +888,7 @@ namespace SYVAFEN.BAZA6
                 }
                 if (iRowBlok["ID_BLOKU"] == DBNull.Value)
                 {
-                    iRowBlok["ID_BLOKU"] = m_IdBloku;
+                    iRowBlok["ID_BLOKU"] = m_IdBloku.ContainsKey(iRowBlok.Table.TableName) ? m_IdBloku[iRowBlok.Table.TableName] : 1;
                 }
 
                 DataRow row_RZA = iRowBlok.Table.NewRow();
@@ -900,7 +902,7 @@ namespace SYVAFEN.BAZA6
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.Konwersja5_6Blok, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasKonwersjiDokumentow, true);
             }
             return iRowBlok;
         }
@@ -1035,12 +1037,12 @@ namespace SYVAFEN.BAZA6
                 return iRowBlok;
             }
 
-            m_Liczniki.Start(Liczniki.enLicznik.Konwersja5_6Blok, true);
+            m_Liczniki.Start(Liczniki.enLicznik.CzasKonwersjiDokumentow, true);
 
             string[] podzieloneNazwyTablic;
             try
             {
-                podzieloneNazwyTablic = iRowBlok.Table.TableName.Split(new String[] { "DRAMERO", "_" }, StringSplitOptions.None);
+                podzieloneNazwyTablic = iRowBlok.Table.TableName.Split(new String[] { "ZUS", "_" }, StringSplitOptions.None);
 
                 if (podzieloneNazwyTablic.Length < 3)
                 {
@@ -1053,7 +1055,7 @@ namespace SYVAFEN.BAZA6
                 }
                 if (iRowBlok["ID_BLOKU"] == DBNull.Value)
                 {
-                    iRowBlok["ID_BLOKU"] = m_IdBloku;
+                    iRowBlok["ID_BLOKU"] = m_IdBloku.ContainsKey(iRowBlok.Table.TableName) ? m_IdBloku[iRowBlok.Table.TableName] : 1;
                 }
 
                 DataRow rowDane = iRowBlok.Table.NewRow();
@@ -1069,7 +1071,7 @@ namespace SYVAFEN.BAZA6
             }
             finally
             {
-                m_Liczniki.Stop(Liczniki.enLicznik.Konwersja5_6Blok, true);
+                m_Liczniki.Stop(Liczniki.enLicznik.CzasKonwersjiDokumentow, true);
             }
             return iRowBlok;
         }
