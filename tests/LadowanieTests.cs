@@ -65,15 +65,22 @@ namespace SYVAFEN.Tests
             return laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu)));
         }
 
-        /// <summary>One error of class Z on field II.6 of the DRA, as the verification writes it.</summary>
+        /// <summary>
+        /// One error of class Z on field II.6 of the DRA with its place, as the verification
+        /// writes it (code 69004101 is one whose places 003 writes back).
+        /// </summary>
         void DopiszBlad(Guid guidKEDU)
         {
             ZrodloDanych zrodlo = new ZrodloDanych { GuidKEDU = guidKEDU, Connection = m_Conn };
-            BladWeryfikacji blad = new BladWeryfikacji(guidKEDU, 1, -1, 61015104, enStatusWeryfikacji.ZWYKLY, 2, 6, 0);
+            DataRow dra = zrodlo.PobierzDokument("ZUSDRA");
+            dra["STATUS_WERYFIKACJI"] = "Z";
+            BladWeryfikacji blad = new BladWeryfikacji((Guid)dra["GUIDDOKUMENT"], 1, -1, 69004101, enStatusWeryfikacji.ZWYKLY, 2, 6, 0);
             blad.MiejscaBledow.Add(new BladWeryfikacjiMiejsce(1, -1, (int)enTypDokumentu.DRA, 2, 6, 0));
             zrodlo.DopiszBlad(blad);
             zrodlo.ZapiszZmiany();
-            zrodlo.StatusWeryfikacjiUaktualnij.ToString();
+            enStatusWeryfikacji statusWeryfikacji = zrodlo.StatusWeryfikacjiUaktualnij;
+            enStatusKontroli statusKontroli = zrodlo.StatusKontroliUaktualnij;
+            zrodlo.ZapiszZmiany();
         }
 
         [Fact]
@@ -88,6 +95,77 @@ namespace SYVAFEN.Tests
             Assert.Equal(98m, Convert.ToDecimal(Wartosc("SELECT IV_22 FROM ZUSDRA")));
             Assert.Equal(2L, Wartosc("SELECT COUNT(*) FROM ZUSRCA_III"));
             Assert.Equal("NOWAK", Wartosc("SELECT III_A_1 FROM ZUSRCA_III WHERE ID_BLOKU = 2"));
+        }
+
+        [Fact]
+        public void Baza2KEDU_writes_documents_and_the_error_with_its_place_back_as_KEDU()
+        {
+            Guid guid = Zaladuj();
+            DopiszBlad(guid);
+
+            MemoryStream wyjscie = new MemoryStream();
+            Baza2KEDU zapis = new Baza2KEDU(m_Conn);
+            zapis.Start(guid, wyjscie);
+            zapis.ZapiszKEDU();
+
+            XmlDocument kedu = new XmlDocument();
+            kedu.Load(wyjscie);
+            XmlNamespaceManager ns = new XmlNamespaceManager(kedu.NameTable);
+            ns.AddNamespace("k", "http://www.dramero.pl/2022/KEDU_5_5");
+            Assert.Equal("FIRMA", kedu.SelectSingleNode("/k:KEDU/k:ZUSDRA/k:II/k:p6", ns).InnerText);
+            Assert.Equal(2, kedu.SelectNodes("/k:KEDU/k:ZUSRCA/k:III", ns).Count);
+            // The error and its place are written in the DRA's footer.
+            XmlNode blad = kedu.SelectSingleNode("/k:KEDU/k:ZUSDRA/k:stopka.DP/k:blad[k:kod='69004101']", ns);
+            Assert.Equal("6", blad.SelectSingleNode("k:miejsce/k:pole", ns).InnerText);
+        }
+
+        [Fact]
+        public void Baza2BledyWer_reports_the_load_with_its_error()
+        {
+            Guid guid = Zaladuj();
+            DopiszBlad(guid);
+
+            MemoryStream wyjscie = new MemoryStream();
+            Baza2BledyWer raport = new Baza2BledyWer(m_Conn);
+            raport.Start(guid, wyjscie);
+            raport.ZapiszBledy();
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(wyjscie);
+            XmlNamespaceManager ns = new XmlNamespaceManager(xml.NameTable);
+            ns.AddNamespace("w", "http://www.dramero.pl/2013/WEBWRF_2");
+            Assert.Equal("WRF", xml.SelectSingleNode("/w:WEBWRF/w:naglowek.WEBWRF/w:produkt", ns).InnerText);
+            XmlNode dokument = xml.SelectSingleNode("/w:WEBWRF/w:bledy_dokumentow/w:bledy_dokumentu", ns);
+            Assert.Equal("1", dokument.Attributes["id_dokumentu"].Value);
+            Assert.Equal("2", dokument.SelectSingleNode("w:blad[w:kod='69004101']/w:miejsce/w:blok", ns).InnerText);
+        }
+
+        [Fact]
+        public void WczytajDataSet_loads_a_ready_DataSet()
+        {
+            BazaStruktura baza = new BazaStruktura(m_Conn);
+            DataSet ds = new DataSet();
+            foreach (string t in new[] { "KEDU", "PARAM_WRF", "DOKUMENT", "ZUSDRA" })
+                ds.Tables.Add(baza.StworzObiektBazodanowy(t));
+            Guid guid = Guid.NewGuid(), dra = Guid.NewGuid();
+            ds.Tables["KEDU"].Rows.Add(guid, "Test", "A1", "1.0", DBNull.Value, "5_5");
+            DataRow param = ds.Tables["PARAM_WRF"].NewRow();
+            param["GUIDKEDU"] = guid;
+            param["IDENTYFIKACJA"] = 0;
+            ds.Tables["PARAM_WRF"].Rows.Add(param);
+            ds.Tables["DOKUMENT"].Rows.Add(dra, guid, "ZUSDRA");
+            DataRow dok = ds.Tables["ZUSDRA"].NewRow();
+            dok["GUIDDOKUMENT"] = dra;
+            dok["ID_DOKUMENTU"] = 7;
+            dok["II_6"] = "FIRMA";
+            ds.Tables["ZUSDRA"].Rows.Add(dok);
+            MemoryStream strumien = new MemoryStream();
+            ds.WriteXml(strumien, XmlWriteMode.WriteSchema);
+
+            Assert.Equal(guid, new LadujDataSet().WczytajDataSet(strumien, m_Conn));
+            Assert.Equal("A1", Wartosc("SELECT SYMBOL FROM KEDU"));
+            Assert.Equal(7L, Wartosc("SELECT ID_DOKUMENTU FROM ZUSDRA WHERE II_6 = 'FIRMA'"));
+            Assert.Equal("0", Wartosc("SELECT IDENTYFIKACJA FROM PARAM_WRF").ToString());
         }
     }
 }
