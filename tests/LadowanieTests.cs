@@ -98,6 +98,26 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Laduj_keeps_the_errors_of_a_document_footer_with_their_places()
+        {
+            string kedu = Kedu.Replace("<IV><p22>98.00</p22></IV>", "<IV><p22>98.00</p22></IV><stopka.DP><blad><kod>69004101</kod><klasa>Z</klasa>"
+                + "<id_dokumentu>1</id_dokumentu><blok>2</blok><pole>6</pole><miejsce><id_obiektu>1</id_obiektu><blok>2</blok><pole>6</pole></miejsce></blad></stopka.DP>");
+            BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = false, bZapisujBledy = true };
+            laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(kedu)));
+
+            Assert.Equal(69004101L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD, ZUSDRA WHERE BLAD.GUIDDOKUMENT = ZUSDRA.GUIDDOKUMENT")));
+            Assert.Equal(6L, Convert.ToInt64(Wartosc("SELECT MIEJSCE.POLE FROM MIEJSCE, BLAD WHERE MIEJSCE.GUIDBLAD = BLAD.GUIDBLAD")));
+        }
+
+        [Fact]
+        public void Laduj_refuses_repeated_blocks_numbered_with_a_gap()
+        {
+            BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = false };
+            Assert.Throws<System.Xml.Schema.XmlSchemaValidationException>(() => laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu.Replace("id_bloku=\"2\"", "id_bloku=\"3\"")))));
+            Assert.Equal(0L, Wartosc("SELECT COUNT(*) FROM DOKUMENT"));
+        }
+
+        [Fact]
         public void Baza2KEDU_writes_documents_and_the_error_with_its_place_back_as_KEDU()
         {
             Guid guid = Zaladuj();
