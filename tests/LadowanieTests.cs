@@ -118,6 +118,19 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Laduj_with_identification_reports_a_PESEL_the_register_does_not_confirm()
+        {
+            // RUPESELKlient calls 052's PUBWEB at its configured address (127.0.0.1:8081).
+            using (new PUBWEB.Usluga(8081, Path.GetTempPath()))
+            {
+                BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = true };
+                laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu.Replace("80010112345", "80010112340"))));
+            }
+            Assert.Equal(69004602L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD")));
+            Assert.Equal("R", Wartosc("SELECT KLASA FROM BLAD"));
+        }
+
+        [Fact]
         public void Baza2KEDU_writes_documents_and_the_error_with_its_place_back_as_KEDU()
         {
             Guid guid = Zaladuj();

@@ -642,5 +642,14 @@ namespace NUSZKlient_COM.PUBWEB_Ref {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="www.dramero.pl/uszczelka")]
     public partial class KolekcjaPESEL {
+        
+        /// <remarks>The insured person's data that RUPESELKlient (002) sends for confirmation.</remarks>
+        public string PESEL;
+        
+        /// <remarks/>
+        public string Nazwisko;
+        
+        /// <remarks/>
+        public string Imie;
     }
 }
