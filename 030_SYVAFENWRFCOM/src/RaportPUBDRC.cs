@@ -32,7 +32,9 @@ namespace SYVAFEN.WRFCOM
         #region Zmienne prywatne
 
         private LOG m_log = new LOG();
-        private XhtmlTextWriter m_XhtmlWriter;
+        // HtmlTextWriter: Mono's XhtmlTextWriter throws on every attribute (its OnAttributeRender is
+        // not implemented); for the tags written here both give the same markup.
+        private HtmlTextWriter m_XhtmlWriter;
         private StreamWriter m_StreamWriter;
         private Obiekty m_baza = new Obiekty();
         private BazaStruktura m_bazaStruktura;
@@ -115,7 +117,7 @@ namespace SYVAFEN.WRFCOM
                 // The header has to be written after the connection is opened, because the payer
                 // data below is read from the database.
                 m_StreamWriter = new StreamWriter(i_NazwaPliku);
-                m_XhtmlWriter = new XhtmlTextWriter(m_StreamWriter);
+                m_XhtmlWriter = new HtmlTextWriter(m_StreamWriter);
 
                 m_XhtmlWriter.WriteLine("<?xml version=\"1.0\" encoding=\"UTF-8\"?>");
                 m_XhtmlWriter.RenderBeginTag(HtmlTextWriterTag.Html);
@@ -264,6 +266,10 @@ namespace SYVAFEN.WRFCOM
                 }
                 using (m_XhtmlWriter) { };
                 using (m_StreamWriter) { };
+                // Dropped once disposed, so a second report (or a second Zakoncz) does not
+                // render on them.
+                m_XhtmlWriter = null;
+                m_StreamWriter = null;
                 
                 m_log.ZapiszWyjscie();
             }
@@ -644,7 +650,7 @@ namespace SYVAFEN.WRFCOM
         {
             StringBuilder buffer = new StringBuilder();
             StringWriter Writer = new StringWriter(buffer);
-            using (XhtmlTextWriter xhtmlWriter = new XhtmlTextWriter(Writer))
+            using (HtmlTextWriter xhtmlWriter = new HtmlTextWriter(Writer))
             {
                 string SQL_ListaPol = "NAZWISKO, IMIEPIERW, PESEL ";
                 string SQL_From = "FROM UBEZP_IDENT ";
@@ -812,7 +818,7 @@ namespace SYVAFEN.WRFCOM
             {
                 buffer = new StringBuilder();
                 Writer = new StringWriter(buffer);
-                using (XhtmlTextWriter DataXHTML = new XhtmlTextWriter(Writer))
+                using (HtmlTextWriter DataXHTML = new HtmlTextWriter(Writer))
                 {
                     DataXHTML.AddAttribute("class", i_NazwaTabeli.ToLower());
                     DataXHTML.RenderBeginTag("table");
