@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Text;
+using SYVAFEN.BLEDYWERYFIKACJI;
 using SYVAFEN.KOMUNIKATYBLEDOW;
+using SYVAFEN.LOGOWANIE;
 using SYVAFEN.PARWYLICZEN;
 using SYVAFEN.REGWER;
 using SYVAFEN.SHEMATYWYLICZ;
@@ -24,6 +26,29 @@ namespace SYVAFEN.Tests
             Assert.StartsWith("System.Data.SQLite, Version=2.0.4.0", Ustawienia.BazaDanychFabryka);
             Assert.Equal(600, Ustawienia.CommandTimeout);
             Assert.False(Ustawienia.WeryfikacjaLokalna);
+        }
+
+        [Fact]
+        public void Log_writes_errors_to_a_file_named_with_the_product_version()
+        {
+            string znacznik = Guid.NewGuid().ToString();
+            new LOG().Zapisz(enTypZdarzenia.Blad, znacznik, 1);
+            // LOG setting empty: the temp folder, <product>/<MODULE>P<pid>T<tid>_<time>_<product>_<version>.log
+            var pliki = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "WRF"), "*P" + System.Diagnostics.Process.GetCurrentProcess().Id + "T*_WRF_1.0.0.0.log");
+            Assert.Contains(pliki, p => File.ReadAllText(p).Contains(znacznik));
+        }
+
+        [Fact]
+        public void Errors_raise_the_verification_and_control_status()
+        {
+            var bledy = new BledyWeryfikacji();
+            Assert.Equal(enStatusWeryfikacji.POPRAWNY, bledy.StatusWeryfikacji);
+            Assert.Equal(enStatusKontroli.BezKontroli, bledy.StatusKontroli);
+            bledy.Dodaj(new BladWeryfikacji(Guid.Empty, 1, -1, 61015104, enStatusWeryfikacji.POWAZNY, 1, 2, 2));
+            bledy.Dodaj(new BladWeryfikacji(Guid.Empty, 1, -1, 61015105, enStatusWeryfikacji.OSTRZEZENIE, 1, 3, 0));
+            Assert.Equal(enStatusWeryfikacji.POWAZNY, bledy.StatusWeryfikacji);
+            Assert.Equal(enStatusKontroli.Wyjasnienie, bledy.StatusKontroli);
+            Assert.Equal(2, bledy.Bledy.Count);
         }
 
         [Fact]
@@ -66,7 +91,7 @@ namespace SYVAFEN.Tests
         public void Rule_occurrence_parameters_and_error_class_come_from_control_dictionaries()
         {
             var dane = new DaneRegwer();
-            var wystapienia = dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
+            var wystapienia = Array.FindAll(dane.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
             Assert.Single(wystapienia);
             string klasa;
             dane.DajKrytycznoscBledu(wystapienia[0], out klasa);
@@ -78,7 +103,7 @@ namespace SYVAFEN.Tests
 
             // Application A1 replaces the occurrence with its own alias row for its payer type.
             var daneA1 = new DaneRegwer { SymbolAplikacji = "A1" };
-            wystapienia = daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA");
+            wystapienia = Array.FindAll(daneA1.ListaWystapienDedykowanych(enTypReguly.PLASKA, "ZUSDRA"), w => w["REGULA"].ToString() == "XP0158_1");
             Assert.Single(wystapienia);
             daneA1.DajKrytycznoscBledu(wystapienia[0], out klasa);
             Assert.Equal("K", klasa);
@@ -114,12 +139,12 @@ namespace SYVAFEN.Tests
         public void Checksum_of_a_small_KEDU_covers_its_ZUS_documents_only()
         {
             const string kedu = "<KEDU xmlns=\"http://www.dramero.pl/2022/KEDU_5_5\"><naglowek.KEDU><program><producent>X</producent><symbol>A1</symbol><wersja>1</wersja></program></naglowek.KEDU>"
-                + "<ZUSDRA id_dokumentu=\"1\"><I><p2><p1>1</p1><p2>2023-05-01</p2></p2></I><II><p1>1234563218</p1></II></ZUSDRA><stopka.KEDU/></KEDU>";
+                + "<ZUSDRA id_dokumentu=\"1\"><I><p2><p1>01</p1><p2>2023-05</p2></p2></I><II><p1>1234563218</p1></II></ZUSDRA><stopka.KEDU/></KEDU>";
             // Each field hashes "<document>_<block>0_<path>" + value as UTF-16 in 64-bit words; the
             // fields of a block multiply, blocks and documents add, and the total is added to itself
-            // (SKROT_KEDU is summed last): 2 * (h("ZUSDRA_I0_p2_p11") * h("ZUSDRA_I0_p2_p22023-05-01")
-            // + h("ZUSDRA_II0_p11234563218")) = 2 * 922108526407399312.
-            Assert.Equal(2 * 922108526407399312UL, new CRC().WyliczCRC(new MemoryStream(Encoding.UTF8.GetBytes(kedu))));
+            // (SKROT_KEDU is summed last), all modulo 2^64: 2 * (h("ZUSDRA_I0_p2_p101") *
+            // h("ZUSDRA_I0_p2_p22023-05") + h("ZUSDRA_II0_p11234563218")), the sum being 11109763896218896880.
+            Assert.Equal(unchecked(2 * 11109763896218896880UL), new CRC().WyliczCRC(new MemoryStream(Encoding.UTF8.GetBytes(kedu))));
         }
     }
 }

@@ -33,6 +33,10 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// </summary>
         KRYTYCZNY = 'K',
         /// <summary>
+        /// Wyliczony z korektą (status wyliczenia 'C')
+        /// </summary>
+        PoprawnyZKorekta = 'C',
+        /// <summary>
         /// Brak statusu (dokument jeszcze nieweryfikowany).
         /// </summary>
         Nieznany = 0
