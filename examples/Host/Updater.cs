@@ -40,10 +40,10 @@ namespace Host
             return wynik == 0 ? 0 : 3;
         }
 
-        /// <summary>weryfikuj &lt;konfiguracja.xml&gt; &lt;katalogi: folder lub typ;folder;...&gt; &lt;metryka&gt;</summary>
-        public static int Cmd_weryfikuj(string[] a)
+        /// <summary>weryfikuj_pliki &lt;konfiguracja.xml&gt; &lt;katalogi: folder lub typ;folder;...&gt; &lt;metryka&gt;</summary>
+        public static int Cmd_weryfikuj_pliki(string[] a)
         {
-            if (a.Length < 3) { Console.WriteLine("weryfikuj <konfiguracja.xml> <katalogi: folder lub typ;folder;...> <metryka>"); return 1; }
+            if (a.Length < 3) { Console.WriteLine("weryfikuj_pliki <konfiguracja.xml> <katalogi: folder lub typ;folder;...> <metryka>"); return 1; }
             int status; string blad;
             bool ok = Updater("", a[0]).WeryfikujAutentycznosc(true, a[1], a[2], out status, out blad);
             Console.WriteLine("WeryfikujAutentycznosc: " + ok + ", StatusWeryfikacji " + status + " " + blad);
