@@ -86,7 +86,7 @@ namespace SYVAFEN.Tests
         [Fact]
         public void Laduj_puts_KEDU_documents_and_blocks_into_the_database()
         {
-            Guid guid = Zaladuj();
+            Zaladuj();
 
             Assert.Equal("A1", Wartosc("SELECT SYMBOL FROM KEDU"));
             Assert.NotEqual(0L, Convert.ToInt64(Wartosc("SELECT SKROT FROM KEDU")));
