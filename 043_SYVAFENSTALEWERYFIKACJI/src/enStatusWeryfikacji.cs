@@ -35,7 +35,11 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// <summary>
         /// Wyliczony z korektą (status wyliczenia 'C')
         /// </summary>
-        PoprawnyZKorekta = 'C'
+        PoprawnyZKorekta = 'C',
+        /// <summary>
+        /// Brak statusu (dokument jeszcze nieweryfikowany).
+        /// </summary>
+        Nieznany = 0
     }
 
 }
