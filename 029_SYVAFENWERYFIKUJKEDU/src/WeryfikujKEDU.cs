@@ -231,12 +231,12 @@ namespace SYVAFEN.WERYFIKUJKEDU
         #endregion
 
 
-        enStatusWeryfikacji m_StatusWeryfikacji = enStatusWeryfikacji.Wszystko;
+        enStatusWeryfikacji m_StatusWeryfikacji = enStatusWeryfikacji.POPRAWNY;
         public char StatusWeryfikacjiMerytorycznej { get { return (char)m_StatusWeryfikacji; } set { m_StatusWeryfikacji = (enStatusWeryfikacji)value; } }
 
         public int KlasaBleduWeryfikacji { get { return StaleWeryfikacji.KlasaBledu(m_StatusWeryfikacji); } }
 
-        enStatusKontroli m_StatusKontroli = enStatusKontroli.Ok;
+        enStatusKontroli m_StatusKontroli = enStatusKontroli.BezKontroli;
 
         public char StatusKontroli { get { return (char)m_StatusKontroli; } set { m_StatusKontroli = (enStatusKontroli)value; } }
 
@@ -276,8 +276,8 @@ namespace SYVAFEN.WERYFIKUJKEDU
         /// </summary>
         public byte[] WeryfikujByte(byte[] i_KEDU)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikujByte");
-            m_log.Zapisz(enTypZdarzenia.Wejscie, "WeryfikujByte", i_KEDU);
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikujByte");
+            m_log.Zapisz(enTypZdarzenia.WejscieDoMetody, "WeryfikujByte", i_KEDU);
             var ms = new MemoryStream(i_KEDU);
             var outstream = this.WeryfikujStrumien(ms);
             ms.Close();
@@ -290,8 +290,8 @@ namespace SYVAFEN.WERYFIKUJKEDU
             }
             outstream.Close();
             byte[] arr = ms.ToArray();
-            m_log.Zapisz(enTypZdarzenia.Wyjscie, "WeryfikujByte", arr);
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikujByte");
+            m_log.Zapisz(enTypZdarzenia.WyjscieZMetody, "WeryfikujByte", arr);
+            m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujByte");
             return arr;
         }
 
@@ -301,7 +301,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
         /// </summary>
         public Stream WeryfikujStrumien(Stream iStreamKEDU)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikujStrumien");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikujStrumien");
             m_log.ZapiszWejscie(iStreamKEDU);
 
             Inicjuj();
@@ -311,7 +311,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
             Stream ms = new MemoryStream(8192);
             this.WeryfikujStrumien2(iStreamKEDU, ms);
             m_log.ZapiszWyjscie(ms);
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikujStrumien");
+            m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumien");
             return ms;
         }
 
@@ -332,14 +332,14 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 string skrot = SYVAFEN.NARZEDZIA.Narzedzia.DajSkrot(iStreamKEDU);
                 m_log.debug("skrotKedu: {0}", skrot);
                 iStreamKEDU.Position = 0;
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikujStrumien2", skrot);
+                m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikujStrumien2", skrot);
                 CultureInfo originalCulture = Thread.CurrentThread.CurrentCulture;
                 // Parsing and checks run under Polish culture, and the previous culture is
                 // restored in finally even when an error occurs.
                 Thread.CurrentThread.CurrentCulture = SYVAFEN.NARZEDZIA.Narzedzia.GetCultureInfoPL();
                 try
                 {
-                    m_Liczniki.Start(Liczniki.enLicznik.Weryfikuj2KEDU, true);
+                    m_Liczniki.Start(Liczniki.enLicznik.CzasWeryfikacji, true);
 
                     // This connection is neither closed nor disposed in this method.
                     Connection = BazaObiekty.CreateConnection();
@@ -359,7 +359,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 finally
                 {
                     Thread.CurrentThread.CurrentCulture = originalCulture;
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikujStrumien2");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumien2");
                     m_log.ZapiszPodsumowanie();
                 }
             }
@@ -376,7 +376,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
         /// </summary>
         private Guid ParsujKEDU(Stream i_KEDU)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.ParsujKEDU");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.ParsujKEDU");
             Guid g = Guid.Empty;
             CultureInfo originalCulture = Thread.CurrentThread.CurrentCulture;
             // The culture is changed here but not restored; callers set Polish culture themselves
@@ -386,7 +386,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
             LadujKEDU.bIdentyfikuj = this.bIdentyfikuj;
             LadujKEDU.bSciezkaAO4 = this.bSciezkaAO4;
             g = LadujKEDU.Laduj(i_KEDU);
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.ParsujKEDU", g);
+            m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.ParsujKEDU", g);
             return g;
 
 
@@ -406,7 +406,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
 
         public void Weryfikuj(Guid iGuidKEDU)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.Weryfikuj");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.Weryfikuj");
 
             try
             {
@@ -417,7 +417,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
 
                 WeryfikujDokument.Connection = Connection;
                 WeryfikujDokument.GuidKEDU = iGuidKEDU;
-                m_Liczniki.Start(Liczniki.enLicznik.WeryfikujInfoKEDU);
+                m_Liczniki.Start(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_PobierzDane);
                 DataRow ri;
                 try
                 {
@@ -449,7 +449,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 }
                 finally
                 {
-                    m_Liczniki.Stop(Liczniki.enLicznik.WeryfikujInfoKEDU);
+                    m_Liczniki.Stop(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_PobierzDane);
                 }
 
                 RegWerCom.DaneRegwer = DaneRegwer;
@@ -462,9 +462,9 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 m_TKL.Stworz(Zrodlo);
 
                 this.WeryfikujDokument.DaneRegwer = DaneRegwer;
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "Wyliczenie.SlownikWYL");
+                m_log.Zapisz(enTypZdarzenia.Enter, "Wyliczenie.SlownikWYL");
                 this.WeryfikujDokument.SlownikWYL = WyliczDokumenty.m_sch;
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "Wyliczenie.SlownikWYL");
+                m_log.Zapisz(enTypZdarzenia.Exit, "Wyliczenie.SlownikWYL");
                 this.WeryfikujDokument.Weryfikuj2_typ_prev = null;
 
                 // No contributions are recalculated during local verification; when "verify
@@ -477,7 +477,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
 
                 if (bWyliczDokumenty)
                 {
-                    m_Liczniki.Start(Liczniki.enLicznik.WyliczDRA1);
+                    m_Liczniki.Start(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Wyliczenia);
                     try
                     {
                         WyliczDokumenty.Connection = Connection;
@@ -489,7 +489,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                     }
                     finally
                     {
-                        m_Liczniki.Stop(Liczniki.enLicznik.WyliczDRA1);
+                        m_Liczniki.Stop(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Wyliczenia);
                     }
 
                 }
@@ -498,16 +498,16 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 BledyWeryfikacji be1;
 
                 enStatusWeryfikacji gsw;
-                enStatusWeryfikacji gswKEDU = enStatusWeryfikacji.Wszystko;
+                enStatusWeryfikacji gswKEDU = enStatusWeryfikacji.POPRAWNY;
 
                 enStatusKontroli gsk;
-                enStatusKontroli gskKEDU = enStatusKontroli.Ok;
+                enStatusKontroli gskKEDU = enStatusKontroli.BezKontroli;
 
                 DataRow rd;
 
                 string[] atDokumenty = Zrodlo.ListaDokumentow;
 
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikacjaDokumentow", string.Join(";", atDokumenty));
+                m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikacjaDokumentow", string.Join(";", atDokumenty));
                 try
                 {
                     foreach (string sDok in atDokumenty)
@@ -516,8 +516,8 @@ namespace SYVAFEN.WERYFIKUJKEDU
                         {
                             // The statuses are reset for every fetched document so that one
                             // document's blocks do not mark the next document.
-                            gsw = enStatusWeryfikacji.Wszystko;
-                            gsk = enStatusKontroli.Ok;
+                            gsw = enStatusWeryfikacji.POPRAWNY;
+                            gsk = enStatusKontroli.BezKontroli;
                             rd = Zrodlo.PobierzDokument(sDok, false);
                             // PobierzDokument is called until it returns null, so each call
                             // appears to advance through the documents of type sDok; the do-while
@@ -570,15 +570,15 @@ namespace SYVAFEN.WERYFIKUJKEDU
                                             rb = Zrodlo.PobierzBlok(rd, false);
                                             if (rb != null && !rb["ID_BLOKU"].ToString().StartsWith("-"))
                                             {
-                                                m_Liczniki.Start(Liczniki.enLicznik.WeryfikujBlok);
-                                                be1 = WeryfikujDokument.Weryfikuj(rd, rb, enWeryfikujOpcje.DlaBloku);
-                                                m_Liczniki.Stop(Liczniki.enLicznik.WeryfikujBlok);
+                                                m_Liczniki.Start(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Dokumenty);
+                                                be1 = WeryfikujDokument.Weryfikuj(rd, rb, enWeryfikujOpcje.WeryfikujTylkoBlokWielokrotny);
+                                                m_Liczniki.Stop(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Dokumenty);
 
                                                 if (bWyliczDokumenty)
                                                 {
-                                                    m_Liczniki.Start(Liczniki.enLicznik.WyliczDRA1);
+                                                    m_Liczniki.Start(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Wyliczenia);
                                                     WyliczDokumenty.WeryfikujBlok(rb, Zrodlo, rd, be1);
-                                                    m_Liczniki.Stop(Liczniki.enLicznik.WyliczDRA1);
+                                                    m_Liczniki.Stop(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Wyliczenia);
 
                                                     rb.RejectChanges();
                                                 }
@@ -614,7 +614,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 }
                 finally
                 {
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikacjaDokumentow");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikacjaDokumentow");
                 }
 
                 ri["STATUS_WERYFIKACJI"] = (char)gswKEDU;
@@ -629,7 +629,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 {
                     if (bWeryfikacjaSkrosna)
                     {
-                        m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikacjaSkrosna");
+                        m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikacjaSkrosna");
                         try
                         {
                             WeryfikujSkrosna.DaneRegwer = DaneRegwer;
@@ -638,7 +638,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                         }
                         finally
                         {
-                            m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikacjaSkrosna");
+                            m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikacjaSkrosna");
                         }
 
                         // After the cross-document check the overall status is read back from the
@@ -647,7 +647,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                         gswKEDU = Zrodlo.StatusWeryfikacjiUaktualnij;
                         gskKEDU = Zrodlo.StatusKontroliUaktualnij;
                         // This stops a counter that is not started anywhere in this method.
-                        m_Liczniki.Stop(Liczniki.enLicznik.WeryfikacjaSkrosnaDok);
+                        m_Liczniki.Stop(Liczniki.enLicznik.CzasWeryfikacji_Weryfikuj_Skrosna);
                         Zrodlo.ZapiszZmiany();
                     }
                 }
@@ -663,7 +663,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 // Connections in the inner data source are closed here even on failure; the call
                 // at the end of the main path means they are closed twice on success.
                 Zrodlo.Zrodlo.ZamknijPolaczenia();
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.Weryfikuj");
+                m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.Weryfikuj");
             }
 
         }
@@ -674,7 +674,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
         /// </summary>
         public void ZapiszKEDU(Guid iGuidKEDU, Stream iStreamKEDUOut)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.ZapiszKEDU", iGuidKEDU);
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.ZapiszKEDU", iGuidKEDU);
             try
             {
                 m_log.ZapiszWejscie(iGuidKEDU);
@@ -685,7 +685,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.ZapiszKEDU");
+                m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.ZapiszKEDU");
             }
         }
 
@@ -694,13 +694,13 @@ namespace SYVAFEN.WERYFIKUJKEDU
         /// </summary>
         private void ZapiszBledy(Guid iGuidKEDU, Stream iStreamBledyOut)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.ZapiszBledy", iGuidKEDU);
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.ZapiszBledy", iGuidKEDU);
             Baza2BledyWer b = new Baza2BledyWer(null);
             b.Connection = Connection;
 
             b.Start(iGuidKEDU, iStreamBledyOut);
             b.ZapiszBledy();
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.ZapiszBledy");
+            m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.ZapiszBledy");
         }
 
         #region "WerDok"
@@ -712,7 +712,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
         {
             try
             {
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WerDokByteGZip");
+                m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WerDokByteGZip");
                 m_log.ZapiszWejscie();
                 try
                 {
@@ -729,7 +729,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 finally
                 {
                     m_log.ZapiszWyjscie();
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WerDokByteGZip");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WerDokByteGZip");
                 }
             }
             catch (Exception ex)
@@ -741,7 +741,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
 
         public byte[] WerDokByte(byte[] iDataSet)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WerDokByte");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WerDokByte");
             try
             {
                 using (var ms = new MemoryStream(iDataSet))
@@ -764,13 +764,13 @@ namespace SYVAFEN.WERYFIKUJKEDU
             }
             finally
             {
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WerDokByte");
+                m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WerDokByte");
             }
         }
 
         public Stream WerDokStrumienGZip(Stream iDataSetGZiped)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WerDokStrumienGZip");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WerDokStrumienGZip");
             try
             {
                 m_log.ZapiszWejscie();
@@ -792,7 +792,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 finally
                 {
                     m_log.ZapiszWyjscie();
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WerDokStrumienGZip");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WerDokStrumienGZip");
                 }
             }
             catch (Exception ex)
@@ -804,7 +804,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
 
         public Stream WerDokStrumien(Stream iDSET)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WerDokStrumien");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WerDokStrumien");
             m_log.ZapiszWejscie();
             try
             {
@@ -817,7 +817,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
             finally
             {
                 m_log.ZapiszWyjscie();
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WerDokStrumien");
+                m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WerDokStrumien");
             }
         }
 
@@ -830,7 +830,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
             try
             {
                 m_log.RozpocznijPodsumowanie();
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WerDokDataSet");
+                m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WerDokDataSet");
                 m_log.ZapiszWejscie(i_DataSet);
                 if (m_log.isDebug())
                 {
@@ -935,7 +935,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 finally
                 {
                     Thread.CurrentThread.CurrentCulture = originalCulture;
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WerDokDataSet");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WerDokDataSet");
                     m_log.ZapiszPodsumowanie();
                 }
             }
@@ -953,7 +953,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
         public void WerDokStrumien2(Stream iDataSet, Stream iDataSetOut, bool i_bCloseConnection = true)
         {
             m_log.RozpocznijPodsumowanie();
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WerDokStrumien2");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WerDokStrumien2");
             m_log.ZapiszWejscie(iDataSet);
 
             if (m_log.isDebug())
@@ -1039,7 +1039,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 finally
                 {
                     Thread.CurrentThread.CurrentCulture = originalCulture;
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WerDokStrumien2");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WerDokStrumien2");
                     m_log.ZapiszPodsumowanie();
                 }
             }
@@ -1065,13 +1065,13 @@ namespace SYVAFEN.WERYFIKUJKEDU
         /// </summary>
         public Stream WeryfikujStrumienKEDU(Stream iKEDUStream)
         {
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikujStrumienKEDU");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikujStrumienKEDU");
             m_log.ZapiszWejscie(iKEDUStream);
             Stream ms = new MemoryStream((int)((double)iKEDUStream.Length * 1.2));
             WeryfikujStrumienKEDU2(iKEDUStream, ms);
             ms.Position = 0;
             m_log.ZapiszWyjscie(ms);
-            m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikujStrumienKEDU");
+            m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumienKEDU");
             return ms;
 
         }
@@ -1083,7 +1083,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 string skrot = SYVAFEN.NARZEDZIA.Narzedzia.DajSkrot(iStreamKEDU);
                 m_log.debug("skrotKedu: {0}", skrot);
                 iStreamKEDU.Position = 0;
-                m_log.Zapisz(enTypZdarzenia.TrasaProgramu, "WeryfikujKEDU.WeryfikujStrumienKEDU2", skrot);
+                m_log.Zapisz(enTypZdarzenia.Enter, "WeryfikujKEDU.WeryfikujStrumienKEDU2", skrot);
 
                 CultureInfo originalCulture = Thread.CurrentThread.CurrentCulture;
                 Thread.CurrentThread.CurrentCulture = SYVAFEN.NARZEDZIA.Narzedzia.GetCultureInfoPL();
@@ -1109,7 +1109,7 @@ namespace SYVAFEN.WERYFIKUJKEDU
                     // a single call only.
                     bSciezkaAO4 = false;
                     Thread.CurrentThread.CurrentCulture = originalCulture;
-                    m_log.Zapisz(enTypZdarzenia.TrasaProgramuKoniec, "WeryfikujKEDU.WeryfikujStrumienKEDU2");
+                    m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumienKEDU2");
                     m_log.ZapiszPodsumowanie();
                 }
                 m_log.ZapiszWyjscie(iStreamKEDUOut);

@@ -145,7 +145,7 @@ namespace SYVAFEN.WYLICZKEDU
 			}
 			catch (Exception e)
 			{
-				m_log.Zapisz(enTypZdarzenia.Error, e);
+				m_log.Zapisz(enTypZdarzenia.Blad, e);
 			}
 		}
 
@@ -153,7 +153,7 @@ namespace SYVAFEN.WYLICZKEDU
 		#region wyliczenie KEDU z byte[]
 		public byte[] WyliczByte(byte[] iKEDUXmlByte)
 		{
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.WyliczByte");
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.WyliczByte");
 
 			m_log.ZapiszWejscie(iKEDUXmlByte);
 			Stream mks = new MemoryStream(iKEDUXmlByte);
@@ -179,14 +179,14 @@ namespace SYVAFEN.WYLICZKEDU
 				ret = ((MemoryStream)mos).ToArray();
 			}
 			m_log.ZapiszWyjscie(ret);
-			m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.WyliczByte");
+			m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WyliczByte");
 			return ret;
 		}
 		#endregion
 		#region wyliczenie KEDU ze stream
 		public Stream WyliczStrumien(Stream iKEDUStream)
 		{
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.WyliczStrumien");
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.WyliczStrumien");
 
 			m_log.ZapiszWejscie(iKEDUStream);
 
@@ -196,7 +196,7 @@ namespace SYVAFEN.WYLICZKEDU
 			WyliczStrumien2(iKEDUStream, ret);
 			m_log.ZapiszWyjscie();
 
-			m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.WyliczStrumien");
+			m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WyliczStrumien");
 			return ret;
 		}
 		#endregion
@@ -209,7 +209,7 @@ namespace SYVAFEN.WYLICZKEDU
 			// Computing the digest reads the stream to its end, so it is rewound here. Without
 			// this, parsing would see an empty input.
 			iKEDUStreamIn.Position = 0;
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.WyliczStrumien2", skrot);
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.WyliczStrumien2", skrot);
 
 			m_log.ZapiszWejscie(iKEDUStreamIn);
 
@@ -222,7 +222,7 @@ namespace SYVAFEN.WYLICZKEDU
 			Obiekty bazainfo;
 			try
 			{
-				m_Liczniki.Start(Liczniki.enLicznik.Calc_Bez_Nadwyzki);
+				m_Liczniki.Start(Liczniki.enLicznik.CzasWyliczenia);
 
 			    bazainfo = new Obiekty();
 				Connection = bazainfo.CreateConnection();
@@ -236,13 +236,13 @@ namespace SYVAFEN.WYLICZKEDU
 				Wylicz(identyfikatorKEDUXml);
 				
 				ZapiszKEDU(identyfikatorKEDUXml, iKEDUStreamOut);
-				m_Liczniki.Stop(Liczniki.enLicznik.Calc_Bez_Nadwyzki);
+				m_Liczniki.Stop(Liczniki.enLicznik.CzasWyliczenia);
 				m_log.ZapiszWyjscie(iKEDUStreamOut);
 			}
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = culturaStrumienia;
-                m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.WyliczStrumien2");
+                m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WyliczStrumien2");
                 m_log.ZapiszPodsumowanie();
 			}
 		}
@@ -253,7 +253,7 @@ namespace SYVAFEN.WYLICZKEDU
 			m_log.ZapiszWejscie(iKEDUStream);
 			Guid identyfikatorKEDUXml = Guid.Empty;
 
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.ParsujKEDU");
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.ParsujKEDU");
 
 			CultureInfo culturaStrumienia = Thread.CurrentThread.CurrentCulture;
 			Thread.CurrentThread.CurrentCulture = Narzedzia.GetCultureInfoPL();
@@ -267,7 +267,7 @@ namespace SYVAFEN.WYLICZKEDU
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = culturaStrumienia;
-				m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.ParsujKEDU", identyfikatorKEDUXml);
+				m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.ParsujKEDU", identyfikatorKEDUXml);
 			}
 			m_log.ZapiszWyjscie(identyfikatorKEDUXml);
 
@@ -277,27 +277,27 @@ namespace SYVAFEN.WYLICZKEDU
 		#region GZIP
 		public Stream WyliczGZip(Stream iKEDUStreamGZip)
 		{
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.WyliczGZip");
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.WyliczGZip");
 
 			m_log.ZapiszWejscie();
 
 			Stream ret;
-			using (GZipStream gzd = new GZipStream(iKEDUStreamGZip, CompressionMode.Decompress))
+			using (Stream gzd = Narzedzia.StreamDecompress(iKEDUStreamGZip))
 			{
 				ret = WyliczStrumien(gzd);
 				gzd.Close();
 			}
-			// The returned stream is a compressing wrapper over the computed result.
-			GZipStream output = new GZipStream(ret, CompressionMode.Compress);
+			// The returned stream holds the computed result compressed, positioned at its start.
+			Stream output = Narzedzia.StreamCompress(ret);
 			m_log.ZapiszWyjscie(output);
-			m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.WyliczGZip");
+			m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WyliczGZip");
 			return output;
 		}
 		#endregion
 		#region wyliczenie KEDU ze string
 		public string Wylicz(string iKEDUXml)
 		{
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.Wylicz");
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.Wylicz");
 
 			m_log.ZapiszWejscie(iKEDUXml);
 			byte[] dane = Encoding.UTF8.GetBytes(iKEDUXml);
@@ -309,7 +309,7 @@ namespace SYVAFEN.WYLICZKEDU
 				ret = sr.ReadToEnd();
 			}
 			m_log.ZapiszWyjscie(ret);
-			m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.Wylicz");
+			m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.Wylicz");
 			return ret;
 		}
 		#endregion
@@ -318,7 +318,7 @@ namespace SYVAFEN.WYLICZKEDU
 		{
 			m_log.ZapiszWejscie();
 
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.Wylicz");
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.Wylicz");
 
 			try
 			{
@@ -329,7 +329,7 @@ namespace SYVAFEN.WYLICZKEDU
 			finally
 			{
 				// The Gets counter is stopped even when setting up the data source throws.
-				m_Liczniki.Stop(Liczniki.enLicznik.Gets);
+				m_Liczniki.Stop(Liczniki.enLicznik.CzasWyliczenia_Wylicz);
 			}
 
 			m_TKL.Connection = Connection;
@@ -347,14 +347,14 @@ namespace SYVAFEN.WYLICZKEDU
                 wylicz.ID_PLATNIKA = m_BazaWczytajDataset.IdPlatnikA1;
 			
 			wylicz.WyliczZestawDokumentow(iGuidKEDU);
-			m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.Wylicz");
+			m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.Wylicz");
 			m_log.ZapiszWyjscie();
 		}
 		#endregion
 		#region zapis KEDU
 		public void ZapiszKEDU(Guid IdKEDU, Stream iKEDUStreamOut)
 		{
-			m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.ZapiszKEDU", IdKEDU);
+			m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.ZapiszKEDU", IdKEDU);
 			try
 			{
 				m_log.ZapiszWejscie(IdKEDU);
@@ -368,7 +368,7 @@ namespace SYVAFEN.WYLICZKEDU
 			}
 			finally
 			{
-				m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.ZapiszKEDU");
+				m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.ZapiszKEDU");
 			}
 		}
 		#endregion
@@ -454,7 +454,7 @@ namespace SYVAFEN.WYLICZKEDU
 		{
             m_log.RozpocznijPodsumowanie();
             m_log.ZapiszWejscie(iDataSet);
-            m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.WylDokStrumien");
+            m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.WylDokStrumien");
 
 			// Local verification mode rejects document calculation before any database is created.
 			if (Ustawienia.WeryfikacjaLokalna)
@@ -539,7 +539,7 @@ namespace SYVAFEN.WYLICZKEDU
             finally
             {
 				Thread.CurrentThread.CurrentCulture = culturaStrumienia;
-                m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.WylDokStrumien");
+                m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WylDokStrumien");
             }
         }
 
@@ -547,7 +547,7 @@ namespace SYVAFEN.WYLICZKEDU
 		{
 			try
 			{
-				m_log.Zapisz(enTypZdarzenia.Start, "WyliczeniaKEDU.WylDokDataSet");
+				m_log.Zapisz(enTypZdarzenia.Enter, "WyliczeniaKEDU.WylDokDataSet");
 				m_log.ZapiszWejscie(i_DataSet);
 
 				if (Ustawienia.WeryfikacjaLokalna)
@@ -651,7 +651,7 @@ namespace SYVAFEN.WYLICZKEDU
                 finally
 				{
 					Thread.CurrentThread.CurrentCulture = culturaStrumienia;
-					m_log.Zapisz(enTypZdarzenia.Stop, "WyliczeniaKEDU.WylDokDataSet");
+					m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WylDokDataSet");
 				}
 			}
 			catch (Exception e)
@@ -684,7 +684,7 @@ namespace SYVAFEN.WYLICZKEDU
 		}
 		#endregion
 		#region weryfikacja
-		private enStatusWeryfikacji m_StatusWeryfikacji = enStatusWeryfikacji.BrakWeryfikacji;
+		private enStatusWeryfikacji m_StatusWeryfikacji = enStatusWeryfikacji.Nieznany;
 
 		public char StatusWeryfikacjiMerytorycznej
 		{
