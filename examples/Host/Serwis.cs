@@ -94,12 +94,15 @@ namespace Host
         }
 
         /// <summary>
-        /// A DataSet of documents as the client sends it (XML with its schema): the tables of a plain
-        /// XML file (elements named as tables: KEDU, PARAM_WRF, DOKUMENT, ZUSDRA, ...), typed as the
-        /// working database's tables.
+        /// A DataSet of documents as the client sends it (XML with its schema): a file that holds its
+        /// schema as it is, else the tables of a plain XML file (elements named as tables: KEDU,
+        /// PARAM_WRF, DOKUMENT, ZUSDRA, ...), typed as the working database's tables.
         /// </summary>
         public static byte[] DataSetDokumentow(string plik)
         {
+            XDocument xml = XDocument.Load(plik);
+            if (xml.Root.Elements().Any(e => e.Name.LocalName == "schema"))
+                return File.ReadAllBytes(plik);
             Obiekty obiekty = new Obiekty();
             DataSet ds = new DataSet("DANE");
             using (DbConnection conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false"))
@@ -107,7 +110,7 @@ namespace Host
                 conn.Open();
                 obiekty.CreateDatabase(conn);
                 BazaStruktura baza = new BazaStruktura(conn);
-                foreach (string tabela in XDocument.Load(plik).Root.Elements().Select(e => e.Name.LocalName).Distinct())
+                foreach (string tabela in xml.Root.Elements().Select(e => e.Name.LocalName).Distinct())
                     ds.Tables.Add(baza.StworzObiektBazodanowy(tabela));
             }
             ds.ReadXml(plik, XmlReadMode.IgnoreSchema);
