@@ -247,6 +247,8 @@ namespace SYVAFEN.Tests
             string raport;
             Klient("WebWer").Weryfikuj(SerwisTests.KeduZBledem, out raport);
             Assert.Contains("<kod>61038901</kod>", raport);
+            var ex = Assert.ThrowsAny<System.Web.Services.Protocols.SoapException>(() => Klient("WebWer").WeryfikujByte(Encoding.UTF8.GetBytes("<faktura/>")));
+            Assert.Contains("Nieprawidłowy format pliku KEDU", ex.Message);
 
             byte[] gz = Klient("WerDok").WerDokByteGZip(Host.Program.Spakuj(SerwisTests.DoXml(SerwisTests.Dokumenty("3"))));
             DataSet wynik = SerwisTests.ZXml(Host.Program.Rozpakuj(gz));

@@ -3,8 +3,11 @@
 // (UrlWebWer, UrlWerDok, UrlWebCalc, UrlWylDok in app.config, or the environment variables of the
 // same names in upper case), with a basic HTTP binding. Runs until Ctrl+C or until it is stopped.
 using System;
+using System.Collections.ObjectModel;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
+using System.ServiceModel.Dispatcher;
 using System.Threading;
 using SYVAFEN.USTAWIENIA;
 using SYVAFEN.WERYFIKUJKEDU;
@@ -44,9 +47,36 @@ namespace SYVAFEN.WRF.SERWIS
             {
                 // The caller gets the code's own message of an error, not a generic fault.
                 h.Description.Behaviors.Find<ServiceDebugBehavior>().IncludeExceptionDetailInFaults = true;
+                h.Description.Behaviors.Add(new BladJakoFault());
                 h.Open();
             }
             return new[] { wer, wyl };
+        }
+
+        /// <summary>
+        /// An error goes back as a SOAP 1.1 fault whose text is the error's message. The fault Mono
+        /// builds itself carries an addressing Action header marked mustUnderstand, which a SOAP
+        /// client proxy (SoapHttpClientProtocol) refuses instead of reporting the fault.
+        /// </summary>
+        class BladJakoFault : IServiceBehavior, IErrorHandler
+        {
+            public bool HandleError(Exception error) { return false; }
+
+            public void ProvideFault(Exception error, MessageVersion version, ref Message fault)
+            {
+                MessageFault mf = MessageFault.CreateFault(new FaultCode("Server", "http://schemas.xmlsoap.org/soap/envelope/"), new FaultReason(error.Message));
+                fault = Message.CreateMessage(version, mf, null);
+            }
+
+            public void AddBindingParameters(ServiceDescription d, ServiceHostBase h, Collection<ServiceEndpoint> e, BindingParameterCollection p) { }
+
+            public void ApplyDispatchBehavior(ServiceDescription d, ServiceHostBase h)
+            {
+                foreach (ChannelDispatcher cd in h.ChannelDispatchers)
+                    cd.ErrorHandlers.Add(this);
+            }
+
+            public void Validate(ServiceDescription d, ServiceHostBase h) { }
         }
 
         static BasicHttpBinding Wiazanie()
