@@ -216,7 +216,11 @@ namespace SYVAFEN.Tests
                 psi.EnvironmentVariables["URL" + usluga.ToUpper()] = Adres + usluga + ".asmx";
             m_Proces = Process.Start(psi);
             string linia = m_Proces.StandardOutput.ReadLine();
-            Assert.StartsWith("Usługa WRF działa", linia);
+            if (linia == null || !linia.StartsWith("Usługa WRF działa"))
+            {
+                Dispose();
+                throw new Exception("Usługa nie wystartowała: " + linia);
+            }
         }
 
         public void Dispose()
