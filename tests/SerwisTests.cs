@@ -225,7 +225,7 @@ namespace SYVAFEN.Tests
 
         public void Dispose()
         {
-            m_Proces.Kill();
+            if (!m_Proces.HasExited) m_Proces.Kill();
             m_Proces.WaitForExit();
             m_Proces.Dispose();
         }
