@@ -793,11 +793,11 @@ namespace SYVAFEN.UZAL
         {
             var okno = new Form { Text = tytul, ClientSize = new System.Drawing.Size(560, 520), MinimizeBox = false, ShowInTaskbar = false };
             var siatka = new PropertyGrid { Dock = DockStyle.Fill, SelectedObject = obiekt, ToolbarVisible = false };
-            var dol = new Panel { Dock = DockStyle.Bottom, Height = 36 };
-            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 80, Location = new System.Drawing.Point(380, 6), Anchor = AnchorStyles.Top | AnchorStyles.Right, Visible = !bTylkoDoOdczytu };
-            var anuluj = new Button { Text = bTylkoDoOdczytu ? "Zamknij" : "Anuluj", DialogResult = DialogResult.Cancel, Width = 80, Location = new System.Drawing.Point(468, 6), Anchor = AnchorStyles.Top | AnchorStyles.Right };
-            dol.Controls.Add(ok);
+            var dol = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
+            var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 80, Visible = !bTylkoDoOdczytu };
+            var anuluj = new Button { Text = bTylkoDoOdczytu ? "Zamknij" : "Anuluj", DialogResult = DialogResult.Cancel, Width = 80 };
             dol.Controls.Add(anuluj);
+            dol.Controls.Add(ok);
             okno.Controls.Add(siatka);
             okno.Controls.Add(dol);
             okno.AcceptButton = ok;

@@ -16,7 +16,7 @@ namespace SYVAFEN.KSIZUS.GUI
     internal class OknoListy : Form
     {
         public readonly ListView Lista = new ListView { Dock = DockStyle.Fill, View = View.Details, FullRowSelect = true, GridLines = true };
-        public readonly Panel Dol = new Panel { Dock = DockStyle.Bottom, Height = 36 };
+        public readonly FlowLayoutPanel Dol = new FlowLayoutPanel { Dock = DockStyle.Bottom, Height = 36, FlowDirection = FlowDirection.RightToLeft, Padding = new Padding(4) };
         public readonly Button Zamknij = new Button { Text = "Zamknij", DialogResult = DialogResult.Cancel, Width = 80 };
 
         public OknoListy(string tytul, params string[] kolumny)
@@ -25,8 +25,6 @@ namespace SYVAFEN.KSIZUS.GUI
             ClientSize = new Size(640, 380);
             StartPosition = FormStartPosition.CenterParent;
             foreach (string k in kolumny) Lista.Columns.Add(k, 600 / kolumny.Length);
-            Zamknij.Location = new Point(550, 6);
-            Zamknij.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             Dol.Controls.Add(Zamknij);
             Controls.Add(Lista);
             Controls.Add(Dol);
@@ -92,7 +90,7 @@ namespace SYVAFEN.KSIZUS.GUI.CERT.oknoWybor
         {
             using (var okno = new OknoListy(tytul, "Wystawiony dla", "Wystawca", "Ważny do"))
             {
-                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 80, Location = new Point(464, 6), Anchor = AnchorStyles.Top | AnchorStyles.Right };
+                var ok = new Button { Text = "OK", DialogResult = DialogResult.OK, Width = 80 };
                 okno.Dol.Controls.Add(ok);
                 okno.AcceptButton = ok;
                 if (kolorTla != Color.Empty) okno.Lista.BackColor = kolorTla;
