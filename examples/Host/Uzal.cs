@@ -169,5 +169,17 @@ namespace Host
             Console.WriteLine("Anulowano: " + anuluj);
             return Wynik((UZALCOM)com, ok, "Okno " + a[1]);
         }
+
+        /// <summary>uzal-tsl &lt;uzal.xml&gt; &lt;kraj&gt;: fetches the trusted lists from the EU TSL address of the parameters, then reads the country's list.</summary>
+        public static int Cmd_uzal_tsl(string[] a)
+        {
+            if (a.Length < 2) { Console.WriteLine("uzal-tsl <uzal.xml> <kod kraju>"); return 1; }
+            IUZALCOM com = Uzal(a[0]);
+            if (!com.UZAL_AktualizacjaTSL(a[1])) return Wynik((UZALCOM)com, false, "Aktualizacja TSL");
+            IUZALCOMTSLInfo tsl = ((IUZALCOMTSL)com).Wczytaj(a[1]);
+            Console.WriteLine("Repozytorium: " + ((IUZALCOMTSL)com).KatalogRepozytorium);
+            Console.WriteLine("Kraj " + tsl.Kraj + ", wystawca " + tsl.Wystawca + ", typ " + tsl.Typ + ", wersja " + tsl.Wersja + ", numer " + tsl.Numer + ", wydana " + tsl.DataOpublikowania + ", ważna do " + tsl.DataWaznosci);
+            return 0;
+        }
     }
 }
