@@ -31,7 +31,15 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// <summary>
         /// Wartości Niedopuszczalne (klasa błędu 9)
         /// </summary>
-        KRYTYCZNY = 'K'
+        KRYTYCZNY = 'K',
+        /// <summary>
+        /// Wyliczony z korektą (status wyliczenia 'C')
+        /// </summary>
+        PoprawnyZKorekta = 'C',
+        /// <summary>
+        /// Brak statusu (dokument jeszcze nieweryfikowany).
+        /// </summary>
+        Nieznany = 0
     }
 
 }
