@@ -1,0 +1,191 @@
+using System;
+using System.Data;
+using System.Data.Common;
+using System.IO;
+using System.Text;
+using System.Xml;
+using SYVAFEN.BAZA;
+using SYVAFEN.BAZAINFO;
+using SYVAFEN.BAZA2BLEDYWER;
+using SYVAFEN.BAZA2KEDU;
+using SYVAFEN.BLEDYWERYFIKACJI;
+using SYVAFEN.STALEWERYFIKACJI;
+using SYVAFEN.ZRODLODANYCH;
+using Xunit;
+
+namespace SYVAFEN.Tests
+{
+    /// <summary>
+    /// A KEDU file loaded into a fresh working database by 002 (through the writer 004 named in
+    /// ZapisyDoBazy), written back as KEDU by 040/003 and reported by 048/049; a ready DataSet
+    /// loaded by 002 LadujDataSet.
+    /// </summary>
+    public class LadowanieTests : IDisposable
+    {
+        const string Kedu = @"<?xml version=""1.0"" encoding=""UTF-8""?>
+<KEDU wersja_schematu=""1"" xmlns=""http://www.dramero.pl/2022/KEDU_5_5"">
+<naglowek.KEDU><program><producent>Test</producent><symbol>A1</symbol><wersja>1.0</wersja></program></naglowek.KEDU>
+<ZUSDRA id_dokumentu=""1"">
+<I><p1>001</p1><p2><p1>01</p1><p2>2022-01</p2></p2></I>
+<II><p1>5261040828</p1><p6>FIRMA</p6></II>
+<IV><p22>98.00</p22></IV>
+</ZUSDRA>
+<ZUSRCA id_dokumentu=""2"">
+<I><p1><p1>01</p1><p2>2022-01</p2></p1></I>
+<II><p1>5261040828</p1></II>
+<III id_bloku=""1""><A><p1>KOWALSKI</p1><p2>JAN</p2><p3>P</p3><p4>80010112345</p4></A><B><p1><p1>0110</p1><p2>0</p2><p3>0</p3></p1><p4>4000.00</p4></B></III>
+<III id_bloku=""2""><A><p1>NOWAK</p1><p2>ANNA</p2><p3>P</p3><p4>85020254321</p4></A><B><p1><p1>0411</p1><p2>0</p2><p3>0</p3></p1></B></III>
+</ZUSRCA>
+</KEDU>";
+
+        readonly DbConnection m_Conn;
+
+        public LadowanieTests()
+        {
+            Obiekty obiekty = new Obiekty();
+            m_Conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false");
+            m_Conn.Open();
+            obiekty.CreateDatabase(m_Conn);
+        }
+
+        public void Dispose()
+        {
+            m_Conn.Dispose();
+        }
+
+        object Wartosc(string sql)
+        {
+            using (DbCommand c = new Obiekty().CreateCommand(sql, m_Conn))
+                return c.ExecuteScalar();
+        }
+
+        Guid Zaladuj()
+        {
+            BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = false };
+            return laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu)));
+        }
+
+        /// <summary>
+        /// One error of class Z on field II.6 of the DRA with its place, as the verification
+        /// writes it (code 69004101 is one whose places 003 writes back).
+        /// </summary>
+        void DopiszBlad(Guid guidKEDU)
+        {
+            ZrodloDanych zrodlo = new ZrodloDanych { GuidKEDU = guidKEDU, Connection = m_Conn };
+            DataRow dra = zrodlo.PobierzDokument("ZUSDRA");
+            dra["STATUS_WERYFIKACJI"] = "Z";
+            BladWeryfikacji blad = new BladWeryfikacji((Guid)dra["GUIDDOKUMENT"], 1, -1, 69004101, enStatusWeryfikacji.ZWYKLY, 2, 6, 0);
+            blad.MiejscaBledow.Add(new BladWeryfikacjiMiejsce(1, -1, (int)enTypDokumentu.DRA, 2, 6, 0));
+            zrodlo.DopiszBlad(blad);
+            zrodlo.ZapiszZmiany();
+            enStatusWeryfikacji statusWeryfikacji = zrodlo.StatusWeryfikacjiUaktualnij;
+            enStatusKontroli statusKontroli = zrodlo.StatusKontroliUaktualnij;
+            zrodlo.ZapiszZmiany();
+        }
+
+        [Fact]
+        public void Laduj_puts_KEDU_documents_and_blocks_into_the_database()
+        {
+            Guid guid = Zaladuj();
+
+            Assert.Equal("A1", Wartosc("SELECT SYMBOL FROM KEDU"));
+            Assert.NotEqual(0L, Convert.ToInt64(Wartosc("SELECT SKROT FROM KEDU")));
+            Assert.Equal(2L, Wartosc("SELECT COUNT(*) FROM DOKUMENT"));
+            Assert.Equal("FIRMA", Wartosc("SELECT II_6 FROM ZUSDRA"));
+            Assert.Equal(98m, Convert.ToDecimal(Wartosc("SELECT IV_22 FROM ZUSDRA")));
+            Assert.Equal(2L, Wartosc("SELECT COUNT(*) FROM ZUSRCA_III"));
+            Assert.Equal("NOWAK", Wartosc("SELECT III_A_1 FROM ZUSRCA_III WHERE ID_BLOKU = 2"));
+        }
+
+        [Fact]
+        public void Laduj_keeps_the_errors_of_a_document_footer_with_their_places()
+        {
+            string kedu = Kedu.Replace("<IV><p22>98.00</p22></IV>", "<IV><p22>98.00</p22></IV><stopka.DP><blad><kod>69004101</kod><klasa>Z</klasa>"
+                + "<id_dokumentu>1</id_dokumentu><blok>2</blok><pole>6</pole><miejsce><id_obiektu>1</id_obiektu><blok>2</blok><pole>6</pole></miejsce></blad></stopka.DP>");
+            BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = false, bZapisujBledy = true };
+            laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(kedu)));
+
+            Assert.Equal(69004101L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD, ZUSDRA WHERE BLAD.GUIDDOKUMENT = ZUSDRA.GUIDDOKUMENT")));
+            Assert.Equal(6L, Convert.ToInt64(Wartosc("SELECT MIEJSCE.POLE FROM MIEJSCE, BLAD WHERE MIEJSCE.GUIDBLAD = BLAD.GUIDBLAD")));
+        }
+
+        [Fact]
+        public void Laduj_refuses_repeated_blocks_numbered_with_a_gap()
+        {
+            BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = false };
+            Assert.Throws<System.Xml.Schema.XmlSchemaValidationException>(() => laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu.Replace("id_bloku=\"2\"", "id_bloku=\"3\"")))));
+            Assert.Equal(0L, Wartosc("SELECT COUNT(*) FROM DOKUMENT"));
+        }
+
+        [Fact]
+        public void Baza2KEDU_writes_documents_and_the_error_with_its_place_back_as_KEDU()
+        {
+            Guid guid = Zaladuj();
+            DopiszBlad(guid);
+
+            MemoryStream wyjscie = new MemoryStream();
+            Baza2KEDU zapis = new Baza2KEDU(m_Conn);
+            zapis.Start(guid, wyjscie);
+            zapis.ZapiszKEDU();
+
+            XmlDocument kedu = new XmlDocument();
+            kedu.Load(wyjscie);
+            XmlNamespaceManager ns = new XmlNamespaceManager(kedu.NameTable);
+            ns.AddNamespace("k", "http://www.dramero.pl/2022/KEDU_5_5");
+            Assert.Equal("FIRMA", kedu.SelectSingleNode("/k:KEDU/k:ZUSDRA/k:II/k:p6", ns).InnerText);
+            Assert.Equal(2, kedu.SelectNodes("/k:KEDU/k:ZUSRCA/k:III", ns).Count);
+            // The error and its place are written in the DRA's footer.
+            XmlNode blad = kedu.SelectSingleNode("/k:KEDU/k:ZUSDRA/k:stopka.DP/k:blad[k:kod='69004101']", ns);
+            Assert.Equal("6", blad.SelectSingleNode("k:miejsce/k:pole", ns).InnerText);
+        }
+
+        [Fact]
+        public void Baza2BledyWer_reports_the_load_with_its_error()
+        {
+            Guid guid = Zaladuj();
+            DopiszBlad(guid);
+
+            MemoryStream wyjscie = new MemoryStream();
+            Baza2BledyWer raport = new Baza2BledyWer(m_Conn);
+            raport.Start(guid, wyjscie);
+            raport.ZapiszBledy();
+
+            XmlDocument xml = new XmlDocument();
+            xml.Load(wyjscie);
+            XmlNamespaceManager ns = new XmlNamespaceManager(xml.NameTable);
+            ns.AddNamespace("w", "http://www.dramero.pl/2013/WEBWRF_2");
+            Assert.Equal("WRF", xml.SelectSingleNode("/w:WEBWRF/w:naglowek.WEBWRF/w:produkt", ns).InnerText);
+            XmlNode dokument = xml.SelectSingleNode("/w:WEBWRF/w:bledy_dokumentow/w:bledy_dokumentu", ns);
+            Assert.Equal("1", dokument.Attributes["id_dokumentu"].Value);
+            Assert.Equal("2", dokument.SelectSingleNode("w:blad[w:kod='69004101']/w:miejsce/w:blok", ns).InnerText);
+        }
+
+        [Fact]
+        public void WczytajDataSet_loads_a_ready_DataSet()
+        {
+            BazaStruktura baza = new BazaStruktura(m_Conn);
+            DataSet ds = new DataSet();
+            foreach (string t in new[] { "KEDU", "PARAM_WRF", "DOKUMENT", "ZUSDRA" })
+                ds.Tables.Add(baza.StworzObiektBazodanowy(t));
+            Guid guid = Guid.NewGuid(), dra = Guid.NewGuid();
+            ds.Tables["KEDU"].Rows.Add(guid, "Test", "A1", "1.0", DBNull.Value, "5_5");
+            DataRow param = ds.Tables["PARAM_WRF"].NewRow();
+            param["GUIDKEDU"] = guid;
+            param["IDENTYFIKACJA"] = 0;
+            ds.Tables["PARAM_WRF"].Rows.Add(param);
+            ds.Tables["DOKUMENT"].Rows.Add(dra, guid, "ZUSDRA");
+            DataRow dok = ds.Tables["ZUSDRA"].NewRow();
+            dok["GUIDDOKUMENT"] = dra;
+            dok["ID_DOKUMENTU"] = 7;
+            dok["II_6"] = "FIRMA";
+            ds.Tables["ZUSDRA"].Rows.Add(dok);
+            MemoryStream strumien = new MemoryStream();
+            ds.WriteXml(strumien, XmlWriteMode.WriteSchema);
+
+            Assert.Equal(guid, new LadujDataSet().WczytajDataSet(strumien, m_Conn));
+            Assert.Equal("A1", Wartosc("SELECT SYMBOL FROM KEDU"));
+            Assert.Equal(7L, Wartosc("SELECT ID_DOKUMENTU FROM ZUSDRA WHERE II_6 = 'FIRMA'"));
+            Assert.Equal("0", Wartosc("SELECT IDENTYFIKACJA FROM PARAM_WRF").ToString());
+        }
+    }
+}
