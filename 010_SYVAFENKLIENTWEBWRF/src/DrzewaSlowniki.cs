@@ -45,7 +45,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
             m_log.ZapiszWejscie(iTyp);
 
             TabeleSlownikow tabKraje = new TabeleSlownikow(Ustawienia.DANE);
-            using (DataTable dt = tabKraje.PobierzSlownik(iTyp))
+            using (DataTable dt = tabKraje.PobierzSlownik((SLU.enNazwaSlownika)iTyp))
             {
                 DataTable dtDodatkowe = TworzDodatkoweGalezie(dt, iTyp);
                 DataView dv = dtDodatkowe.DefaultView;
@@ -169,9 +169,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
         public String PobierzOpis(enSlowniki iTyp)
         {
-            Tabele.SLU.enNazwaSlownika typ = (Tabele.SLU.enNazwaSlownika)iTyp;
-            String nazwa = Tabele.SLU.NazwaSlownika(typ);
-            String opis = SlownikiXml.SlownikiXml.DajWartosc("Metryka", "nazwa_komponentu", nazwa, "opis_komponentu");
+            SLU.enNazwaSlownika typ = (SLU.enNazwaSlownika)iTyp;
+            String nazwa = SLU.NazwaSlownika(typ);
+            String opis = SlownikiXml_ns.SlownikiXml.DajWartosc("Metryka", "nazwa_komponentu", nazwa, "opis_komponentu");
 
             return opis;
         }

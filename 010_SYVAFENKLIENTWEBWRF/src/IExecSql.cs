@@ -5,7 +5,6 @@ using System.Data.SqlClient;
 using System.Runtime.InteropServices;
 using System.EnterpriseServices;
 
-using SYVAFEN.KRYPTO.WRFKL;
 
 #endregion
 

@@ -1,7 +1,5 @@
 using System;
-using ADODB;
 using System.Runtime.InteropServices;
-using SYVAFEN.DOKUMENTY;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {
@@ -18,27 +16,27 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// All block methods share one signature. x_pBlok is passed both ways, and two flags come
         /// back: whether data exists and whether a new document is made.
         /// </summary>
-        void BlokRCA(long i_lID_PoprzBloku, SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, SYVAFEN.WRF.INTERFEJSY.enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
-        void BlokRNA(long i_lID_PoprzBloku, SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, SYVAFEN.WRF.INTERFEJSY.enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
-        void BlokRSA(long i_lID_PoprzBloku, SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, SYVAFEN.WRF.INTERFEJSY.enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
-        void BlokRGA(long i_lID_PoprzBloku, SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, SYVAFEN.WRF.INTERFEJSY.enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
-        void BlokRZA(long i_lID_PoprzBloku, SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, SYVAFEN.WRF.INTERFEJSY.enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
+        void BlokRCA(long i_lID_PoprzBloku, enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
+        void BlokRNA(long i_lID_PoprzBloku, enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
+        void BlokRSA(long i_lID_PoprzBloku, enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
+        void BlokRGA(long i_lID_PoprzBloku, enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
+        void BlokRZA(long i_lID_PoprzBloku, enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, enTypBloku i_enTypBloku, IBlok x_pBlok, out bool o_pbSaDane, out bool o_pbNowyDok);
         /// <summary>
         /// Rate and count queries take the same document key (type, object, id, number, period) and
         /// return a single long through an out parameter.
         /// </summary>
-        void SaRaportyDlaDRA(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, out bool o_pbWynik);
-        void LiczbaUbNaRap(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaWyp(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaEmer(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaRent(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaChor(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaZdrow(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaWynZdrow(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void StopaWynChor(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void KPWB(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void WspKPWx(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
-        void TolerSchemFin(SYVAFEN.WRF.INTERFEJSY.enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void SaRaportyDlaDRA(enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, out bool o_pbWynik);
+        void LiczbaUbNaRap(enTypDokumentu i_enTypDok, IDokument i_pDokDRA, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaWyp(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaEmer(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaRent(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaChor(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaZdrow(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaWynZdrow(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void StopaWynChor(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void KPWB(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void WspKPWx(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
+        void TolerSchemFin(enTypDokumentu i_enTypDok, IDokument i_pDokument, long i_lDokID, string i_sNr, string i_sOkres, out long o_plWynik);
 
         /// <summary>
         /// Both the bool result and o_StatusZakladu come back. Callers need to check the bool

@@ -2,17 +2,10 @@ using System;
 
 #region using
 using System.Runtime.InteropServices;
-using SYVAFEN.LOGI;
-using SYVAFEN.BAZAINFO.WRFKL;
 using SYVAFEN.WRF.INTERFEJSY;
-using SYVAFEN.KONWDOK.WRFKL;
-using SYVAFEN.TABLEINDEX.WRFKL;
-using SYVAFEN.KEDU.WRF.DOKUMENTY;
-using SYVAFEN.KOMUNIKATYBLEDOW.WRFKL;
 
 using SYVAFEN.USTAWIENIA;
 
-using SYVAFEN.NARZEDZIA.WRFKL;
 #endregion using
 
 namespace SYVAFEN.KLIENT.WEBWRF

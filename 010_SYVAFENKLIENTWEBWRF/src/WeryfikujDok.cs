@@ -1,7 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.DOKUMENTY;
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {
@@ -12,9 +10,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
     [
         ComVisible(true),
         Guid("AC201206-EA96-4FEB-A9C6-1CB9B11E0001"),
-        ComDefaultInterface(typeof(WeryfikujDokumenty.IWeryfikujDokumenty))
+        ComDefaultInterface(typeof(IWeryfikujDokumenty))
     ]
-    public class WeryfikujDok : WeryfikujDokumenty, WeryfikujDokumenty.IWeryfikujDokumenty
+    public class WeryfikujDok : WeryfikujDokumenty, IWeryfikujDokumenty
     {
     }
 }

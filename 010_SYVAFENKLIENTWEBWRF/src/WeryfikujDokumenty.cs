@@ -3,24 +3,18 @@ using System.Runtime.InteropServices;
 using System.IO;
 using System.Collections.Generic;
 using System.Data;
-using SYVAFEN.WRF.KOLEKCJEGENERYCZNE;
 using SYVAFEN.WRF.INTERFEJSY;
-using SYVAFEN.WRF.SLOWNIKI;
-using SYVAFEN.WRF.IDENTYFIKATORY;
-using SYVAFEN.SLOWNIKIKEDU;
 using SYVAFEN.LOGOWANIE;
 using SYVAFEN.USTAWIENIA;
 using SYVAFEN.KLIENT.WEBWRF.Properties;
-using SYVAFEN.WRF.WERYFIKACJEINTERFEJSY;
-using WRFSL;
 using SlownikiXml_ns;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {
     [GuidAttribute("AC201206-EA96-4FEB-A9C6-1CB9B11E0003")]
-    [ComDefaultInterface(typeof(SYVAFEN.WRF.WERYFIKACJEINTERFEJSY.IWeryfikujDokumenty))]
+    [ComDefaultInterface(typeof(IWeryfikujDokumenty))]
     [ComVisibleAttribute(true)]
-    public class WeryfikujDokumenty : Sterowanie, SYVAFEN.WRF.WERYFIKACJEINTERFEJSY.IWeryfikujDokumenty
+    public class WeryfikujDokumenty : Sterowanie, IWeryfikujDokumenty
     {
         internal KlientWEBWRF m_KlientWebwrf;
         internal LOG m_log = new LOG();
@@ -86,10 +80,10 @@ namespace SYVAFEN.KLIENT.WEBWRF
                     wer_dokumentu = true;
                     wer_kontekstowa = false;
                     bWeryfikujWszystko = false;
-                    m_log.trace("ID_PL_DRAMERO {0}", iDok.PayerDrameroId);
-                    m_log.trace("ID_PL_DRAMERO_STATUS {0}", iDok.Id_PL_DRAMERO_Status);
-                    m_log.trace("ID_UB_DRAMERO {0}", iDok.InsuredDrameroId);
-                    m_log.trace("ID_UB_DRAMERO_STATUS {0}", iDok.Id_UB_DRAMERO_Status);
+                    m_log.trace("ID_PL_DRAMERO {0}", ((IIdentyfikatory)iDok).PayerDrameroId);
+                    m_log.trace("ID_PL_DRAMERO_STATUS {0}", ((IIdentyfikatory)iDok).Id_PL_DRAMERO_Status);
+                    m_log.trace("ID_UB_DRAMERO {0}", ((IIdentyfikatory)iDok).InsuredDrameroId);
+                    m_log.trace("ID_UB_DRAMERO_STATUS {0}", ((IIdentyfikatory)iDok).Id_UB_DRAMERO_Status);
                     PrzepiszParametrySterujaceWRF(iZasilanie);
                     m_KlientWebwrf.DopiszDokument(iDok, iDok.WeryfikujWielokrotny);
                     // od 2.9.0 zawsze dodajemy bloki nadrzędnego
@@ -279,11 +273,11 @@ namespace SYVAFEN.KLIENT.WEBWRF
                             throw new System.Exception("Wystąpił błąd podczas wywołania IZasWer.StopaWyp: " + ex2.Message);
                         }
                         m_log.trace("StopaWyp: {0}", StopaWyp);
-                        UInt64 Id_PL_DRAMERO = iDok.PayerDrameroId;
+                        UInt64 Id_PL_DRAMERO = ((IIdentyfikatory)iDok).PayerDrameroId;
                         string zakresNumeruDeklaracji;
                         try
                         {
-                            zakresNumeruDeklaracji = SlownikiXml.DajZakresDlaIdentyfikatora(okresKEDU, rodzajIdentyfikatora);
+                            zakresNumeruDeklaracji = SlownikiXml.DajZakresDlaIdentyfikatora(okresKEDU, rodzajIdentyfikatora, null);
                         }
                         catch (System.Exception ex)
                         {
@@ -350,8 +344,8 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
                         rcaG.I_D_DORCA.P1_1IdRapS.XML = dok.I_D_DADRA.P2_1IdDeklS.XML;
                         rcaG.I_D_DORCA.P1_2OkrRozl.XML = dok.I_D_DADRA.P2_2OkresDeklar.XML;
-                        rcaG.PayerDrameroId = iDok.PayerDrameroId;
-                        rcaG.Id_PL_DRAMERO_Status = iDok.Id_PL_DRAMERO_Status;
+                        rcaG.PayerDrameroId = ((IIdentyfikatory)iDok).PayerDrameroId;
+                        rcaG.Id_PL_DRAMERO_Status = ((IIdentyfikatory)iDok).Id_PL_DRAMERO_Status;
 
                         IBlok blokRhr = DajBlokPowtarzalny(rcaG);
                         bool bDodano = true;
@@ -382,8 +376,8 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
                         rdaD.I_D_DORZA.P1_1IdRapS.XML = dok.I_D_DADRA.P2_1IdDeklS.XML;
                         rdaD.I_D_DORZA.P1_2OkrRozl.XML = dok.I_D_DADRA.P2_2OkresDeklar.XML;
-                        rdaD.PayerDrameroId = iDok.PayerDrameroId; 
-                        rdaD.Id_PL_DRAMERO_Status = iDok.Id_PL_DRAMERO_Status;
+                        rdaD.PayerDrameroId = ((IIdentyfikatory)iDok).PayerDrameroId; 
+                        rdaD.Id_PL_DRAMERO_Status = ((IIdentyfikatory)iDok).Id_PL_DRAMERO_Status;
 
                         blokRhr = DajBlokPowtarzalny(rdaD);
                         bDodano = true;
@@ -409,8 +403,8 @@ namespace SYVAFEN.KLIENT.WEBWRF
 
                         rsaD.I_D_DORSA.P1_1IdRapS.XML = dok.I_D_DADRA.P2_1IdDeklS.XML;
                         rsaD.I_D_DORSA.P1_2OkrRozl.XML = dok.I_D_DADRA.P2_2OkresDeklar.XML;
-                        rsaD.PayerDrameroId = iDok.PayerDrameroId;
-                        rsaD.Id_PL_DRAMERO_Status = iDok.Id_PL_DRAMERO_Status;
+                        rsaD.PayerDrameroId = ((IIdentyfikatory)iDok).PayerDrameroId;
+                        rsaD.Id_PL_DRAMERO_Status = ((IIdentyfikatory)iDok).Id_PL_DRAMERO_Status;
 
                         blokRhr = DajBlokPowtarzalny(rsaD);
                         bDodano = true;
@@ -527,10 +521,10 @@ namespace SYVAFEN.KLIENT.WEBWRF
             try
             {
                 m_log.trace("WerBlok2({0},{1},{2})", iDok, iBledy, iZasilanie);
-                m_log.trace("ID_PL_DRAMERO {0}", iDok.PayerDrameroId);
-                m_log.trace("ID_PL_DRAMERO_STATUS {0}", iDok.Id_PL_DRAMERO_Status);
-                m_log.trace("ID_UB_DRAMERO {0}", iDok.InsuredDrameroId);
-                m_log.trace("ID_UB_DRAMERO_STATUS {0}", iDok.Id_UB_DRAMERO_Status);
+                m_log.trace("ID_PL_DRAMERO {0}", ((IIdentyfikatory)iDok).PayerDrameroId);
+                m_log.trace("ID_PL_DRAMERO_STATUS {0}", ((IIdentyfikatory)iDok).Id_PL_DRAMERO_Status);
+                m_log.trace("ID_UB_DRAMERO {0}", ((IIdentyfikatory)iDok).InsuredDrameroId);
+                m_log.trace("ID_UB_DRAMERO_STATUS {0}", ((IIdentyfikatory)iDok).Id_UB_DRAMERO_Status);
                 m_log.trace("iDok.WeryfikujWielokrotny", iDok.WeryfikujWielokrotny);
 
                 wer_dokumentu = false;

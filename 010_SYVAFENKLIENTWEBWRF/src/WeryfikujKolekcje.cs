@@ -1,7 +1,5 @@
 using System;
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
 using System.Runtime.InteropServices;
-using SYVAFEN.DOKUMENTY;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {
@@ -12,9 +10,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
     [
         ComVisible(true),
         Guid("AC201206-EA96-4FEB-A9C6-1CB9B11E0002"),
-        ComDefaultInterface(typeof(WeryfikujDokumenty.IKolekcjaDokumentow))
+        ComDefaultInterface(typeof(IKolekcjaDokumentow))
     ]
-    public class WeryfikujKolekcje : WeryfikujDokumenty, WeryfikujDokumenty.IKolekcjaDokumentow
+    public class WeryfikujKolekcje : WeryfikujDokumenty, IKolekcjaDokumentow
     {
     }
 }

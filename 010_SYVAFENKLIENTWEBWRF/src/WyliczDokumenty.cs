@@ -2,7 +2,6 @@ using System;
 using System.Runtime.InteropServices;
 using System.IO;
 using System.Data;
-using SYVAFEN.TABLEINDEX.WRFKL;
 using SYVAFEN.KLIENT.WEBWRF.Properties;
 using System.Threading;
 
@@ -123,7 +122,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
         }
         catch (System.Exception exp)
         {
-            m_log.Zapisz(LOGOWANIE.enTypZdarzenia.enBlad, exp);
+            m_log.Zapisz(LOGOWANIE.enTypZdarzenia.Blad, exp);
             // Rethrows with the original stack after logging, so COM callers still get the
             // failure.
             throw;
@@ -233,7 +232,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
         }
         catch (System.Exception exp)
         {
-            m_log.Zapisz(LOGOWANIE.enTypZdarzenia.enBlad, exp);
+            m_log.Zapisz(LOGOWANIE.enTypZdarzenia.Blad, exp);
             throw;
         }
     }

@@ -1,15 +1,8 @@
 using System;
 using System.Runtime.InteropServices;
-using SYVAFEN.DOKUMENTY;
-using SYVAFEN.STALEWERYFIKACJI.WRFKL;
 using System.Transactions;
-using SYVAFEN.WRF.XML;
 using SYVAFEN.WRF.INTERFEJSY;
-using SYVAFEN.WRF.DATABASE;
-using ADODB;
 using System.Data.SqlClient;
-using SYVAFEN.WRF.PODSYSTEMDEKLARACJI;
-using SYVAFEN.NARZEDZIA.WRFKL;
 
 namespace SYVAFEN.KLIENT.WEBWRF
 {
