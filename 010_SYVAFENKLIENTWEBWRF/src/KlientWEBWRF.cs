@@ -77,6 +77,19 @@ namespace SYVAFEN.KLIENT.WEBWRF
             dokument.Columns.Add("GUIDKEDU", typeof(Guid));
             dokument.Columns.Add("NAZWA", typeof(string));
             dokument.Columns.Add("KOLEJNOSC", typeof(int));
+            // The parameter tables are typed as the service's database has them, so a period
+            // given as yyyy-MM becomes the date of its first day.
+            DataTable param = m_DataSet.Tables.Add("DSET_PARAM");
+            param.Columns.Add("NAZWA", typeof(string));
+            param.Columns.Add("WARTOSC", typeof(string));
+            DataTable rozl = m_DataSet.Tables.Add("PLATN_DANEROZL");
+            rozl.Columns.Add("ID_PL_DRAMERO", typeof(long));
+            rozl.Columns.Add("ID_PLATNIK", typeof(long));
+            rozl.Columns.Add("NAZWA", typeof(string));
+            rozl.Columns.Add("WARTOSC", typeof(string));
+            rozl.Columns.Add("DATAOD", typeof(DateTime));
+            rozl.Columns.Add("DATADO", typeof(DateTime));
+            rozl.Columns.Add("ZAKRES_NUMEROW_DEKLARACJI", typeof(int));
         }
 
         #region dokumenty do wysłania
@@ -172,7 +185,15 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
             DataRow wiersz = tabela.NewRow();
             for (int i = 0; i < i_Kolumny.Length; i++)
-                wiersz[i_Kolumny[i]] = i_Wartosci[i] ?? DBNull.Value;
+            {
+                object wartosc = i_Wartosci[i];
+                if (wartosc != null && tabela.Columns[i_Kolumny[i]].DataType == typeof(string))
+                    wartosc = Convert.ToString(wartosc, CultureInfo.InvariantCulture);
+                // An empty string means no value (e.g. no declaration number range found).
+                if (wartosc is string && (string)wartosc == "" && tabela.Columns[i_Kolumny[i]].DataType != typeof(string))
+                    wartosc = null;
+                wiersz[i_Kolumny[i]] = wartosc ?? DBNull.Value;
+            }
             tabela.Rows.Add(wiersz);
         }
 
@@ -523,8 +544,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
                 string xml = (string)WlasnoscXML(pole).GetValue(pole, null);
                 if (string.IsNullOrEmpty(xml))
                     continue;
+                // Dates travel as dates (a period yyyy-MM as its first day), everything else as the XML text.
                 if (!x_Wiersz.Table.Columns.Contains(pole.PapName))
-                    x_Wiersz.Table.Columns.Add(pole.PapName, typeof(string));
+                    x_Wiersz.Table.Columns.Add(pole.PapName, pole is T_DATA_MMRRRR || pole is T_DATA_DDMMRRRR ? typeof(DateTime) : typeof(string));
                 x_Wiersz[pole.PapName] = xml;
             }
         }
