@@ -249,7 +249,10 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
             WerDokClient.WerDok klient = new WerDokClient.WerDok();
             UstawPolaczenie(klient, Ustawienia.UrlWerDok);
-            byte[] wynik = klient.WerDokByte(DajBajty(i_Dokumenty));
+            // With KompresujDane (setting KompresjaDanych) the DataSet travels GZip-compressed both ways.
+            byte[] wynik = Ustawienia.KompresujDane
+                ? Rozpakuj(klient.WerDokByteGZip(Spakuj(i_Dokumenty)))
+                : klient.WerDokByte(DajBajty(i_Dokumenty));
             PoWyslaniu();
             return new MemoryStream(wynik);
         }
@@ -278,7 +281,9 @@ namespace SYVAFEN.KLIENT.WEBWRF
             }
             WylDokClient.WylDok klient = new WylDokClient.WylDok();
             UstawPolaczenie(klient, Ustawienia.UrlWylDok);
-            byte[] wynik = klient.WylDokByte(DajBajty(i_Dokumenty));
+            byte[] wynik = Ustawienia.KompresujDane
+                ? Rozpakuj(klient.WylDokByteGZip(Spakuj(i_Dokumenty)))
+                : klient.WylDokByte(DajBajty(i_Dokumenty));
             PoWyslaniu();
             return new MemoryStream(wynik);
         }
@@ -307,6 +312,19 @@ namespace SYVAFEN.KLIENT.WEBWRF
                     proxy.Credentials = new System.Net.NetworkCredential(row["SerwerProxyHttpUzytkownik"].ToString(), row["SerwerProxyHttpHaslo"].ToString());
                 i_Klient.Proxy = proxy;
             }
+        }
+
+        private static byte[] Spakuj(Stream i_Strumien)
+        {
+            using (Stream spakowany = SYVAFEN.NARZEDZIA.Narzedzia.StreamCompress(i_Strumien, true))
+                return DajBajty(spakowany);
+        }
+
+        private static byte[] Rozpakuj(byte[] i_Dane)
+        {
+            using (MemoryStream ms = new MemoryStream(i_Dane))
+            using (Stream rozpakowany = SYVAFEN.NARZEDZIA.Narzedzia.StreamDecompress(ms, true))
+                return DajBajty(rozpakowany);
         }
 
         private static byte[] DajBajty(Stream i_Strumien)
