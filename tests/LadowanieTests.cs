@@ -86,7 +86,7 @@ namespace SYVAFEN.Tests
         [Fact]
         public void Laduj_puts_KEDU_documents_and_blocks_into_the_database()
         {
-            Guid guid = Zaladuj();
+            Zaladuj();
 
             Assert.Equal("A1", Wartosc("SELECT SYMBOL FROM KEDU"));
             Assert.NotEqual(0L, Convert.ToInt64(Wartosc("SELECT SKROT FROM KEDU")));
@@ -115,6 +115,19 @@ namespace SYVAFEN.Tests
             BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = false };
             Assert.Throws<System.Xml.Schema.XmlSchemaValidationException>(() => laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu.Replace("id_bloku=\"2\"", "id_bloku=\"3\"")))));
             Assert.Equal(0L, Wartosc("SELECT COUNT(*) FROM DOKUMENT"));
+        }
+
+        [Fact]
+        public void Laduj_with_identification_reports_a_PESEL_the_register_does_not_confirm()
+        {
+            // RUPESELKlient calls 052's PUBWEB at its configured address (127.0.0.1:8081).
+            using (new PUBWEB.Usluga(8081, Path.GetTempPath()))
+            {
+                BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = true };
+                laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu.Replace("80010112345", "80010112340"))));
+            }
+            Assert.Equal(69004602L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD")));
+            Assert.Equal("R", Wartosc("SELECT KLASA FROM BLAD"));
         }
 
         [Fact]
