@@ -24,10 +24,7 @@ namespace SYVAFEN.Tests
 
         public BazaTests()
         {
-            Obiekty obiekty = new Obiekty();
-            m_Conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false");
-            m_Conn.Open();
-            obiekty.CreateDatabase(m_Conn);
+            m_Conn = RoboczaBaza.Utworz();
 
             // Three DRA of this KEDU (numbers 1 and 2 for January, 1 for February), one RCA with
             // two insured persons, and one DRA of another KEDU (March).

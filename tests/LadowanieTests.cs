@@ -22,30 +22,13 @@ namespace SYVAFEN.Tests
     /// </summary>
     public class LadowanieTests : IDisposable
     {
-        const string Kedu = @"<?xml version=""1.0"" encoding=""UTF-8""?>
-<KEDU wersja_schematu=""1"" xmlns=""http://www.dramero.pl/2022/KEDU_5_5"">
-<naglowek.KEDU><program><producent>Test</producent><symbol>A1</symbol><wersja>1.0</wersja></program></naglowek.KEDU>
-<ZUSDRA id_dokumentu=""1"">
-<I><p1>001</p1><p2><p1>01</p1><p2>2022-01</p2></p2></I>
-<II><p1>5261040828</p1><p6>FIRMA</p6></II>
-<IV><p22>98.00</p22></IV>
-</ZUSDRA>
-<ZUSRCA id_dokumentu=""2"">
-<I><p1><p1>01</p1><p2>2022-01</p2></p1></I>
-<II><p1>5261040828</p1></II>
-<III id_bloku=""1""><A><p1>KOWALSKI</p1><p2>JAN</p2><p3>P</p3><p4>80010112345</p4></A><B><p1><p1>0110</p1><p2>0</p2><p3>0</p3></p1><p4>4000.00</p4></B></III>
-<III id_bloku=""2""><A><p1>NOWAK</p1><p2>ANNA</p2><p3>P</p3><p4>85020254321</p4></A><B><p1><p1>0411</p1><p2>0</p2><p3>0</p3></p1></B></III>
-</ZUSRCA>
-</KEDU>";
+        static readonly string Kedu = ParserTests.KeduDraRca.Replace("<symbol>Host</symbol>", "<symbol>A1</symbol>");
 
         readonly DbConnection m_Conn;
 
         public LadowanieTests()
         {
-            Obiekty obiekty = new Obiekty();
-            m_Conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false");
-            m_Conn.Open();
-            obiekty.CreateDatabase(m_Conn);
+            m_Conn = RoboczaBaza.Utworz();
         }
 
         public void Dispose()

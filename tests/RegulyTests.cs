@@ -103,11 +103,8 @@ namespace SYVAFEN.Tests
         public void Cross_check_writes_error_for_two_rpa_reports_with_one_identifier()
         {
             Ustawienia.DANE = Dane;
-            Obiekty obiekty = new Obiekty();
-            using (DbConnection conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false"))
+            using (DbConnection conn = RoboczaBaza.Utworz())
             {
-                conn.Open();
-                obiekty.CreateDatabase(conn);
                 Guid kedu = Guid.NewGuid();
                 Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, @p1)", kedu, "TEST");
                 // Two RPA reports number 01 for 03.2024 and one number 02: only the first two clash.
@@ -123,13 +120,13 @@ namespace SYVAFEN.Tests
                 skrosna.Wykonaj(kedu);
 
                 var blad = new DataTable();
-                using (DbDataAdapter da = obiekty.CreateDataAdapter("SELECT KOD, KLASA, ID_DOKUMENTU FROM BLAD", conn))
+                using (DbDataAdapter da = new Obiekty().CreateDataAdapter("SELECT KOD, KLASA, ID_DOKUMENTU FROM BLAD", conn))
                     da.Fill(blad);
                 DataRow wiersz = Assert.Single(blad.Rows.Cast<DataRow>());
                 Assert.Equal(65002303L, Convert.ToInt64(wiersz["KOD"]));
                 Assert.Equal("K", wiersz["KLASA"].ToString());
                 Assert.Contains(Convert.ToInt64(wiersz["ID_DOKUMENTU"]), new[] { 1L, 2L });
-                using (DbCommand cmd = obiekty.CreateCommand("SELECT COUNT(*) FROM MIEJSCE", conn))
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT COUNT(*) FROM MIEJSCE", conn))
                     Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
             }
         }

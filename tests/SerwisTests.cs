@@ -60,12 +60,9 @@ namespace SYVAFEN.Tests
         /// </summary>
         internal static DataSet Dokumenty(string kodPrawaDoEmerytury = "0")
         {
-            Obiekty obiekty = new Obiekty();
             DataSet ds = new DataSet("DANE");
-            using (DbConnection conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false"))
+            using (DbConnection conn = RoboczaBaza.Utworz())
             {
-                conn.Open();
-                obiekty.CreateDatabase(conn);
                 BazaStruktura baza = new BazaStruktura(conn);
                 foreach (string t in new[] { "KEDU", "PARAM_WRF", "DOKUMENT", "ZUSDRA", "ZUSRCA", "ZUSRCA_III" })
                     ds.Tables.Add(baza.StworzObiektBazodanowy(t));

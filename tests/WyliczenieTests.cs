@@ -25,10 +25,7 @@ namespace SYVAFEN.Tests
 
         public WyliczenieTests()
         {
-            Obiekty obiekty = new Obiekty();
-            m_Conn = obiekty.CreateConnection("Data Source=:memory:;Pooling=false");
-            m_Conn.Open();
-            obiekty.CreateDatabase(m_Conn);
+            m_Conn = RoboczaBaza.Utworz();
 
             BazaStruktura baza = new BazaStruktura(m_Conn);
             DataSet ds = new DataSet();
