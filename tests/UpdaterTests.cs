@@ -160,6 +160,20 @@ namespace SYVAFEN.Tests
         /// path into the file-name box and presses the window's accept button.</summary>
         static int WybierzPlikWOknie(string plik, Func<int> wywolanie)
         {
+            // Mono's file window opens in the folder it remembers in ~/.mono/mwf_config and fails
+            // to open when that folder is gone: point it at a folder that stays.
+            string konfiguracja = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), ".mono", "mwf_config");
+            if (File.Exists(konfiguracja))
+            {
+                var xml = new XmlDocument();
+                xml.Load(konfiguracja);
+                var folder = xml.SelectSingleNode("//FileDialog/value[@name='LastFolder']");
+                if (folder != null)
+                {
+                    folder.InnerText = Path.GetTempPath();
+                    xml.Save(konfiguracja);
+                }
+            }
             int wynik = -99;
             var watek = new Thread(() =>
             {

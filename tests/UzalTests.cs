@@ -64,6 +64,9 @@ namespace SYVAFEN.Tests
         {
             var mag = new X509Store(StoreName.My, StoreLocation.CurrentUser);
             mag.Open(OpenFlags.ReadWrite);
+            // A run stopped before its Dispose leaves its certificate behind; the engine would find it first.
+            foreach (X509Certificate2 stary in mag.Certificates.Find(X509FindType.FindBySubjectDistinguishedName, cert.Subject, false))
+                mag.Remove(stary);
             mag.Add(cert);
             mag.Close();
             if (Type.GetType("Mono.Runtime") != null)
