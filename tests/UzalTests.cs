@@ -80,13 +80,28 @@ namespace SYVAFEN.Tests
             return cert;
         }
 
+        bool MaKluczWMagazynie()
+        {
+            if (Podpisujacy == null) return false;
+            var mag = new X509Store(StoreName.My, StoreLocation.CurrentUser);
+            mag.Open(OpenFlags.ReadOnly);
+            var znalezione = mag.Certificates.Find(X509FindType.FindByThumbprint, Podpisujacy.Thumbprint, false);
+            mag.Close();
+            return znalezione.Count == 1 && znalezione[0].HasPrivateKey;
+        }
+
         public UzalFixture()
         {
             Directory.CreateDirectory(Folder);
             KluczCA = Klucz();
             CA = Certyfikat("CN=Test CA UZAL,O=Test", null, KluczCA.Private, KluczCA.Public, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddYears(1), true, 1);
-            var k = Klucz();
-            Podpisujacy = DoMagazynu(ZKluczem(Certyfikat("CN=Jan Testowy,O=Test", CA.SubjectDN, KluczCA.Private, k.Public, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(30), false, 2), k.Private));
+            // Mono's store leaves the key off a few certificates it reads back (about one key in
+            // fifteen, with the key saved where it looks): such a key is made again.
+            for (int proba = 0; proba < 10 && !MaKluczWMagazynie(); proba++)
+            {
+                var k = Klucz();
+                Podpisujacy = DoMagazynu(ZKluczem(Certyfikat("CN=Jan Testowy,O=Test", CA.SubjectDN, KluczCA.Private, k.Public, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(30), false, 2), k.Private));
+            }
             var kw = Klucz();
             Wygasly = ZKluczem(Certyfikat("CN=Wygasly,O=Test", null, kw.Private, kw.Public, DateTime.UtcNow.AddDays(-60), DateTime.UtcNow.AddDays(-30), false, 3), kw.Private);
 
