@@ -131,8 +131,8 @@ namespace SYVAFEN.Tests
             string cs = ZaladowanaBaza();
             // Downloaded rows take 0 for the payer or insured person; identities are left to the database.
             Assert.Equal("FIRMA SP. Z O.O.", Czytaj(cs, "SELECT NAZWASKR FROM PLATN_IDENT WHERE ID_PLATNIK = 0").Rows[0][0]);
-            DataRow ub = Czytaj(cs, "SELECT ID, ID_UBEZPIECZONY FROM UBEZP_IDENT").Rows[0];
-            Assert.Equal(1L, Convert.ToInt64(ub["ID"]));
+            DataRow ub = Czytaj(cs, "SELECT ID, ID_UBEZPIECZONY FROM UBEZP_IDENT WHERE STATUS_DANE = 'L'").Rows[0];
+            Assert.Equal(2L, Convert.ToInt64(ub["ID"]));
             Assert.Equal(0, ub["ID_UBEZPIECZONY"]);
 
             string plik = Path.Combine(Uruchom.NowyKatalog(), "raport.xhtml");
@@ -152,6 +152,16 @@ namespace SYVAFEN.Tests
             Assert.Contains("z rachunkiem w nowym formacie", tekst);
             Assert.DoesNotContain("Brak zmian.", tekst);
             Assert.EndsWith("</html>", tekst.TrimEnd());
+        }
+
+        [Fact]
+        public void Host_pubdrc_reports_the_insured_persons_changed_surname()
+        {
+            string kat = Uruchom.NowyKatalog(), plik = Path.Combine(kat, "raport.xhtml");
+            Assert.Equal(0, Host.Program.Cmd_pubdrc(new[] { Path.Combine(kat, "a1.sqlite"), Path.Combine(DaneWRFCOM, "PUB_DRC.xml"), "7", plik }));
+
+            string tekst = File.ReadAllText(plik);
+            Assert.Contains("<td class=\"bylo\">KOWALSKI</td><td class=\"jest\">KOWALSKI-NOWAK</td>", tekst);
         }
 
         [Fact]

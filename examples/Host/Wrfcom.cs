@@ -17,7 +17,9 @@ namespace Host
         /// <summary>The host database at the path given, made from Dane/WRFCOM/BazaA1.sql when missing; its connection string.</summary>
         static string BazaA1(string plik)
         {
-            string cs = "Data Source=" + Path.GetFullPath(plik);
+            // Flags=MapIsolationLevels: System.Data.SQLite then maps the READ UNCOMMITTED transaction of
+            // RaportPUBDRC's insured persons' half to a level it supports, instead of refusing it.
+            string cs = "Data Source=" + Path.GetFullPath(plik) + ";Flags=MapIsolationLevels";
             if (!File.Exists(plik))
             {
                 using (DbConnection c = new SYVAFEN.BAZAINFO.Obiekty().CreateConnection(cs))
@@ -105,7 +107,7 @@ namespace Host
             return 0;
         }
 
-        /// <summary>pubdrc &lt;baza.sqlite&gt; &lt;PUB_DRC.xml&gt; &lt;ID_PLATNIK&gt; &lt;raport.xhtml&gt; [drugi raport.xhtml]: the file loaded through PubDataLoader, then compared in RaportPUBDRC's report(s).</summary>
+        /// <summary>pubdrc &lt;baza.sqlite&gt; &lt;PUB_DRC.xml&gt; &lt;ID_PLATNIK&gt; &lt;raport.xhtml&gt; [drugi raport.xhtml]: the file loaded through PubDataLoader, then the payer and the insured persons compared in RaportPUBDRC's report(s).</summary>
         public static int Cmd_pubdrc(string[] a)
         {
             if (a.Length < 4) { Console.WriteLine("pubdrc <baza.sqlite> <PUB_DRC.xml> <ID_PLATNIK> <raport.xhtml> [drugi raport.xhtml]"); return 1; }
@@ -121,8 +123,7 @@ namespace Host
             {
                 raport.Rozpocznij(Path.GetFullPath(a[i]));
                 raport.Porownaj(enPOROWNAJ.Platnika);
-                // Not enPOROWNAJ.Ubezpieczonych: it reads in a READ UNCOMMITTED transaction, which
-                // SQLite refuses (System.Data.SQLite takes only Serializable and ReadCommitted).
+                raport.Porownaj(enPOROWNAJ.Ubezpieczonych);
                 Console.WriteLine("Raport: " + a[i]);
             }
             raport.Zakoncz();
