@@ -28,7 +28,7 @@ namespace SYVAFEN.Tests
         public readonly string Parametry;
         public readonly AsymmetricCipherKeyPair KluczCA;
         public readonly Org.BouncyCastle.X509.X509Certificate CA;
-        public readonly X509Certificate2 Podpisujacy, Wygasly;
+        public readonly X509Certificate2 Podpisujacy, Wygasly, Uniewazniony;
 
         static AsymmetricCipherKeyPair Klucz()
         {
@@ -104,6 +104,8 @@ namespace SYVAFEN.Tests
             }
             var kw = Klucz();
             Wygasly = ZKluczem(Certyfikat("CN=Wygasly,O=Test", null, kw.Private, kw.Public, DateTime.UtcNow.AddDays(-60), DateTime.UtcNow.AddDays(-30), false, 3), kw.Private);
+            var ku = Klucz();
+            Uniewazniony = ZKluczem(Certyfikat("CN=Uniewazniony,O=Test", CA.SubjectDN, KluczCA.Private, ku.Public, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(30), false, 1002), ku.Private);
 
             var lp = new ListaParametrow();
             lp.FolderListCRL = Path.Combine(Folder, "CRL");
@@ -220,6 +222,44 @@ namespace SYVAFEN.Tests
             Assert.Single(Directory.GetFiles(com.KatalogRepozytorium, "*.crl"));
             crl.Usun(false);
             Assert.Empty(Directory.GetFiles(com.KatalogRepozytorium, "*.crl"));
+        }
+
+        [Fact]
+        public void Lista_CRL_wczytana_trafia_do_sprawdzenia_uniewaznienia()
+        {
+            var gen = new X509V2CrlGenerator();
+            gen.SetIssuerDN(f.CA.SubjectDN);
+            gen.SetThisUpdate(DateTime.UtcNow.AddMinutes(-1));
+            gen.SetNextUpdate(DateTime.UtcNow.AddDays(7));
+            gen.AddCrlEntry(BigInteger.ValueOf(1002), DateTime.UtcNow.AddMinutes(-1), CrlReason.KeyCompromise);
+            string plik = f.Plik("1002.crl", gen.Generate(new Asn1SignatureFactory("SHA256WITHRSA", f.KluczCA.Private)).GetEncoded());
+            // The chain check needs the CA as a trusted root of the user; it and the CRL leave the stores at the end.
+            var root = new X509Store(StoreName.Root, StoreLocation.CurrentUser);
+            root.Open(OpenFlags.ReadWrite);
+            var ca = new X509Certificate2(f.CA.GetEncoded());
+            root.Add(ca);
+            IUZALCOMCRL comCrl = new UZALCOM();
+            Assert.True(comCrl.UstawParametry(f.Parametry));
+            IUZALCOMCRLInfo crl = comCrl.Wczytaj(plik);
+            try
+            {
+                Func<X509Certificate2, string> sprawdz = cert =>
+                {
+                    var cms = new SignedCms(new System.Security.Cryptography.Pkcs.ContentInfo(new byte[] { 7 }));
+                    cms.ComputeSignature(new CmsSigner(cert), true);
+                    IUZALCOM com = Com();
+                    Assert.True(com.UZAL_Weryfikuj(f.Plik(cert.SerialNumber + ".p7s", cms.Encode()), FormatPodpisu.CMS), com.UZAL_OstatniKomunikatBladu());
+                    return com.UZAL_WeryfikujCertyfikat(TrybWeryfikacjiCertyfikatu.W_OPARCIU_O_LANCUCH, true, false) ? "poprawny" : com.UZAL_OstatniKomunikatBladu();
+                };
+                Assert.Equal("poprawny", sprawdz(f.Podpisujacy));
+                Assert.Contains("certyfikat unieważniony", sprawdz(f.Uniewazniony));
+            }
+            finally
+            {
+                crl.Usun(false);
+                root.Remove(ca);
+                root.Close();
+            }
         }
 
         /// <summary>Answers the next modal window: runs the action on it once it is open.</summary>

@@ -44,12 +44,13 @@ namespace SYVAFEN.KSIZUS.CRL
             this.nazwaMagazynu = magazyn;
         }
 
-        /// <summary>Reads a CRL file and keeps it in the repository folder.</summary>
+        /// <summary>Reads a CRL file and keeps it in the repository folder and, in system mode, in the store.</summary>
         public static Lista Wczytaj(string plik, X509Certificate2 wystawca)
         {
             var lista = new Lista(null, null) { Certyfikat = wystawca };
             lista.Przyjmij(File.ReadAllBytes(plik), plik);
             lista.ZapiszWKatalogu();
+            lista.ZapiszWMagazynie();
             return lista;
         }
 
@@ -66,6 +67,11 @@ namespace SYVAFEN.KSIZUS.CRL
             }
             Przyjmij(pobrane, adres);
             ZapiszWKatalogu();
+            ZapiszWMagazynie();
+        }
+
+        private void ZapiszWMagazynie()
+        {
             if (Parametry.Magazyn.Tryb == Parametry.Magazyn.enTryb.Systemowy)
                 MagazynMono().Import(new Mono.Security.X509.X509Crl(dane));
         }
