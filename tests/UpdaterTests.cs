@@ -138,6 +138,17 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void NUpdater_DajMetryke_with_its_only_address_down_reports_connection_error()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                string blad; int status; long wielkosc; byte[] metryka;
+                Assert.False(s.Updater(UpdaterStanowisko.WolnyPort()).DajMetryke("P", "A1", "1.0", "Linux", Path.Combine(s.Katalog, "metryka.xml"), Path.Combine(s.Katalog, "metryka_tmp.xml"), out status, out wielkosc, out metryka, out blad));
+                Assert.StartsWith("Błąd połączenia z usługą.", blad);
+            }
+        }
+
+        [Fact]
         public void NUpdater_WeryfikujAutentycznosc_reports_changed_file()
         {
             using (var s = new UpdaterStanowisko())

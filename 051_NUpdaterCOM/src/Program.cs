@@ -472,7 +472,7 @@ namespace NUpdater_COM
                 if (!res)
                 {
                     kLog.WriteInfo(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Wystąpił problem z połączeniem z węzłem (następuje próba przełączenia na inny).");
-                    m_AdresUslugi = LosujAdres(m_Adresy, m_AdresUslugi);
+                    m_AdresUslugi = LosujAdres(m_Adresy, m_AdresUslugi) ?? m_AdresUslugi;
                     if (m_AdresUslugi.Length > 0)
                     {
                         pub.Url = m_AdresUslugi;
