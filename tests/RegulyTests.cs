@@ -83,6 +83,23 @@ namespace SYVAFEN.Tests
             Assert.Equal(-1, r.XM0049_3("2022", "1500000", "1", "365"));
         }
 
+        [Fact]
+        public void Title_combination_rule_matches_a_dictionary_row_with_an_open_end()
+        {
+            IRegulyWeryf r = Reguly();
+            // slU_TypFinPodm: 0110 0 0 from 1999 with no end date; 0120 0 0 only in 2021.
+            Assert.Equal(0, r.XP0389_1("0110", "0", "0", "052021"));
+            Assert.Equal(61038901, r.XP0389_1("0120", "0", "0", "052022"));
+        }
+
+        [Fact]
+        public void Country_rule_finds_the_iso_code_in_the_countries_dictionary()
+        {
+            IRegulyWeryf r = Reguly();
+            Assert.Equal(0, r.WD0019_19("PL"));
+            Assert.Equal(60004202, r.WD0019_19("QQ"));
+        }
+
         static void Wstaw(DbConnection conn, string sql, params object[] wartosci)
         {
             using (DbCommand cmd = conn.CreateCommand())

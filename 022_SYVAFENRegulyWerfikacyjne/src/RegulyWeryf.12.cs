@@ -329,7 +329,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         lstWarunki = new List<cWarunek>();
         lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sKodParametru));
         lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, biezDzien));
-        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, biezDzien));
+        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, biezDzien));
 
         XmlNode xn;
         xn = SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki);
@@ -386,7 +386,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         lstWarunki = new List<cWarunek>();
         lstWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, sKodParametru));
         lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, biezDzien));
-        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, biezDzien));
+        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, biezDzien));
 
         XmlNode xn;
         xn = SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki);

@@ -333,7 +333,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // no earlier than the range start. Dates are compared as "yyyy-MM-dd" strings, so
             // their text order matches date order.
             lWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, sKoniec));
-            lWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, sPoczatek));
+            lWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, sPoczatek));
             ReadOnlyCollection<XmlNode> wiersze = SlownikiXml.DajWierszeW("slU_ParametryWar", lWarunki);
             if (wiersze == null)
                 return -1;

@@ -50,7 +50,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       // The dictionary row must cover the whole reporting period: it starts on or before the first
       // day and ends on or after the last day.
       warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatDo));
 
       // If no minimum is defined for this title code and period, the rule does not apply and
       // returns zero.
@@ -81,7 +81,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       // The parameter value only has to overlap the period, not cover it. It is valid from on or
       // before the period end and until on or after the period start.
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -147,7 +147,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Add(new SlownikiXml_ns.cWarunek("EMRE_OGRANICZ", SlownikiXml_ns.eOperator.rowny, "MIN_PODSTAWA_30"));
       warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
       warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -173,7 +173,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Clear();
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -258,7 +258,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Add(new SlownikiXml_ns.cWarunek("CH_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
       warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
       warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -283,7 +283,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Clear();
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
 
       if (xmlWiersz == null)
@@ -341,7 +341,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Add(new SlownikiXml_ns.cWarunek("WY_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
       warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
       warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -366,7 +366,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Clear();
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;
@@ -422,7 +422,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Add(new SlownikiXml_ns.cWarunek("ZD_RODZAJ", SlownikiXml_ns.eOperator.rowny, "MIN"));
       warunki.Add(new SlownikiXml_ns.cWarunek("KODTYTUB", SlownikiXml_ns.eOperator.rowny, i_sKod_tytulu));
       warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatOd));
-      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatDo));
+      warunki.Add(new SlownikiXml_ns.cWarunek("OKRES_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatDo));
 
       XmlNode xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_Podstawy", warunki);
       if (xmlWiersz == null)
@@ -447,7 +447,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
       warunki.Clear();
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", SlownikiXml_ns.eOperator.rowny, kodParam));
       warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", SlownikiXml_ns.eOperator.mniejszy_rowny, sDatDo));
-      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny, sDatOd));
+      warunki.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", SlownikiXml_ns.eOperator.wiekszy_rowny_data, sDatOd));
       xmlWiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_ParametryWar", warunki);
       if (xmlWiersz == null)
         return 0L;

@@ -118,7 +118,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // The payment-term row must have a validity range that covers 1 January of the checked
             // year, with declaration term 6.
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sRok + "-01-01"));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
@@ -191,7 +191,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sRok + "-01-01"));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
@@ -274,7 +274,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sRok + "-01-01"));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
@@ -384,7 +384,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, dOkres.ToString("yyyy-MM-dd")));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, i_sTerminDeklaracji));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
@@ -498,7 +498,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, dOkres.ToString("yyyy-MM-dd")));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, i_sTerminDeklaracji));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
@@ -604,7 +604,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, dOkres.ToString("yyyy-MM-dd")));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, dOkres.ToString("yyyy-MM-dd")));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, dOkres.ToString("yyyy-MM-dd")));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, i_sTerminDeklaracji));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);
@@ -674,7 +674,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             List<cWarunek> Lwarunek = new List<cWarunek>();
             Lwarunek.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
-            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Lwarunek.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sRok + "-01-01"));
             Lwarunek.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode Row = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Lwarunek);

@@ -253,7 +253,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             warunki.Add(new cWarunek("KODSWIAD_1", eOperator.rowny, sKod1));
             warunki.Add(new cWarunek("KODSWIAD_2", eOperator.rowny, sKod2));
             warunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, sOkres));
-            warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, sOkres));
+            warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny_data, sOkres));
             return SlownikiXml.CzyIstniejeWierszW("slU_SwiadPokryw", warunki);
         }
 

@@ -323,7 +323,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         // start is compared with the month's last day and its end with the period
                         // date, so a parameter that starts during the month still applies.
                         lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateLastDayInMonth(dtOkres.ToString("yyyy-MM-dd"))));
-                        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, dtOkres.ToString("yyyy-MM-dd")));
+                        lstWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, dtOkres.ToString("yyyy-MM-dd")));
                         XmlNode nodeXml = SlownikiXml.DajWierszW("slU_ParametryWar", lstWarunki);
                         // When no parameter is valid for the period, the pair is not checked and
                         // no error is raised.

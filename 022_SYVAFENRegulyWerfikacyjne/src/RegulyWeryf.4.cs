@@ -36,7 +36,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 lista.Add(new cWarunek("SZND_ZAKRES_OD", eOperator.mniejszy, nr));
                 lista.Add(new cWarunek("SZND_ZAKRES_DO", eOperator.wiekszy, nr));
                 lista.Add(new cWarunek("SZND_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
-                lista.Add(new cWarunek("SZND_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(data)));
+                lista.Add(new cWarunek("SZND_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(data)));
                 // If no matching range exists, the amount limits are not applied and the rule
                 // passes.
                 bool istnieje = SlownikiXml.CzyIstniejeWierszW("slU_Zakresy", lista);
@@ -54,7 +54,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         lista.Clear();
                         lista.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_wysokoscFP"));
                         lista.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(data)));
-                        lista.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(data)));
+                        lista.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(data)));
                         XmlNode warXML = SlownikiXml.DajWierszW("slU_KodNaDokWar", lista);
                         // A missing parameter row for the month leaves the status unchanged, so
                         // the rule passes.

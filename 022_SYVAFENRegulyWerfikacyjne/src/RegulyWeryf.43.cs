@@ -870,7 +870,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 slowTab.Insert(0, new cWarunek("GRP_KOD_TYT_UB",eOperator.rowny, kodTyt));
                                 slowTab.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
                                 slowTab.Add(new cWarunek("GRP_OKRES_OD",eOperator.mniejszy_rowny, x.ToString("yyyy-MM-dd")));
-                                slowTab.Add(new cWarunek("GRP_OKRES_DO",eOperator.wiekszy_rowny, x.ToString("yyyy-MM-dd")));
+                                slowTab.Add(new cWarunek("GRP_OKRES_DO",eOperator.wiekszy_rowny_data, x.ToString("yyyy-MM-dd")));
 
                                 if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), slowTab))
                                 { // jezeli mamy pasujacy kodtyt

@@ -97,7 +97,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 								warunki.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rowny, "3"));
 
 								warunki.Add(new cWarunek("GRP_OKRES_OD", eOperator.mniejszy_rowny, dataOkres.ToString("yyyy-MM-dd")));
-								warunki.Add(new cWarunek("GRP_OKRES_DO", eOperator.wiekszy_rowny, dataOkres.ToString("yyyy-MM-dd")));
+								warunki.Add(new cWarunek("GRP_OKRES_DO", eOperator.wiekszy_rowny_data, dataOkres.ToString("yyyy-MM-dd")));
 
 
 

@@ -40,7 +40,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // March, DATA_OD must fall on or before the 1st and DATA_DO on or after the 31st.
                 // A row that ends mid-month does not match.
                 slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdSchem) > 0)
@@ -123,7 +123,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if(POMINSPACJE(i_sData) > 0)
             {
                 slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdSchem) > 0)
@@ -179,7 +179,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if(POMINSPACJE(i_sData) > 0)
             {
                 slWA.Add(new cWarunek("SSU_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdSchem) > 0)
@@ -257,7 +257,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if(POMINSPACJE(i_sData) > 0)
             {
                 slWA.Add(new cWarunek("SSR_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
@@ -285,7 +285,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if(POMINSPACJE(i_sData) > 0)
             {
                 slWA.Add(new cWarunek("SSR_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("SSR_DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
@@ -352,7 +352,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // Here the validity columns are DATA_WAZN_OD and DATA_WAZN_DO, with the same
                 // whole-month rule as the other dictionaries.
                 slWA.Add(new cWarunek("DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("DATA_WAZN_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKod) > 0)
@@ -504,7 +504,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if(POMINSPACJE(i_sData) > 0)
             {
                 slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sKodTytUb) > 0)
@@ -658,7 +658,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // characters, or Substring throws.
                 string sIn = i_sIdentyfikatorOkres.Substring(2, 4) + "-" + i_sIdentyfikatorOkres.Substring(0, 2) + "-01";
                 slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, sIn));
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, sIn));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, sIn));
             }
             ReadOnlyCollection<XmlNode> rows = SlownikiXml.DajWierszeW("slU_TerminCechaPlat", slWA);
 
@@ -717,7 +717,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if(POMINSPACJE(i_sData) > 0)
             {
                 slWA.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
 
             if(POMINSPACJE(i_sIdNr) > 0)
@@ -784,7 +784,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sOKRES_DO) > 0)
             {
-                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
+                slWA.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sOKRES_DO));
             }
 
             return SlownikiXml.DajWierszeW("slU_PrzedzIdentCechaPlat", slWA);

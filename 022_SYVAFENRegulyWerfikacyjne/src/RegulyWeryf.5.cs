@@ -150,7 +150,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 //w;,0002,DATAODD,>=,yyyy-mm-dd,
                 cWarunek dwa = new cWarunek("", eOperator.mniejszy_rowny, "");
                 dwa.m_sNazwaPola = "DATA_WAZN_DO";
-                dwa.m_eOperator = eOperator.wiekszy_rowny;
+                dwa.m_eOperator = eOperator.wiekszy_rowny_data;
                 dwa.m_oWartosc = myDate.ToString("yyyy-MM-dd");
                 lista.Add(dwa);
 

@@ -24,7 +24,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sData) > 0)
             {
                 listaWarunkow.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
             // Every blank criterion is skipped, so passing all blanks matches any row.
             if (POMINSPACJE(i_sTyp) > 0)
@@ -58,7 +58,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sData) > 0)
             {
                 listaWarunkow.Add(new cWarunek("WP_DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("WP_DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("WP_DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sWpId) > 0)
                 listaWarunkow.Add(new cWarunek("WP_ID", eOperator.rowny, i_sWpId));
@@ -99,7 +99,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sData) > 0)
             {
                 listaWarunkow.Add(new cWarunek("STU_OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("STU_OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("STU_OKRES_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sSTU_KOD_TYT_UBEZP) > 0)
                 listaWarunkow.Add(new cWarunek("STU_KOD_TYT_UBEZP", eOperator.rowny, i_sSTU_KOD_TYT_UBEZP));
@@ -155,7 +155,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sData) > 0)
             {
                 listaWarunkow.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sKOD) > 0)
                 listaWarunkow.Add(new cWarunek("KOD", eOperator.rowny, i_sKOD));
@@ -188,7 +188,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sData) > 0)
             {
                 listaWarunkow.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData)));
-                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData)));
+                listaWarunkow.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData)));
             }
             if (POMINSPACJE(i_sKOD_TYTULU) > 0)
                 listaWarunkow.Add(new cWarunek("KOD_TYTULU", eOperator.rowny, i_sKOD_TYTULU));
@@ -488,7 +488,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     // be valid on the last covered day.
                     cWarunek i_cWarunekDo = new cWarunek("", eOperator.mniejszy_rowny, "");
                     i_cWarunekDo.m_sNazwaPola = "SFP_DATA_WAZN_DO";
-                    i_cWarunekDo.m_eOperator = eOperator.wiekszy_rowny;
+                    i_cWarunekDo.m_eOperator = eOperator.wiekszy_rowny_data;
                     i_cWarunekDo.m_oWartosc = doTemp.ToString("yyyy-MM-dd");
 
                     listaWarunkow.Add(i_cWarunekDo);

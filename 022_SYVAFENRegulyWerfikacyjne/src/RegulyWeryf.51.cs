@@ -21,7 +21,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // starts no later than the first day of the month of i_sData1 and ends no earlier than
             // the last day of the month of i_sData2.
             if (POMINSPACJE(i_sData1) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(i_sData1)));
-            if (POMINSPACJE(i_sData2) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(i_sData2)));
+            if (POMINSPACJE(i_sData2) > 0) oWarunki.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(i_sData2)));
             if (POMINSPACJE(i_sSPA_KODPARAM) > 0) oWarunki.Add(new cWarunek("SPA_KODPARAM", eOperator.rowny, i_sSPA_KODPARAM));
             return SlownikiXml.DajWierszeW("slU_ParametryWar", oWarunki);
         }
@@ -53,7 +53,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sSZND_ZAKRES_DO) > 0) oWarunki.Add(new cWarunek("SZND_ZAKRES_DO", eOperator.wiekszy_rowny, i_sSZND_ZAKRES_DO));
             if (POMINSPACJE(i_sSZND_OPIS) > 0) oWarunki.Add(new cWarunek("SZND_OPIS", eOperator.rowny, i_sSZND_OPIS));
             if (POMINSPACJE(i_sSZND_OD) > 0) oWarunki.Add(new cWarunek("SZND_OD", eOperator.mniejszy_rowny, i_sSZND_OD));
-            if (POMINSPACJE(i_sSZND_DO) > 0) oWarunki.Add(new cWarunek("SZND_DO", eOperator.wiekszy_rowny, i_sSZND_DO));
+            if (POMINSPACJE(i_sSZND_DO) > 0) oWarunki.Add(new cWarunek("SZND_DO", eOperator.wiekszy_rowny_data, i_sSZND_DO));
             return SlownikiXml.DajWierszeW("slU_Zakresy", oWarunki);
         }
 
@@ -289,7 +289,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sSNIEPELN) > 0) oWarunki.Add(new cWarunek("SNIEPELN", eOperator.rowny, i_sSNIEPELN));
             if (POMINSPACJE(i_sOBNIZENIE) > 0) oWarunki.Add(new cWarunek("OBNIZENIE", eOperator.rowny, i_sOBNIZENIE));
             if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
-            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
+            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sOKRES_DO));
             return SlownikiXml.DajWierszeW("slU_ObnizenieZdr", oWarunki);
         }
 
@@ -318,7 +318,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             List<cWarunek> oWarunki = new List<cWarunek>();
             if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
-            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
+            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sOKRES_DO));
             if (POMINSPACJE(i_sKOD_TYTULU) > 0) oWarunki.Add(new cWarunek("KOD_TYTULU", eOperator.rowny, i_sKOD_TYTULU));
             if (POMINSPACJE(i_sCECHA) > 0) oWarunki.Add(new cWarunek("CECHA", eOperator.rowny, i_sCECHA));
             if (POMINSPACJE(i_sSCENARIUSZ) > 0) oWarunki.Add(new cWarunek("SCENARIUSZ", eOperator.rowny, i_sSCENARIUSZ));
@@ -473,7 +473,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             if (POMINSPACJE(i_sPROC_WYP) > 0) oWarunki.Add(new cWarunek("PROC_WYP", eOperator.rowny, i_sPROC_WYP));
             if (POMINSPACJE(i_sSZS) > 0) oWarunki.Add(new cWarunek("SZS", eOperator.rowny, i_sSZS));
             if (POMINSPACJE(i_sOKRES_OD) > 0) oWarunki.Add(new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sOKRES_OD));
-            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sOKRES_DO));
+            if (POMINSPACJE(i_sOKRES_DO) > 0) oWarunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sOKRES_DO));
             if (POMINSPACJE(i_sZRODLO) > 0) oWarunki.Add(new cWarunek("ZRODLO", eOperator.rowny, i_sZRODLO));
             if (POMINSPACJE(i_sDATAOD) > 0) oWarunki.Add(new cWarunek("DATAOD", eOperator.rowny, i_sDATAOD));
             return SlownikiXml.DajWierszeW("slU_StopaWyp", oWarunki);

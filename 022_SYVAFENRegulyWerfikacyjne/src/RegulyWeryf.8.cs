@@ -81,7 +81,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // The row must start on or before the deregistration date and end no earlier than
                 // the day before it. A title that ends the day before the deregistration still
                 // counts as valid.
-                warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("SSU_DATA_DO", eOperator.wiekszy_rowny_data, dataWyrej.AddDays(-1).ToString("yyyy-MM-dd")));
                 istniejaRekordy = SlownikiXml_ns.SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10003), warunki);
                 warunki.Clear();
 
@@ -133,7 +133,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 warunki.Clear();
                 warunki.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_zatrzymania"));
                 warunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, data.ToString("yyyy-MM-dd")));
-                warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, data.ToString("yyyy-MM-dd")));
+                warunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny_data, data.ToString("yyyy-MM-dd")));
 
                 System.Xml.XmlNode wiersz = SlownikiXml_ns.SlownikiXml.DajWierszW("slU_KodNaDokWar", warunki);
 

@@ -389,7 +389,7 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
             // The month is built without zero padding here, for example "2020-3". Compare this
             // with XU0028_4, which formats it as "yyyy-MM".
             Warunki1.Add(new cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
-            Warunki1.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
+            Warunki1.Add(new cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(Data_Pocz_Miesiaca.Year.ToString() + "-" + Data_Pocz_Miesiaca.Month.ToString())));
 
             System.Xml.XmlNode oOddalenieOdZgonu = SlownikiXml.DajWierszW("slU_ParametryWar", Warunki1);
             if (oOddalenieOdZgonu != null)
@@ -489,7 +489,7 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
             List<SlownikiXml_ns.cWarunek> Warunki1 = new List<SlownikiXml_ns.cWarunek>();
             Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_KODPARAM", eOperator.rowny, sNazwaIMiesiace));
             Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_OD", eOperator.mniejszy_rowny, DateFirstDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
-            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
+            Warunki1.Add(new SlownikiXml_ns.cWarunek("SPA_DATA_WAZN_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(Data_Pocz_Miesiaca.ToString("yyyy-MM"))));
 
             System.Xml.XmlNode oOddalenieOdZgonu = SlownikiXml.DajWierszW("slU_ParametryWar", Warunki1);
             if (oOddalenieOdZgonu != null)

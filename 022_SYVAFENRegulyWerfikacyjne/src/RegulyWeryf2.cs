@@ -654,7 +654,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             var Warunki = new List<cWarunek>();
             // The row must cover January 1 of the settlement year.
             Warunki.Insert(0, new cWarunek("OKRES_OD", eOperator.mniejszy_rowny, i_sRok + "-01-01"));
-            Warunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny, i_sRok + "-01-01"));
+            Warunki.Add(new cWarunek("OKRES_DO", eOperator.wiekszy_rowny_data, i_sRok + "-01-01"));
             Warunki.Add(new cWarunek("TERMIN_DEKLARACJI", eOperator.rowny, "6"));
 
             XmlNode terminPlatnosciXmlNode = SlownikiXml.DajWierszW("slU_TerminPlatnosci", Warunki);

@@ -137,7 +137,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     lWarunki.Add(new cWarunek("DATA_OD", eOperator.mniejszy_rowny, s));
                                     // The dictionary row must be valid from on or before the
                                     // overlap date and through to the end of that month.
-                                    lWarunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny, DateLastDayInMonth(s)));
+                                    lWarunki.Add(new cWarunek("DATA_DO", eOperator.wiekszy_rowny_data, DateLastDayInMonth(s)));
                                 }
 
                                 // No matching row in slU_SwiadPokryw means this pair of codes may

@@ -181,7 +181,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                 kryteria.Add(new cWarunek("FRM_FORMA", eOperator.rowny, i_sFormaOpodatkowania));
                 kryteria.Add(new cWarunek("FRM_OKRES_OD", eOperator.mniejszy_rowny, sOkres));
-                kryteria.Add(new cWarunek("FRM_OKRES_DO", eOperator.wiekszy_rowny, sOkres));
+                kryteria.Add(new cWarunek("FRM_OKRES_DO", eOperator.wiekszy_rowny_data, sOkres));
 
                 XmlNode xWiersz = SlownikiXml.DajWierszW("slU_GrupyOpis", kryteria);
                 if (xWiersz == null)
@@ -845,7 +845,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 kryteria.Insert(0, new cWarunek("POD_KODTYTUB", eOperator.rowny, i_sKodTyt)); // wartość parametru '0' (podstawiona)
                                 kryteria.Add(new cWarunek("POD_RODZAJ", eOperator.rowny, "ZD")); //wartość parametru '1' (podstawiona)
                                 kryteria.Add(new cWarunek("POD_OKRES_OD", eOperator.mniejszy_rowny, DataWmmyyyy)); //wartość parametru '2'
-                                kryteria.Add(new cWarunek("POD_OKRES_DO", eOperator.wiekszy_rowny, DataWmmyyyy)); //wartość parametru '3'
+                                kryteria.Add(new cWarunek("POD_OKRES_DO", eOperator.wiekszy_rowny_data, DataWmmyyyy)); //wartość parametru '3'
                                 // The dictionary row is chosen by title, kind "ZD" and a range
                                 // containing the period's first day. Without a row, or without the
                                 // two columns, the data pass.
