@@ -60,6 +60,17 @@ namespace SYVAFEN.Tests
             Assert.Equal("Opisy kodów tytułu ubezpieczenia", sl.PobierzOpis(enSlowniki.SL_KOD_TYTULU_UBEZPIECZENIA));
         }
 
+        [Fact]
+        public void PobierzOkresySlownika_joins_the_periods_of_the_title_pension_and_disability_lists()
+        {
+            DrzewaSlowniki sl = new DrzewaSlowniki();
+            Assert.Equal("od 01.01.1999", sl.PobierzOkresySlownika(enSlowniki.SL_KOD_TYTULU_UBEZPIECZENIA));
+            string[] pozycje;
+            int rozmiar;
+            sl.PobierzSlownik(enSlowniki.SL_PANSTWA, out pozycje, out rozmiar);
+            Assert.Equal("PL||Polska||19980101||99990101", pozycje[0]);
+        }
+
         /// <summary>A host that also gives the service's address (IZasWRF).</summary>
         class ZasilanieZUsluga : Host.HostZasilanie, IZasWRF
         {
