@@ -157,6 +157,16 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void WerDokDataSet_with_identification_off_runs_the_format_rules()
+        {
+            DataSet dokumenty = Dokumenty();
+            dokumenty.Tables["ZUSDRA"].Rows[0]["II_4"] = "1";
+            dokumenty.Tables["ZUSDRA"].Rows[0]["II_5"] = "ABA300001";   // identity card, wrong check digit
+            DataRow blad = Assert.Single(new WeryfikujKEDU().WerDokDataSet(dokumenty).Tables["BLAD"].Rows.Cast<DataRow>());
+            Assert.Equal(61002302, Convert.ToInt32(blad["KOD"]));
+        }
+
+        [Fact]
         public void WyliczByte_returns_the_KEDU_with_the_computed_amounts()
         {
             XDocument kedu = Xml(new WyliczeniaKEDU().WyliczByte(Bajty(KeduDoWyliczenia)));
