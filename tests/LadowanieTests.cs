@@ -109,8 +109,10 @@ namespace SYVAFEN.Tests
                 BazaLadujKEDU laduj = new BazaLadujKEDU(m_Conn) { bIdentyfikuj = true };
                 laduj.Laduj(new MemoryStream(Encoding.UTF8.GetBytes(Kedu.Replace("80010112345", "80010112340"))));
             }
-            Assert.Equal(69004602L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD")));
+            // Its own code: 69004602 is rule XU0046_2's "payer not identified".
+            Assert.Equal(69004614L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD")));
             Assert.Equal("R", Wartosc("SELECT KLASA FROM BLAD"));
+            Assert.Equal("Nie potwierdzono numeru PESEL ubezpieczonego", new KOMUNIKATYBLEDOW.KomunikatBledu().Pobierz(69004614));
         }
 
         [Fact]

@@ -15,7 +15,7 @@ namespace SYVAFEN.RUPESELKlient
         /// <summary>
         /// Kod błędu zgłaszany, gdy rejestr PESEL nie potwierdził numeru ubezpieczonego.
         /// </summary>
-        public const int KodBleduNiepotwierdzonyPESEL = 69004602;
+        public const int KodBleduNiepotwierdzonyPESEL = 69004614;
 
         /// <summary>
         /// Wiersz parametrów sterujących bieżącego ładowania (ustawia go LadujDataSet).
