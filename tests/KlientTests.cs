@@ -46,6 +46,11 @@ namespace SYVAFEN.Tests
             Assert.Equal("585.60", dra.PobierzPole("IV_4").XML);   // 3000.00 × 19.52 %
             Assert.Equal("360.00", dra.PobierzPole("VI_2").XML);   // 4000.00 × 9 %
             Assert.Equal("949.20", dra.PobierzPole("IV_37").XML);
+
+            // The host command takes the fields given over the defaults.
+            string wyjscie;
+            Assert.Equal(0, Uruchom.Program(System.IO.Path.Combine(Uruchom.Bin, "Host.exe"), "klient_wylicz lokalnie X_2=4500.00", out wyjscie));
+            Assert.Contains("IV_4     878.40", wyjscie);   // 4500.00 × 19.52 %
         }
 
         [Fact]

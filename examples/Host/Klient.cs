@@ -31,13 +31,15 @@ namespace Host
             return 0;
         }
 
-        /// <summary>klient_wylicz lokalnie|usluga: calculates a self-payer ZUSDRA (accident rate 1.67,
-        /// title 0570, bases 3000.00/4000.00 in X) with the RCA report the host supplies (one insured,
-        /// title 0120, bases 5000.00/4000.00) and prints the document's filled fields.</summary>
+        /// <summary>klient_wylicz lokalnie|usluga [pole=wartość_XML ...]: calculates a self-payer ZUSDRA
+        /// (by default accident rate 1.67, title 0570, bases 3000.00/4000.00 in X; the fields given
+        /// override them) with the RCA report the host supplies (one insured, title 0120, bases
+        /// 5000.00/4000.00) and prints the document's filled fields.</summary>
         public static int Cmd_klient_wylicz(string[] a)
         {
-            if (a.Length < 1) { Console.WriteLine("klient_wylicz lokalnie|usluga"); return 1; }
-            IDokument dok = KlientDRA(DraSamozatrudniony);
+            if (a.Length < 1) { Console.WriteLine("klient_wylicz lokalnie|usluga [pole=wartość ...]"); return 1; }
+            IDokument dok = KlientDRA(DraSamozatrudniony.Concat(a.Skip(1)).ToArray());
+            if (dok == null) return 1;
             WyliczDokumenty wyl = new WyliczDokumenty { WRFLokalny = a[0] == "lokalnie" };
             wyl.Wylicz2(dok, new HostZasilanie());
             foreach (IPole pole in dok.Pola.Values.Where(p => !p.Pole.Pusty))
