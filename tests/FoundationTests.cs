@@ -131,8 +131,8 @@ namespace SYVAFEN.Tests
             var wybrane = schemat.ZnajdzWyliczenie(new slU_TypFinPodm { SFP_KOD_TYT_UBEZP = "0110", SFP_KOD_ST_NIEPEL = "0", SFP_KOD_PRAW_DO_ER = "0", SFP_CZY_MASTATSZCZ = "0", SFP_DATA_WAZN_OD = okres, SFP_DATA_WAZN_DO = okres, CZY_DRASZS = "N" });
             Assert.Equal("01", Assert.Single(wybrane).SFP_KOD_TYP_POD);
             var parametry = schemat.PobierzScemat("01");
-            Assert.Equal("U", parametry.EM_KOD_ZR_FINAN_1);
-            Assert.Equal(50m, parametry.EM_PROC_SKL_1);
+            Assert.Equal("PU", parametry.EM_KOD_ZR_FINAN_1);
+            Assert.Equal(0.5m, parametry.EM_PROC_SKL_1);
         }
 
         [Fact]

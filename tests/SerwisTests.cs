@@ -180,6 +180,17 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void WyliczByte_calculates_an_employee_under_dictionary_rows_with_an_open_end()
+        {
+            // Title 0110 in August 2021: its title, scheme and financing rows have no end date.
+            XDocument kedu = Xml(new WyliczeniaKEDU().WyliczByte(Bajty(KeduDoWyliczenia.Replace("2021-05", "2021-08").Replace("<p1>0120</p1>", "<p1>0110</p1>"))));
+
+            XElement b = kedu.Descendants(NsKedu + "ZUSRCA").Single().Element(NsKedu + "III").Element(NsKedu + "B");
+            Assert.Equal("488.00", (string)b.Element(NsKedu + "p7"));    // 5000 × 19.52 % × 0.5, the insured person's half
+            Assert.Equal("488.00", (string)b.Element(NsKedu + "p11"));   // the payer's half
+        }
+
+        [Fact]
         public void WyliczGZip_returns_the_calculated_KEDU_compressed()
         {
             using (Stream gz = Narzedzia.StreamCompress(new MemoryStream(Bajty(KeduDoWyliczenia))))
