@@ -191,6 +191,19 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void WyliczByte_takes_the_accident_rate_of_the_DRA_and_calculates_its_own_result_again()
+        {
+            byte[] wynik = new WyliczeniaKEDU().WyliczByte(Bajty(KeduDoWyliczenia.Replace("2021-05", "2021-08").Replace("<p1>0120</p1>", "<p1>0110</p1>")
+                .Replace("<X>", "<III><p1>2</p1><p3>1.67</p3></III><X>")));
+            // The result holds the DRA's blocks V-IX that the calculation fills; the schema takes them back.
+            foreach (XDocument kedu in new[] { Xml(wynik), Xml(new WyliczeniaKEDU().WyliczByte(wynik)) })
+            {
+                Assert.Equal("83.50", (string)kedu.Descendants(NsKedu + "ZUSRCA").Single().Element(NsKedu + "III").Element(NsKedu + "B").Element(NsKedu + "p14"));  // 5000 × 1.67 %
+                Assert.Equal("50.10", (string)kedu.Descendants(NsKedu + "ZUSDRA").Single().Element(NsKedu + "IV").Element(NsKedu + "p20"));  // 3000 × 1.67 %
+            }
+        }
+
+        [Fact]
         public void WyliczGZip_returns_the_calculated_KEDU_compressed()
         {
             using (Stream gz = Narzedzia.StreamCompress(new MemoryStream(Bajty(KeduDoWyliczenia))))
