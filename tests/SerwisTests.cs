@@ -42,6 +42,9 @@ namespace SYVAFEN.Tests
         internal static readonly string KeduDoWyliczenia = Kedu.Replace("<p1>001</p1>", "").Replace("<III><p1>1</p1></III>",
             "<X><p1><p1>0570</p1><p2>0</p2><p3>0</p3></p1><p2>3000.00</p2><p3>3000.00</p3><p4>3000.00</p4><p5>4000.00</p5></X>");
 
+        /// <summary>The KEDU to calculate in August 2021 with an employee, title 0110.</summary>
+        internal static readonly string KeduPracownika0110 = KeduDoWyliczenia.Replace("2021-05", "2021-08").Replace("<p1>0120</p1>", "<p1>0110</p1>");
+
         static byte[] Bajty(string s) { return Encoding.UTF8.GetBytes(s); }
 
         static XNamespace NsBledy = "http://www.dramero.pl/2013/WEBWRF_2";
@@ -183,7 +186,7 @@ namespace SYVAFEN.Tests
         public void WyliczByte_calculates_an_employee_under_dictionary_rows_with_an_open_end()
         {
             // Title 0110 in August 2021: its title, scheme and financing rows have no end date.
-            XDocument kedu = Xml(new WyliczeniaKEDU().WyliczByte(Bajty(KeduDoWyliczenia.Replace("2021-05", "2021-08").Replace("<p1>0120</p1>", "<p1>0110</p1>"))));
+            XDocument kedu = Xml(new WyliczeniaKEDU().WyliczByte(Bajty(KeduPracownika0110)));
 
             XElement b = kedu.Descendants(NsKedu + "ZUSRCA").Single().Element(NsKedu + "III").Element(NsKedu + "B");
             Assert.Equal("488.00", (string)b.Element(NsKedu + "p7"));    // 5000 × 19.52 % × 0.5, the insured person's half
@@ -193,8 +196,7 @@ namespace SYVAFEN.Tests
         [Fact]
         public void WyliczByte_takes_the_accident_rate_of_the_DRA_and_calculates_its_own_result_again()
         {
-            byte[] wynik = new WyliczeniaKEDU().WyliczByte(Bajty(KeduDoWyliczenia.Replace("2021-05", "2021-08").Replace("<p1>0120</p1>", "<p1>0110</p1>")
-                .Replace("<X>", "<III><p1>2</p1><p3>1.67</p3></III><X>")));
+            byte[] wynik = new WyliczeniaKEDU().WyliczByte(Bajty(KeduPracownika0110.Replace("<X>", "<III><p1>2</p1><p3>1.67</p3></III><X>")));
             // The result holds the DRA's blocks V-IX that the calculation fills; the schema takes them back.
             foreach (XDocument kedu in new[] { Xml(wynik), Xml(new WyliczeniaKEDU().WyliczByte(wynik)) })
             {
