@@ -26,7 +26,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
         public AktualizujPPClient()
         {
             BinaryClientFormatterSinkProvider clientProvider = new BinaryClientFormatterSinkProvider();
-            var serverProvider = new BinaryServerFormatterSinkProvider() { TypeFilterLevel = TypeFilterLevel.Full };
+            var serverProvider = new BinaryServerFormatterSinkProvider() { TypeFilterLevel = TypeFilterLevel.Low };
 
             var properties = new Hashtable();
             properties.Add("portName", "remotingClient_" + Guid.NewGuid().ToString("N"));
