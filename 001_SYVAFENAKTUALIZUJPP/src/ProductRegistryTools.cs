@@ -65,6 +65,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
         public string GetProductPublisher(string i_productName)
         {
             RegistryKey reg = GetProductUninstalRegistryKey(i_productName);
+            if (reg == null) return null;
             object publisher = reg.GetValue("Publisher");
             if (publisher == null) return null;
             return publisher.ToString();
@@ -73,6 +74,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
         public string GetProductDisplayName(string i_productName)
         {
             RegistryKey reg = GetProductUninstalRegistryKey(i_productName);
+            if (reg == null) return null;
             object displayName = reg.GetValue("DisplayName");
             if (displayName == null) return null;
             return displayName.ToString();
@@ -182,6 +184,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
             // For example, HKEY_LOCAL_MACHINE\SOFTWARE\KSI\WRFSL\1.0 drops the hive and the
             // version, which gives SOFTWARE\KSI\WRFSL. A shared "aktualizacja" key there takes
             // precedence over the version's own "Lokalizacja" key.
+            if (reg == null) return null;
             tab.AddRange(reg.Name.Split('\\'));
             if (tab.Count > 2)
             {
@@ -189,11 +192,12 @@ namespace SYVAFEN.AKTUALIZUJ.PP
                 tab.RemoveAt(tab.Count - 1);
                 keyName = string.Join("\\", tab.ToArray());
                 RegistryKey regBaza = Registry.LocalMachine.OpenSubKey(keyName);
-                regAktualizacji = regBaza.OpenSubKey(@"aktualizacja");
+                if (regBaza != null) regAktualizacji = regBaza.OpenSubKey(@"aktualizacja");
             }
 
             if (regAktualizacji != null) reg = regAktualizacji;
             else reg = reg.OpenSubKey(@"Lokalizacja");
+            if (reg == null) return null;
             object oSlowniki = reg.GetValue("LokalizacjaSlowniki");
             if (oSlowniki == null) return null;
 
@@ -208,7 +212,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
             // Default data folder, used when the registry value is missing or blank.
             string dane = "c:\\ProgramData\\Syvafen Poland SA\\Płatnik\\";
             RegistryKey reg = GetProductRegKey("A1");
-            reg = reg.OpenSubKey(@"Lokalizacja");
+            if (reg != null) reg = reg.OpenSubKey(@"Lokalizacja");
             if (reg != null)
             {
                 object oSlowniki = reg.GetValue("LokalizacjaDaneProgramu");
@@ -340,7 +344,7 @@ namespace SYVAFEN.AKTUALIZUJ.PP
         {
             DbConnectionStringBuilder csb = new DbConnectionStringBuilder();
             RegistryKey baza = GetProductRegKey( productName);
-            baza = baza.OpenSubKey("Baza");
+            if (baza != null) baza = baza.OpenSubKey("Baza");
             if (baza != null)
             {
                 foreach (string key in baza.GetValueNames())
