@@ -72,9 +72,9 @@ namespace SYVAFEN.AKTUALIZUJ.PP
         {
             Publish pub = new Publish();
             pub.GacInstall(i_assName);
-            // Success is judged by GlobalAssemblyCache on the assembly loaded from the given path.
+            // Success is judged by GlobalAssemblyCache on the assembly loaded by the name read from the given path.
             // If it is false, this throws.
-            Assembly a = Assembly.LoadFile(i_assName);
+            Assembly a = Assembly.Load(AssemblyName.GetAssemblyName(i_assName));
             if (a.GlobalAssemblyCache) return;
             throw new Exception("Instalacja " + i_assName + " w GAC nieudana.");
         }
