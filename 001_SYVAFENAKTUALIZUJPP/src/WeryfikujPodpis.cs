@@ -173,6 +173,8 @@ Wystąpił błąd:
 
             log.WriteEntry(EventLogEntryType.Information, "UstawKontekstCzasowyWeryfikacjiCertyfikatu", "początek");
 
+            uzal.DataWeryfikacjiCertyfikatu = DateTime.Now;
+
             if (algorytm.FormatWeryfikacja == FormatPodpisu.XADES_B || algorytm.FormatWeryfikacja == FormatPodpisu.XADES_T || algorytm.FormatWeryfikacja == FormatPodpisu.XADES_LT)
             {
                 var xmlSig = new XMLDSigBase();
