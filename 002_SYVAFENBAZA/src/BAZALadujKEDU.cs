@@ -53,21 +53,30 @@ namespace SYVAFEN.BAZA
             get 
             { 
                 // The writer is chosen from m_Parser.WersjaKEDU, so the first read must come after
-                // Parsuj. Once chosen it is kept, and later documents on this instance reuse it
-                // whatever their version.
+                // Parsuj. A writer picked from the factory is picked again when a later document
+                // on this instance has a different version.
                 InicjujZapisDoBazy();
                 return m_ZapisDoBazy; 
             }
-            set { m_ZapisDoBazy = value; }
+            set { m_ZapisDoBazy = value; m_WersjaZapisuDoBazy = null; }
         }
+
+        /// <summary>
+        /// KEDU version for which the current writer was taken from the factory; null when the
+        /// writer was set from outside.
+        /// </summary>
+        private String                                      m_WersjaZapisuDoBazy;
 
         /// <summary>
         /// Zapewnia załadowanie odpowiedniego zapisu do bazy w zależności o wersji KEDU.
         /// </summary>
         private void InicjujZapisDoBazy()
         {
-            if ( m_ZapisDoBazy == null )
+            if ( m_ZapisDoBazy == null || ( m_WersjaZapisuDoBazy != null && m_WersjaZapisuDoBazy != m_Parser.WersjaKEDU ) )
+            {
                 m_ZapisDoBazy = PobierzInterfejsZapisuDoBazy( m_Parser.WersjaKEDU );
+                m_WersjaZapisuDoBazy = m_Parser.WersjaKEDU;
+            }
         }
 
         /// <summary>
