@@ -6,6 +6,7 @@ using System.Data;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Schema;
+using System.Globalization;
 using System.Data.Common;
 using SYVAFEN.LOGOWANIE;
 using SYVAFEN.LICZNIKI;
@@ -434,12 +435,12 @@ namespace SYVAFEN.BAZA {
                 object wWersjaKEDU = wTableKEDU.Rows[0]["Wersja_KEDU"];
                 string wWersjaXSD = XmlInfo.AktualnaWersja;
                 // The schema version uses '_' as a separator, so "5_2" becomes "5.2" before
-                // parsing. double.TryParse uses the current culture's decimal separator. If either
+                // parsing. double.TryParse uses the invariant culture's decimal separator. If either
                 // value fails to parse, the flag keeps its previous value.
                 wWersjaXSD = wWersjaXSD.Replace("_", ".");
 
                 double wWersjaKEDUWRFKL, wWersjaXSDWRFKL;
-                if (double.TryParse(wWersjaKEDU.ToString(), out wWersjaKEDUWRFKL) && double.TryParse(wWersjaXSD.ToString(), out wWersjaXSDWRFKL))
+                if (double.TryParse(wWersjaKEDU.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out wWersjaKEDUWRFKL) && double.TryParse(wWersjaXSD.ToString(), NumberStyles.Float, CultureInfo.InvariantCulture, out wWersjaXSDWRFKL))
                 {
                     bStaryWRFKL = wWersjaKEDUWRFKL < wWersjaXSDWRFKL;
                 }
@@ -2264,7 +2265,7 @@ namespace SYVAFEN.BAZA {
                 {
                     enTypDokumentu result;
                     Enum.TryParse<enTypDokumentu>(dok.Replace("ZUS", ""), out result);
-                    sql = "INSERT INTO MIEJSCE (GUIDMIEJSCE, GUIDBLAD, ID_OBIEKTU, TYP, BLOK, POLE, SEGMENT,ID_BLOKU) SELECT GUIDBLAD, GUIDBLAD, ID_DOKUMENTU, '"+(int)result+"',BLOK, POLE, SEGMENT,ID_BLOKU FROM BLAD ";
+                    sql = "INSERT INTO MIEJSCE (GUIDMIEJSCE, GUIDBLAD, ID_OBIEKTU, TYP, BLOK, POLE, SEGMENT,ID_BLOKU) SELECT B.GUIDBLAD, B.GUIDBLAD, B.ID_DOKUMENTU, '"+(int)result+"',B.BLOK, B.POLE, B.SEGMENT,B.ID_BLOKU FROM BLAD B," + dok + " DOK WHERE B.GUIDBLAD = DOK.GUIDDOKUMENT AND B.KOD = '60008102'";
                     command.CommandText = sql;
                     updatedRows = command.ExecuteNonQuery();
                 }
