@@ -32,6 +32,7 @@ namespace SYVAFEN.BAZA6
 
         private BazaStruktura m_BazaInfo;
         private WkladanieDoBAZY m_WkladanieDoBazy;
+        private DbTransaction m_Transakcja;
         #region Properties
         public string WersjaKEDU
         {
@@ -476,12 +477,13 @@ namespace SYVAFEN.BAZA6
 
         /// <summary>
         /// Clearing after the insert keeps rows from being sent twice; if the insert throws, the
-        /// rows stay in the buffer.
+        /// rows stay in the buffer. Inside a local transaction the buffer is cleared after commit.
         /// </summary>
         private void ZapiszTabele(DataTable iTabela)
         {
-            m_WkladanieDoBazy.InsertBulk(iTabela, null);
-            iTabela.Clear();
+            m_WkladanieDoBazy.InsertBulk(iTabela, m_Transakcja);
+            if (m_Transakcja == null)
+                iTabela.Clear();
         }
 
         public void ZapiszBufory()
@@ -497,6 +499,7 @@ namespace SYVAFEN.BAZA6
                 if (!(Connection is SqlConnection))
                 {
                     trans = Connection.BeginTransaction();
+                    m_Transakcja = trans;
                 }
 
                 // Tables are written in dictionary order, which is not a documented order of
@@ -510,6 +513,8 @@ namespace SYVAFEN.BAZA6
                 if(trans != null)
                 {
                     trans.Commit();
+                    foreach (DataTable iZapisana in m_Tablice.Values)
+                        iZapisana.Clear();
                     trans.Dispose();
                     trans = null;
                 }
@@ -517,7 +522,8 @@ namespace SYVAFEN.BAZA6
             finally
             {
                 // Reaching here with a transaction means a table write threw, so every table
-                // written in this call is rolled back; the buffers already cleared stay empty.
+                // written in this call is rolled back; the buffers keep their rows.
+                m_Transakcja = null;
                 if (trans != null)
                 {
                     trans.Rollback();
