@@ -205,6 +205,10 @@ namespace SYVAFEN.BAZAINFO
 			if (m_ListaTabel == null)
 			{
 				// Column 2 is TABLE_NAME; the list is built once and cached.
+				if (Connection.State != ConnectionState.Open)
+				{
+					Connection.Open();
+				}
 				DataTable schem = Connection.GetSchema("Tables");
 
 				List<string> _tabele = new List<string>();
