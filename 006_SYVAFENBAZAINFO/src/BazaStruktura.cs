@@ -70,6 +70,8 @@ namespace SYVAFEN.BAZAINFO
             if (daneBazy == null)
             {
                 m_Log.Zapisz("Inicjalizacja danych ...");
+                try
+                {
                 daneBazy = new DataSet();
                 if (Connection == null)
                 {
@@ -103,7 +105,7 @@ namespace SYVAFEN.BAZAINFO
                 }
                 else
                 {
-                    string cmdText = " SELECT NAME FROM sqlite_master " +
+                    string cmdText = " SELECT NAME AS TABLE_NAME FROM sqlite_master " +
                                 "WHERE  (type = 'table')";
                     using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
                     {
@@ -153,8 +155,18 @@ namespace SYVAFEN.BAZAINFO
                         }
                     }
                 }
-                m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
+                if (daneBazy.Tables["TABELE"] != null)
+                {
+                    m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
+                }
                 m_Indeksy.Add(new DataTableIndex(new string[] { "TABLE_NAME", "COLUMN_NAME" }, daneBazy.Tables["TABELE_STRUKTURA"]));
+                }
+                catch
+                {
+                    daneBazy = null;
+                    m_Indeksy = new DataTableIndexes(Ustawienia.DANE);
+                    throw;
+                }
             }
 
         }
@@ -224,11 +236,11 @@ namespace SYVAFEN.BAZAINFO
                 String cmdText = @"SELECT * FROM " + iNazwaTabeli;
                 dt = new DataTable();
                 dt.TableName = iNazwaTabeli;
-                m_StrukturaTablicy.Add(iNazwaTabeli, dt);
                 using (System.Data.Common.DbDataAdapter da = new Obiekty().CreateDataAdapter(cmdText, Connection))
                 {
                     da.FillSchema(dt, SchemaType.Source);
                 }
+                m_StrukturaTablicy.Add(iNazwaTabeli, dt);
             }
             return dt.Clone();
         }
