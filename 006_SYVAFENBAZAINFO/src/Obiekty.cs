@@ -194,9 +194,17 @@ namespace SYVAFEN.BAZAINFO
                 {
                     csb2["user id"] = csb["user id"];
                 }
+                else if (csb.ContainsKey("uid"))
+                {
+                    csb2["user id"] = csb["uid"];
+                }
                 if (csb.ContainsKey("password"))
                 {
                     csb2["Password"] = csb["Password"];
+                }
+                else if (csb.ContainsKey("pwd"))
+                {
+                    csb2["Password"] = csb["pwd"];
                 }
 
                 return csb2.ConnectionString;
