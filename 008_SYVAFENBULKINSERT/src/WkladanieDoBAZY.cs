@@ -214,8 +214,8 @@ namespace SYVAFEN.BULKINSERT
 
                 UstawTabliceDocelowa(bulk, iTabela);
 
-                // The bulk path writes every row of the table, not only the rows passed in.
-                bulk.WriteToServer(iTabela);
+                // The bulk path writes only the rows passed in.
+                bulk.WriteToServer(iWiersze);
                 m_Log.Zapisz("Zakończono ładowanie danych do tabeli w trybie bulk.");
             }
             else
@@ -304,7 +304,10 @@ namespace SYVAFEN.BULKINSERT
                         List<DataColumn> listaLicznik = new List<DataColumn>();
                         foreach (DbParameter LockStart in insert_command.Parameters)
                         {
-                            if (LockStart.DbType == DbType.Decimal)
+                            if (LockStart.DbType == DbType.Decimal ||
+                                (LockStart.DbType == DbType.String &&
+                                 iTabela.Columns.Contains(LockStart.SourceColumn) &&
+                                 iTabela.Columns[LockStart.SourceColumn].DataType == typeof(decimal)))
                             {
                                 listaLicznik.Add(iTabela.Columns[LockStart.SourceColumn]);
                                 LockStart.DbType = DbType.String;
@@ -348,8 +351,21 @@ namespace SYVAFEN.BULKINSERT
                             insert_command.Transaction.Commit();
                         }
                     }
+                    catch
+                    {
+                        if (m_Transaction == null && insert_command.Transaction != null)
+                        {
+                            insert_command.Transaction.Rollback();
+                        }
+                        throw;
+                    }
                     finally
                     {
+                        if (m_Transaction == null && insert_command.Transaction != null)
+                        {
+                            insert_command.Transaction.Dispose();
+                            insert_command.Transaction = null;
+                        }
                         //Adapter musimy dezaktywować, gdyż jest to nadal ten sam obiekt
                         if (adapter.InsertCommand != null)
                         {
