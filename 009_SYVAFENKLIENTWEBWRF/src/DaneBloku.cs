@@ -46,7 +46,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
 		private IDokument m_Dokument;
 		public IDokument Dokument { get { return m_Dokument; } set { m_Dokument = value; } }
 
-		public enTypDokumentu TypDokNad { get { return m_Dokument.Typ; } }
+		public enTypDokumentu TypDokNad { get { return m_DokNad.Typ; } }
 
 		public DaneBloku(bool i_powtarzalny)
 		{
