@@ -44,8 +44,12 @@ namespace SYVAFEN.KLIENT.WEBWRF
         /// <param name="i_sgml"></param>
         private void KonwertujSGML2XML(string i_sgml)
         {            
-            // No null or blank handling here: a null value throws NullReferenceException and a
-            // blank one of the wrong length throws.
+            // A null or blank value clears the field.
+            if (string.IsNullOrWhiteSpace(i_sgml))
+            {
+                KasujDane();
+                return;
+            }
             if (i_sgml.Length != this.Dlugosc)
             {
                 throw new Exception("Nieprawdłowa długość danych SGML");
