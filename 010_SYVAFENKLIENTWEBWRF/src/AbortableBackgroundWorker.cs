@@ -10,7 +10,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
         protected override void OnDoWork(DoWorkEventArgs e)
         {
             // Kept so Abort reaches the thread running DoWork; Abort does nothing before the first
-            // DoWork or after an earlier Abort.
+            // DoWork, after DoWork has ended or after an earlier Abort.
             workerThread = Thread.CurrentThread;
             try
             {
@@ -20,6 +20,10 @@ namespace SYVAFEN.KLIENT.WEBWRF
             {
                 e.Cancel = true; //We must set Cancel property to true!
                 Thread.ResetAbort(); //Prevents ThreadAbortException propagation
+            }
+            finally
+            {
+                workerThread = null;
             }
         }
 
