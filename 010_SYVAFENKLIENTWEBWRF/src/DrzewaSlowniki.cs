@@ -70,12 +70,13 @@ namespace SYVAFEN.KLIENT.WEBWRF
                 o_RozmiarSlownika = dv.Count;
                 var odPozycjiSlownika = 0;
                 // For these two lists slot 0 is kept for the PL entry. The placeholder is written
-                // into slot 1, and writing starts from there.
+                // into slot 0, and writing starts from slot 1.
                 if (iTyp == enSlowniki.SL_OBYWATELSTWA || iTyp == enSlowniki.SL_PANSTWA)
                 {
                     // wyczyścić pierwszą komórkę żeby Polska tam nie leżała
                     odPozycjiSlownika = 1;
-                    o_Slownik[odPozycjiSlownika] = "||||||||";
+                    o_Slownik = new string[dv.Count + 1];
+                    o_Slownik[0] = "||||||||";
                 }
 
                 foreach (DataRowView wiersz in dv)
@@ -124,6 +125,8 @@ namespace SYVAFEN.KLIENT.WEBWRF
                     o_Slownik[odPozycjiSlownika] = sb.ToString();
                     odPozycjiSlownika++;
                 }
+                Array.Resize(ref o_Slownik, odPozycjiSlownika);
+                o_RozmiarSlownika = odPozycjiSlownika;
             }
 
             m_log.ZapiszWyjscie(o_Slownik, o_RozmiarSlownika);
