@@ -688,6 +688,7 @@ namespace SYVAFEN.KLIENT.WEBWRF
                     {
                         using (Stream streamBledy = m_KlientWebwrf.Weryfikuj(streamDok, ref datasetBledy))
                         {
+                            m_KlientWebwrf.IdZadania = null;
                             m_KlientWebwrf.WczytajXMLZBledamiWeryfikacji(streamBledy, iBledy, null, null);
                             IdZadania = m_KlientWebwrf.IdZadania;
                         }
