@@ -260,7 +260,7 @@ namespace SYVAFEN.KONWDOK
                                 }
                                 if (j == 2) //dla pierwszej petli, uwzgledniamy pola III_B_11 i III_B_7
                                 {
-                                    if (akceptuj)
+                                    if (akceptuj && iBlok != null)
                                         akceptuj = SprawdzPolaB11iB7(row, iBlok);
                                 }
                                 if (akceptuj)
@@ -314,7 +314,7 @@ namespace SYVAFEN.KONWDOK
                     }
                 }
                 Pole = null;
-                if (s[0].Trim() != "")
+                if (s[0].Trim() != "" && iBlok != null)
                 {
                     Pole = PobierzWartoscPola(iBlok, s[0].Trim());
                 }
@@ -456,7 +456,7 @@ namespace SYVAFEN.KONWDOK
 
             do
             {
-                if (!slownik.TryGetValue(row["Pole_Zrodlowe"].ToString(), out lista))
+                if (!slownik.TryGetValue(row["Pole_Zrodlowe"].ToString(), out lista) || lista == null)
                 {
                     lista = new List<DataRow>();
                     // A source field written as "A-B" stands for the difference A minus B. Its
@@ -464,7 +464,10 @@ namespace SYVAFEN.KONWDOK
                     // them as mapped and does not also copy them over unchanged.
                     if (row["Pole_Zrodlowe"].ToString().Split('-').Length == 2)
                     {
-                        slownik_3Tuple.Add(row["Pole_Zrodlowe"].ToString(), lista);
+                        if (slownik_3Tuple.ContainsKey(row["Pole_Zrodlowe"].ToString()))
+                            lista = slownik_3Tuple[row["Pole_Zrodlowe"].ToString()];
+                        else
+                            slownik_3Tuple.Add(row["Pole_Zrodlowe"].ToString(), lista);
 
                         List<DataRow> dummy;
                         string[] skladowe = row["Pole_Zrodlowe"].ToString().Split('-');
@@ -516,10 +519,9 @@ namespace SYVAFEN.KONWDOK
                             decimal procent = Decimal.Parse(wiersz["Wspolczynnik"].ToString(), System.Globalization.CultureInfo.InvariantCulture) / 100;
                             if (iDaneSrc[col] != null && iDaneSrc[col] != DBNull.Value)
                             {
-                                // The source value is parsed with the invariant culture, so a
-                                // decimal written with a comma by the Polish culture set above
-                                // fails to parse here.
-                                decimal wartosc = Decimal.Parse(iDaneSrc[col].ToString(), System.Globalization.CultureInfo.InvariantCulture) * procent;
+                                // A numeric source value is taken as it is, and a text value is
+                                // parsed with the invariant culture.
+                                decimal wartosc = System.Convert.ToDecimal(iDaneSrc[col], System.Globalization.CultureInfo.InvariantCulture) * procent;
 
                                 wartosc = Decimal.Round(wartosc, 2, MidpointRounding.AwayFromZero);
 
@@ -562,14 +564,14 @@ namespace SYVAFEN.KONWDOK
                             // single-part branch. This still yields the same difference.
                             if (!PustePole(skl1Val) && !PustePole(skl2Val))
                             {
-                                decimal skl1 = Decimal.Parse(skl1Val.ToString(), System.Globalization.CultureInfo.InvariantCulture);
-                                decimal skl2 = Decimal.Parse(skl2Val.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                                decimal skl1 = System.Convert.ToDecimal(skl1Val, System.Globalization.CultureInfo.InvariantCulture);
+                                decimal skl2 = System.Convert.ToDecimal(skl2Val, System.Globalization.CultureInfo.InvariantCulture);
                                 wartosc = skl1 - skl2;
                             }
                             else
                             {
                                 if (!PustePole(skl1Val))
-                                    wartosc = Decimal.Parse(skl1Val.ToString(), System.Globalization.CultureInfo.InvariantCulture);
+                                    wartosc = System.Convert.ToDecimal(skl1Val, System.Globalization.CultureInfo.InvariantCulture);
                             }
                             if (wartosc != null)
                                 UstawWartoscPola(iDaneDst, poleDocelowe, wartosc);
