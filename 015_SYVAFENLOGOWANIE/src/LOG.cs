@@ -145,6 +145,7 @@ namespace SYVAFEN.LOGOWANIE
 
         public bool CzyZapisywac(enTypZdarzenia iTypZdarzenia)
         {
+            Inicjuj();
             if (iTypZdarzenia == enTypZdarzenia.Blad || m_tsPoziomSzczegolow.Level != TraceLevel.Off)
             {
                 return true;
@@ -937,7 +938,7 @@ namespace SYVAFEN.LOGOWANIE
 
         public void error(string iKomunikat, params object[] iParametry)
         {
-            WriteEntry(enTypZdarzenia.Trace, iKomunikat, iParametry);
+            WriteEntry(enTypZdarzenia.Blad, iKomunikat, iParametry);
         }
         
         private void WriteEntry(enTypZdarzenia iTypZdarzenia, string iKomunikat, Object[] iParametry)
