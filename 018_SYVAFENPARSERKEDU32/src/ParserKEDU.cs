@@ -73,7 +73,7 @@ namespace SYVAFEN.PARSERKEDU32
                     }
             }
         }
-        private void Inicjuj(Stream iStreamKEDU)
+        private void Inicjuj(Stream iStreamKEDU, bool iZamknijStrumien = false)
         {
             log.ZapiszWejscie();
             //wczytanie pliku parserów
@@ -107,6 +107,8 @@ namespace SYVAFEN.PARSERKEDU32
             xmlReaderSettings.DtdProcessing = DtdProcessing.Parse;
             xmlReaderSettings.MaxCharactersFromEntities = 10000000;
             xmlReaderSettings.Schemas = lEduschemas;
+            // A file opened by Start(string) is closed together with the reader.
+            xmlReaderSettings.CloseInput = iZamknijStrumien;
 
             var xmlSettings = new XmlReaderSettings();
             xmlSettings.XmlResolver = null;
@@ -134,8 +136,16 @@ namespace SYVAFEN.PARSERKEDU32
         public void Start(string iNazwaPliku)
         {
             log.ZapiszWejscie(iNazwaPliku);
-            FileStream lStreamKEDU = File.Open(iNazwaPliku, FileMode.Open);
-            Inicjuj(lStreamKEDU);
+            FileStream lStreamKEDU = File.Open(iNazwaPliku, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            try
+            {
+                Inicjuj(lStreamKEDU, true);
+            }
+            catch
+            {
+                lStreamKEDU.Dispose();
+                throw;
+            }
             log.ZapiszWyjscie();
         }
         public void Start(Stream iStreamKEDU)
