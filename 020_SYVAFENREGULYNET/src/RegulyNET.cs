@@ -110,12 +110,14 @@ namespace SYVAFEN.REGULY_NET
         private void Inicjuj()
         {
             // Loading happens once. A non-null instance, including one set through the property,
-            // skips loading the assembly and building the method list.
-            if (m_RegulyInterfejs != null)
+            // skips loading the assembly; the method list is still built once for it.
+            if (m_MethodsInfo != null)
             {
                 return;
             }
             m_log.ZapiszWejscie();
+            if (m_RegulyInterfejs == null)
+            {
             // Load the assembly SYVAFEN.REGWERYF
             AssemblyName assemblyName = new AssemblyName("SYVAFEN.REGWERYF");
             m_assemblyRegulyWeryf = System.Reflection.Assembly.Load(assemblyName);
@@ -134,6 +136,7 @@ namespace SYVAFEN.REGULY_NET
             if (m_RegulyInterfejs == null)
             {
                 m_log.ZapiszIRzucWyjatek("Brak interfejsu SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
+            }
             }
             // The list comes from the instance's actual type and holds every public method,
             // including inherited object methods, so those names count as rules too.
