@@ -542,7 +542,7 @@ namespace SYVAFEN.REGWER
 
             DataRow[] l_rows = ListaWystapienDedykowanych(i_typReguly, i_NazwaDokumentu, "1");
 
-            List<DataRow> l_rowsList = new List<DataRow>(l_rows);
+            List<DataRow> l_rowsList = new List<DataRow>(l_rows ?? new DataRow[0]);
 
             // The search values are kept in fields because the predicate passed to Find takes no
             // extra arguments. That makes concurrent calls on one instance interfere with each
