@@ -661,7 +661,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                                                       i_dataOkresu);
                                 if (ar.Count == 0)
                                 {
-                                    return 69002706;
+                                    return 69002711;
                                 }
 
                                 string i_sPodTypuDok = "";
