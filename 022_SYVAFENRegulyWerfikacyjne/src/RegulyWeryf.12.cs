@@ -939,7 +939,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
           if (oNumerTKL != null)
           {
-						return -1;
+						return 69004202;
 					}
 
         }
