@@ -241,7 +241,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DateTime.TryParseExact(iIdentyfikatorOkres, "MMyyyy", culture, DateTimeStyles.None, out okresDokumentu);
             if (iNumer_bz == iTkl_najstarszy) return 0;
 
-            Command.CommandText = "SELECT coalesce(III_2,0) FROM DOKROZL_DEKLARACJA DEK WHERE DEK.I_2_1<" + iNumer_bz.ToString(CultureInfo.InvariantCulture) + " AND DEK.I_2_1>=" + iTkl_najstarszy.ToString() + " AND DEK.I_2_2= DateTime(" + okresDokumentu.ToString("yyyy-MM-dd") + ")";
+            Command.CommandText = "SELECT coalesce(III_2,0) FROM DOKROZL_DEKLARACJA DEK WHERE DEK.I_2_1<" + iNumer_bz.ToString(CultureInfo.InvariantCulture) + " AND DEK.I_2_1>=" + iTkl_najstarszy.ToString() + " AND DEK.I_2_2= DateTime('" + okresDokumentu.ToString("yyyy-MM-dd", CultureInfo.InvariantCulture) + "')";
 
             scOkres = Command.ExecuteScalar();
             if (scOkres != null)
@@ -367,9 +367,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             parametrP = null;
 
                         if (parametrK != null)
-                            SQLP = "(" + iSQLPodstawaK.Replace("_PODSTAWA_", kwotaSkladek.ToString("0.00")).Replace("_PARAM_K_", parametrK.Value.ToString("0.00")).Replace("_POLE_PODSTAWY_", iNazwaPolaPodstawy) + ")";
+                            SQLP = "(" + iSQLPodstawaK.Replace("_PODSTAWA_", kwotaSkladek.ToString("0.00", CultureInfo.InvariantCulture)).Replace("_PARAM_K_", parametrK.Value.ToString("0.00", CultureInfo.InvariantCulture)).Replace("_POLE_PODSTAWY_", iNazwaPolaPodstawy) + ")";
                         if (parametrP != null)
-                            SQLK = "(" + iSQLPodstawaP.Replace("_PODSTAWA_", kwotaSkladek.ToString("0.00")).Replace("_PARAM_P_", parametrP.Value.ToString("0.00")).Replace("_POLE_PODSTAWY_", iNazwaPolaPodstawy) + ")";
+                            SQLK = "(" + iSQLPodstawaP.Replace("_PODSTAWA_", kwotaSkladek.ToString("0.00", CultureInfo.InvariantCulture)).Replace("_PARAM_P_", parametrP.Value.ToString("0.00", CultureInfo.InvariantCulture)).Replace("_POLE_PODSTAWY_", iNazwaPolaPodstawy) + ")";
                         szapytanie = szapytanie + "AND (" + SQLP;
                         szapytanie += (parametrK != null && parametrP != null) ? " OR " : "";
                         szapytanie = szapytanie + SQLK + ")";
