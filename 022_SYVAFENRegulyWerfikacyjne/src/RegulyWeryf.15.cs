@@ -180,8 +180,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 return lRetVal;
 
             //Sprawdzenie istnienia miejscowości
-            if (WD0024_X(i_sMiejscowosc, "", i_sKodPocztowy, null, "", "") == 0)
-                return 0L;
+            if (WD0024_X(i_sMiejscowosc, "", i_sKodPocztowy, null, "", "") != 0)
+                return -1L;
             else
                 return WD0024_X(i_sMiejscowosc, i_sGmina, i_sKodPocztowy, i_sUlica, i_sNumerDomu, i_sSymbol_panstwa);
         }
