@@ -350,14 +350,25 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 lStawki.Add(sDataOd + "|" + sDataDo + "|" + sWartosc);
             }
 
-            // A single window is applied to the whole requested range without clipping, because it
-            // already overlaps it.
+            // A single window is clipped to the requested range the same way, so that days outside
+            // its validity are not paid.
             if (lStawki.Count == 1)
             {
+                DateTime dOd, dDo;
                 decimal dStawka;
+                DateTime.TryParseExact(lStawki[0].Split('|')[0].ToString(), "yyyy-MM-dd",
+                                       culture, DateTimeStyles.None, out dOd);
+                // A window with no end date is open, so only the range end limits it.
+                if (!DateTime.TryParseExact(lStawki[0].Split('|')[1].ToString(), "yyyy-MM-dd",
+                                            culture, DateTimeStyles.None, out dDo))
+                    dDo = dKoniec;
                 decimal.TryParse(lStawki[0].Split('|')[2].ToString(), NumberStyles.AllowDecimalPoint,
                                  CultureInfo.InvariantCulture, out dStawka);
-                dSuma = DajStawkeDlaOkresu(dPoczatek, dKoniec, dStawka);
+                if (dOd <= dPoczatek)
+                    dOd = dPoczatek;
+                if (dDo >= dKoniec)
+                    dDo = dKoniec;
+                dSuma = DajStawkeDlaOkresu(dOd, dDo, dStawka);
             }
             else
             {
