@@ -410,13 +410,14 @@ public partial class RegulyWeryf : IRegulyWeryf
                     string sSQLOdleglosc = "SELECT distinct A.X1_1 checkbox FROM ZUSRIA A, DOKUMENT B WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND A.X1_1 = '1'";
                     using (DbCommand dbcOdleglosc = RegulySkrosneBazyObj.CreateCommand(sSQLOdleglosc, this.Connection))
                     {
-                        DbDataReader dbrOdleglosc = dbcOdleglosc.ExecuteReader();
-
-                        // Any row at all is enough; the query is not limited to the current
-                        // document.
-                        if (dbrOdleglosc.HasRows)
+                        using (DbDataReader dbrOdleglosc = dbcOdleglosc.ExecuteReader())
                         {
-                            return (-1);
+                            // Any row at all is enough; the query is not limited to the current
+                            // document.
+                            if (dbrOdleglosc.HasRows)
+                            {
+                                return (-1);
+                            }
                         }
                     }
                 }
