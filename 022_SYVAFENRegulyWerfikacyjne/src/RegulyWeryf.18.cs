@@ -192,7 +192,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                             foreach (DataRow row in poprzedni_emeryt.Rows)
                             {
-                                if (row["kod_tyt"] != null && row["TKL"] != null)
+                                if (row["kod_tyt"] != DBNull.Value && row["TKL"] != DBNull.Value && row["podstawa_emre"] != DBNull.Value)
                                 {
                                     var warunki = new List<cWarunek>();
                                     // Insert(0) puts each condition at the head, so the title-code
