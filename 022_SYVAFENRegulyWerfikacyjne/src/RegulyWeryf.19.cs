@@ -107,7 +107,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
         {
             if (POMINSPACJE(i_sPierwszorazowe) > 0)
             {
-                String sSQL = "SELECT A.ID AS A FROM PLATN_OSWRIA A WHERE A.STATUS_OSW = 'Z'";
+                String sSQL = "SELECT A.ID AS A FROM PLATN_OSWRIA A WHERE A.ID_PL_DRAMERO = " + ID_PL_DRAMERO.ToString() + " AND A.STATUS_OSW = 'Z'";
                 using (System.Data.Common.DbDataAdapter da = RegulySkrosneBazyObj.CreateDataAdapter(sSQL, Connection))
                 {
                     System.Data.DataTable dt = new System.Data.DataTable();
