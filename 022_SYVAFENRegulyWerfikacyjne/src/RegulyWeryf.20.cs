@@ -44,7 +44,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                     // If there is no activity-days row for the previous year, the base cannot be
                     // derived, so the rule passes.
-                    if (obj != null)
+                    if (obj != null && obj != DBNull.Value)
                     {
                         String sWspolczynnikMDG = "";
                         String sPodstawaMin = "";
@@ -86,10 +86,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 // The day count is taken from last year's record, because the
                                 // query used year minus one.
                                 Decimal decLiczbaDniDzialalnosciRok = Decimal.Round(Convert.ToDecimal(obj), 2, MidpointRounding.AwayFromZero);
+                                if (decLiczbaDniDzialalnosciRok == 0)
+                                {
+                                    return 0;
+                                }
                                 // Daily income is scaled to a 30-day month. For example, an income
                                 // of 60000.00 over 300 days of activity gives 60000.00 * 30 / 300
-                                // = 6000.00. A stored day count of zero would throw
-                                // DivideByZeroException here.
+                                // = 6000.00. A stored day count of zero skips the check.
                                 Decimal decPodstawaMDGPlus = Decimal.Round((decDochodPrac * 30) / decLiczbaDniDzialalnosciRok, 2, MidpointRounding.AwayFromZero);
                                 Decimal decPodstawaMDGPlusWsp = Decimal.Round((decPodstawaMDGPlus * decWspolczynnikMDG), 2, MidpointRounding.AwayFromZero);
                                 // The coefficient-adjusted base is raised to at least the minimum
