@@ -412,7 +412,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 (isRZA ? "" : (" AND A.ID_UB_DRAMERO = '" + ID_UB_DRAMERO + "'")) +
                 " AND okres = '" + porownOkres.Substring(2, 4) + "-" + porownOkres.Substring(0, 2) + "'"
                 + " AND ifnull(A." + tblColPrefix + "_12, 0) != 0 AND A." + tblColPrefix + "_13 IS NULL"
-                + " AND ifnull(A." + tblColPrefix + "_13, 0) != 0 AND A." + tblColPrefix + "_14 IS NULL"
+                + " AND A." + tblColPrefix + "_14 IS NOT NULL AND A." + tblColPrefix + "_15 IS NOT NULL"
                 + " ORDER BY id desc";
 
             DataTable cmd_predec = new DataTable();
@@ -445,7 +445,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string SQLreqDeklPrzedJAkisDok = " SELECT A.PRZYCH_ROKPOPRZ kwotaPrzych FROM UBEZP_DG_ZDROWOTNA A WHERE A.ID_PL_DRAMERO = '" + ID_PL_DRAMERO + "'" +
                 (isRZA ? "" : (" AND A.ID_UB_DRAMERO = '" + ID_UB_DRAMERO + "'")) +
                 " AND CAST(strftime('%Y', A.OKRES) AS INTEGER) = " + i_sIdentOkres.Substring(2, 4) +
-                " AND strftime('%Y-%m-%s', A.OKRES) < '" + porownOkres.Substring(2, 4) + "-" + porownOkres.Substring(0, 2) + "-01' AND A.FORMA_PODATKOWA = '4'"
+                " AND strftime('%Y-%m-%d', A.OKRES) <= '" + porownOkres.Substring(2, 4) + "-" + porownOkres.Substring(0, 2) + "-01' AND A.FORMA_PODATKOWA = '4'"
                 + " AND A.SUMA_PRZYCH_BIEZ IS NULL AND A.DEKL_ROKPOPRZ IS NOT NULL AND A.PRZYCH_ROKPOPRZ IS NOT NULL" +
                 " ORDER BY A.ID_ZAPIS desc";
             DataTable recesky = new DataTable();
