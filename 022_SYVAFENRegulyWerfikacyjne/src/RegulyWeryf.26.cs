@@ -385,32 +385,32 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                  " AND A.AKTUALNY = '1' " +
                                  " AND A.ROK = " + atol(i_sRozliczenie_rok) + 
                                  " AND (" +
-                                 "A.ZMIANA_012022 != '"+SqlTekst(i_sZmiana_styczen)+"' " +
-                                 " OR A.ZMIANA_072022 != '"+SqlTekst(i_sZmiana_lipiec)+"' " +
-                                 " OR A.SKALA_JEST != '"+SqlTekst(i_sForma_skala)+"' " +
-                                 " OR A.SKALA_DOCHOD != "+(EMPTY(i_sDochod_skala) ? "NULL" : (atof(i_sDochod_skala) / 100).ToString(CultureInfo.InvariantCulture))+" "+
-                                 " OR A.SKALA_PODATEK != "+(EMPTY(i_sPodatek_skala) ? "NULL" : (atof(i_sPodatek_skala) / 100).ToString(CultureInfo.InvariantCulture))+" "+
-                                 " OR A.SKALA_PODSTAWA != " + (EMPTY(i_sPodstawa_skala) ? "NULL" : (atof(i_sPodstawa_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.SKALA_SKLADKA != " + (EMPTY(i_sSkladka_skala) ? "NULL" : (atof(i_sSkladka_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.SKALA_SUMA_Z_DOK != " + (EMPTY(i_sSuma_skala) ? "NULL" : (atof(i_sSuma_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.SKALA_DOPLATA != " + (EMPTY(i_sDoplata_skala) ? "NULL" : (atof(i_sDoplata_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.SKALA_ZWROT != " + (EMPTY(i_sZwrot_skala) ? "NULL" : (atof(i_sZwrot_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.LIN_JEST != '"+SqlTekst(i_sForma_liniowy)+"' " +
-                                 " OR A.LIN_DOCHOD != " + (EMPTY(i_sDochod_liniowy) ? "NULL" : (atof(i_sDochod_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.LIN_PODSTAWA != " + (EMPTY(i_sPodstawa_liniowy) ? "NULL" : (atof(i_sPodstawa_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.LIN_SKLADKA != " + (EMPTY(i_sSkladka_liniowy) ? "NULL" : (atof(i_sSkladka_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.LIN_SUMA_Z_DOK != " + (EMPTY(i_sSuma_liniowy) ? "NULL" : (atof(i_sSuma_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.LIN_DOPLATA != " + (EMPTY(i_sDoplata_liniowy) ? "NULL" : (atof(i_sDoplata_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.LIN_ZWROT != " + (EMPTY(i_sZwrot_liniowy) ? "NULL" : (atof(i_sZwrot_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
-                                 " OR A.RYCZ_JEST != '" + SqlTekst(i_sForma_ryczalt) + "' " +
-                                 " OR A.RYCZ_PRZYCHOD != " + (EMPTY(i_sPrzychod_ryczalt) ? "NULL" : (atof(i_sPrzychod_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.RYCZ_PODSTAWA != " + (EMPTY(i_sPodstawa_ryczalt) ? "NULL" : (atof(i_sPodstawa_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.RYCZ_SKLADKA != " + (EMPTY(i_sSkladka_ryczalt) ? "NULL" : (atof(i_sSkladka_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.RYCZ_SUMA_Z_DOK != " + (EMPTY(i_sSuma_ryczalt) ? "NULL" : (atof(i_sSuma_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.RYCZ_DOPLATA != " + (EMPTY(i_sDoplata_ryczalt) ? "NULL" : (atof(i_sDoplata_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.RYCZ_ZWROT != " + (EMPTY(i_sZwrot_ryczalt) ? "NULL" : (atof(i_sZwrot_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.LACZ_DOPLATA != " + (EMPTY(i_sLaczna_kwota_do_doplaty) ? "NULL" : (atof(i_sLaczna_kwota_do_doplaty) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
-                                 " OR A.LACZ_ZWROT != " + (EMPTY(i_sLaczna_kwota_do_zwrotu) ? "NULL" : (atof(i_sLaczna_kwota_do_zwrotu) / 100).ToString(CultureInfo.InvariantCulture)) +
+                                 "IFNULL(A.ZMIANA_012022, '') != '"+SqlTekst(i_sZmiana_styczen)+"' " +
+                                 " OR IFNULL(A.ZMIANA_072022, '') != '"+SqlTekst(i_sZmiana_lipiec)+"' " +
+                                 " OR IFNULL(A.SKALA_JEST, '') != '"+SqlTekst(i_sForma_skala)+"' " +
+                                 " OR A.SKALA_DOCHOD IS NOT "+(EMPTY(i_sDochod_skala) ? "NULL" : (atof(i_sDochod_skala) / 100).ToString(CultureInfo.InvariantCulture))+" "+
+                                 " OR A.SKALA_PODATEK IS NOT "+(EMPTY(i_sPodatek_skala) ? "NULL" : (atof(i_sPodatek_skala) / 100).ToString(CultureInfo.InvariantCulture))+" "+
+                                 " OR A.SKALA_PODSTAWA IS NOT " + (EMPTY(i_sPodstawa_skala) ? "NULL" : (atof(i_sPodstawa_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.SKALA_SKLADKA IS NOT " + (EMPTY(i_sSkladka_skala) ? "NULL" : (atof(i_sSkladka_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.SKALA_SUMA_Z_DOK IS NOT " + (EMPTY(i_sSuma_skala) ? "NULL" : (atof(i_sSuma_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.SKALA_DOPLATA IS NOT " + (EMPTY(i_sDoplata_skala) ? "NULL" : (atof(i_sDoplata_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.SKALA_ZWROT IS NOT " + (EMPTY(i_sZwrot_skala) ? "NULL" : (atof(i_sZwrot_skala) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR IFNULL(A.LIN_JEST, '') != '"+SqlTekst(i_sForma_liniowy)+"' " +
+                                 " OR A.LIN_DOCHOD IS NOT " + (EMPTY(i_sDochod_liniowy) ? "NULL" : (atof(i_sDochod_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.LIN_PODSTAWA IS NOT " + (EMPTY(i_sPodstawa_liniowy) ? "NULL" : (atof(i_sPodstawa_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.LIN_SKLADKA IS NOT " + (EMPTY(i_sSkladka_liniowy) ? "NULL" : (atof(i_sSkladka_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.LIN_SUMA_Z_DOK IS NOT " + (EMPTY(i_sSuma_liniowy) ? "NULL" : (atof(i_sSuma_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.LIN_DOPLATA IS NOT " + (EMPTY(i_sDoplata_liniowy) ? "NULL" : (atof(i_sDoplata_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR A.LIN_ZWROT IS NOT " + (EMPTY(i_sZwrot_liniowy) ? "NULL" : (atof(i_sZwrot_liniowy) / 100).ToString(CultureInfo.InvariantCulture)) + " "+
+                                 " OR IFNULL(A.RYCZ_JEST, '') != '" + SqlTekst(i_sForma_ryczalt) + "' " +
+                                 " OR A.RYCZ_PRZYCHOD IS NOT " + (EMPTY(i_sPrzychod_ryczalt) ? "NULL" : (atof(i_sPrzychod_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.RYCZ_PODSTAWA IS NOT " + (EMPTY(i_sPodstawa_ryczalt) ? "NULL" : (atof(i_sPodstawa_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.RYCZ_SKLADKA IS NOT " + (EMPTY(i_sSkladka_ryczalt) ? "NULL" : (atof(i_sSkladka_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.RYCZ_SUMA_Z_DOK IS NOT " + (EMPTY(i_sSuma_ryczalt) ? "NULL" : (atof(i_sSuma_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.RYCZ_DOPLATA IS NOT " + (EMPTY(i_sDoplata_ryczalt) ? "NULL" : (atof(i_sDoplata_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.RYCZ_ZWROT IS NOT " + (EMPTY(i_sZwrot_ryczalt) ? "NULL" : (atof(i_sZwrot_ryczalt) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.LACZ_DOPLATA IS NOT " + (EMPTY(i_sLaczna_kwota_do_doplaty) ? "NULL" : (atof(i_sLaczna_kwota_do_doplaty) / 100).ToString(CultureInfo.InvariantCulture)) + " " +
+                                 " OR A.LACZ_ZWROT IS NOT " + (EMPTY(i_sLaczna_kwota_do_zwrotu) ? "NULL" : (atof(i_sLaczna_kwota_do_zwrotu) / 100).ToString(CultureInfo.InvariantCulture)) +
                                  ") ";
 
                         System.Data.DataTable ddd = new System.Data.DataTable();
