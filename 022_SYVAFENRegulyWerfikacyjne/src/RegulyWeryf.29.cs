@@ -617,11 +617,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                      fb_CzyIstniejeKodTytZid(i_sKod_tyt, sl_dajIdGrupy("ZDR_DZGOSP_WYJ"), ls_okres) ||
                                      fb_CzyIstniejeKodTytZid(i_sKod_tyt, sl_dajIdGrupy("ZDR_DZBEZOPOD"), ls_okres);
 
-            // Applies only to a period no later than the parameter date and in the same month of
-            // the year. Example: with a parameter of 2024-04-15, only 042024 qualifies, because
-            // 042025 falls after it and 032024 is a different month. Other years' April periods
-            // are excluded by the first condition only when they fall later.
-            if (ldt_rozliczRok_od >= ldt_okresPrzelicz && ldt_okresPrzelicz.Month == ldt_rozliczRok_od.Month)
+            // Applies only to a period no earlier than the parameter date and in the same month of
+            // the year. Example: with a parameter of 2024-04-01, 042024 and 042025 qualify, while
+            // 032025 is a different month. April periods of earlier years are excluded by the
+            // first condition.
+            if (ldt_okresPrzelicz >= ldt_rozliczRok_od && ldt_okresPrzelicz.Month == ldt_rozliczRok_od.Month)
             {
                 // Sprawdź czy pola podstaw wymiaru są puste lub zerowe
                 if (b_AllNumbersEmptyOrZero(new string[] { i_sPodst_EmRent, i_sPodst_Ch, i_sPodst_W, i_sPodst_Z }))
