@@ -213,7 +213,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // passes with 0.
             DbCommand oCom = RegulySkrosneBazyObj.CreateCommand("SELECT MDG_MC_START FROM UBEZP_MDG_ROK A WHERE A.ROK = " + atol(i_sRok), Connection);
             object ObjDrOMC = oCom.ExecuteScalar();
-            if (ObjDrOMC == null)
+            if (ObiektZBazyJestNull(ObjDrOMC))
             {
                 return 0;
             }
