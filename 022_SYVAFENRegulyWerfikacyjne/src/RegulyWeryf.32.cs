@@ -85,7 +85,6 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     }
                 }
 
-                if (bSaWiersze)
                 {
                     using (var cmdMiedzyDokumentami = m_Connection.CreateCommand())
                     {
@@ -164,14 +163,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 " (BU.III_B_3 IS NOT NULL OR BU.III_B_4 IS NOT NULL) ";
 
             // The first half matches people by ID_UB_DRAMERO when it is positive. The second half
-            // covers rows with a zero, negative or null ID and matches them on all four III_A
+            // covers pairs where either row has a zero, negative or null ID and matches them on all four III_A
             // identity fields instead. UNION ALL keeps the halves separate, so each row falls into
             // only one of them.
             return sSelect +
                    "((AU.ID_UB_DRAMERO = BU.ID_UB_DRAMERO) AND AU.ID_UB_DRAMERO > 0)" + sWarunkiBloku +
                    " UNION ALL " +
                    sSelect +
-                   "( AU.ID_UB_DRAMERO <= 0 OR AU.ID_UB_DRAMERO IS NULL ) AND" +
+                   "( AU.ID_UB_DRAMERO <= 0 OR AU.ID_UB_DRAMERO IS NULL OR BU.ID_UB_DRAMERO <= 0 OR BU.ID_UB_DRAMERO IS NULL ) AND" +
                    " ( AU.III_A_1 = BU.III_A_1 AND AU.III_A_2 = BU.III_A_2 AND AU.III_A_3 = BU.III_A_3 AND AU.III_A_4 = BU.III_A_4 )" +
                    sWarunkiBloku;
         }
