@@ -176,7 +176,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         }
                         if (ObiektMaWartosc(rowTemp["KWOTA"]))
                         {
-                           sSQL += " AND KWOTA =" + rowTemp["KWOTA"];
+                           sSQL += " AND KWOTA =" + Convert.ToString(rowTemp["KWOTA"], System.Globalization.CultureInfo.InvariantCulture);
                         }
                         else
                         {
@@ -445,6 +445,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DbDataReader readerDB = cmdDB.ExecuteReader();
             if (!readerDB.HasRows)
             {
+               readerDB.Close();
                return true;
             }
             else
