@@ -534,7 +534,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 {
                     // K is an absolute margin. With a component of 1000 and K = 50, a value below
                     // 950 is flagged.
-                    s_K = "ZUSRCA_III." + iPoleDoSprawdzenia + " < (UBEZP_SKLAD." + iPoleDoSprawdzenia + "-" + dKWspProc + ")";
+                    s_K = "ZUSRCA_III." + iPoleDoSprawdzenia + " < (UBEZP_SKLAD." + iPoleDoSprawdzenia + "-" + dKWspProc.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
                     m_log.ZapiszParametr("Reguła XU0045_12: K", dKWspProc);
                 }
                 string s_P = null;
@@ -542,7 +542,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 {
                     // P is a ratio. With a component of 1000 and P = 0.9, a value below 900 is
                     // flagged.
-                    s_P = "ZUSRCA_III." + iPoleDoSprawdzenia + " < (UBEZP_SKLAD." + iPoleDoSprawdzenia + "*" + dPWspProc + ")";
+                    s_P = "ZUSRCA_III." + iPoleDoSprawdzenia + " < (UBEZP_SKLAD." + iPoleDoSprawdzenia + "*" + dPWspProc.Value.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")";
                     m_log.ZapiszParametr("Reguła XU0045_12: P", dPWspProc);
                 }
 
