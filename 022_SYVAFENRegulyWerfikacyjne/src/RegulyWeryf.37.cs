@@ -352,7 +352,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         }
                         else
                         {
-                            int iNum = 1;
+                            int iNum = iIdNumer;
                             if((iNum>=1 && iNum<=39) && cechaUb != false)
                             {
                                 continue;
@@ -483,7 +483,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             var key = Narzedzia.CreateKeyForDataRow(i_rowMiejsce);
             Int16 miejsce;
             if (!i_miejscaKeys.TryGetValue(key, out miejsce))
+            {
+                i_miejscaKeys.Add(key, 0);
                 i_dtMiejsca.Rows.Add(i_rowMiejsce);
+            }
         }
 
         public bool XF0048_1(string i_sKlasaBledu)
