@@ -629,7 +629,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             DataTable raport_bez_ident = new DataTable();
 
-            string select = "SELECT ID_UB_DRAMERO FROM UBEZP_IDENT";
+            string select = "SELECT ID_UB_DRAMERO, ID_DOKUMENTU, TYP_DOK FROM UBEZP_IDENT";
             using (DbCommand cmdIdent = Connection.CreateCommand())
             {
                 cmdIdent.CommandText = select;
@@ -644,7 +644,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             raport_bez_ident.Rows.Clear();
                             if (F_Jest_niewyrejestrowany_członek_rodziny(idUbDramero, ref raport_bez_ident))
                             {
-                                bool brak_bledu = false;
+                                bool brak_bledu = true;
                                 foreach (DataRow wiersz in raport_bez_ident.Rows)
                                 {
                                     var kodStopniaPokrewienstwa = wiersz["KODSTPOKR"].ToString();
@@ -662,19 +662,19 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                             // 2026-03-10 and that moment is in the past.
                                             if (dateTime.AddYears(26).CompareTo(DateTime.Now) < 0)
                                             {
-                                                brak_bledu = true;
+                                                brak_bledu = false;
                                                 break;
                                             }
                                         }
                                     }
+                                }
 
-                                    if (!brak_bledu)
-                                    {
-                                        DataRow dodajWiersz = raport.NewRow();
-                                        dodajWiersz["ID_DOKUMENTU"] = drIdent["ID_DOKUMENTU"];
-                                        dodajWiersz["TYP_DOK"] = drIdent["TYP_DOK"];
-                                        raport.Rows.Add(dodajWiersz);
-                                    }
+                                if (!brak_bledu)
+                                {
+                                    DataRow dodajWiersz = raport.NewRow();
+                                    dodajWiersz["ID_DOKUMENTU"] = drIdent["ID_DOKUMENTU"];
+                                    dodajWiersz["TYP_DOK"] = drIdent["TYP_DOK"];
+                                    raport.Rows.Add(dodajWiersz);
                                 }
                             }
                         }
