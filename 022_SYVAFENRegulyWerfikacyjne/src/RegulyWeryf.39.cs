@@ -208,7 +208,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         string sIDOKRES = Convert.ToString(row["IDOKRES"]).Replace("'", "''");
 
                         // Counts block III rows of the matching ZUA documents whose code is
-                        // outside 0430 and 0431. A single such row means contributions may be due
+                        // 0430 or 0431. A single such row means contributions may be due
                         // for this pair, and the pair is skipped.
                         sSQL = "SELECT COUNT(*) FROM ZUS" + sTypZUSIII + "_III D ,ZUS" + sTypZUSIII + " A, DOKUMENT B, KEDU C "
                             + "WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT AND A.GUIDDOKUMENT = B.GUIDDOKUMENT "
@@ -216,7 +216,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             + "AND C.GUIDKEDU = " + sGuidKEDU
                             + " AND A.I_1_1 =" + sIDNR
                             + " AND A.I_1_2 = '" + sIDOKRES + "' "
-                            + "AND D.III_B_1_1 NOT IN ('0430', '0431')";
+                            + "AND D.III_B_1_1 IN ('0430', '0431')";
                         using (DbCommand cmd = Connection.CreateCommand())
                         {
                             cmd.CommandText = sSQL;
@@ -226,7 +226,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             }
                         }
 
-                        // Pairs that get this far have only 0430/0431 codes. Any DRA for the same
+                        // Pairs that get this far have no 0430/0431 codes. Any DRA for the same
                         // pair that reports a positive amount in VIII_1 or VIII_2 is collected as
                         // an error.
                         sSQL = "SELECT A.ID_DOKUMENTU, " + iTypZUSDRA + " AS TYP " 
