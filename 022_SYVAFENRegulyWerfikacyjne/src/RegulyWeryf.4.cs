@@ -49,7 +49,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     {
                         status = false;
                     }
-                    else
+                    else if (atof(i_sSkladkaFP) <= 0)
                     {
                         lista.Clear();
                         lista.Add(new cWarunek("WAR_KOD_NAZWA", eOperator.rowny, "Parametr_wysokoscFP"));
