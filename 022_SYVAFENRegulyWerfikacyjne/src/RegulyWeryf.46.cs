@@ -632,6 +632,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     Okresy = TablicaOkresowPodleganiaPlatnika(ID_PL_DRAMERO.ToString(), command);
                 }
 
+                DateTime.TryParseExact(i_DataPowstaniaObowiazku, "ddMMyyyy", culture, DateTimeStyles.None, out dt1);
+
                 // With no periods, dt2 stays at DateTime.MinValue, so any valid date counts as
                 // later than the end and the result is true.
                 if (Okresy.Count > 0)
@@ -683,7 +685,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // With a date, members who lose it later than that date count too.
             if (!dWyrej.HasValue) { sql += " AND DATA_UTRATY_UPRAWNIEN IS NULL"; }
             else
-            { sql += " AND ((DATA_UTRATY_UPRAWNIEN IS NULL) OR (DATA_UTRATY_UPRAWNIEN > '" + dWyrej.ToString() + "'))"; }
+            { sql += " AND ((DATA_UTRATY_UPRAWNIEN IS NULL) OR (DATA_UTRATY_UPRAWNIEN > DATETIME('" + dWyrej.Value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "')))"; }
 
             using (DbDataAdapter da = RegulySkrosneBazyObj.CreateDataAdapter(sql, Connection))
             {
