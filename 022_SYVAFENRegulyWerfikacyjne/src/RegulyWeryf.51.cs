@@ -345,14 +345,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             using (DbCommand command = Connection.CreateCommand())
             {
                 command.CommandText = sqlStr;
-                DbDataReader dbData = command.ExecuteReader();
-                // Because SUM always returns one row, this early exit is rarely taken. Sums over
-                // no rows come back as NULL, and in that case both outputs stay 0.
-                if (!dbData.HasRows) return false; // brak podstawy do obliczen
-                dbData.Read();
-                i_nLiczbaFEP = 0; i_mSkladkaFEP = 0.0;
-                if (ObiektMaWartosc(dbData["LICZBA_FEP"]))  i_nLiczbaFEP = Convert.ToInt32(dbData["LICZBA_FEP"]);
-                if (ObiektMaWartosc(dbData["SKLADKA_FEP"])) i_mSkladkaFEP = Convert.ToDouble(dbData["SKLADKA_FEP"]);
+                using (DbDataReader dbData = command.ExecuteReader())
+                {
+                    // Because SUM always returns one row, this early exit is rarely taken. Sums over
+                    // no rows come back as NULL, and in that case both outputs stay 0.
+                    if (!dbData.HasRows) return false; // brak podstawy do obliczen
+                    dbData.Read();
+                    i_nLiczbaFEP = 0; i_mSkladkaFEP = 0.0;
+                    if (ObiektMaWartosc(dbData["LICZBA_FEP"]))  i_nLiczbaFEP = Convert.ToInt32(dbData["LICZBA_FEP"]);
+                    if (ObiektMaWartosc(dbData["SKLADKA_FEP"])) i_mSkladkaFEP = Convert.ToDouble(dbData["SKLADKA_FEP"]);
+                }
             }
             return true;
         }
@@ -442,24 +444,26 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             using (DbCommand command = Connection.CreateCommand())
             {
                 command.CommandText = sqlStr;
-                DbDataReader dbData = command.ExecuteReader();
-                if (!dbData.HasRows)
+                using (DbDataReader dbData = command.ExecuteReader())
                 {
-                    return false;
+                    if (!dbData.HasRows)
+                    {
+                        return false;
+                    }
+
+                    // Only the first matching row is read. If several rows are valid in the period,
+                    // their order decides which rate is returned.
+                    if (!dbData.Read())
+                    {
+                        return false;
+                    }
+
+                    if (ObiektMaWartosc(dbData["WARTOSC"])) 
+                        sWartosc = Convert.ToString(dbData["WARTOSC"]);
+
+                    if (ObiektMaWartosc(dbData["ZRODLO"])) 
+                        sZrodlo = Convert.ToString(dbData["ZRODLO"]);
                 }
-
-                // Only the first matching row is read. If several rows are valid in the period,
-                // their order decides which rate is returned.
-                if (!dbData.Read())
-                {
-                    return false;
-                }
-
-                if (ObiektMaWartosc(dbData["WARTOSC"])) 
-                    sWartosc = Convert.ToString(dbData["WARTOSC"]);
-
-                if (ObiektMaWartosc(dbData["ZRODLO"])) 
-                    sZrodlo = Convert.ToString(dbData["ZRODLO"]);
             }
 
             return true;
