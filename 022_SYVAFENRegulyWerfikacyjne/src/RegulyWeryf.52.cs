@@ -86,9 +86,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // IDs. Only whether it is above zero matters.
                 cmdOK.CommandText = "SELECT COUNT(*) FROM " +
                                         "( " +
-                                            "SELECT K.ID_DOKUMENTU FROM ZUSZUA K,DOKUMENT B,KEDU C WHERE K.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND  C.GUIDKEDU=" + sGuidKEDU + " AND K.XIV_1 <= '" + dT_data.ToString() + "'" + strZapytanie + " " +
+                                            "SELECT K.ID_DOKUMENTU FROM ZUSZUA K,DOKUMENT B,KEDU C WHERE K.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND  C.GUIDKEDU=" + sGuidKEDU + " AND K.XIV_1 <= '" + dT_data.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" + strZapytanie + " " +
                                             "UNION " +
-                                            "SELECT K.ID_DOKUMENTU FROM ZUSZZA K,DOKUMENT B,KEDU C WHERE K.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND  C.GUIDKEDU=" + sGuidKEDU + " AND K.XI_1 <= '" + dT_data.ToString() + "'" + strZapytanie +
+                                            "SELECT K.ID_DOKUMENTU FROM ZUSZZA K,DOKUMENT B,KEDU C WHERE K.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND  C.GUIDKEDU=" + sGuidKEDU + " AND K.XI_1 <= '" + dT_data.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" + strZapytanie +
                                         ")";
 
                 return Convert.ToInt32(cmdOK.ExecuteScalar()) > 0;
@@ -136,9 +136,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     strZapytanie += " AND K.V_1_3 IS NULL";
                 }
                 cmdOK.CommandText = "SELECT COUNT(*) FROM " +
-                                        "( SELECT K.ID_DOKUMENTU FROM K_ZUSZUA K WHERE K.XIV_1 <= '" + dT_data.ToString() + "'" + strZapytanie + " " +
+                                        "( SELECT K.ID_DOKUMENTU FROM K_ZUSZUA K WHERE K.XIV_1 <= '" + dT_data.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" + strZapytanie + " " +
                                         "UNION " +
-                                        "SELECT K.ID_DOKUMENTU FROM K_ZUSZZA K WHERE K.XI_1 <= '" + dT_data.ToString() + "'" + strZapytanie + ")";
+                                        "SELECT K.ID_DOKUMENTU FROM K_ZUSZZA K WHERE K.XI_1 <= '" + dT_data.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture) + "'" + strZapytanie + ")";
 
                 return Convert.ToInt32(cmdOK.ExecuteScalar()) > 0;
             }
