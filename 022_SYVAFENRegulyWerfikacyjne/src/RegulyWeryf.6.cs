@@ -515,8 +515,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if (ls.Count == 0)
             {
-                i_sIdentyfikator_okres = fb_Int_2_strRRRRMMDD(sl_PrzeksztalcDate_MMRRRR(i_sIdentyfikator_okres));
-                ls = sl_DajPodleganieKolumnaERCWZ("", "", i_sKod_tytulu_ubezpieczenia, i_sPrawo_do_emer_i_rent, "", i_sIdentyfikator_okres);
+                string sOkresRRRRMMDD = fb_Int_2_strRRRRMMDD(sl_PrzeksztalcDate_MMRRRR(i_sIdentyfikator_okres));
+                ls = sl_DajPodleganieKolumnaERCWZ("", "", i_sKod_tytulu_ubezpieczenia, i_sPrawo_do_emer_i_rent, "", sOkresRRRRMMDD);
 
                 if (ls.Count == 0)
                 {
@@ -578,9 +578,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
 
                 // The period identifier is assumed to be MMRRRR, so characters 2-5 give the year
-                // and 0-1 the month. For example "032015" becomes "2015-03-01". If the first
-                // lookup came back empty, the identifier was already rewritten earlier to an
-                // RRRRMMDD string, and these substrings then no longer form that date.
+                // and 0-1 the month. For example "032015" becomes "2015-03-01". The fallback
+                // lookup above keeps the identifier itself in its original form.
                 string data = i_sIdentyfikator_okres.Substring(2, 4) + "-" + i_sIdentyfikator_okres.Substring(0, 2) + "-01";
                 // When this flag is set, the health letter (index 4) is left out of every
                 // comparison below.
