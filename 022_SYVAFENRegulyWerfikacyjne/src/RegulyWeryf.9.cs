@@ -153,10 +153,10 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                             dDataOstatniegoDolaczeniaDLB = Convert.ToDateTime(d);
                             DateTime.TryParseExact(i_dDataPowstaniaObowiazku, "ddMMyyyy", culture,
                                 DateTimeStyles.None, out poczatek);
-                            // The error is raised when the declared date is on or after the latest
+                            // The error is raised when the declared date is before the latest
                             // end date. For example, a latest DATADO of 31.05.2010 with a declared
-                            // 31.05.2010 or later gives 69001801.
-                            if(poczatek.CompareTo(dDataOstatniegoDolaczeniaDLB)>=0)
+                            // 30.05.2010 or earlier gives 69001801.
+                            if(poczatek.CompareTo(dDataOstatniegoDolaczeniaDLB)<0)
                             {
                                 return 69001801;
                             }
