@@ -649,9 +649,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                 foreach (DataRow dataRow in BledneDokumenty.Rows)
                 {
-                    // DataRow returns DBNull, never null, for missing values, so this test always
-                    // passes. A DBNull date would then throw in DateTime.Parse below.
-                    if (dataRow["data"] != null && dataRow["kod_tyt"] != null)
+                    // DataRow returns DBNull, never null, for missing values, so the kod_tyt test
+                    // always passes. Rows without a date are skipped before DateTime.Parse below.
+                    if (ObiektMaWartosc(dataRow["data"]) && dataRow["kod_tyt"] != null)
                     {
 
                         // The year is placed into SQL2 as a bare number, for example 2019 for a
