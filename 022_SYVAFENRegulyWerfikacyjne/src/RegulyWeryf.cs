@@ -426,8 +426,9 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
                             DateTime Data_Zgonu = new DateTime();
                             DateTime.TryParseExact(Date_from_DataBase, "yyyy-MM-dd", culture, DateTimeStyles.None, out Data_Zgonu);
 
-                            DateTime Zgon_MM = Data_Zgonu.AddMonths(Convert.ToInt32(sOddalenieOdZgonuWMiesiacach));
-                            bool czyDataPocA_PoZgon = sl_PrzeksztalcDate_MMRRRR(i_sIdentyfikator_okres) <= Zgon_MM.Year * 100 + Zgon_MM.Month;
+                            bool czyParametr = sOddalenieOdZgonuWMiesiacach != "";
+                            DateTime Zgon_MM = czyParametr ? Data_Zgonu.AddMonths(Convert.ToInt32(sOddalenieOdZgonuWMiesiacach)) : Data_Zgonu;
+                            bool czyDataPocA_PoZgon = !czyParametr || sl_PrzeksztalcDate_MMRRRR(i_sIdentyfikator_okres) <= Zgon_MM.Year * 100 + Zgon_MM.Month;
                             // This is a string comparison against the yyyy-MM-dd death date, so
                             // both sides must keep that fixed-width layout for the ordering to
                             // hold.
@@ -529,11 +530,13 @@ if (BlokRow != null && BlokRow.Table.Columns.Contains("ID_UB_DRAMERO"))
                             if (ObiektMaWartosc(o))
                             {
                                 DateTime Data_zgonu_zrodlo_legal = Convert.ToDateTime(o);
-                                Data_zgonu_zrodlo_legal = Data_zgonu_zrodlo_legal.AddMonths(Convert.ToInt32(sOddalenieOdZgonuWMiesiacach));
+                                bool czyParametr = sOddalenieOdZgonuWMiesiacach != "";
+                                if (czyParametr)
+                                    Data_zgonu_zrodlo_legal = Data_zgonu_zrodlo_legal.AddMonths(Convert.ToInt32(sOddalenieOdZgonuWMiesiacach));
 
                                 long int_Data_Okres_OD = sl_PrzeksztalcDate_MMRRRR(i_sIdentyfikator_okres);
                                 long iZgon_MM = Data_zgonu_zrodlo_legal.Year * 100 + Data_zgonu_zrodlo_legal.Month;
-                                bool czyDataOkres_Do_jest_PoZgon = int_Data_Okres_OD <= iZgon_MM;
+                                bool czyDataOkres_Do_jest_PoZgon = !czyParametr || int_Data_Okres_OD <= iZgon_MM;
 
                                 // The same variable is reused for the period end date, in the form
                                 // year*10000+month*100+day. For example, 15 March 2020 becomes
@@ -800,6 +803,7 @@ if (0 == WRFDelSpacjeStrcmp(i_sZamkniecie_rachunku, "2"))
                 {
                     wynik = 69003001;
                 }
+                Query.Close();
             }
         }
 
@@ -900,7 +904,10 @@ using (System.Data.Common.DbCommand Command = Connection.CreateCommand())
 
                     // The first matching row ends the check, so the remaining rows are not read.
                     if (czyJednakowy)
+                    {
+                        Query.Close();
                         return 0;
+                    }
                 }
                 Query.Close();
             }
