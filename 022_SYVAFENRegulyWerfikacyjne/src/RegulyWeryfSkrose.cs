@@ -87,8 +87,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         {
                             // When an end date exists, the second branch tests the end date the
                             // same way and also closes the parenthesis opened in the start-date
-                            // branch.
-                            wszyscy += " OR ((OD <= '" + dtDO_Bad + ("' OR OD IS NULL) AND (DO >= '" + dtDO_Bad + "' OR DO IS NULL)))");
+                            // branch, or opens it itself when there is no start date.
+                            wszyscy += (dtOD_Bad != null ? " OR " : " AND (") + "((OD <= '" + dtDO_Bad + ("' OR OD IS NULL) AND (DO >= '" + dtDO_Bad + "' OR DO IS NULL)))");
                         }
                         else
                         {
@@ -121,7 +121,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 // The later of the two start dates is the first day both periods
                                 // can share, so that date selects the validity range in the
                                 // dictionary.
-                                DateTime? dtMaxDat = f_bDates_dMaxDate(dtOD_Bad, Convert.ToDateTime(wW["OD"]));
+                                DateTime? dtMaxDat = f_bDates_dMaxDate(dtOD_Bad, f_dEmptyToNullDateTime(wW["OD"]));
 
                                 List<cWarunek> lWarunki = new List<cWarunek>();
                                 lWarunki.Add(new cWarunek("KODSWIAD_1", eOperator.rowny, s1));
