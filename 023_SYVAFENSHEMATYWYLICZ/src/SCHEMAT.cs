@@ -320,7 +320,7 @@ namespace SYVAFEN.SHEMATYWYLICZ
 
                         // Codes below 100 get one leading zero, e.g. 5 becomes "05" and 42 becomes
                         // "042"; 100 and above are left as they are.
-                        if (int.Parse(w["SFP_KOD_TYP_POD"].ToString()) < 100)
+                        if (int.Parse(w["SFP_KOD_TYP_POD"].ToString(), NumberStyles.Float, CultureInfo.InvariantCulture) < 100)
                         {
                             slU.SFP_KOD_TYP_POD = "0" + slU.SFP_KOD_TYP_POD;
                         }
