@@ -46,9 +46,8 @@ namespace SYVAFEN.TABLEINDEX
         /// </summary>
         private string CreateTableIndexName(DataTableIndex i_index)
         {
-            // Key used by Add and Delete; it is not upper-cased, unlike the key built in
-            // PrzeszukajTablice, so mixed-case names added here are not found there.
-            string index = i_index.Table.TableName + "." + i_index.IndexName;
+            // Key used by Add and Delete; upper-cased like the key built in PrzeszukajTablice.
+            string index = (i_index.Table.TableName + "." + i_index.IndexName).ToUpper();
 
             return index;
         }
