@@ -607,6 +607,7 @@ namespace SYVAFEN.TKL
                             PorownajTablice("DOKROZL_RAPORT", "DOKROZL_RAPORT", "UBEZP_RPA", "UBEZP_RPA");
 
                             cntWyrSkasowanychNowych = OznaczDokumentyTKL("UBEZP_RPA", zakresOd.ToString(), "DOKROZL_RAPORT", "TKL");
+                            WzorKomplPorPoczat |= (cntWyrSkasowanychNowych > 0);
 
                             // A set number is recorded only when some final TKL pass stamped at
                             // least one row. m_TKLNumer is incremented for every range, including
@@ -654,13 +655,13 @@ namespace SYVAFEN.TKL
                         cntWyrSkasowanychNowych = m_Command.ExecuteNonQuery();
                     }
 
-                    // The scalar subquery reads NUMER from TKL without a condition, so it assumes
-                    // TKL returns a single number at this point.
-                    Command = "UPDATE ZUSDRA2 SET TKL = (SELECT NUMER FROM TKL) WHERE EXISTS (SELECT* FROM TKL WHERE SUBSTR(NUMER,1,4) = I_2)";
+                    // The scalar subquery reads NUMER from TKL under the same condition as EXISTS,
+                    // so each row gets a number matching its own key.
+                    Command = "UPDATE ZUSDRA2 SET TKL = (SELECT MAX(NUMER) FROM TKL WHERE SUBSTR(NUMER,1,4) = I_2) WHERE EXISTS (SELECT* FROM TKL WHERE SUBSTR(NUMER,1,4) = I_2)";
                     m_Command.CommandText = Command;
                     cntWyrSkasowanychNowych = m_Command.ExecuteNonQuery();
 
-                    Command = "UPDATE ZUSRCA2 SET TKL = (SELECT NUMER FROM TKL) WHERE EXISTS (SELECT* FROM TKL WHERE SUBSTR(NUMER,1,4) = I_2)";
+                    Command = "UPDATE ZUSRCA2 SET TKL = (SELECT MAX(NUMER) FROM TKL WHERE SUBSTR(NUMER,1,4) = I_2) WHERE EXISTS (SELECT* FROM TKL WHERE SUBSTR(NUMER,1,4) = I_2)";
                     m_Command.CommandText = Command;
                     cntWyrSkasowanychNowych = m_Command.ExecuteNonQuery();
 
