@@ -637,10 +637,7 @@ namespace SYVAFEN.UZAL
                 throw new Exception(this.sKomunikatBledu);
             }
 
-            if (this.DaneCertyfikat == null)
-            {
-                this.DaneCertyfikat = this.CertyfikatX509.GetRawCertData();
-            }
+            this.DaneCertyfikat = this.CertyfikatX509.GetRawCertData();
 
             this.odciskKlucza = this.CertyfikatX509.Thumbprint;
             this.numerSeryjny = this.CertyfikatX509.SerialNumber;
@@ -732,7 +729,7 @@ namespace SYVAFEN.UZAL
 
                     }                   
 
-                    DaneCDP cdpTmp = new DaneCDP(sWystawcaCRLTmp, sAdresCRLTmp, this.wystawca, Convert.ToBase64String(AKI));
+                    DaneCDP cdpTmp = new DaneCDP(sWystawcaCRLTmp, sAdresCRLTmp, this.wystawca, (AKI != null) ? Convert.ToBase64String(AKI) : "");
                     this.CDPy.Add(cdpTmp);
                 }
             }
