@@ -117,7 +117,6 @@ namespace SYVAFEN.UZAL.MP
 
         private void oknometodaPodpisu_FormClosing(object sender, FormClosingEventArgs e)
         {
-            Close();
         }
 
         private void pictureBoxBlad_Click(object sender, EventArgs e)
