@@ -162,6 +162,17 @@ namespace SYVAFEN.UZAL
 			this.PolitykaWalidacjiCertyfikat =  (PolitykaWalidacjiCertyfikatu)info.GetValue("PolitykaWalidacjiCertyfikat", typeof(PolitykaWalidacjiCertyfikatu));
 				
 			this.Aktywna = (bool)info.GetValue("Aktywna", typeof(bool));
+
+			// Streams written without dates keep the same defaults as the public constructor.
+			this.DataOd = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day);
+			this.DataDo = new DateTime(9999, 12, 31);
+			foreach (SerializationEntry wpis in info)
+			{
+				if (wpis.Name == "DataOd")
+					this.DataOd = info.GetDateTime("DataOd");
+				else if (wpis.Name == "DataDo")
+					this.DataDo = info.GetDateTime("DataDo");
+			}
 					
 		}
 
@@ -176,13 +187,15 @@ namespace SYVAFEN.UZAL
 				throw new ArgumentNullException("info");
 			}
 
-			// Only these five values are written; anything else on the object is rebuilt by the
+			// Only these seven values are written; anything else on the object is rebuilt by the
 			// constructors on read.
 			info.AddValue("Nazwa", this.Nazwa);
 			info.AddValue("Etykieta", this.Etykieta);
 			info.AddValue("tMetodaPodpis", this.tMetodaPodpis);
 			info.AddValue("PolitykaWalidacjiCertyfikat", this.PolitykaWalidacjiCertyfikat);
 			info.AddValue("Aktywna", this.Aktywna);
+			info.AddValue("DataOd", this.DataOd);
+			info.AddValue("DataDo", this.DataDo);
 		}
 		#endregion
 
