@@ -1739,7 +1739,7 @@ namespace SYVAFEN.UZAL
 				}
 				else if (NazwaSystemu.ToUpper() == "USZCZELKA")
 				{
-					format = FormatPodpisu.ASIC_S_CADES_B;
+					format = FormatPodpisu.XADES_B;
 				}
 			}
 			else
@@ -1842,7 +1842,7 @@ namespace SYVAFEN.UZAL
 				}
 				else if (NazwaSystemu.ToUpper() == "USZCZELKA")
 				{
-					format = FormatPodpisu.ASIC_S_CADES_B;
+					format = FormatPodpisu.XADES_B;
 				}
 			}
 			else
@@ -2121,8 +2121,7 @@ namespace SYVAFEN.UZAL
 		/// <returns>Zwraca kod błędu.</returns>
 		public bool UZAL_DajTypMetodyPodpisu(out int iMetodaPodpisu, string NazwaMetody = "")
 		{
-			// This method returns true even after a failure, so callers must check the message,
-			// not the result, to see an error.
+			// This method returns false after a failure, with the reason in the message.
 			iMetodaPodpisu = (xUzal != null) ? (int)xUzal.ListaParametrowLokalnych.DomyslnaMetodaPodpisu.tMetodaPodpis : 0;
 			try
 			{
@@ -2142,7 +2141,7 @@ namespace SYVAFEN.UZAL
 			{
 				xKomunikatBledu = err.Message;
 			}
-			return true;
+			return false;
 		}
 
         #region Obsługa interfejsu Certificate Management Controller - SYVAFEN.KSIZUS.CRL
