@@ -144,9 +144,9 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                 string typ = iDokument.Table.TableName + "|" + (iBlokWielokrotny == null ? "NULL" : iBlokWielokrotny.Table.TableName);
                 // True only when the previous call used the same pair of table names.
                 bool porownaj = typ.Equals(Weryfikuj2_typ_prev);
-                // The key is stored before any further work, so the next call compares against
-                // this call even if this one fails later.
-                Weryfikuj2_typ_prev = typ;
+                // The key is cleared before any further work and stored only when this call
+                // completes, so a failed call makes the next one rebuild the caches.
+                Weryfikuj2_typ_prev = null;
 
                 if (m_RegulyC == null)
                 {
@@ -317,7 +317,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                         int[] oWartosciPol_POZ;
                         string[] oWartosciPol_NAMES;
                         int[] oNumeryParametrow;
-                        if (porownaj == true)
+                        if (porownaj == true && Weryfikuj2_oWartosciPol_DOK_prev.ContainsKey(klucz))
                         {
                             oWartosciPol_DOK = (int[])Weryfikuj2_oWartosciPol_DOK_prev[klucz];
                             oWartosciPol_POZ = (int[])Weryfikuj2_oWartosciPol_POZ_prev[klucz];
@@ -451,6 +451,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                 //** Usunięcie wartości przypisanych do parametrów reguł weryfikacyjnych
                 regulyWeryfikacyjne.Connection = null;
 
+                Weryfikuj2_typ_prev = typ;
                 return oret;
             }
             catch (Exception ex)
