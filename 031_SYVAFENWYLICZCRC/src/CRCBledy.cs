@@ -32,12 +32,11 @@ namespace SYVAFEN.WYLICZCRC
             XmlDocument xmlDok = (XmlDocument)i_xmlDok;
             xmlDok.XmlResolver = null;
 
-            // The document element is taken as ChildNodes[1], which assumes index 0 holds the XML
-            // declaration. With fewer than two top-level nodes the result is 0.
-            if (xmlDok.ChildNodes.Count < 2) return 0;
+            // The walk starts at the document element. Without a document element the result is 0.
+            if (xmlDok.DocumentElement == null) return 0;
 
             //Począwszy od węzła Dokument wyliczam sumy CRC żeby nie włączać sum CRC od niektórych węzłów
-            foreach (XmlNode nodeDokument in xmlDok.ChildNodes[1])
+            foreach (XmlNode nodeDokument in xmlDok.DocumentElement)
             {
                 if (nodeDokument.Name == "bledy_dokumentow")
                 {
@@ -93,12 +92,12 @@ namespace SYVAFEN.WYLICZCRC
             }
             //Sumuję sumy CRC dla wszystkich dokumentów
             string znacznikDok = "SKROT_BLEDOW";
-            // The total key has exactly one underscore, so the next loop classifies it as a
-            // document. It must start at "0" so that adding it to itself contributes nothing.
+            // The total key has exactly one underscore, so it would be classed as a document.
+            // It starts at "0" and the next loop skips it.
             sumyCRC[znacznikDok] = "0";
             foreach (string znacznik in sumyCRC.AllKeys)
             {
-                if (JakiZnacznik(znacznik) == "DOKUMENT")
+                if (znacznik != znacznikDok && JakiZnacznik(znacznik) == "DOKUMENT")
                 {
                     ulong crcDokument = ulong.Parse(sumyCRC[znacznik]);
                     ulong crcKEDU = ulong.Parse(sumyCRC[znacznikDok]);
@@ -241,9 +240,8 @@ namespace SYVAFEN.WYLICZCRC
                     string znacznikBloku = PobierzBlok(znacznik);
                     // wart is always 0 here, so this appends "0" to the block part of the key.
                     znacznik = znacznik.Replace(znacznikBloku, znacznikBloku + wart);
-                    // When a key repeats, "1" is used instead. A third occurrence overwrites the
-                    // second.
-                    if (sumyCRC[znacznik] != null)
+                    // When a key repeats, the next free number is used instead.
+                    while (sumyCRC[znacznik] != null)
                     {
                         wart = wart + 1;
                         znacznik = znacznik.Replace(znacznikBloku + (wart - 1), znacznikBloku + wart);
