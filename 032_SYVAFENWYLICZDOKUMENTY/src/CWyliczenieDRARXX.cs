@@ -598,12 +598,17 @@ namespace SYVAFEN.WYLICZDOKUMENTY
     {
             err = new BledyWeryfikacji();
 
-            DbCommand cmd11 = Zrodlo.Connection.CreateCommand();
-            // LIMIT 1 is used only to get the ZUSDRA schema. Every DRA column is expected to exist
-            // there, or wierszTypyDanych[0] throws. The command and reader here are never closed.
-            cmd11.CommandText = "SELECT * from ZUSDRA LIMIT 1 ";
-            DbDataReader rdrZUSDRA = cmd11.ExecuteReader();
-            DataTable schemaTableZUSDRA = rdrZUSDRA.GetSchemaTable();
+            DataTable schemaTableZUSDRA;
+            using (DbCommand cmd11 = Zrodlo.Connection.CreateCommand())
+            {
+                // LIMIT 1 is used only to get the ZUSDRA schema. Every DRA column is expected to exist
+                // there, or wierszTypyDanych[0] throws. The command and reader are closed once the schema is read.
+                cmd11.CommandText = "SELECT * from ZUSDRA LIMIT 1 ";
+                using (DbDataReader rdrZUSDRA = cmd11.ExecuteReader())
+                {
+                    schemaTableZUSDRA = rdrZUSDRA.GetSchemaTable();
+                }
+            }
 
             foreach (DataColumn kolumnaDRA in DRA.Table.Columns)
             {
