@@ -269,9 +269,9 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                    // value is a percent and gets × 0.01, for example "1.80" → 1.80 → 0.018.
                    // Without a separator it is taken as hundredths of a percent and gets × 0.0001,
                    // for example "180" → 0.018.
-                   decimal.TryParse(DRA_III_03_StopaProcWypadkowa, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out m_ParWylicz.Slowniki.slU_StopaProcSkl.WY_PROC_SKL);
-                   if (DRA_III_03_StopaProcWypadkowa != null)
+                   if (!string.IsNullOrEmpty(DRA_III_03_StopaProcWypadkowa))
                    {
+                       decimal.TryParse(DRA_III_03_StopaProcWypadkowa, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out m_ParWylicz.Slowniki.slU_StopaProcSkl.WY_PROC_SKL);
                        // IndexOfAny > 0 means a separator that is not the first character. A
                        // string such as ".5" therefore counts as "no separator".
                        if (DRA_III_03_StopaProcWypadkowa.IndexOfAny(new char[] { '.', ',' }) > 0)
@@ -415,7 +415,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                {
                   // This uses the same scaling rule as the payer path: × 0.01 with a separator and
                   // × 0.0001 without one.
-                  decimal.TryParse(DRA_III_03_StopaProcWypadkowa, System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out m_ParWylicz.Slowniki.slU_StopaProcSkl.WY_PROC_SKL);
+                  decimal.TryParse(DRA_III_03_StopaProcWypadkowa.Replace(",", "."), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out m_ParWylicz.Slowniki.slU_StopaProcSkl.WY_PROC_SKL);
                   if (DRA_III_03_StopaProcWypadkowa.IndexOfAny(new char[] { '.', ',' }) > 0)
                   {
                      m_ParWylicz.Slowniki.slU_StopaProcSkl.WY_PROC_SKL = m_ParWylicz.Slowniki.slU_StopaProcSkl.WY_PROC_SKL * 0.01M;
@@ -909,6 +909,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
          
             dr = cmd.ExecuteReader();
             dr.Read();
+            dr.Close();
 
 
          }
