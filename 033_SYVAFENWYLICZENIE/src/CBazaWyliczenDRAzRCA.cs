@@ -256,9 +256,9 @@ namespace SYVAFEN.WYLICZENIE
             System.Xml.XmlNode row = SlownikiXml.DajWierszW("slU_TytUb", lista);
             if (row != null)
             {
-			    // Only C_02 and C_04 go into VII_06. C_05 and C_03 are left out even though they
-			    // are added to VII_03 and VII_04.
-			    DRA_VII_06 = DRA_VII_06 + sp_blokIIIRCA.C_02 + sp_blokIIIRCA.C_04;
+			    // C_02, C_04 and C_03 go into VII_06. C_05 is left out even though it
+			    // is added to VII_03.
+			    DRA_VII_06 = DRA_VII_06 + sp_blokIIIRCA.C_02 + sp_blokIIIRCA.C_04 + sp_blokIIIRCA.C_03;
             }
             else
             {
