@@ -729,12 +729,12 @@ namespace SYVAFEN.WYLICZENIE
             {
                 nazwaPola = nazwaPola.Replace("VI_", "VII_");
             }
-            if (nazwaPola.IndexOf("VII_") != -1)
+            else if (nazwaPola.IndexOf("VII_") != -1)
             {
                 nazwaPola = nazwaPola.Replace("VII_", "VIII_");
             }
 
-            if (nazwaPola.IndexOf("VIII_") != -1)
+            else if (nazwaPola.IndexOf("VIII_") != -1)
             {
                 nazwaPola = nazwaPola.Replace("VIII_", "IX_");
             }
@@ -1851,7 +1851,7 @@ namespace SYVAFEN.WYLICZENIE
             // The annual settlement is computed only when the form carries a settlement year, the
             // period is on or after ZDR_ROZLICZROK_OD, and the period's calendar month equals that
             // parameter's month. In any other month of the year the annual block is cleared.
-            object oRozliczZaRok = PobierzWartosc(Dokument, polaZdrowotneRoczne["ROKROZLICZENIASKLZD"]);
+            object oRozliczZaRok = PobierzWartosc(Dokument, PolaZdrowotneRoczne["ROKROZLICZENIASKLZD"]);
             if (!(oRozliczZaRok is DBNull) && cmpOkresuZdrRoczne >= 0)
                 if (OKRESROZL.Month == pWyliczenia.Slowniki.slU_RodzajParametru.ZDR_ROZLICZROK_OD.Month)
                     if (bZdrDzgosp || bZdrDzgospWyj || bZdrDzbezop)
