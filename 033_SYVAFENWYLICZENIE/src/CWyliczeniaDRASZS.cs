@@ -202,14 +202,15 @@ namespace SYVAFEN.WYLICZENIE
 				// Each field code may be added to m_wyniki only once per run, because Add throws
 				// on a duplicate key.
 				if (kEM_BAZ != "") { m_wyniki.Add(kEM_BAZ, (bEM_BAZ * new decimal(1952, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2) * new decimal(1164663511, 1318957737, 253563411, false, 28))); }
-				if (kEM_WAR != "") { m_wyniki.Add(kEM_WAR, (bEM_BAZ * new decimal(1952, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2)) - (bEM_BAZ * new decimal(1952, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2) * new decimal(1164663511, 1318957737, 253563411, false, 28))); }
+				if (kEM_WAR != "") { m_wyniki[kEM_WAR] = (m_wyniki.ContainsKey(kEM_WAR) ? m_wyniki[kEM_WAR] : 0) + ((bEM_BAZ * new decimal(1952, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2)) - (bEM_BAZ * new decimal(1952, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2) * new decimal(1164663511, 1318957737, 253563411, false, 28))); }
 				if (kRE_BAZ != "") { m_wyniki.Add(kRE_BAZ, (bRE_BAZ * new decimal(13, 0, 0, false, 0) * new decimal(1, 0, 0, false, 2) * new decimal(1164663511, 1318957737, 253563411, false, 28))); }
 				if (kRE_WAR != "") { m_wyniki.Add(kRE_WAR, (bRE_BAZ * new decimal(13, 0, 0, false, 0) * new decimal(1, 0, 0, false, 2)) - (bRE_BAZ * new decimal(13, 0, 0, false, 0) * new decimal(1, 0, 0, false, 2) * new decimal(1164663511, 1318957737, 253563411, false, 28))); }
 				if (kCH_BAZ != "") { m_wyniki.Add(kCH_BAZ, (bCH_BAZ * new decimal(245, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2) * new decimal(-1965640275, -1657051822, 507126822, false, 28))); }
 				// The key for this part is fixed, not taken from CH_KOD_ZR_FINAN_2. Dictionary.Add
-				// throws when the key already exists, so it must not coincide with kCH_BAZ.
+				// throws when the key already exists, so when it coincides with kCH_BAZ both parts
+				// are summed into one entry.
 				string kCH_WAR = "IV_25";
-				if (kCH_WAR != "") { m_wyniki.Add(kCH_WAR, (bCH_BAZ * new decimal(245, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2)) - (bCH_BAZ * new decimal(245, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2) * new decimal(-1965640275, -1657051822, 507126822, false, 28))); }
+				if (kCH_WAR != "") { m_wyniki[kCH_WAR] = (m_wyniki.ContainsKey(kCH_WAR) ? m_wyniki[kCH_WAR] : 0) + ((bCH_BAZ * new decimal(245, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2)) - (bCH_BAZ * new decimal(245, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2) * new decimal(-1965640275, -1657051822, 507126822, false, 28))); }
 				if (kWY_BAZ != "") { m_wyniki.Add(kWY_BAZ, (bWY_BAZ * new decimal(162, 0, 0, false, 2) * new decimal(1, 0, 0, false, 2))); }
 				if (kWY_WAR != "") { m_wyniki.Add(kWY_WAR, (new decimal(0))); }
 				if (kZD_WAR != "") { m_wyniki.Add(kZD_WAR, (bZD_BAZ * new decimal(75, 0, 0, false, 1) * new decimal(1, 0, 0, false, 2))); }
