@@ -221,11 +221,15 @@ namespace SYVAFEN.WYLICZENIE
                 if (sskladka5 != "")
                     m_wyniki.Add(sskladka5, B_05_temp * 2.45M * 0.01M * 0.9354838709677419354838709677M);
                 // The remainder of the sickness contribution always goes to III_B_13, whatever the
-                // second sickness funding code is. If sskladka5 is also III_B_13, the Add throws,
-                // because a key can be added to the dictionary only once.
+                // second sickness funding code is. If sskladka5 is also III_B_13, the remainder is
+                // added to the amount already stored there.
                 sskladkan3 = "III_B_13";
                 if (sskladkan3 != "")
-                    m_wyniki.Add(sskladkan3, B_05_temp * 2.45M * 0.01M - B_05_temp * 2.45M * 0.01M * 0.9354838709677419354838709677M);
+                {
+                    decimal? czesc5 = m_wyniki.ContainsKey(sskladkan3) ? m_wyniki[sskladkan3] : 0M;
+                    m_wyniki.Remove(sskladkan3);
+                    m_wyniki.Add(sskladkan3, czesc5 + (B_05_temp * 2.45M * 0.01M - B_05_temp * 2.45M * 0.01M * 0.9354838709677419354838709677M));
+                }
                 if (sskladka6 != "")
                     m_wyniki.Add(sskladka6, B_06_temp * 1.62M * 0.01M);
                 // Under scheme "2000" the second accident source always receives 0. The full 1.62%
