@@ -142,6 +142,7 @@ namespace SYVAFEN.WYLICZENIE
         {
             int nPrzyjetySchemat = -1;
             bool bWykryteOgrnaczeniaPodstaw = false;
+            bool bOgraniczeniaPrzyjetego = false;
 
             foreach (bool[] item in m_slownikPodlegan.Values)
             {
@@ -163,12 +164,12 @@ namespace SYVAFEN.WYLICZENIE
                 {
                     DopuszczalnePodstawy = item;
                     nPrzyjetySchemat = i;
+                    bOgraniczeniaPrzyjetego = bWykryteOgrnaczeniaPodstaw;
                 }
             }
 
-            // This flag comes only from the last scheme looked at, not from the one that was
-            // chosen.
-            if (bWykryteOgrnaczeniaPodstaw)
+            // This flag comes from the scheme that was chosen.
+            if (bOgraniczeniaPrzyjetego)
                 return -1;
             else
                 return nPrzyjetySchemat;
