@@ -311,10 +311,11 @@ namespace SYVAFEN.XMLINFO
                 // element and a type with the same name make Add throw.
                 m_dictSchematKEDU.Add(lWersja + "_" + globalElement.Name, globalElement);
                 XmlSchemaComplexType lComplexType = globalElement.ElementSchemaType as XmlSchemaComplexType;
-                // Each global element is assumed to have a complex type whose content is a
-                // sequence; the result of the cast is used without a null check.
-                XmlSchemaSequence lSequence = lComplexType.ContentTypeParticle as XmlSchemaSequence;
-                Element(lWersja, lSequence.Items);
+                // Only a global element with a complex type whose content is a sequence has its
+                // fields indexed.
+                XmlSchemaSequence lSequence = lComplexType == null ? null : lComplexType.ContentTypeParticle as XmlSchemaSequence;
+                if (lSequence != null)
+                    Element(lWersja, lSequence.Items);
                 //do listy dodajemy wszelkie bloki powtarzalne
             }
         }
@@ -355,7 +356,8 @@ namespace SYVAFEN.XMLINFO
                             XmlSchemaSequence lSequence = lComplexType.ContentTypeParticle as XmlSchemaSequence;
                             // Recursion extends the key path one level per nested complex element,
                             // giving keys like "version_document_block_field".
-                            Element(tabs + lName, lSequence.Items);
+                            if (lSequence != null)
+                                Element(tabs + lName, lSequence.Items);
                         }
                     }
                 }
@@ -366,6 +368,11 @@ namespace SYVAFEN.XMLINFO
                     // tabs), so an element inside a choice is keyed as a direct child of the
                     // enclosing element.
                     Element(iTabs, choice.Items);
+                }
+                else if (element is XmlSchemaSequence)
+                {
+                    XmlSchemaSequence sequence = element as XmlSchemaSequence;
+                    Element(iTabs, sequence.Items);
                 }
             }
         }
