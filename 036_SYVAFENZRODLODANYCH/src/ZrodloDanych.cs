@@ -1338,8 +1338,8 @@ namespace SYVAFEN.ZRODLODANYCH
 
 			this.bBezAktualizacjiKartotekA1 = false;
 			// The A1 database is asked only outside the server version, and only when a connection
-			// string and a positive payer id are both set. ConnectionString must not be null here.
-			if (!Ustawienia.WersjaSerwerowa && this.ConnectionString.Trim().Length > 0 && this.IdPlatnik > 0)
+			// string and a positive payer id are both set. A null ConnectionString counts as not set.
+			if (!Ustawienia.WersjaSerwerowa && this.ConnectionString != null && this.ConnectionString.Trim().Length > 0 && this.IdPlatnik > 0)
 			{
 				DaneZBazyA1 daneA1 = new DaneZBazyA1();
 				DataSet dsWynik = daneA1.PobierzDaneZBazy(this.ConnectionString, "SELECT TOP 1 WARTOSC FROM PARAMETRY_PRZEKAZU WHERE NAZWA = 'ZakresWektora' AND WARTOSC = '6' AND ID_PLATNIK=" + this.IdPlatnik);
