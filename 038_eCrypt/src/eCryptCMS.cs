@@ -207,7 +207,7 @@ namespace eCrypt
 					signedMessage = new SignedCms();
 
 				signedMessage.Decode(bySignedInput);
-				signedMessage.CheckSignature(true);
+				signedMessage.CheckSignature(false);
 
 				if (signedMessage.SignerInfos == null)
 					throw new eCryptException(eCryptResource.eCrypt_SignerInfo);
