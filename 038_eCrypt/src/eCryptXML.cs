@@ -206,6 +206,9 @@ namespace eCrypt
 
 					byte[] byData = Convert.FromBase64String(nlCertCol[0].InnerText);
 					cert = new X509Certificate2(byData);
+					bOk = signedXml.CheckSignature(cert, true);
+					if (!bOk)
+						cert = null;
 				}
 
 				return bOk;
@@ -259,6 +262,9 @@ namespace eCrypt
 
 					byte[] byData = Convert.FromBase64String(nlCertCol[0].InnerText);
 					cert = new X509Certificate2(byData);
+					bOk = signedXml.CheckSignature(cert, true);
+					if (!bOk)
+						cert = null;
 				}
 
 				return bOk;
