@@ -1111,14 +1111,16 @@ namespace SlownikiXml_ns
   static int hash_BUFOR_count_a = 0;
   static int hash_BUFOR_count_w = 0;
   /// <summary>
-  /// These builders are shared by every call and are not locked, so the key building in DajWierszW
-  /// and DajWierszeW assumes one caller at a time.
+  /// These builders are shared by every call. DajWierszW builds its key under the shared lock,
+  /// while the key building in DajWierszeW assumes one caller at a time.
   /// </summary>
   static System.Text.StringBuilder hash_string_a = new StringBuilder(10000);
   static System.Text.StringBuilder hash_string_w = new StringBuilder(10000);
 
   public static XmlNode DajWierszW( string in_strSlownik, List<cWarunek> in_warunki )
   {
+      lock( zajete )
+      {
       try {
       hash_string_a.Length = 0;
       // Any condition with a null value makes the whole lookup return null before the cache is
@@ -1164,6 +1166,7 @@ namespace SlownikiXml_ns
       {
           RejestrujBlad("DajWierszW. " + e.Message);
           return null;
+      }
       }
   }
 
