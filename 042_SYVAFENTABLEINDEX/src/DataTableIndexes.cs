@@ -147,17 +147,18 @@ namespace SYVAFEN.TABLEINDEX
 
         /// <summary>
         /// Finds ranges where SZND_ZAKRES_OD &lt;= number &lt;= SZND_ZAKRES_DO. The bounds are
-        /// compared as strings, so numbers with different digit counts can match wrongly.
+        /// compared as numbers.
         /// </summary>
         public DataRow[] ZakresyNumerowDeklaracji(int i_NumerIdentyfikatora, DateTime? iOkres = null, string i_CechaPlatnika = null)
         {
             int NAZWA_SLOW = 11083;
             DataRow[] rows;
-            rows = PrzeszukajTablice((SLU.enNazwaSlownika)NAZWA_SLOW,
-                                                        new string[] { "SZND_ZAKRES_OD", "SZND_ZAKRES_DO" },
-                                                        new string[] {i_NumerIdentyfikatora.ToString(),
-                                                                      i_NumerIdentyfikatora.ToString()},
-                                                        new string[]{ "<=", ">="});
+            if (m_TabeleSlownikow.CzySaNoweSlowniki)
+                ZrzucIndeksy();
+            DataTable tablica = m_TabeleSlownikow.PobierzSlownik(SLU.NazwaSlownika((SLU.enNazwaSlownika)NAZWA_SLOW));
+            string numer = i_NumerIdentyfikatora.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            rows = tablica.Select("Convert(SZND_ZAKRES_OD, 'System.Int32') <= " + numer +
+                                  " AND Convert(SZND_ZAKRES_DO, 'System.Int32') >= " + numer);
             return (rows);
         }
 
