@@ -12,7 +12,7 @@ namespace SYVAFEN.TABLEINDEX
 public class SLU
    {
    /// <summary>
-   /// Shared across all instances and threads; writes are locked, but reads are not.
+   /// Shared across all instances and threads; reads and writes are locked.
    /// </summary>
    static Dictionary<enNazwaSlownika, string> m_enNazwaSlownikaDict = new Dictionary<enNazwaSlownika, string>();
 
@@ -89,7 +89,10 @@ public enum enNazwaSlownika : int   {
 	 public static string NazwaSlownika(enNazwaSlownika iNazwaLogiczna)
 	 {
 		string nazwaSlownika;
-      if(!m_enNazwaSlownikaDict.TryGetValue(iNazwaLogiczna, out nazwaSlownika))
+      bool znaleziono;
+      lock (m_enNazwaSlownikaDict)
+          znaleziono = m_enNazwaSlownikaDict.TryGetValue(iNazwaLogiczna, out nazwaSlownika);
+      if(!znaleziono)
       {
             string nazwa = iNazwaLogiczna.ToString();
             if (nazwa.EndsWith("_DEL"))
