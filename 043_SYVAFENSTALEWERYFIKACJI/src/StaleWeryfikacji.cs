@@ -19,13 +19,17 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// always hold the same rows.
         /// </summary>
         private static Dictionary<int, string> m_KlasyInt = new Dictionary<int, string>();
+        /// <summary>
+        /// Set once both maps are fully loaded; read outside the lock.
+        /// </summary>
+        private static volatile bool m_Wczytane = false;
 
         /////////
         // Wczytuje słownik klas błędów (symbol <-> numer)
         private static void Init()
         {
             // pobranie klas błędów
-            if (m_KlasyString.Count == 0)
+            if (!m_Wczytane)
             {
                 // Double-checked load: the outer test avoids locking once filled, the inner one
                 // keeps a second thread that waited on the lock from loading the rows again.
@@ -46,6 +50,7 @@ namespace SYVAFEN.STALEWERYFIKACJI
                             m_KlasyInt.Add(int.Parse(dr["NUMER"].ToString()), dr["SYMBOL"].ToString());
                         }
                     }
+                    m_Wczytane = true;
                 }
             }
         }
