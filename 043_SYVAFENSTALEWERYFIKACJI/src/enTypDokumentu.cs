@@ -75,7 +75,7 @@ namespace SYVAFEN.STALEWERYFIKACJI
         /// <summary>
         /// Zgłoszenie/wyrejestrowanie z ubezpieczeń z tyt. wspólnego prowadzenia gospodarstwa rolnego (DRAMERO ZWUA)
         /// </summary>
-        ZWUA = 49, 
+        ZWUA = 649, 
 
         /// <summary>
         /// Zgłoszenie/wyrejestrowanie z ubezpieczeń z tyt. umowy zlecenia oraz o dzieło (DRAMERO ZZA)
