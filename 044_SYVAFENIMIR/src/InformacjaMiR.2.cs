@@ -164,8 +164,7 @@ namespace SYVAFEN.IMIR
 							" ,[ID_PL_DRAMERO] " +
 							" ,[OKRES_ROZLICZ] " +
 							" FROM [KOMPLET_DOKROZL] " +
-							" WHERE OKRES_ROZLICZ >= " + OKROZLOD +
-							" AND " +
+							" WHERE " + (OKROZLOD == "WUSZCZELCE" ? "" : "OKRES_ROZLICZ >= " + OKROZLOD + " AND ") +
 							" OKRES_ROZLICZ <= " + OKROZLDO +
 							" AND ID_PLATNIK = " + ID_PLATNIK + " " +
 							" ORDER BY [OKRES_ROZLICZ] ";
