@@ -369,8 +369,9 @@ namespace SYVAFEN.IMIR
             iConnectionString = CreateConnectionString(iConnectionString);
             DbProviderFactory factory = CreateFactory(iConnectionString);
             // This throws NullReferenceException when CreateFactory returns null. The returned
-            // connection has no connection string assigned.
+            // connection carries the rewritten connection string.
             DbConnection connection = factory.CreateConnection();
+            connection.ConnectionString = iConnectionString;
             return connection;
         }
 
