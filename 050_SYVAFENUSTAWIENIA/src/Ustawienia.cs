@@ -446,7 +446,7 @@ namespace SYVAFEN.USTAWIENIA
                 lock ( m_object )
                 {
                     // Ustaw na 1 minutę jeżeli nie można odczytać wartości z pliku konfigurującego.
-                    if ( !int.TryParse( PobierzWartosc( "TimeoutDlaUslug" ), out wynik ) )
+                    if ( !int.TryParse( PobierzWartosc2( "TimeoutDlaUslug" ), out wynik ) )
                     {
                         wynik = 60000;
                     }
@@ -468,7 +468,7 @@ namespace SYVAFEN.USTAWIENIA
                 lock ( m_object )
                 {
                     // Ustaw na 10 minut jeżeli nie można odczytać wartości z pliku konfigurującego.
-                    if ( !int.TryParse( PobierzWartosc( "CommandTimeout" ), out wynik ) )
+                    if ( !int.TryParse( PobierzWartosc2( "CommandTimeout" ), out wynik ) )
                     {
                         wynik = 600;
                     }
@@ -490,7 +490,7 @@ namespace SYVAFEN.USTAWIENIA
                 lock ( m_object )
                 {
                     // Ustaw na wartość "false" jeżeli nie można odczytać wartości z pliku konfigurującego.
-                    if ( !Boolean.TryParse( PobierzWartosc( "ProxyTuxedo" ), out wynik ) )
+                    if ( !Boolean.TryParse( PobierzWartosc2( "ProxyTuxedo" ), out wynik ) )
                     {
                         wynik = false;
                     }
@@ -512,7 +512,7 @@ namespace SYVAFEN.USTAWIENIA
                 lock ( m_object )
                 {
                     // Ustaw na wartość "false" jeżeli nie można odczytać wartości z pliku konfigurującego.
-                    if ( !Boolean.TryParse( PobierzWartosc( "KompresjaDanych" ), out wynik ) )
+                    if ( !Boolean.TryParse( PobierzWartosc2( "KompresjaDanych" ), out wynik ) )
                     {
                         wynik = false;
                     }
@@ -530,7 +530,7 @@ namespace SYVAFEN.USTAWIENIA
             get
             {
                 // Ustaw na false jeżeli nie można odczytać wartości z pliku konfigurującego.
-                if ( !Boolean.TryParse( PobierzWartosc( "WRFLokalny" ), out bool wynik ) )
+                if ( !Boolean.TryParse( PobierzWartosc2( "WRFLokalny" ), out bool wynik ) )
                 {
                     wynik = false;
                 }
@@ -617,7 +617,7 @@ namespace SYVAFEN.USTAWIENIA
                 lock ( m_object )
                 {
                     // Ustaw na 15 sekund jeżeli nie można odczytać wartości z pliku konfigurującego.
-                    if ( !Int32.TryParse( PobierzWartosc( "TimeoutDlaUslugAsync" ), out wynik ) )
+                    if ( !Int32.TryParse( PobierzWartosc2( "TimeoutDlaUslugAsync" ), out wynik ) )
                     {
                         wynik = 15000;
                     }
