@@ -58,6 +58,8 @@ namespace SYVAFEN.BAZAINFO
 			if (daneBazy == null)
 			{
 				m_Log.Zapisz("Inicjalizacja danych ...");
+				try
+				{
 				daneBazy = new DataSet();
 				if (Connection == null)
 				{
@@ -126,6 +128,13 @@ namespace SYVAFEN.BAZAINFO
 				// COLUMN_NAME).
 				m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
 				m_Indeksy.Add(new DataTableIndex(new string[] { "TABLE_NAME", "COLUMN_NAME" }, daneBazy.Tables["TABELE_STRUKTURA"]));
+				}
+				catch
+				{
+					daneBazy = null;
+					m_Indeksy = new DataTableIndexes(Ustawienia.DANE);
+					throw;
+				}
 			}
 		}
 
@@ -191,9 +200,9 @@ namespace SYVAFEN.BAZAINFO
 				_Wynik = new DataTable();
 				_Wynik.TableName = iNazwaTabeli;
 
-				m_StrukturaTablicy.Add(iNazwaTabeli, _Wynik);
 				using (DbDataAdapter _Adapter = (new Obiekty()).CreateDataAdapter(_SqlText, Connection))
 					_Adapter.FillSchema(_Wynik, SchemaType.Source);
+				m_StrukturaTablicy.Add(iNazwaTabeli, _Wynik);
 			}
 
 			return _Wynik.Clone();
