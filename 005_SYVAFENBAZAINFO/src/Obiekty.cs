@@ -183,7 +183,9 @@ namespace SYVAFEN.BAZAINFO
 					if (_Connection.ContainsKey("initial catalog")) _Connection2["initial catalog"] = _Connection["initial catalog"];
 					if (_Connection.ContainsKey("integrated security")) _Connection2["integrated security"] = _Connection["integrated security"];
 					if (_Connection.ContainsKey("user id")) _Connection2["user id"] = _Connection["user id"];
+					else if (_Connection.ContainsKey("uid")) _Connection2["user id"] = _Connection["uid"];
 					if (_Connection.ContainsKey("password")) _Connection2["Password"] = _Connection["Password"];
+					else if (_Connection.ContainsKey("pwd")) _Connection2["Password"] = _Connection["pwd"];
 					return _Connection2.ConnectionString;
 				}
 			}
