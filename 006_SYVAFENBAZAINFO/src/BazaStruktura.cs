@@ -255,10 +255,14 @@ namespace SYVAFEN.BAZAINFO
         /// <returns></returns>
         public String[] ListaTabel()
         {
-            // The list is read once and cached. The connection must be open for GetSchema.
+            // The list is read once and cached. An unopened connection is opened here and left open.
             if (m_ListaTabel == null)
             {
                 //Metoda bardziej uniwersalna - inaczej SQLite w ogóle nie towrzy nazw tabel
+                if (Connection.State != ConnectionState.Open)
+                {
+                    Connection.Open();
+                }
                 DataTable dtTabele = Connection.GetSchema("Tables");
                 
                 List<string> l = new List<string>();
