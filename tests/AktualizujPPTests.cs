@@ -136,6 +136,24 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Update_runs_when_the_products_own_version_key_is_missing()
+        {
+            try
+            {
+                Przygotuj();
+                // No SOFTWARE\Syvafen Poland SA\Płatnik\1.0: the data folder falls back to its default
+                // and the UZAL parameters are taken from the install folder.
+                Directory.Delete(Path.Combine(Rejestr, "LocalMachine", "software", "syvafen poland sa"), true);
+                File.Copy(Path.Combine(Dir("dane"), "uzal.xml"), Path.Combine(Dir("a1"), "uzal.xml"));
+                string paczka = Paczka(Metryka(Tuple.Create("a.dll", "nowa a")), "a.dll");
+                DataSet ds = Uruchom(paczka);
+                Assert.Equal("ok", ds.Tables["aktualizacja"].Rows[0]["status"]);
+                Assert.Equal("nowa a", File.ReadAllText(Path.Combine(Dir("a1"), "a.dll")));
+            }
+            finally { Sprzatnij(); }
+        }
+
+        [Fact]
         public void Update_leaves_file_with_bad_hash_and_reports_it()
         {
             try
