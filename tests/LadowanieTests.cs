@@ -185,5 +185,34 @@ namespace SYVAFEN.Tests
             Assert.Equal(7L, Wartosc("SELECT ID_DOKUMENTU FROM ZUSDRA WHERE II_6 = 'FIRMA'"));
             Assert.Equal("0", Wartosc("SELECT IDENTYFIKACJA FROM PARAM_WRF").ToString());
         }
+
+        [Fact]
+        public void WczytajDataSet_places_the_unsupported_version_error_of_an_old_document_only()
+        {
+            DopiszBlad(Zaladuj());
+            BazaStruktura baza = new BazaStruktura(m_Conn);
+            DataSet ds = new DataSet();
+            foreach (string t in new[] { "KEDU", "PARAM_WRF", "DOKUMENT", "ZUSDRA2" })
+                ds.Tables.Add(baza.StworzObiektBazodanowy(t));
+            Guid guid = Guid.NewGuid(), dra = Guid.NewGuid();
+            ds.Tables["KEDU"].Rows.Add(guid, "Test", "A1", "1.0", DBNull.Value, "5.2");
+            DataRow param = ds.Tables["PARAM_WRF"].NewRow();
+            param["GUIDKEDU"] = guid;
+            param["IDENTYFIKACJA"] = 0;
+            ds.Tables["PARAM_WRF"].Rows.Add(param);
+            ds.Tables["DOKUMENT"].Rows.Add(dra, guid, "ZUSDRA2");
+            DataRow dok = ds.Tables["ZUSDRA2"].NewRow();
+            dok["GUIDDOKUMENT"] = dra;
+            dok["ID_DOKUMENTU"] = 7;
+            ds.Tables["ZUSDRA2"].Rows.Add(dok);
+            MemoryStream strumien = new MemoryStream();
+            ds.WriteXml(strumien, XmlWriteMode.WriteSchema);
+
+            new LadujDataSet().WczytajDataSet(strumien, m_Conn);
+
+            Assert.Equal(60008102L, Convert.ToInt64(Wartosc("SELECT KOD FROM BLAD WHERE GUIDDOKUMENT = (SELECT GUIDDOKUMENT FROM ZUSDRA2)")));
+            // The earlier load's error keeps its one place; the new error gets one.
+            Assert.Equal(2L, Wartosc("SELECT COUNT(*) FROM MIEJSCE"));
+        }
     }
 }
