@@ -126,8 +126,8 @@ namespace SYVAFEN.PARSERKEDU32
                 string plikSchematu = Path.Combine(Ustawienia.DANE, lXsd);
                 log.Zapisz(enTypZdarzenia.Debug, "plikSchematu", plikSchematu);
 
-                var eduReader = XmlReader.Create(plikSchematu, xmlSettings);
-                lEduschemas.Add(lNamespace, eduReader);
+                using (var eduReader = XmlReader.Create(plikSchematu, xmlSettings))
+                    lEduschemas.Add(lNamespace, eduReader);
             }
 
             Reader = XmlReader.Create(iStreamKEDU, xmlReaderSettings);
