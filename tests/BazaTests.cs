@@ -134,6 +134,27 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void A_failed_insert_is_rolled_back_and_the_next_one_commits()
+        {
+            // Two rows of one key fail the insert; with no outer transaction the local one must
+            // not stay open on the connection.
+            DataTable kedu = new DataTable("KEDU");
+            kedu.Columns.Add("GUIDKEDU", typeof(Guid));
+            kedu.Columns.Add("SYMBOL", typeof(string));
+            Guid g = Guid.NewGuid();
+            kedu.Rows.Add(Wiersz(kedu, "GUIDKEDU", g, "SYMBOL", "A"));
+            kedu.Rows.Add(Wiersz(kedu, "GUIDKEDU", g, "SYMBOL", "B"));
+            WkladanieDoBAZY wkladanie = new WkladanieDoBAZY(m_Conn, null);
+            Assert.ThrowsAny<Exception>(() => wkladanie.InsertBulk(kedu));
+
+            kedu.Rows.Clear();
+            kedu.Rows.Add(Wiersz(kedu, "GUIDKEDU", g, "SYMBOL", "C"));
+            wkladanie.InsertBulk(kedu);
+            using (DbCommand c = new Obiekty().CreateCommand("SELECT GROUP_CONCAT(SYMBOL) FROM KEDU WHERE SYMBOL IN ('A', 'B', 'C')", m_Conn))
+                Assert.Equal("C", c.ExecuteScalar());
+        }
+
+        [Fact]
         public void Errors_written_back_and_KEDU_status_recomputed_from_them()
         {
             ZrodloDanych zrodlo = Zrodlo();
