@@ -76,6 +76,17 @@ namespace SYVAFEN.Tests
             Assert.Equal("PL||Polska||19980101||99990101", pozycje[0]);
         }
 
+        [Fact]
+        public void PobierzSlownik_of_countries_filtered_without_PL_keeps_slot_0_empty()
+        {
+            DrzewaSlowniki sl = new DrzewaSlowniki { Filtruj = true, Filtr = "KOD <> 'PL'" };
+            string[] pozycje;
+            int rozmiar;
+            sl.PobierzSlownik(enSlowniki.SL_PANSTWA, out pozycje, out rozmiar);
+            Assert.Equal(new[] { "||||||||", "CZ||Czechy||19980101||99990101", "DE||Niemcy||19980101||99990101" }, pozycje);
+            Assert.Equal(3, rozmiar);
+        }
+
         /// <summary>A host that also gives the service's address (IZasWRF).</summary>
         class ZasilanieZUsluga : Host.HostZasilanie, IZasWRF
         {
