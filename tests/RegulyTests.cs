@@ -31,6 +31,13 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void RegulyNET_runs_a_rule_on_an_instance_given_before_the_first_call()
+        {
+            var reguly = new SYVAFEN.REGULY_NET.RegulyNET { RegulyInterfejs = Reguly() };
+            Assert.Equal(61002303L, reguly.Wykonaj("XP0023_3", new[] { "P", "44051401358" }, new[] { 1, 2 }));
+        }
+
+        [Fact]
         public void Nip_rule_checks_the_checksum()
         {
             IRegulyWeryf r = Reguly();
