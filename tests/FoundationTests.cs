@@ -110,6 +110,14 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Status_of_an_occurrence_of_a_form_without_rules_is_null()
+        {
+            string status;
+            new DaneRegwer().DajStatusWystapienia("ZUSXXX", "1", enTypReguly.PLASKA, "XP0158_1", out status);
+            Assert.Null(status);
+        }
+
+        [Fact]
         public void Error_message_prefers_the_application_dictionary()
         {
             var komunikat = new KomunikatBledu();
