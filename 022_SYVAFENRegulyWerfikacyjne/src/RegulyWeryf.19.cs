@@ -271,7 +271,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     object res = cmd.ExecuteScalar();
 
 
-                    if (res != null)
+                    if (res != null && res != DBNull.Value)
                     {
                         String sMDG_WSPOLCZ;
                         if (!fs_DajParamW("MDG_WSPOLCZ", "C", DateTime.ParseExact(i_sRok, "yyyy", culture), out sMDG_WSPOLCZ))
@@ -297,6 +297,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 )
                             {
                                 dLICZBA_DNI_DZIAL = Decimal.Round(Convert.ToDecimal(res), MidpointRounding.AwayFromZero);
+                                if (dLICZBA_DNI_DZIAL == 0)
+                                    return (0);
                                 dDzielona = Decimal.Round(Convert.ToDecimal(i_sPrzychod) / 100, 2, MidpointRounding.AwayFromZero);
                                 dDzielona = Decimal.Round(dDzielona / dLICZBA_DNI_DZIAL * 30, 2, MidpointRounding.AwayFromZero);
                                 dPodstawaEMfromRok = Decimal.Round(dDzielona * dMDG_WSPOLCZ, 2, MidpointRounding.AwayFromZero);
@@ -567,7 +569,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     using (System.Data.Common.DbCommand cmd = RegulySkrosneBazyObj.CreateCommand(sSQL, Connection))
                     {
                         object res = cmd.ExecuteScalar();
-                        if (res != null)
+                        if (res != null && res != DBNull.Value)
                         {
                             iLiczbaDnuDzial = Math.Round(Convert.ToDouble(res));
                         }
@@ -623,7 +625,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     using (System.Data.Common.DbCommand cmd = RegulySkrosneBazyObj.CreateCommand(sSQL, Connection))
                     {
                         object res = cmd.ExecuteScalar();
-                        if (res != null)
+                        if (res != null && res != DBNull.Value)
                         {
                             iLiczbaDnuDzial = Math.Round(Convert.ToDouble(res));
                         }
