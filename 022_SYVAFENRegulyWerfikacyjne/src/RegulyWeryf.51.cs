@@ -337,7 +337,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string sqlStr = "SELECT SUM(IX_1) AS LICZBA_FEP, SUM(IX_3) AS SKLADKA_FEP FROM DOKROZL_DEKLARACJA " + 
                              "WHERE ID_KOMPL_DRAMERO =" + i_idKplDramero.ToString() +
                              " AND ID_PL_DRAMERO = " + i_idPlDramero.ToString() +                             
-                             " AND I_2_2 = '" + i_dIdOkres.ToString() +
+                             " AND I_2_2 = '" + i_dIdOkres.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) +
                              "'";
 
             i_nLiczbaFEP = 0; i_mSkladkaFEP = 0.0;
@@ -430,8 +430,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if (POMINSPACJE(i_sIdOkres) > 0 && f_sIdOkresu_bTryParsePoczKon(i_sIdOkres, ref dPocz, ref dKon))
             {
-                sDataDo = dPocz.ToString();
-                sDataOd = dKon.ToString();
+                sDataDo = dPocz.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
+                sDataOd = dKon.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
             }
 
             // The rate row must begin by the period end and must not end before the period start.
@@ -516,8 +516,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             " ((DATAOD <> DATADO) OR DATADO IS NULL) " +
             " AND " +
             " ID_PL_DRAMERO = " + i_idPlDramero.ToString() + " AND ID_UB_DRAMERO = " + i_idUbDramero.ToString() + 
-            " AND DATAOD <= '" + dKon.ToString() + "' " +
-            " AND (DATADO IS NULL OR DATADO >= '" + dPocz.ToString() + "') " +
+            " AND DATAOD <= '" + dKon.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "' " +
+            " AND (DATADO IS NULL OR DATADO >= '" + dPocz.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "') " +
             " AND KODTYTUB = '" + (i_sKodTytUb ?? "").Replace("'", "''") + "'";
 
             if (POMINSPACJE(i_sEmIRent) > 0)     sqlStr = sqlStr + " AND PRDOEM ='" + i_sEmIRent.Replace("'", "''") + "'";
