@@ -154,5 +154,34 @@ namespace SYVAFEN.Tests
                     Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
             }
         }
+
+        [Fact]
+        public void Benefit_overlap_check_reports_overlapping_blocks_of_two_rsa_reports()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, @p1)", kedu, "TEST");
+                // One block in each of two RSA reports 01 for 03.2024, same person and title, 01-10.03 and 05-20.03.
+                int id = 0;
+                foreach (int dzien in new[] { 1, 5 })
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, @p2)", dok, kedu, "ZUSRSA");
+                    Wstaw(conn, "INSERT INTO ZUSRSA (GUIDDOKUMENT, ID_DOKUMENTU, I_1_1, I_1_2) VALUES (@p0, @p1, @p2, @p3)", dok, ++id, 1, new DateTime(2024, 3, 1));
+                    Wstaw(conn, "INSERT INTO ZUSRSA_III (GUIDDOKUMENT, ID_BLOKU, ID_UB_DRAMERO, III_B_1_1, III_B_1_2, III_B_1_3, III_B_2, III_B_3, III_B_4) VALUES (@p0, 1, 7, '0110', '0', '0', '331', @p1, @p2)",
+                        dok, new DateTime(2024, 3, dzien), new DateTime(2024, 3, dzien * 2 + 8));
+                }
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0004_1_FAST(kedu, "K", null, null));
+
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT KOD FROM BLAD", conn))
+                    Assert.Equal(65000401L, Convert.ToInt64(cmd.ExecuteScalar()));
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT COUNT(*) FROM MIEJSCE", conn))
+                    Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
     }
 }
