@@ -149,10 +149,9 @@ namespace SYVAFEN.Tests
             const string kedu = "<KEDU xmlns=\"http://www.dramero.pl/2022/KEDU_5_5\"><naglowek.KEDU><program><producent>X</producent><symbol>A1</symbol><wersja>1</wersja></program></naglowek.KEDU>"
                 + "<ZUSDRA id_dokumentu=\"1\"><I><p2><p1>01</p1><p2>2023-05</p2></p2></I><II><p1>1234563218</p1></II></ZUSDRA><stopka.KEDU/></KEDU>";
             // Each field hashes "<document>_<block>0_<path>" + value as UTF-16 in 64-bit words; the
-            // fields of a block multiply, blocks and documents add, and the total is added to itself
-            // (SKROT_KEDU is summed last), all modulo 2^64: 2 * (h("ZUSDRA_I0_p2_p101") *
-            // h("ZUSDRA_I0_p2_p22023-05") + h("ZUSDRA_II0_p11234563218")), the sum being 11109763896218896880.
-            Assert.Equal(unchecked(2 * 11109763896218896880UL), new CRC().WyliczCRC(new MemoryStream(Encoding.UTF8.GetBytes(kedu))));
+            // fields of a block multiply, blocks and documents add, all modulo 2^64:
+            // h("ZUSDRA_I0_p2_p101") * h("ZUSDRA_I0_p2_p22023-05") + h("ZUSDRA_II0_p11234563218").
+            Assert.Equal(11109763896218896880UL, new CRC().WyliczCRC(new MemoryStream(Encoding.UTF8.GetBytes(kedu))));
         }
     }
 }

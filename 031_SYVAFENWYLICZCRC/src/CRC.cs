@@ -88,13 +88,12 @@ namespace SYVAFEN.WYLICZCRC
             }
             //Sumuję sumy CRC dla wszystkich dokumentów
             string znacznikKEDU = "SKROT_KEDU";
-            // "SKROT_KEDU" classifies as a document, so it is visited in the loop below. Being added
-            // last, it is visited last and adds the total to itself, so the result is twice the
-            // sum of the documents.
+            // "SKROT_KEDU" would classify as a document; it starts at "0" and the loop below
+            // skips it.
             sumyCRC[znacznikKEDU] = "0";
             foreach (string znacznik in sumyCRC.AllKeys)
             {
-                if (JakiZnacznik(znacznik) == "DOKUMENT")
+                if (znacznik != znacznikKEDU && JakiZnacznik(znacznik) == "DOKUMENT")
                 {
                     ulong crcDokument = ulong.Parse(sumyCRC[znacznik]);
                     ulong crcKEDU = ulong.Parse(sumyCRC[znacznikKEDU]);
@@ -222,8 +221,8 @@ namespace SYVAFEN.WYLICZCRC
                     string znacznikBloku = PobierzBlok(znacznik);
                     // wart is always 0 here, so the block part of the key gets "0" appended.
                     znacznik = znacznik.Replace(znacznikBloku, znacznikBloku + wart);
-                    // A repeated key gets the "1" suffix. Later repeats overwrite that entry.
-                    if (sumyCRC[znacznik] != null)
+                    // A repeated key gets the next free number.
+                    while (sumyCRC[znacznik] != null)
                     {
                         wart = wart + 1;
                         znacznik = znacznik.Replace(znacznikBloku + (wart - 1), znacznikBloku + wart);
