@@ -72,6 +72,27 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Weryfikuj_runs_occurrences_skipped_by_an_earlier_option_on_the_same_tables()
+        {
+            Ustawienia.DANE = Dane;
+            var t = new DataTable("ZUSDRA");
+            t.Columns.Add("GUIDDOKUMENT", typeof(Guid));
+            t.Columns.Add("ID_DOKUMENTU", typeof(long));
+            t.Columns.Add("II_4", typeof(string));
+            t.Columns.Add("II_5", typeof(string));
+            DataRow dok = t.Rows.Add(Guid.NewGuid(), 7L, "1", "ABA300001");
+            var b = new DataTable("ZUSDRA_IV");
+            b.Columns.Add("GUIDDOKUMENT", typeof(Guid));
+            b.Columns.Add("ID_BLOKU", typeof(int));
+            DataRow blok = b.Rows.Add(dok["GUIDDOKUMENT"], 1);
+            var w = new WERYFIKUJDOKUMENT.WeryfikujDokument();
+            w.DaneRegwer = new REGWER.DaneRegwer();
+
+            Assert.Empty(w.Weryfikuj(dok, blok, WERYFIKUJDOKUMENT.enWeryfikujOpcje.WeryfikujTylkoBlokWielokrotny).Bledy);
+            Assert.Equal(61002302, Assert.Single(w.Weryfikuj(dok, blok, WERYFIKUJDOKUMENT.enWeryfikujOpcje.WeryfikujCalyDokument).Bledy).Kod);
+        }
+
+        [Fact]
         public void Day_difference_rule_compares_benefit_days_with_the_period()
         {
             IRegulyWeryf r = Reguly();
