@@ -179,6 +179,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                         DRA_III_02_KodRefundacjiSkladek = dr.GetString(dr.GetOrdinal("WARTOSC"));
                      }
                   }
+                  dr.Close();
                }
                #endregion
               
@@ -265,6 +266,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                            }
                        }
                    }
+                   dr3.Close();
                    // The scaling depends on how the rate was written. With a decimal separator the
                    // value is a percent and gets × 0.01, for example "1.80" → 1.80 → 0.018.
                    // Without a separator it is taken as hundredths of a percent and gets × 0.0001,
