@@ -140,9 +140,9 @@ namespace SYVAFEN.WYLICZENIE
 
             if (row != null)
             {
-                // Only B_03 and B_05 count toward VII_06, and only when a title dictionary row
+                // B_03, B_05 and B_04 count toward VII_06, and only when a title dictionary row
                 // matches the code prefix, flag and date.
-                DRA_VII_06 = DRA_VII_06 + sp_blokIIIRZA.B_03 + sp_blokIIIRZA.B_05;
+                DRA_VII_06 = DRA_VII_06 + sp_blokIIIRZA.B_03 + sp_blokIIIRZA.B_05 + sp_blokIIIRZA.B_04;
             }
             else
             {
