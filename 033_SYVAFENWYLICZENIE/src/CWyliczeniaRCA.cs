@@ -213,7 +213,7 @@ namespace SYVAFEN.WYLICZENIE
                 if (sskladka1 != "")
                     m_wyniki.Add(sskladka1, B_04_temp * 19.52M * 0.01M * 0.4677419354838709677419354839M);
                 if (sskladka2 != "")
-                    m_wyniki.Add(sskladka2, B_04_temp * 19.52M * 0.01M - B_04_temp * 19.52M * 0.01M * 0.4677419354838709677419354839M);
+                    m_wyniki[sskladka2] = (m_wyniki.ContainsKey(sskladka2) ? m_wyniki[sskladka2] : 0M) + (B_04_temp * 19.52M * 0.01M - B_04_temp * 19.52M * 0.01M * 0.4677419354838709677419354839M);
                 if (sskladka3 != "")
                     m_wyniki.Add(sskladka3, B_04_temp * 13M * 0.01M * 0.4677419354838709677419354839M);
                 if (sskladka4 != "")
