@@ -101,6 +101,33 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Accident_rate_of_a_report_without_its_DRA_comes_from_the_dictionary()
+        {
+            using (DbCommand cmd = m_Conn.CreateCommand())
+            {
+                cmd.CommandText = "DELETE FROM ZUSDRA; DELETE FROM DOKUMENT WHERE NAZWA = 'ZUSDRA'";
+                cmd.ExecuteNonQuery();
+            }
+
+            new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
+
+            Assert.Equal(83.50m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_10"]);    // 5000 × 1.67 % of slU_StopaProcSkl
+        }
+
+        [Fact]
+        public void KEDU_without_control_parameters_is_calculated()
+        {
+            using (DbCommand cmd = m_Conn.CreateCommand())
+            {
+                cmd.CommandText = "DELETE FROM PARAM_WRF";
+                cmd.ExecuteNonQuery();
+            }
+
+            Assert.True(new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu));
+            Assert.Equal(976.00m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_7"]);
+        }
+
+        [Fact]
         public void WeryfikujDokDra_reports_the_XW_error_of_a_wrong_entered_sum()
         {
             ZrodloDanych zrodlo = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu };
