@@ -1167,7 +1167,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                KodTytuluUbezpieczenia += Dok["X_1_3"].ToString();
                DRA_III_02_KodRefundacjiSkladek = Dok["III_2"].ToString();
                decimal i2 = 0.00M;
-               decimal.TryParse(Dok["III_3"].ToString(), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out i2);
+               decimal.TryParse(Dok["III_3"].ToString().Replace(",", "."), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out i2);
                // "F" gives two decimal places, so the value always has a separator and later gets
                // the × 0.01 scaling.
                DRA_III_03_StopaProcWypadkowa = i2.ToString("F");
@@ -2058,7 +2058,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             DaneDRA DaneDraLoc = new DaneDRA();
             DaneDraLoc.m_DRA_III_02_KodRefundacjiSkladek = Dok["III_2"].ToString();
             decimal i2 = 0.00M;
-            decimal.TryParse(Dok["III_3"].ToString(), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out i2);
+            decimal.TryParse(Dok["III_3"].ToString().Replace(",", "."), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out i2);
             DaneDraLoc.m_DRA_III_03_StopaProcWypadkowa = i2.ToString("F");
             DateTime tmpDate = new DateTime();
             DateTime.TryParse(Dok["I_2_2"].ToString(), out tmpDate);
