@@ -1111,8 +1111,8 @@ namespace SlownikiXml_ns
   static int hash_BUFOR_count_a = 0;
   static int hash_BUFOR_count_w = 0;
   /// <summary>
-  /// These builders are shared by every call. DajWierszW builds its key under the shared lock,
-  /// while the key building in DajWierszeW assumes one caller at a time.
+  /// These builders are shared by every call. DajWierszW and DajWierszeW build their keys under
+  /// the shared lock.
   /// </summary>
   static System.Text.StringBuilder hash_string_a = new StringBuilder(10000);
   static System.Text.StringBuilder hash_string_w = new StringBuilder(10000);
@@ -1209,6 +1209,8 @@ namespace SlownikiXml_ns
   /// <returns>Pierwszy wiersz spe³niajacy zadany warunek</returns>
   public static ReadOnlyCollection<XmlNode> DajWierszeW( string in_strSlownik, List<cWarunek> in_warunki )
   {
+      lock( zajete )
+      {
       try {
       hash_string_w.Length = 0;
       foreach ( cWarunek war in in_warunki )
@@ -1253,6 +1255,7 @@ namespace SlownikiXml_ns
           RejestrujBlad("DajWierszeW. " + e.Message);
       }
       return null;
+      }
   }
  }
 }
