@@ -52,6 +52,17 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void IMIRXML_with_the_mode_word_as_start_writes_every_period_up_to_the_end()
+        {
+            string kat = Uruchom.NowyKatalog(), cs = Baza(kat);
+            string wynik = new InformacjaMiR().IMIRXML(Path.Combine(kat, "out"), 7, 1, "WUSZCZELCE", "'2024-02-28'", "", "1", cs);
+
+            string plik = new Uri(wynik).LocalPath;
+            Assert.EndsWith("IM_KOWALSKI_JAN_P_80010112345_2024-02_K_01.XML", plik);
+            Assert.True(File.Exists(plik.Replace("2024-02", "2024-01")));
+        }
+
+        [Fact]
         public void IMIRXML_writes_annual_information_with_each_period()
         {
             string kat = Uruchom.NowyKatalog(), cs = Baza(kat);
