@@ -66,7 +66,7 @@ namespace SYVAFEN.TABLEINDEX
         }
 
         /// <summary>
-        /// Shared by all threads; reads happen without the lock, and only the insert is locked.
+        /// Shared by all threads; reads and writes are locked.
         /// </summary>
         private static Dictionary<enNazwaSlownika, string> m_enNazwaSlownikaDict = new Dictionary<enNazwaSlownika,string>();
 
@@ -79,7 +79,10 @@ namespace SYVAFEN.TABLEINDEX
         {
             string strNazwaSlownika;
             string nazwaFizyczna;
-            if (!m_enNazwaSlownikaDict.TryGetValue(iNazwaLogiczna, out strNazwaSlownika))
+            bool znaleziono;
+            lock (m_enNazwaSlownikaDict)
+                znaleziono = m_enNazwaSlownikaDict.TryGetValue(iNazwaLogiczna, out strNazwaSlownika);
+            if (!znaleziono)
             {
                 nazwaFizyczna = iNazwaLogiczna.ToString();
 
