@@ -74,6 +74,8 @@ namespace SYVAFEN.Tests
             Assert.Single(zakresy);
             Assert.Equal(2, zakresy[0]["ZAKRES"]);
             Assert.Null(indeksy.ZakresyNumerowDeklaracji(45, new DateTime(2021, 5, 1), "M"));
+            // A number of fewer digits than the range's bounds: 5 lies in 1..39, as a number.
+            Assert.Equal(1, indeksy.ZakresyNumerowDeklaracji(5, new DateTime(2020, 5, 1), "M")[0]["ZAKRES"]);
         }
 
         [Fact]

@@ -273,11 +273,21 @@ namespace SYVAFEN.TABLEINDEX
             return i_wartoscIndex;
         }
 
+        /// <summary>Compares two values as numbers when both are numbers, else as text.</summary>
+        private static int PorownajWartosci(string wartosc, string oprWar)
+        {
+            decimal liczba, liczbaOpr;
+            if (decimal.TryParse(wartosc, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out liczba)
+                && decimal.TryParse(oprWar, System.Globalization.NumberStyles.Number, System.Globalization.CultureInfo.InvariantCulture, out liczbaOpr))
+                return liczba.CompareTo(liczbaOpr);
+            return wartosc.CompareTo(oprWar);
+        }
+
         /// <summary>
         /// Turns a row value into the outcome of comparing it with oprWar, e.g. opr "&lt;=", oprWar
         /// "2020-01-01", row "2019-05-01" gives "&lt;=2020-01-01", while row "2021-01-01" gives
-        /// "&gt;2020-01-01". Comparison is ordinal-by-culture string CompareTo, not numeric, so
-        /// "10" sorts before "9". Unknown operators leave the value unchanged.
+        /// "&gt;2020-01-01". Two numbers compare as numbers, other values as text. Unknown operators
+        /// leave the value unchanged.
         /// </summary>
         private string PorownajIndeksacja(string opr, string oprWar, string wartosc)
         {
@@ -305,7 +315,7 @@ namespace SYVAFEN.TABLEINDEX
             }
             else if (opr == ">=")
             {
-                if (wartosc.CompareTo(oprWar) >= 0)
+                if (PorownajWartosci(wartosc, oprWar) >= 0)
                 {
                     wartosc = ">=" + oprWar;
                 }
@@ -316,7 +326,7 @@ namespace SYVAFEN.TABLEINDEX
             }
             else if (opr == "<=")
             {
-                if (wartosc.CompareTo(oprWar) <= 0)
+                if (PorownajWartosci(wartosc, oprWar) <= 0)
                 {
                     wartosc = "<=" + oprWar;
                 }
