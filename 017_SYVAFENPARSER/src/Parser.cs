@@ -95,7 +95,7 @@ namespace SYVAFEN.PARSER
             log.Zapisz(enTypZdarzenia.Debug, "Parsuj", iPlikKEDU);
 
             // System.Xml
-            FileStream xmlStream = System.IO.File.Open(iPlikKEDU, FileMode.Open);
+            FileStream xmlStream = System.IO.File.Open(iPlikKEDU, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             this.Parsuj(xmlStream);
 
             log.Zapisz(enTypZdarzenia.Debug, "Parsuj");
