@@ -60,74 +60,74 @@ namespace SYVAFEN.BAZAINFO
 				m_Log.Zapisz("Inicjalizacja danych ...");
 				try
 				{
-				daneBazy = new DataSet();
-				if (Connection == null)
-				{
-					m_Log.ZapiszIRzucWyjatek("Brak obiektu connection");
-				}
-				if (Connection.State != ConnectionState.Open)
-				{
-					Connection.Open();
-				}
-
-				if (Connection is SqlConnection)
-				{
-					string _SqlText = "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES ";
-					using (DbDataAdapter _Adapter = (new Obiekty()).CreateDataAdapter(_SqlText, Connection))
-						_Adapter.Fill(daneBazy, "TABELE");
-
-					_SqlText = "SELECT COLUMN_NAME, UPPER(DATA_TYPE) AS DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, TABLE_NAME,ORDINAL_POSITION, CASE  IS_NULLABLE WHEN 'NO' THEN '1' ELSE '0' END AS IS_NULLABLE,NUMERIC_PRECISION, NUMERIC_PRECISION_RADIX, NUMERIC_SCALE FROM information_schema.COLUMNS ORDER BY TABLE_NAME,ORDINAL_POSITION ";
-					using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
-						_Adapter.Fill(daneBazy, "TABELE_STRUKTURA");
-				}
-				else
-				{
-					string _SqlText = " SELECT NAME FROM sqlite_master WHERE  (type = 'table')";
-					using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
-						_Adapter.Fill(daneBazy, "TABELE");
-
-					DataTable _Struktura = new DataTable("TABELE_STRUKTURA");
-					daneBazy.Tables.Add(_Struktura);
-					// Runs only to give TABELE_STRUKTURA the same column names as the SQL Server
-					// query; the single row it returns is cleared right after.
-					_SqlText = "SELECT 'a' as COLUMN_NAME, 'a' as DATA_TYPE, 1 as CHARACTER_MAXIMUM_LENGTH, 'a' as TABLE_NAME, 1 as ORDINAL_POSITION, 1 as IS_NULLABLE ";
-					using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
-						_Adapter.Fill(_Struktura);
-					_Struktura.Rows.Clear();
-
-					foreach (DataRow _Row in daneBazy.Tables["TABELE"].Rows)
+					daneBazy = new DataSet();
+					if (Connection == null)
 					{
-						string _NazwaTabeli = _Row[0].ToString();
-
-						// Double quotes in the table name are doubled so the name stays one quoted
-						// identifier.
-						_SqlText = "PRAGMA TABLE_INFO(\"" + _NazwaTabeli.Replace("\"", "\"\"") + "\")";
-						using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
-						{
-
-							DataTable _Tabela = new DataTable();
-							_Adapter.Fill(_Tabela);
-							foreach (DataRow _Wiersz in _Tabela.Rows)
-							{
-								DataRow _NowySWiersz = _Struktura.NewRow();
-								_Struktura.Rows.Add(_NowySWiersz);
-								_NowySWiersz["ORDINAL_POSITION"] = _Wiersz["CID"];
-								_NowySWiersz["COLUMN_NAME"] = _Wiersz["NAME"].ToString().ToUpper();
-								_NowySWiersz["DATA_TYPE"] = _Wiersz["TYPE"].ToString().ToUpper();
-								// SQLite reports no length, so 0 is stored here, and
-								// PobierzTypPola returns a size of 0.
-								_NowySWiersz["CHARACTER_MAXIMUM_LENGTH"] = 0;
-								_NowySWiersz["TABLE_NAME"] = _NazwaTabeli;
-								_NowySWiersz["IS_NULLABLE"] = _Wiersz["NOTNULL"];
-							}
-						}
+						m_Log.ZapiszIRzucWyjatek("Brak obiektu connection");
+					}
+					if (Connection.State != ConnectionState.Open)
+					{
+						Connection.Open();
 					}
 
-				}
-				// Lookups below go through these indexes on TABLE_NAME and on (TABLE_NAME,
-				// COLUMN_NAME).
-				m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
-				m_Indeksy.Add(new DataTableIndex(new string[] { "TABLE_NAME", "COLUMN_NAME" }, daneBazy.Tables["TABELE_STRUKTURA"]));
+					if (Connection is SqlConnection)
+					{
+						string _SqlText = "SELECT TABLE_NAME FROM INFORMATION_SCHEMA.TABLES ";
+						using (DbDataAdapter _Adapter = (new Obiekty()).CreateDataAdapter(_SqlText, Connection))
+							_Adapter.Fill(daneBazy, "TABELE");
+
+						_SqlText = "SELECT COLUMN_NAME, UPPER(DATA_TYPE) AS DATA_TYPE, CHARACTER_MAXIMUM_LENGTH, TABLE_NAME,ORDINAL_POSITION, CASE  IS_NULLABLE WHEN 'NO' THEN '1' ELSE '0' END AS IS_NULLABLE,NUMERIC_PRECISION, NUMERIC_PRECISION_RADIX, NUMERIC_SCALE FROM information_schema.COLUMNS ORDER BY TABLE_NAME,ORDINAL_POSITION ";
+						using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
+							_Adapter.Fill(daneBazy, "TABELE_STRUKTURA");
+					}
+					else
+					{
+						string _SqlText = " SELECT NAME FROM sqlite_master WHERE  (type = 'table')";
+						using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
+							_Adapter.Fill(daneBazy, "TABELE");
+
+						DataTable _Struktura = new DataTable("TABELE_STRUKTURA");
+						daneBazy.Tables.Add(_Struktura);
+						// Runs only to give TABELE_STRUKTURA the same column names as the SQL Server
+						// query; the single row it returns is cleared right after.
+						_SqlText = "SELECT 'a' as COLUMN_NAME, 'a' as DATA_TYPE, 1 as CHARACTER_MAXIMUM_LENGTH, 'a' as TABLE_NAME, 1 as ORDINAL_POSITION, 1 as IS_NULLABLE ";
+						using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
+							_Adapter.Fill(_Struktura);
+						_Struktura.Rows.Clear();
+
+						foreach (DataRow _Row in daneBazy.Tables["TABELE"].Rows)
+						{
+							string _NazwaTabeli = _Row[0].ToString();
+
+							// Double quotes in the table name are doubled so the name stays one quoted
+							// identifier.
+							_SqlText = "PRAGMA TABLE_INFO(\"" + _NazwaTabeli.Replace("\"", "\"\"") + "\")";
+							using (DbDataAdapter _Adapter = m_ObiektyBazdanowe.CreateDataAdapter(_SqlText, Connection))
+							{
+
+								DataTable _Tabela = new DataTable();
+								_Adapter.Fill(_Tabela);
+								foreach (DataRow _Wiersz in _Tabela.Rows)
+								{
+									DataRow _NowySWiersz = _Struktura.NewRow();
+									_Struktura.Rows.Add(_NowySWiersz);
+									_NowySWiersz["ORDINAL_POSITION"] = _Wiersz["CID"];
+									_NowySWiersz["COLUMN_NAME"] = _Wiersz["NAME"].ToString().ToUpper();
+									_NowySWiersz["DATA_TYPE"] = _Wiersz["TYPE"].ToString().ToUpper();
+									// SQLite reports no length, so 0 is stored here, and
+									// PobierzTypPola returns a size of 0.
+									_NowySWiersz["CHARACTER_MAXIMUM_LENGTH"] = 0;
+									_NowySWiersz["TABLE_NAME"] = _NazwaTabeli;
+									_NowySWiersz["IS_NULLABLE"] = _Wiersz["NOTNULL"];
+								}
+							}
+						}
+
+					}
+					// Lookups below go through these indexes on TABLE_NAME and on (TABLE_NAME,
+					// COLUMN_NAME).
+					m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
+					m_Indeksy.Add(new DataTableIndex(new string[] { "TABLE_NAME", "COLUMN_NAME" }, daneBazy.Tables["TABELE_STRUKTURA"]));
 				}
 				catch
 				{

@@ -72,94 +72,94 @@ namespace SYVAFEN.BAZAINFO
                 m_Log.Zapisz("Inicjalizacja danych ...");
                 try
                 {
-                daneBazy = new DataSet();
-                if (Connection == null)
-                {
-                    m_Log.ZapiszIRzucWyjatek("Brak obiektu connection");
-                }
-                // The connection is opened if needed and left open.
-                if(Connection.State != ConnectionState.Open)
-                {
-                    Connection.Open();
-                }
-                if (Connection is System.Data.SqlClient.SqlConnection)
-                {
-                    // On SQL Server only tables matching DRAMERO%, plus KEDU, DOKUMENT, BLAD and
-                    // MIEJSCE, are read. IS_NULLABLE is inverted here: '1' means the column does
-                    // not accept NULL.
-                    String cmdText = @"SELECT COLUMN_NAME, UPPER(DATA_TYPE) AS DATA_TYPE, " +
-                                                      "CHARACTER_MAXIMUM_LENGTH, TABLE_NAME," +
-                                                      "ORDINAL_POSITION, " +
-                                                      "CASE " +
-                                                        " IS_NULLABLE " +
-                                                        " WHEN 'NO' THEN '1' " +
-                                                        " ELSE '0' " +
-                                                       "END AS IS_NULLABLE " +
-                            "FROM information_schema.COLUMNS " +
-                            "WHERE TABLE_NAME LIKE 'DRAMERO%' OR TABLE_NAME='KEDU' OR TABLE_NAME='DOKUMENT' OR TABLE_NAME='BLAD' OR TABLE_NAME='MIEJSCE' " +
-                            "ORDER BY TABLE_NAME,ORDINAL_POSITION ";
-                    using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
+                    daneBazy = new DataSet();
+                    if (Connection == null)
                     {
-                        da.Fill(daneBazy, "TABELE_STRUKTURA");
+                        m_Log.ZapiszIRzucWyjatek("Brak obiektu connection");
                     }
-                }
-                else
-                {
-                    string cmdText = " SELECT NAME AS TABLE_NAME FROM sqlite_master " +
-                                "WHERE  (type = 'table')";
-                    using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
+                    // The connection is opened if needed and left open.
+                    if(Connection.State != ConnectionState.Open)
                     {
-                        da.Fill(daneBazy, "TABELE");
+                        Connection.Open();
                     }
-
-                    //sqlite nie umożliwia pobrania struktury bazy danych - user_tables
+                    if (Connection is System.Data.SqlClient.SqlConnection)
                     {
-                        DataTable dtStrukturaBazy = new DataTable("TABELE_STRUKTURA");
-                        daneBazy.Tables.Add(dtStrukturaBazy);
-                        // This query only gives TABELE_STRUKTURA its six columns, typed as SQLite
-                        // reports the literals. Its single row is cleared right after.
-                        cmdText = "SELECT 'a' as COLUMN_NAME, 'a' as DATA_TYPE, 1 as CHARACTER_MAXIMUM_LENGTH, 'a' as TABLE_NAME, 1 as ORDINAL_POSITION, 1 as IS_NULLABLE ";
+                        // On SQL Server only tables matching DRAMERO%, plus KEDU, DOKUMENT, BLAD and
+                        // MIEJSCE, are read. IS_NULLABLE is inverted here: '1' means the column does
+                        // not accept NULL.
+                        String cmdText = @"SELECT COLUMN_NAME, UPPER(DATA_TYPE) AS DATA_TYPE, " +
+                                                          "CHARACTER_MAXIMUM_LENGTH, TABLE_NAME," +
+                                                          "ORDINAL_POSITION, " +
+                                                          "CASE " +
+                                                            " IS_NULLABLE " +
+                                                            " WHEN 'NO' THEN '1' " +
+                                                            " ELSE '0' " +
+                                                           "END AS IS_NULLABLE " +
+                                "FROM information_schema.COLUMNS " +
+                                "WHERE TABLE_NAME LIKE 'DRAMERO%' OR TABLE_NAME='KEDU' OR TABLE_NAME='DOKUMENT' OR TABLE_NAME='BLAD' OR TABLE_NAME='MIEJSCE' " +
+                                "ORDER BY TABLE_NAME,ORDINAL_POSITION ";
                         using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
                         {
-                            da.Fill(dtStrukturaBazy);
-                        }
-                        dtStrukturaBazy.Rows.Clear();
-
-                        foreach (DataRow tableName in daneBazy.Tables["TABELE"].Rows)
-                        {
-                            string nazwaTablicy = tableName[0].ToString();
-                            // Double quotes in the name are doubled so it stays one quoted
-                            // identifier. For example, a"b becomes "a""b".
-                            cmdText = "PRAGMA TABLE_INFO(\"" + nazwaTablicy.Replace("\"", "\"\"") + "\")";
-                            using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
-                            {
-                                DataTable dtPomocnicza = new DataTable();
-                                da.Fill(dtPomocnicza);
-                                foreach (DataRow drDane in dtPomocnicza.Rows)
-                                {
-                                    DataRow dr = dtStrukturaBazy.NewRow();
-                                    dtStrukturaBazy.Rows.Add(dr);
-                                    dr["ORDINAL_POSITION"] = drDane["CID"];
-                                    // Column and type names are stored upper-cased. Table names
-                                    // are stored as sqlite_master returns them.
-                                    dr["COLUMN_NAME"] = drDane["NAME"].ToString().ToUpper();
-                                    dr["DATA_TYPE"] = drDane["TYPE"].ToString().ToUpper();
-                                    // SQLite gives no length here, so PobierzTypPola reports 0 for
-                                    // every SQLite column.
-                                    dr["CHARACTER_MAXIMUM_LENGTH"] = 0;
-                                    dr["TABLE_NAME"] = nazwaTablicy;
-                                    dr["IS_NULLABLE"] = drDane["CID"];
-                                }
-                            }
-
+                            da.Fill(daneBazy, "TABELE_STRUKTURA");
                         }
                     }
-                }
-                if (daneBazy.Tables["TABELE"] != null)
-                {
-                    m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
-                }
-                m_Indeksy.Add(new DataTableIndex(new string[] { "TABLE_NAME", "COLUMN_NAME" }, daneBazy.Tables["TABELE_STRUKTURA"]));
+                    else
+                    {
+                        string cmdText = " SELECT NAME AS TABLE_NAME FROM sqlite_master " +
+                                    "WHERE  (type = 'table')";
+                        using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
+                        {
+                            da.Fill(daneBazy, "TABELE");
+                        }
+
+                        //sqlite nie umożliwia pobrania struktury bazy danych - user_tables
+                        {
+                            DataTable dtStrukturaBazy = new DataTable("TABELE_STRUKTURA");
+                            daneBazy.Tables.Add(dtStrukturaBazy);
+                            // This query only gives TABELE_STRUKTURA its six columns, typed as SQLite
+                            // reports the literals. Its single row is cleared right after.
+                            cmdText = "SELECT 'a' as COLUMN_NAME, 'a' as DATA_TYPE, 1 as CHARACTER_MAXIMUM_LENGTH, 'a' as TABLE_NAME, 1 as ORDINAL_POSITION, 1 as IS_NULLABLE ";
+                            using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
+                            {
+                                da.Fill(dtStrukturaBazy);
+                            }
+                            dtStrukturaBazy.Rows.Clear();
+
+                            foreach (DataRow tableName in daneBazy.Tables["TABELE"].Rows)
+                            {
+                                string nazwaTablicy = tableName[0].ToString();
+                                // Double quotes in the name are doubled so it stays one quoted
+                                // identifier. For example, a"b becomes "a""b".
+                                cmdText = "PRAGMA TABLE_INFO(\"" + nazwaTablicy.Replace("\"", "\"\"") + "\")";
+                                using (System.Data.Common.DbDataAdapter da = m_ObiektyBazdanowe.CreateDataAdapter(cmdText, Connection))
+                                {
+                                    DataTable dtPomocnicza = new DataTable();
+                                    da.Fill(dtPomocnicza);
+                                    foreach (DataRow drDane in dtPomocnicza.Rows)
+                                    {
+                                        DataRow dr = dtStrukturaBazy.NewRow();
+                                        dtStrukturaBazy.Rows.Add(dr);
+                                        dr["ORDINAL_POSITION"] = drDane["CID"];
+                                        // Column and type names are stored upper-cased. Table names
+                                        // are stored as sqlite_master returns them.
+                                        dr["COLUMN_NAME"] = drDane["NAME"].ToString().ToUpper();
+                                        dr["DATA_TYPE"] = drDane["TYPE"].ToString().ToUpper();
+                                        // SQLite gives no length here, so PobierzTypPola reports 0 for
+                                        // every SQLite column.
+                                        dr["CHARACTER_MAXIMUM_LENGTH"] = 0;
+                                        dr["TABLE_NAME"] = nazwaTablicy;
+                                        dr["IS_NULLABLE"] = drDane["CID"];
+                                    }
+                                }
+
+                            }
+                        }
+                    }
+                    if (daneBazy.Tables["TABELE"] != null)
+                    {
+                        m_Indeksy.Add(new DataTableIndex("TABLE_NAME", daneBazy.Tables["TABELE"]));
+                    }
+                    m_Indeksy.Add(new DataTableIndex(new string[] { "TABLE_NAME", "COLUMN_NAME" }, daneBazy.Tables["TABELE_STRUKTURA"]));
                 }
                 catch
                 {

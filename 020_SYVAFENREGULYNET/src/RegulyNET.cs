@@ -118,25 +118,25 @@ namespace SYVAFEN.REGULY_NET
             m_log.ZapiszWejscie();
             if (m_RegulyInterfejs == null)
             {
-            // Load the assembly SYVAFEN.REGWERYF
-            AssemblyName assemblyName = new AssemblyName("SYVAFEN.REGWERYF");
-            m_assemblyRegulyWeryf = System.Reflection.Assembly.Load(assemblyName);
-            if (m_assemblyRegulyWeryf == null)
-            {
-                m_log.ZapiszIRzucWyjatek("Nie udało się załadować assembly SYVAFEN.REGWERYF");
-            }
+                // Load the assembly SYVAFEN.REGWERYF
+                AssemblyName assemblyName = new AssemblyName("SYVAFEN.REGWERYF");
+                m_assemblyRegulyWeryf = System.Reflection.Assembly.Load(assemblyName);
+                if (m_assemblyRegulyWeryf == null)
+                {
+                    m_log.ZapiszIRzucWyjatek("Nie udało się załadować assembly SYVAFEN.REGWERYF");
+                }
 
-            // Create an instance of the class
-            m_RegulyInterfejs =  m_assemblyRegulyWeryf.CreateInstance("SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
-            if (m_RegulyInterfejs == null)
-            {
-                m_log.ZapiszIRzucWyjatek("Nie udało się stworzyć klasy SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
-            }
+                // Create an instance of the class
+                m_RegulyInterfejs =  m_assemblyRegulyWeryf.CreateInstance("SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
+                if (m_RegulyInterfejs == null)
+                {
+                    m_log.ZapiszIRzucWyjatek("Nie udało się stworzyć klasy SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
+                }
 
-            if (m_RegulyInterfejs == null)
-            {
-                m_log.ZapiszIRzucWyjatek("Brak interfejsu SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
-            }
+                if (m_RegulyInterfejs == null)
+                {
+                    m_log.ZapiszIRzucWyjatek("Brak interfejsu SYVAFEN.Reguly_Werfikacyjne.RegulyWeryf");
+                }
             }
             // The list comes from the instance's actual type and holds every public method,
             // including inherited object methods, so those names count as rules too.

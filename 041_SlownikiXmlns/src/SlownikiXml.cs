@@ -1121,52 +1121,52 @@ namespace SlownikiXml_ns
   {
       lock( zajete )
       {
-      try {
-      hash_string_a.Length = 0;
-      // Any condition with a null value makes the whole lookup return null before the cache is
-      // touched, so a null value can never match a row here.
-      foreach ( cWarunek war in in_warunki )
-      {
-          if ( war.m_oWartosc == null )
-              return null;
-          // The cache key is value, operator code and field name per condition, joined with ':'
-          // and '|', then the dictionary name. Two conditions whose values print the same text
-          // share a key even if their types differ.
-          hash_string_a.Append(war.m_oWartosc.ToString());
-          hash_string_a.Append(":");
-          hash_string_a.Append(fb_SymbolOperatora(war.m_eOperator));
-          hash_string_a.Append(":");
-          hash_string_a.Append(war.m_sNazwaPola);
-          hash_string_a.Append("|");
-      }
-      hash_string_a.Append(in_strSlownik);
-      string tmp_key = hash_string_a.ToString();
-      hash_string_a.Length = 0;
-
-      // Sprawdzamy w buforze
-      ElemSlowCache elem_buf = (ElemSlowCache)hash_BUFOR_a[tmp_key];
-      if (elem_buf == null)
-      {
-          // Tworzenie 
-          if (hash_BUFOR_count_a >= 1000)
+          try {
+          hash_string_a.Length = 0;
+          // Any condition with a null value makes the whole lookup return null before the cache is
+          // touched, so a null value can never match a row here.
+          foreach ( cWarunek war in in_warunki )
           {
-              hash_BUFOR_count_a = 0;
-              hash_BUFOR_a = new System.Collections.Hashtable();
+              if ( war.m_oWartosc == null )
+                  return null;
+              // The cache key is value, operator code and field name per condition, joined with ':'
+              // and '|', then the dictionary name. Two conditions whose values print the same text
+              // share a key even if their types differ.
+              hash_string_a.Append(war.m_oWartosc.ToString());
+              hash_string_a.Append(":");
+              hash_string_a.Append(fb_SymbolOperatora(war.m_eOperator));
+              hash_string_a.Append(":");
+              hash_string_a.Append(war.m_sNazwaPola);
+              hash_string_a.Append("|");
           }
-          elem_buf = new ElemSlowCache();
-          // The cache stores the result even when it is null, so a lookup that finds no row is not
-          // repeated until the cache is cleared.
-          elem_buf.xml_node = DajWierszW_internal(in_strSlownik, in_warunki);
-          hash_BUFOR_a[tmp_key] = elem_buf;
-          hash_BUFOR_count_a++;
+          hash_string_a.Append(in_strSlownik);
+          string tmp_key = hash_string_a.ToString();
+          hash_string_a.Length = 0;
+
+          // Sprawdzamy w buforze
+          ElemSlowCache elem_buf = (ElemSlowCache)hash_BUFOR_a[tmp_key];
+          if (elem_buf == null)
+          {
+              // Tworzenie 
+              if (hash_BUFOR_count_a >= 1000)
+              {
+                  hash_BUFOR_count_a = 0;
+                  hash_BUFOR_a = new System.Collections.Hashtable();
+              }
+              elem_buf = new ElemSlowCache();
+              // The cache stores the result even when it is null, so a lookup that finds no row is not
+              // repeated until the cache is cleared.
+              elem_buf.xml_node = DajWierszW_internal(in_strSlownik, in_warunki);
+              hash_BUFOR_a[tmp_key] = elem_buf;
+              hash_BUFOR_count_a++;
           
-      }
-      return elem_buf.xml_node;
-      } catch (Exception e)
-      {
-          RejestrujBlad("DajWierszW. " + e.Message);
-          return null;
-      }
+          }
+          return elem_buf.xml_node;
+          } catch (Exception e)
+          {
+              RejestrujBlad("DajWierszW. " + e.Message);
+              return null;
+          }
       }
   }
 
@@ -1211,50 +1211,50 @@ namespace SlownikiXml_ns
   {
       lock( zajete )
       {
-      try {
-      hash_string_w.Length = 0;
-      foreach ( cWarunek war in in_warunki )
-      {
-          if ( war.m_oWartosc == null )
-              return null;
-          hash_string_w.Append(war.m_oWartosc.ToString());
-          hash_string_w.Append(":");
-          hash_string_w.Append(fb_SymbolOperatora(war.m_eOperator));
-          hash_string_w.Append(":");
-          hash_string_w.Append(war.m_sNazwaPola);
-          hash_string_w.Append("|");
-      }
-      hash_string_w.Append(in_strSlownik);
-      string tmp_key = hash_string_w.ToString();
-      hash_string_w.Length = 0;
-
-      // Sprawdzamy w buforze
-      ElemSlowListCache elem_buf = (ElemSlowListCache)hash_BUFOR_w[tmp_key];
-      if (elem_buf == null)
-      {
-          // Tworzenie 
-          if (hash_BUFOR_count_w >= 100)
+          try {
+          hash_string_w.Length = 0;
+          foreach ( cWarunek war in in_warunki )
           {
-              hash_BUFOR_count_w = 0;
-              hash_BUFOR_w = new System.Collections.Hashtable();
+              if ( war.m_oWartosc == null )
+                  return null;
+              hash_string_w.Append(war.m_oWartosc.ToString());
+              hash_string_w.Append(":");
+              hash_string_w.Append(fb_SymbolOperatora(war.m_eOperator));
+              hash_string_w.Append(":");
+              hash_string_w.Append(war.m_sNazwaPola);
+              hash_string_w.Append("|");
           }
-          elem_buf = new ElemSlowListCache();
-          elem_buf.xml_list = DajWierszeW_internal(in_strSlownik, in_warunki);
-          hash_BUFOR_w[tmp_key] = elem_buf;
-          hash_BUFOR_count_w++;
+          hash_string_w.Append(in_strSlownik);
+          string tmp_key = hash_string_w.ToString();
+          hash_string_w.Length = 0;
+
+          // Sprawdzamy w buforze
+          ElemSlowListCache elem_buf = (ElemSlowListCache)hash_BUFOR_w[tmp_key];
+          if (elem_buf == null)
+          {
+              // Tworzenie 
+              if (hash_BUFOR_count_w >= 100)
+              {
+                  hash_BUFOR_count_w = 0;
+                  hash_BUFOR_w = new System.Collections.Hashtable();
+              }
+              elem_buf = new ElemSlowListCache();
+              elem_buf.xml_list = DajWierszeW_internal(in_strSlownik, in_warunki);
+              hash_BUFOR_w[tmp_key] = elem_buf;
+              hash_BUFOR_count_w++;
           
-      }
-      // A cached null list falls through to the final return, so callers get null both for a
-      // failed lookup and for an unknown dictionary.
-      if (elem_buf.xml_list != null)
-      {
-          return elem_buf.xml_list;
-      }
-      } catch (Exception e)
-      {
-          RejestrujBlad("DajWierszeW. " + e.Message);
-      }
-      return null;
+          }
+          // A cached null list falls through to the final return, so callers get null both for a
+          // failed lookup and for an unknown dictionary.
+          if (elem_buf.xml_list != null)
+          {
+              return elem_buf.xml_list;
+          }
+          } catch (Exception e)
+          {
+              RejestrujBlad("DajWierszeW. " + e.Message);
+          }
+          return null;
       }
   }
  }
