@@ -85,49 +85,47 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     }
                 }
 
+                using (var cmdMiedzyDokumentami = m_Connection.CreateCommand())
                 {
-                    using (var cmdMiedzyDokumentami = m_Connection.CreateCommand())
+                    // Ordering by GUIDDOKUMENT pairs blocks from different documents once per
+                    // pair of documents.
+                    cmdMiedzyDokumentami.CommandText = XF0004_1_Zapytanie(iTyp,
+                        "(AU.GUIDDOKUMENT > BU.GUIDDOKUMENT)");
+
+                    using (var reader = cmdMiedzyDokumentami.ExecuteReader())
                     {
-                        // Ordering by GUIDDOKUMENT pairs blocks from different documents once per
-                        // pair of documents.
-                        cmdMiedzyDokumentami.CommandText = XF0004_1_Zapytanie(iTyp,
-                            "(AU.GUIDDOKUMENT > BU.GUIDDOKUMENT)");
-
-                        using (var reader = cmdMiedzyDokumentami.ExecuteReader())
-                        {
-                            XF0004_1_ZapiszKolizje(reader, command, iTyp);
-                        }
+                        XF0004_1_ZapiszKolizje(reader, command, iTyp);
                     }
-
-                    DataTable tabela = new DataTable();
-                    // The distinct keyword drops any identical rows left in the staging table
-                    // before errors are written.
-                    using (DbDataAdapter adapter = RegulySkrosneBazyObj.CreateDataAdapter(" select distinct * from  TMP_TAB ", Connection))
-                    {
-                        adapter.Fill(tabela);
-                    }
-
-                    foreach (DataRow wiersz in tabela.Rows)
-                    {
-                        string sGuidBlad = GuidFormat.ToString(Guid.NewGuid(), command.Connection);
-
-                        command.Parameters.Clear();
-                        // Each error gets a new GUID formatted for this connection. The KLASA and
-                        // OPIS values are passed as parameters.
-                        command.CommandText = "INSERT INTO BLAD (GUIDBLAD,GUIDKEDU,KOD,KLASA,OPIS) VALUES(" +
-                                              sGuidBlad + "," + sGuidKEDU + ",'65000401',@KLASA,@OPIS)";
-                        XF0004_1_Parametr(command, "@KLASA", i_sKlasaBledu ?? "");
-                        XF0004_1_Parametr(command, "@OPIS", "");
-                        command.ExecuteNonQuery();
-
-                        // Each error records two locations, one for each block of the colliding
-                        // pair.
-                        XF0004_1_DodajMiejsce(command, sGuidBlad, wiersz["ID_1"], wiersz["TYP_1"], wiersz["BLOK_1"]);
-                        XF0004_1_DodajMiejsce(command, sGuidBlad, wiersz["ID_2"], wiersz["TYP_2"], wiersz["BLOK_2"]);
-                    }
-
-                    tabela.Clear();
                 }
+
+                DataTable tabela = new DataTable();
+                // The distinct keyword drops any identical rows left in the staging table
+                // before errors are written.
+                using (DbDataAdapter adapter = RegulySkrosneBazyObj.CreateDataAdapter(" select distinct * from  TMP_TAB ", Connection))
+                {
+                    adapter.Fill(tabela);
+                }
+
+                foreach (DataRow wiersz in tabela.Rows)
+                {
+                    string sGuidBlad = GuidFormat.ToString(Guid.NewGuid(), command.Connection);
+
+                    command.Parameters.Clear();
+                    // Each error gets a new GUID formatted for this connection. The KLASA and
+                    // OPIS values are passed as parameters.
+                    command.CommandText = "INSERT INTO BLAD (GUIDBLAD,GUIDKEDU,KOD,KLASA,OPIS) VALUES(" +
+                                          sGuidBlad + "," + sGuidKEDU + ",'65000401',@KLASA,@OPIS)";
+                    XF0004_1_Parametr(command, "@KLASA", i_sKlasaBledu ?? "");
+                    XF0004_1_Parametr(command, "@OPIS", "");
+                    command.ExecuteNonQuery();
+
+                    // Each error records two locations, one for each block of the colliding
+                    // pair.
+                    XF0004_1_DodajMiejsce(command, sGuidBlad, wiersz["ID_1"], wiersz["TYP_1"], wiersz["BLOK_1"]);
+                    XF0004_1_DodajMiejsce(command, sGuidBlad, wiersz["ID_2"], wiersz["TYP_2"], wiersz["BLOK_2"]);
+                }
+
+                tabela.Clear();
 
                 // The staging rows are cleared again so nothing carries over on the shared
                 // connection.
