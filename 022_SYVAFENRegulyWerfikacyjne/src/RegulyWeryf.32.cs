@@ -69,7 +69,6 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 int iTyp = Convert.ToInt32(enTypDokumentu.RSA);
                 string sGuidKEDU = GuidFormat.ToString(RegulySkrosneGuidKEDU, Connection);
 
-                bool bSaWiersze;
                 using (var cmdWDokumencie = m_Connection.CreateCommand())
                 {
                     // Requiring the first block ID to be greater than the second pairs blocks
@@ -79,8 +78,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                     using (var reader = cmdWDokumencie.ExecuteReader())
                     {
-                        bSaWiersze = reader.HasRows;
-                        if (bSaWiersze)
+                        if (reader.HasRows)
                             XF0004_1_ZapiszKolizje(reader, command, iTyp);
                     }
                 }
