@@ -110,8 +110,6 @@ namespace SYVAFEN.KLIENT.WEBWRF
 				if (wlasnoscBloku is IBlok)
 				{
 					IBlok blok = ((IBlok)wlasnoscBloku);
-					// TypDokNad on the section reads this reference, so it throws until collection
-					// has set it.
 					blok.Dokument = i_dokument;
 					i_dokument.Bloki.Add(blok.Symbol, blok);
 

@@ -363,8 +363,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
 
             // Both the date and 19990101 are compared as numbers. A deregistration date of 1
-            // January 1999 or earlier is not checked. Since the input is DDMMRRRR, this compares
-            // the digits in that order, not calendar order.
+            // January 1999 or earlier is not checked. atod turns the DDMMRRRR input into the
+            // number RRRRMMDD, so this compares in calendar order.
             if (atod(i_sData_wyrejestrowania) <= 19990101)
                 return 0;
 
