@@ -336,28 +336,25 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         if (sCechaPl.Length > 0)
                         {
                             cechaPlat = sl_bSprawdzBRUZakresRoz("",sCechaPl, row_Single["KODTYTUB"].ToString());
-                            int iNum = 1;
-                            Int32.TryParse(iIdNumer.ToString(), out iNum);
                             // Report numbers 1-39 and numbers above 39 are handled in opposite
                             // ways. A row is skipped when the title code's range result matches
                             // the number's band.
-                            if((iNum>=1 && iNum<=39) && cechaPlat)
+                            if((iIdNumer>=1 && iIdNumer<=39) && cechaPlat)
                             {
                                 continue;
                             }
-                            else if((iNum>39) && !cechaPlat)
+                            else if((iIdNumer>39) && !cechaPlat)
                             {
                                 continue;
                             }
                         }
                         else
                         {
-                            int iNum = iIdNumer;
-                            if((iNum>=1 && iNum<=39) && cechaUb != false)
+                            if((iIdNumer>=1 && iIdNumer<=39) && cechaUb != false)
                             {
                                 continue;
                             }
-                            else if((iNum>39) && !cechaUb)
+                            else if((iIdNumer>39) && !cechaUb)
                             {
                                 continue;
                             }
