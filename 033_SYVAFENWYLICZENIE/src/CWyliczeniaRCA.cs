@@ -225,11 +225,7 @@ namespace SYVAFEN.WYLICZENIE
                 // added to the amount already stored there.
                 sskladkan3 = "III_B_13";
                 if (sskladkan3 != "")
-                {
-                    decimal? czesc5 = m_wyniki.ContainsKey(sskladkan3) ? m_wyniki[sskladkan3] : 0M;
-                    m_wyniki.Remove(sskladkan3);
-                    m_wyniki.Add(sskladkan3, czesc5 + (B_05_temp * 2.45M * 0.01M - B_05_temp * 2.45M * 0.01M * 0.9354838709677419354838709677M));
-                }
+                    m_wyniki[sskladkan3] = (m_wyniki.ContainsKey(sskladkan3) ? m_wyniki[sskladkan3] : 0M) + (B_05_temp * 2.45M * 0.01M - B_05_temp * 2.45M * 0.01M * 0.9354838709677419354838709677M);
                 if (sskladka6 != "")
                     m_wyniki.Add(sskladka6, B_06_temp * 1.62M * 0.01M);
                 // Under scheme "2000" the second accident source always receives 0. The full 1.62%
