@@ -151,11 +151,10 @@ namespace SYVAFEN.TABLEINDEX
         /// </summary>
         public DataRow[] ZakresyNumerowDeklaracji(int i_NumerIdentyfikatora, DateTime? iOkres = null, string i_CechaPlatnika = null)
         {
-            int NAZWA_SLOW = 11083;
             DataRow[] rows;
             if (m_TabeleSlownikow.CzySaNoweSlowniki)
                 ZrzucIndeksy();
-            DataTable tablica = m_TabeleSlownikow.PobierzSlownik(SLU.NazwaSlownika((SLU.enNazwaSlownika)NAZWA_SLOW));
+            DataTable tablica = m_TabeleSlownikow.PobierzSlownik(SLU.NazwaSlownika(SLU.enNazwaSlownika.Zakresy));
             string numer = i_NumerIdentyfikatora.ToString(System.Globalization.CultureInfo.InvariantCulture);
             rows = tablica.Select("Convert(SZND_ZAKRES_OD, 'System.Int32') <= " + numer +
                                   " AND Convert(SZND_ZAKRES_DO, 'System.Int32') >= " + numer);
