@@ -1321,7 +1321,7 @@ namespace SYVAFEN.BAZA {
                             int wNumerDekl;
                             if (wDataDeklOkresu != null && int.TryParse(wDeklNumer.ToString(), out wNumerDekl))
                             {
-                                wRowZDK["TYP"] = (int)ubezpieczeniowiPlatnicy;
+                                wRowZDK["TYP"] = ubezpieczeniowiPlatnicy;
                                 wRowZDK["KL"] = wDataDeklOkresu.Value;
                                 // The previous month is always ordered with the declared period.
                                 // For example, period 2019-03-01 also orders 2019-02-01.
@@ -1339,7 +1339,7 @@ namespace SYVAFEN.BAZA {
                     }
                     else
                     {
-                        wRowZDK["TYP"] = (int)ubezpieczeniowiPlatnicy;
+                        wRowZDK["TYP"] = ubezpieczeniowiPlatnicy;
                     }
                     // For settlement documents, TYP is set only when both period and number parse.
                     // Without them no order is produced for that row.

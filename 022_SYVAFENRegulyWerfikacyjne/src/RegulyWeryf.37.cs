@@ -30,7 +30,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 tytulyLista.AddRange(f_PobierzKodyTytZGrupy(sl_dajIdGrupy("ZDR_DZGOSP_WYJ")));
                 tytulyLista.AddRange(f_PobierzKodyTytZGrupy(sl_dajIdGrupy("ZDR_DZBEZOPOD")));
 
-                string sSQLDane = "SELECT A.ID_DOKUMENTU, " + (int)TypRaportu_DRA + " AS TYP, A.I_2_1 IdentNumer, A.I_2_2 IdentOkres " +
+                string sSQLDane = "SELECT A.ID_DOKUMENTU, " + TypRaportu_DRA + " AS TYP, A.I_2_1 IdentNumer, A.I_2_2 IdentOkres " +
                      "FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = "+ sIdKedu +
                      " AND IFNULL(A.X_2, 0) = 0  AND IFNULL(A.X_3, 0) = 0  AND IFNULL(A.X_4, 0) = 0  AND IFNULL(A.X_5, 0) = 0 " + 
                      " AND strftime('%Y-%m-%d', A.I_2_2) >= '" + sDataWeryf + "' AND strftime('%m', A.I_2_2) = '" + sDataWeryf.Substring(5, 2) + "'" +
@@ -210,21 +210,21 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 // Kol orders the candidate locations. The view below sorts by Kol descending, so a
                 // DRA row (9) is chosen before the settlement-document rows (6, 5) and the
                 // RSA/RZA/RCA rows (3, 2, 1).
-                sSQL = "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 3 AS Kol," + (int)TypRaportu_RSA + sIDBloku + " FROM ZUSRSA_III D , ZUSRSA A, DOKUMENT B, KEDU C WHERE " + sWspolne2
+                sSQL = "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 3 AS Kol," + TypRaportu_RSA + sIDBloku + " FROM ZUSRSA_III D , ZUSRSA A, DOKUMENT B, KEDU C WHERE " + sWspolne2
                      + " UNION "
-                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 1 AS Kol," + (int)TypRaportu_RCA + sIDBloku + " FROM ZUSRCA_III D , ZUSRCA A, DOKUMENT B, KEDU C WHERE " + sWspolne2
+                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 1 AS Kol," + TypRaportu_RCA + sIDBloku + " FROM ZUSRCA_III D , ZUSRCA A, DOKUMENT B, KEDU C WHERE " + sWspolne2
                      + " UNION "
-                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 2 AS Kol," + (int)TypRaportu_RZA + sIDBloku + " FROM ZUSRZA_III D , ZUSRZA A, DOKUMENT B, KEDU C WHERE " + sWspolne2
+                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 2 AS Kol," + TypRaportu_RZA + sIDBloku + " FROM ZUSRZA_III D , ZUSRZA A, DOKUMENT B, KEDU C WHERE " + sWspolne2
                      + " UNION "
-                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 9 AS Kol," + (int)TypRaportu_DRA + sIDBloku3 + " FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " + sWspolne1;
+                     + "SELECT A.ID_DOKUMENTU AS ID_DOKUMENTU, 9 AS Kol," + TypRaportu_DRA + sIDBloku3 + " FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " + sWspolne1;
 
                 if (i_sProc == "XU0041_3" || i_sProc == "XU0041_4")
                 {
                     sSQL = sSQL
                         + " UNION "
-                        + "SELECT A.ID AS ID_DOKUMENTU, 5 AS Kol," + (int)TypRaportu_RCA + sIDBloku2 + " FROM UBEZP_SKLAD D , DOKROZL_RAPORT A WHERE " + sSQLDane2
+                        + "SELECT A.ID AS ID_DOKUMENTU, 5 AS Kol," + TypRaportu_RCA + sIDBloku2 + " FROM UBEZP_SKLAD D , DOKROZL_RAPORT A WHERE " + sSQLDane2
                         + " UNION "
-                        + "SELECT A.ID AS ID_DOKUMENTU, 6 AS Kol," + (int)TypRaportu_RCA + sIDBloku2 + " FROM UBEZP_SWIAD D , DOKROZL_RAPORT A WHERE " + sSQLDane2;
+                        + "SELECT A.ID AS ID_DOKUMENTU, 6 AS Kol," + TypRaportu_RCA + sIDBloku2 + " FROM UBEZP_SWIAD D , DOKROZL_RAPORT A WHERE " + sSQLDane2;
                 }
 
                 dbDataAdapter1.SelectCommand.CommandText = sSQL;

@@ -887,7 +887,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                                         double XaleIle = (double)System.Math.Round(WPowinno, 2);
 
-                                        if (Podstawa != (double)XaleIle)
+                                        if (Podstawa != XaleIle)
                                         {
                                             return -1;
                                         }

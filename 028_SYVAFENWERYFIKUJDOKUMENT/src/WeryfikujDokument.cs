@@ -433,7 +433,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                                 {
                                     SYVAFEN.BLEDYWERYFIKACJI.BladWeryfikacjiMiejsce mb;
 
-                                    mb = new SYVAFEN.BLEDYWERYFIKACJI.BladWeryfikacjiMiejsce((long)iIdDokumnetu, ID_BLOKU, (int)TypDokumentu, (int)dr_miejsceBledu["NRBLOKU"], (int)dr_miejsceBledu["NRPOLA"], (int)dr_miejsceBledu["NRSEGMENTU"]);
+                                    mb = new SYVAFEN.BLEDYWERYFIKACJI.BladWeryfikacjiMiejsce(iIdDokumnetu, ID_BLOKU, (int)TypDokumentu, (int)dr_miejsceBledu["NRBLOKU"], (int)dr_miejsceBledu["NRPOLA"], (int)dr_miejsceBledu["NRSEGMENTU"]);
                                     bladWeryfikacji.MiejscaBledow.Add(mb);
                                 }
                             }
