@@ -301,22 +301,22 @@ namespace SYVAFEN.BULKINSERT
                     // later calls reuse it.
                     if (bFix)
                     {
-                        List<DataColumn> listaLicznik = new List<DataColumn>();
-                        foreach (DbParameter LockStart in insert_command.Parameters)
+                        List<DataColumn> kolumnyDziesietne = new List<DataColumn>();
+                        foreach (DbParameter parametr in insert_command.Parameters)
                         {
-                            if (LockStart.DbType == DbType.Decimal ||
-                                (LockStart.DbType == DbType.String &&
-                                 iTabela.Columns.Contains(LockStart.SourceColumn) &&
-                                 iTabela.Columns[LockStart.SourceColumn].DataType == typeof(decimal)))
+                            if (parametr.DbType == DbType.Decimal ||
+                                (parametr.DbType == DbType.String &&
+                                 iTabela.Columns.Contains(parametr.SourceColumn) &&
+                                 iTabela.Columns[parametr.SourceColumn].DataType == typeof(decimal)))
                             {
-                                listaLicznik.Add(iTabela.Columns[LockStart.SourceColumn]);
-                                LockStart.DbType = DbType.String;
+                                kolumnyDziesietne.Add(iTabela.Columns[parametr.SourceColumn]);
+                                parametr.DbType = DbType.String;
                             }
                         }
 
                         foreach (DataRow wiersz in iWiersze)
                         {
-                            foreach (DataColumn col in listaLicznik)
+                            foreach (DataColumn col in kolumnyDziesietne)
                             {
                                 object obj = wiersz[col];
                                 if (obj != null)
