@@ -271,7 +271,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     object res = cmd.ExecuteScalar();
 
 
-                    if (res != null && res != DBNull.Value)
+                    if (!ObiektZBazyJestNull(res))
                     {
                         String sMDG_WSPOLCZ;
                         if (!fs_DajParamW("MDG_WSPOLCZ", "C", DateTime.ParseExact(i_sRok, "yyyy", culture), out sMDG_WSPOLCZ))
@@ -569,7 +569,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     using (System.Data.Common.DbCommand cmd = RegulySkrosneBazyObj.CreateCommand(sSQL, Connection))
                     {
                         object res = cmd.ExecuteScalar();
-                        if (res != null && res != DBNull.Value)
+                        if (!ObiektZBazyJestNull(res))
                         {
                             iLiczbaDnuDzial = Math.Round(Convert.ToDouble(res));
                         }
@@ -625,7 +625,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     using (System.Data.Common.DbCommand cmd = RegulySkrosneBazyObj.CreateCommand(sSQL, Connection))
                     {
                         object res = cmd.ExecuteScalar();
-                        if (res != null && res != DBNull.Value)
+                        if (!ObiektZBazyJestNull(res))
                         {
                             iLiczbaDnuDzial = Math.Round(Convert.ToDouble(res));
                         }

@@ -44,7 +44,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                     // If there is no activity-days row for the previous year, the base cannot be
                     // derived, so the rule passes.
-                    if (obj != null && obj != DBNull.Value)
+                    if (!ObiektZBazyJestNull(obj))
                     {
                         String sWspolczynnikMDG = "";
                         String sPodstawaMin = "";
