@@ -31,6 +31,27 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Pension_base_rules_take_up_only_the_monthly_documents_of_their_own_package()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Guid kedu = Guid.NewGuid(), inny = Guid.NewGuid(), dra = Guid.NewGuid(), rca = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, 'TEST'), (@p1, 'INNY')", kedu, inny);
+                // Only another package holds a DRA and an RCA with a non-zero base, in X_3 and III_B_5.
+                Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p2, 'ZUSDRA'), (@p1, @p2, 'ZUSRCA')", dra, rca, inny);
+                Wstaw(conn, "INSERT INTO ZUSDRA (GUIDDOKUMENT, ID_DOKUMENTU, I_2_2, X_1_1, X_3) VALUES (@p0, 1, @p1, '0110', 100)", dra, new DateTime(2024, 3, 1));
+                Wstaw(conn, "INSERT INTO ZUSRCA (GUIDDOKUMENT, ID_DOKUMENTU, I_1_2) VALUES (@p0, 2, @p1)", rca, new DateTime(2024, 3, 1));
+                Wstaw(conn, "INSERT INTO ZUSRCA_III (GUIDDOKUMENT, ID_BLOKU, III_B_1_1, III_B_5) VALUES (@p0, 1, '0110', 100)", rca);
+
+                // A document taken up is checked against MDG_PLUS_MC_OD, which the dictionaries here lack: false.
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0114_1("K"));
+                Assert.True(r.XF0114_2("K"));
+            }
+        }
+
+        [Fact]
         public void RegulyNET_runs_a_rule_on_an_instance_given_before_the_first_call()
         {
             var reguly = new SYVAFEN.REGULY_NET.RegulyNET { RegulyInterfejs = Reguly() };

@@ -155,14 +155,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string txt = "Wysokość Podstawy emerytalno- rentowej jest wyższa od kwoty Najniższej podstawy wymiaru składek na ubezpieczenia emerytalne i rentowe w danych DRAMERO";
 
             string sql = "SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.DRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt, A.X_2 emre FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
-				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND " +
+				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND (" +
 				" (A.X_2 IS NOT NULL AND A.X_2 != '0') OR (A.X_3 IS NOT NULL AND A.X_3 != '0') OR " +
-                " (A.X_4 IS NOT NULL  AND A.X_4 != '0') OR (A.X_5 IS NOT NULL AND A.X_5 != '0') " +
+                " (A.X_4 IS NOT NULL  AND A.X_4 != '0') OR (A.X_5 IS NOT NULL AND A.X_5 != '0')) " +
 
                 "UNION SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.RCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt, D.III_B_4 emre FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
                 " A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND A.GUIDDOKUMENT = D.GUIDDOKUMENT" +
-                " AND (D.III_B_4 IS NOT NULL AND D.III_B_4 != '0') OR (D.III_B_5 IS NOT NULL AND D.III_B_5 != '0') OR" +
-				" (D.III_B_6 IS NOT NULL  AND D.III_B_6 != '0') OR (D.III_C_1 IS NOT NULL AND D.III_C_1 != '0') "
+                " AND ((D.III_B_4 IS NOT NULL AND D.III_B_4 != '0') OR (D.III_B_5 IS NOT NULL AND D.III_B_5 != '0') OR" +
+				" (D.III_B_6 IS NOT NULL  AND D.III_B_6 != '0') OR (D.III_C_1 IS NOT NULL AND D.III_C_1 != '0')) "
                 ;
             using (DbDataAdapter da = RegulySkrosneBazyObj.CreateDataAdapter(sql, Connection))
             {
@@ -288,14 +288,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string txt = "Wysokość Podstawy emerytalno- rentowej jest niższa od kwoty Najniższej podstawy wymiaru składek na ubezpieczenia emerytalne i rentowe w danych DRAMERO";
 
             string sql = "SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.DRA).ToString() + " AS TYP, A.I_2_2 data, A.X_1_1 kod_tyt, A.X_2 emre FROM ZUSDRA A, DOKUMENT B, KEDU C WHERE " +
-				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND " +
+				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND (" +
 				" (A.X_2 IS NOT NULL AND A.X_2 != '0') OR (A.X_3 IS NOT NULL AND A.X_3 != '0') OR " +
-                " (A.X_4 IS NOT NULL  AND A.X_4 != '0') OR (A.X_5 IS NOT NULL AND A.X_5 != '0') " +
+                " (A.X_4 IS NOT NULL  AND A.X_4 != '0') OR (A.X_5 IS NOT NULL AND A.X_5 != '0')) " +
 
                 "UNION SELECT A.ID_DOKUMENTU, " + ((int)enTypDokumentu.RCA).ToString() + " AS TYP, A.I_1_2 data, D.III_B_1_1 kod_tyt, D.III_B_4 emre FROM ZUSRCA A, DOKUMENT B, KEDU C, ZUSRCA_III D WHERE" +
 				" A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + kedu + " AND A.GUIDDOKUMENT = D.GUIDDOKUMENT" +
-				" AND (D.III_B_4 IS NOT NULL AND D.III_B_4 != '0') OR (D.III_B_5 IS NOT NULL AND D.III_B_5 != '0') OR" +
-				" (D.III_B_6 IS NOT NULL  AND D.III_B_6 != '0') OR (D.III_C_1 IS NOT NULL AND D.III_C_1 != '0') "
+				" AND ((D.III_B_4 IS NOT NULL AND D.III_B_4 != '0') OR (D.III_B_5 IS NOT NULL AND D.III_B_5 != '0') OR" +
+				" (D.III_B_6 IS NOT NULL  AND D.III_B_6 != '0') OR (D.III_C_1 IS NOT NULL AND D.III_C_1 != '0')) "
                 ;
             using (DbDataAdapter da = RegulySkrosneBazyObj.CreateDataAdapter(sql, Connection))
             {
