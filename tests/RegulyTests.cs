@@ -52,6 +52,35 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Special_conditions_rule_reports_a_marked_ria_without_block_x_periods()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                // The working schema holds no RIA fields: the rule's own are added.
+                Wstaw(conn, "ALTER TABLE ZUSRIA ADD COLUMN X1_1 VARCHAR(1)");
+                Wstaw(conn, "CREATE TABLE ZUSRIA_X (GUIDDOKUMENT GUID NOT NULL, ID_BLOKU INT NOT NULL)");
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, 'TEST')", kedu);
+                // Two RIA with X.01 marked: 1 has a block X period, 2 has none.
+                for (int id = 1; id <= 2; id++)
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, 'ZUSRIA')", dok, kedu);
+                    Wstaw(conn, "INSERT INTO ZUSRIA (GUIDDOKUMENT, ID_DOKUMENTU, X1_1) VALUES (@p0, @p1, '1')", dok, id);
+                    if (id == 1) Wstaw(conn, "INSERT INTO ZUSRIA_X (GUIDDOKUMENT, ID_BLOKU) VALUES (@p0, 1)", dok);
+                }
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XH0101_1("K"));
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT COUNT(*) FROM BLAD", conn))
+                    Assert.Equal(1L, Convert.ToInt64(cmd.ExecuteScalar()));
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT GROUP_CONCAT(ID_OBIEKTU) FROM MIEJSCE", conn))
+                    Assert.Equal("2", Convert.ToString(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
         public void RegulyNET_runs_a_rule_on_an_instance_given_before_the_first_call()
         {
             var reguly = new SYVAFEN.REGULY_NET.RegulyNET { RegulyInterfejs = Reguly() };

@@ -311,15 +311,13 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             string l_sKomunikat;
             l_sKomunikat = "Jeżeli w dokumencie DRAMERO RIA, w bloku X, zaznaczono pole 01, to należy wypełnić przynajmniej jeden okres wykonywania pracy w szczególnych warunkach lub o szczególnym charakterze w bloku X.";
 
-            // The inner join with ZUSRIA_X keeps only marked RIA documents that have at least one
-            // block X row. The error is recorded with an empty table when no row remains. That
-            // also happens when no RIA in the package has X1_1 = '1'.
-            string l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP FROM ZUSRIA A, DOKUMENT B, KEDU C, ZUSRIA_X D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND A.GUIDDOKUMENT = D.GUIDDOKUMENT AND B.GUIDDOKUMENT = D.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.X1_1 = '1'";
+            // Selects the marked RIA documents of the package that have no block X row.
+            string l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP FROM ZUSRIA A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.X1_1 = '1' AND NOT EXISTS (SELECT D.GUIDDOKUMENT FROM ZUSRIA_X D WHERE D.GUIDDOKUMENT = A.GUIDDOKUMENT)";
             using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL, this.Connection))
             {
                 DataTable l_dtbListaDanych = new DataTable();
                 l_DA.Fill(l_dtbListaDanych);
-                if (l_dtbListaDanych.Rows.Count == 0)
+                if (l_dtbListaDanych.Rows.Count > 0)
                 {
                     return f_Tab_bZapiszBlad(RegulySkrosneGuidKEDU, i_sKlasaBledu, "61111011", l_sKomunikat, l_dtbListaDanych);
                 }
