@@ -390,10 +390,11 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             DateTime l_dDataOd = l_dDataZWUA_RIA.AddDays(1);
             string l_sDataOd = l_dDataOd.ToString("yyyy-MM-dd HH:mm:ss");
 
-            // First pass: ZWUA documents whose termination date V_1 equals the RIA date IV_1 and
-            // whose deregistration IV_2 is after the cutoff. This pass must run before the
-            // mismatch query below, because it can pass the whole rule early.
-            l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1_1 kod_tyt FROM ZUSZWUA A, DOKUMENT B, KEDU C, ZUSRIA E WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.V_1 IS NOT NULL AND A.V_1 = E.IV_1 AND A.IV_2 > datetime('" + l_sDataOd + "')";
+            // First pass: ZWUA documents whose termination date V_1 equals the date IV_1 of a RIA
+            // of the same person in this package, and whose deregistration IV_2 is after the
+            // cutoff. This pass must run before the mismatch query below, because it can pass the
+            // whole rule early.
+            l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1_1 kod_tyt FROM ZUSZWUA A, DOKUMENT B, KEDU C, ZUSRIA E, DOKUMENT F WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND E.GUIDDOKUMENT = F.GUIDDOKUMENT AND F.GUIDKEDU = C.GUIDKEDU AND E.ID_PL_DRAMERO = A.ID_PL_DRAMERO AND E.ID_UB_DRAMERO = A.ID_UB_DRAMERO AND A.V_1 IS NOT NULL AND A.V_1 = E.IV_1 AND A.IV_2 > datetime('" + l_sDataOd + "')";
             using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL, Connection))
             {
                 DataTable l_dtbListaZWUA = new DataTable();
@@ -419,7 +420,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             } // using
             // Second pass: the same filter, but the ZWUA termination date differs from the RIA
             // date. The first matching title code records the error and ends the rule.
-            l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1_1 kod_tyt FROM ZUSZWUA A, DOKUMENT B, KEDU C, ZUSRIA E WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.V_1 != E.IV_1 AND A.IV_2 > datetime('" + l_sDataOd + "')";
+            l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1_1 kod_tyt FROM ZUSZWUA A, DOKUMENT B, KEDU C, ZUSRIA E, DOKUMENT F WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND E.GUIDDOKUMENT = F.GUIDDOKUMENT AND F.GUIDKEDU = C.GUIDKEDU AND E.ID_PL_DRAMERO = A.ID_PL_DRAMERO AND E.ID_UB_DRAMERO = A.ID_UB_DRAMERO AND A.V_1 != E.IV_1 AND A.IV_2 > datetime('" + l_sDataOd + "')";
             using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL, Connection))
             {
                 DataTable l_dtbListaZWUA = new DataTable();
