@@ -215,7 +215,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             // Selects ZWUA documents where any of V_1, V_2, V_3 or V_5 is NULL. The extra columns
             // feed the checks below and are removed before the error is written.
             string l_sSQL =
-                "SELECT A.ID_DOKUMENTU, " + l_iTyp_PSZCH + " AS TYP, A.IV_1_1 kod_tyt, A.IV_1_2 prawo_em, A.IV_1_3 kod_niep, A.IV_2 data_wyrej, A.IV_3 kod_przycz_wyrej, A.V_1 data_rozw, A.V_2 kod_wygas, A.V_3 kod_podst, A.V_4 podst_prawn, A.V_5 strona, A.VI_1 data_wypel FROM ZUSZWUA A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " +
+                "SELECT A.ID_DOKUMENTU, " + l_iTyp_PSZCH + " AS TYP, A.IV_1_1 kod_tyt, A.IV_1_2 prawo_em, A.IV_1_3 kod_niep, A.IV_2 data_wyrej, A.IV_3 kod_przycz_wyrej, A.V_1 data_rozw, A.V_2 kod_wygas, A.V_3 kod_podst, A.V_4 podst_prawn, A.V_5 strona, A.VI_1 data_wypel, A.ID_PL_DRAMERO id_pl, A.ID_UB_DRAMERO id_ub FROM ZUSZWUA A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " +
                 l_sGuidKedu + " AND (A.V_1 IS NULL OR A.V_2 IS NULL OR A.V_3 IS NULL OR A.V_5 IS NULL)";
 
 
@@ -268,13 +268,16 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                 l_sNiep = l_dtbListaDanych.Rows[0]["kod_niep"].ToString().Trim();
                                 l_sDataWypel = l_dtbListaDanych.Rows[0]["data_wypel"].ToString();
                                 // The error is raised only if none of three sources has another
-                                // title still open at the relevant date. Those sources are: open
-                                // coverage periods, ZUA documents in this package filled on or
-                                // before the ZWUA date, and ZUA records with status Z. Quotes in
-                                // the values are doubled so they stay inside the SQL literals.
-                                l_sSQL_1 = "SELECT A.ID AS ID FROM UBEZP_PODLEGANIE A WHERE A.KODTYTUB != '" + l_sKod_tyt.Replace("'", "''") + "' AND A.PRDOEM != '" + l_sPrawo_em.Replace("'", "''") + "' AND A.STNIEP != '" + l_sNiep.Replace("'", "''") + "' AND date(A.DATAOD) <= date('" + l_dtbListaDanych.Rows[0]["data_wyrej"].ToString().Replace("'", "''") + "') AND A.DATADO IS NULL UNION SELECT A.ID_DOKUMENTU AS ID FROM ZUSZUA A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.V_1_1 != '" + l_sKod_tyt.Replace("'", "''") + "' AND A.V_1_2 != '" + l_sPrawo_em.Replace("'", "''") + "' AND A.V_1_3 != '" + l_sNiep.Replace("'", "''") + "' AND date(A.XIV_1) <= date('" + l_sDataWypel.Replace("'", "''") + "') UNION SELECT A.ID_DOKUMENTU AS ID FROM K_ZUSZUA A, DOKUMENT B, KEDU C WHERE A.V_1_1 != '" + l_sKod_tyt.Replace("'", "''") + "' AND A.V_1_2 != '" + l_sPrawo_em.Replace("'", "''") + "' AND A.V_1_3 != '" + l_sNiep.Replace("'", "''") + "' AND date(A.XIV_1) <= date('" + l_sDataWypel.Replace("'", "''") + "') AND A.STATUSPT = 'Z'";
+                                // title of the same payer and insured person still open at the
+                                // relevant date. Those sources are: open coverage periods, ZUA
+                                // documents in this package filled on or before the ZWUA date,
+                                // and ZUA records with status Z. Quotes in the values are doubled
+                                // so they stay inside the SQL literals.
+                                l_sSQL_1 = "SELECT A.ID AS ID FROM UBEZP_PODLEGANIE A WHERE A.KODTYTUB != '" + l_sKod_tyt.Replace("'", "''") + "' AND A.PRDOEM != '" + l_sPrawo_em.Replace("'", "''") + "' AND A.STNIEP != '" + l_sNiep.Replace("'", "''") + "' AND date(A.DATAOD) <= date('" + l_dtbListaDanych.Rows[0]["data_wyrej"].ToString().Replace("'", "''") + "') AND A.DATADO IS NULL AND A.ID_PL_DRAMERO = @ID_PL AND A.ID_UB_DRAMERO = @ID_UB UNION SELECT A.ID_DOKUMENTU AS ID FROM ZUSZUA A, DOKUMENT B, KEDU C WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.V_1_1 != '" + l_sKod_tyt.Replace("'", "''") + "' AND A.V_1_2 != '" + l_sPrawo_em.Replace("'", "''") + "' AND A.V_1_3 != '" + l_sNiep.Replace("'", "''") + "' AND date(A.XIV_1) <= date('" + l_sDataWypel.Replace("'", "''") + "') AND A.ID_PL_DRAMERO = @ID_PL AND A.ID_UB_DRAMERO = @ID_UB UNION SELECT A.ID_DOKUMENTU AS ID FROM K_ZUSZUA A, DOKUMENT B, KEDU C WHERE A.V_1_1 != '" + l_sKod_tyt.Replace("'", "''") + "' AND A.V_1_2 != '" + l_sPrawo_em.Replace("'", "''") + "' AND A.V_1_3 != '" + l_sNiep.Replace("'", "''") + "' AND date(A.XIV_1) <= date('" + l_sDataWypel.Replace("'", "''") + "') AND A.STATUSPT = 'Z' AND A.ID_PL_DRAMERO = @ID_PL AND A.ID_UB_DRAMERO = @ID_UB";
                                 using (DbDataAdapter l_DA_1 = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL_1, this.Connection))
                                 {
+                                    DodajParametr(l_DA_1, "@ID_PL", l_dtbListaDanych.Rows[0]["id_pl"]);
+                                    DodajParametr(l_DA_1, "@ID_UB", l_dtbListaDanych.Rows[0]["id_ub"]);
                                     DataTable l_dtbListaDanych_1 = new DataTable();
                                     l_DA_1.Fill(l_dtbListaDanych_1);
                                     // An empty result means no other active title was found, which
@@ -283,7 +286,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     {
                                         string[] stringArray = new string[] {"kod_tyt", "prawo_em", "kod_niep", 
                                         "data_wyrej", "kod_przycz_wyrej", "data_rozw", "kod_wygas", "kod_podst", 
-                                        "podst_prawn", "strona", "data_wypel"};
+                                        "podst_prawn", "strona", "data_wypel", "id_pl", "id_ub"};
 
                                         // Removing the detail columns leaves ID_DOKUMENTU and TYP,
                                         // the shape the error writer receives.
