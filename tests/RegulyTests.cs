@@ -81,6 +81,31 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Duplicate_ria_rule_places_its_error_on_the_ria_of_its_own_package()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Wstaw(conn, "ALTER TABLE ZUSRIA ADD COLUMN ID_PL_DRAMERO INTEGER");
+                Wstaw(conn, "ALTER TABLE ZUSRIA ADD COLUMN ID_UB_DRAMERO INTEGER");
+                Guid kedu = Guid.NewGuid(), inny = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, 'TEST'), (@p1, 'INNY')", kedu, inny);
+                // The person's RIA 1 was stored with another package; this package brings RIA 2.
+                for (int id = 1; id <= 2; id++)
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, 'ZUSRIA')", dok, id == 1 ? inny : kedu);
+                    Wstaw(conn, "INSERT INTO ZUSRIA (GUIDDOKUMENT, ID_DOKUMENTU, ID_PL_DRAMERO, ID_UB_DRAMERO) VALUES (@p0, @p1, 1, 7)", dok, id);
+                }
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0110_1("K"));
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT GROUP_CONCAT(ID_OBIEKTU) FROM MIEJSCE", conn))
+                    Assert.Equal("2", Convert.ToString(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
         public void RegulyNET_runs_a_rule_on_an_instance_given_before_the_first_call()
         {
             var reguly = new SYVAFEN.REGULY_NET.RegulyNET { RegulyInterfejs = Reguly() };

@@ -186,9 +186,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
             l_sKomunikat = "Nie powinien istnieć więcej niż jeden raport DRAMERO RIA dla ubezpieczonego";
 
             // A is limited to this package while D is any stored RIA for the same payer and
-            // insured person. A document can appear once per duplicate it has.
+            // insured person. A document of this package can appear once per duplicate it has.
             string l_sSQL =
-                "SELECT D.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP FROM ZUSRIA A, DOKUMENT B, KEDU C, ZUSRIA D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " +
+                "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP FROM ZUSRIA A, DOKUMENT B, KEDU C, ZUSRIA D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " +
                 l_sGuidKedu + " AND A.ID_PL_DRAMERO = D.ID_PL_DRAMERO AND A.ID_UB_DRAMERO = D.ID_UB_DRAMERO AND A.GUIDDOKUMENT != D.GUIDDOKUMENT";
             using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL, this.Connection))
             {
