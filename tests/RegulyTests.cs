@@ -279,5 +279,30 @@ namespace SYVAFEN.Tests
                     Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
             }
         }
+
+        [Fact]
+        public void Contribution_sum_check_writes_the_locations_of_both_reports_of_a_flagged_pair()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, @p1)", kedu, "TEST");
+                // Two RCA reports 40 for 03.2022 with title 0430: their bases add up to 4000, over the minimum 3010.
+                for (int id = 1; id <= 2; id++)
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, @p2)", dok, kedu, "ZUSRCA");
+                    Wstaw(conn, "INSERT INTO ZUSRCA (GUIDDOKUMENT, ID_DOKUMENTU, I_1_1, I_1_2) VALUES (@p0, @p1, 40, @p2)", dok, id, new DateTime(2022, 3, 1));
+                    Wstaw(conn, "INSERT INTO ZUSRCA_III (GUIDDOKUMENT, ID_BLOKU, III_B_1_1, III_B_4) VALUES (@p0, 1, '0430', 2000)", dok);
+                }
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XU0043_1("K"));
+
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT COUNT(*) FROM MIEJSCE WHERE TYP = '" + (short)enTypDokumentu.RCA + "'", conn))
+                    Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
     }
 }

@@ -344,7 +344,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                  // that made up the flagged pair. Name tells whether each document
                                  // is written as an RCA or an RZA location.
                                  string sQuery_2 = "SELECT DISTINCT Name, IdDok FROM (" + sQuery1 + " ) WHERE IdRap = " +
-                                   nIdRap.ToString() + " AND Okres = \"" + dtOkres.ToString() + "\"";
+                                   nIdRap.ToString() + " AND Okres = \"" + dtOkres.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture) + "\"";
                                  cmdDBSonda.CommandText = sQuery_2;
                                  DbDataReader readerDBSonda = cmdDBSonda.ExecuteReader();
                                  if (readerDBSonda.HasRows)
