@@ -304,5 +304,27 @@ namespace SYVAFEN.Tests
                     Assert.Equal(2L, Convert.ToInt64(cmd.ExecuteScalar()));
             }
         }
+
+        [Fact]
+        public void Self_payer_dra_check_finds_a_report_of_the_same_payer_and_period()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, @p1)", kedu, "TEST");
+                Guid dra = Guid.NewGuid(), rca = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, @p2)", dra, kedu, "ZUSDRA");
+                Wstaw(conn, "INSERT INTO ZUSDRA (GUIDDOKUMENT, ID_DOKUMENTU, I_2_1, I_2_2, X_1_1) VALUES (@p0, 1, 1, @p1, '0510')", dra, new DateTime(2024, 3, 1));
+                Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, @p2)", rca, kedu, "ZUSRCA");
+                Wstaw(conn, "INSERT INTO ZUSRCA (GUIDDOKUMENT, ID_DOKUMENTU, I_1_1, I_1_2) VALUES (@p0, 2, 1, @p1)", rca, new DateTime(2024, 3, 1));
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0009_1("K"));
+
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT ID_OBIEKTU FROM MIEJSCE", conn))
+                    Assert.Equal(1L, Convert.ToInt64(cmd.ExecuteScalar()));
+            }
+        }
     }
 }

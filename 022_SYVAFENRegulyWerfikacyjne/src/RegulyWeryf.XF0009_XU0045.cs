@@ -72,7 +72,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 								o = readerDoks["IdentOkres"];
 								if (ObiektMaWartosc(o))
 								{
-									sOkres = Convert.ToString(o);
+									sOkres = Convert.ToDateTime(o).ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
 
 									o = readerDoks["KodTytUb"];
 									if (ObiektMaWartosc(o))
