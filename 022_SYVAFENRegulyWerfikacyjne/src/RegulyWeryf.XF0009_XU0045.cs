@@ -580,7 +580,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 						// record.
 						gGuidBlad = Guid.NewGuid();
 						InsertBlad_BladKeduKodKlasaOpis(gGuidBlad, RegulySkrosneGuidKEDU, iNumerBledu, iKlasaBledu, null, command);
-						InsertMiejsceBledu_BladIddokTyp(gGuidBlad, r["ID_DOKUMENTU"].ToString(), r["ID_BLOKU"].ToString(), STALEWERYFIKACJI.enTypDokumentu.ZUA, command);
+						InsertMiejsceBledu_BladIddokTyp(gGuidBlad, r["ID_DOKUMENTU"].ToString(), r["ID_BLOKU"].ToString(), STALEWERYFIKACJI.enTypDokumentu.RCA, command);
 					}
 					return -1;
 				}
