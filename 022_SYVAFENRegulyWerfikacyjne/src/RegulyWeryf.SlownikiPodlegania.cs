@@ -80,7 +80,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sUbWypadek) > 0)
             {
-                slWA.Add(new cWarunek("SU_ST_UB_WYPADK", eOperator.rowny, i_sUbWypadek));
+                slWA.Add(new cWarunek("SSU_ST_UB_WYPADK", eOperator.rowny, i_sUbWypadek));
             }
 
             if(POMINSPACJE(i_sUbZdrow) > 0)
