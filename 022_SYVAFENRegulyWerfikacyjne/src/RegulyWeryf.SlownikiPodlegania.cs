@@ -148,7 +148,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
             if(POMINSPACJE(i_sKodKont) > 0)
             {
-                slWA.Add(new cWarunek("SSU_ST_UB_ZDROW", eOperator.rowny, i_sKodKont));
+                slWA.Add(new cWarunek("SSU_KOD_KONT", eOperator.rowny, i_sKodKont));
             }
 
             // Only the first matching row is read, so the criteria should narrow the search to one
