@@ -76,6 +76,8 @@ namespace SYVAFEN.Tests
             Assert.Null(indeksy.ZakresyNumerowDeklaracji(45, new DateTime(2021, 5, 1), "M"));
             // A number of fewer digits than the range's bounds: 5 lies in 1..39, as a number.
             Assert.Equal(1, indeksy.ZakresyNumerowDeklaracji(5, new DateTime(2020, 5, 1), "M")[0]["ZAKRES"]);
+            // A range that ended before the period (1..39 ended 2021-12-31) does not match.
+            Assert.Null(indeksy.ZakresyNumerowDeklaracji(5, new DateTime(2022, 5, 1), "M"));
         }
 
         [Fact]

@@ -274,13 +274,13 @@ namespace SYVAFEN.TABLEINDEX
 
             if (iOkres.HasValue)
             {
-                // Matches the yyyy-MM-dd format used for date keys. The second date value is an
-                // empty string, so the "to" column condition is row value >= "", which every
-                // non-null string satisfies.
+                // Matches the yyyy-MM-dd format used for date keys. A range matches when it starts
+                // on or before the period and ends on or after it; an open end is loaded as
+                // 9999-12-31, so it always matches.
                 string sOkres = iOkres.Value.ToString("yyyy-MM-dd");
 
                 operatory.AddRange(new string[] { "<=", ">=" });
-                wartosci.AddRange(new string[] { sOkres, "" });
+                wartosci.AddRange(new string[] { sOkres, sOkres });
             }
 
             var zakresy = this.PrzeszukajTablice(nazwaSlownika, nazwyKolumn.ToArray(), wartosci.ToArray(), operatory.ToArray());
