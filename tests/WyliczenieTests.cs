@@ -101,6 +101,20 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Declared_amount_of_a_field_that_the_scheme_does_not_compute_is_kept()
+        {
+            using (DbCommand cmd = m_Conn.CreateCommand())
+            {
+                cmd.CommandText = "UPDATE ZUSRCA_III SET III_B_15 = 50.00 WHERE ID_BLOKU = 1";
+                cmd.ExecuteNonQuery();
+            }
+
+            new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
+
+            Assert.Equal(50.00m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_15"]);    // pension from the state budget
+        }
+
+        [Fact]
         public void Accident_rate_of_a_report_without_its_DRA_comes_from_the_dictionary()
         {
             using (DbCommand cmd = m_Conn.CreateCommand())

@@ -396,8 +396,8 @@ namespace SYVAFEN.WYLICZENIE
                 SprawdzajWielkoscPolWyliczeniowych();
             }
 
-            // ZapiszWyniki also fills every missing field with 0, so after this call every field
-            // in KwotySkladek has a value.
+            // ZapiszWyniki also fills every missing field with its stored amount (0 when empty),
+            // so after this call every field in KwotySkladek has a value.
             ZapiszWyniki();
 
             return true;
@@ -730,7 +730,7 @@ namespace SYVAFEN.WYLICZENIE
 
                 // For scheme "2000", when the totals agree and every positive declared field in
                 // III_B_15/19/23 was also computed, the pension entries are removed rather than
-                // replaced. ZapiszWyniki then resets them to 0.
+                // replaced. ZapiszWyniki then keeps their declared amounts.
                 if (Math.Abs(suma_3 - kwota_2) <= pWyliczenia.IleGroszy)
                 {
                     bool isok = true;
@@ -997,10 +997,9 @@ namespace SYVAFEN.WYLICZENIE
                 if (!m_wyniki.ContainsKey(pSkladka))
                 {
                     decimal Kwota = 0.0M;
-                    // The parsed Kwota is never used. Every missing field gets 0, whatever is
-                    // stored in it.
+                    // A missing field keeps its stored amount; an empty or unparsable one gets 0.
                     Decimal.TryParse(sp_RapBlw[pSkladka].ToString(), out Kwota);
-                    m_wyniki.Add(pSkladka, 0.0M);
+                    m_wyniki.Add(pSkladka, Kwota);
                 }
             }
                     foreach (String pKlucz in m_wyniki.Keys)
