@@ -167,5 +167,23 @@ namespace SYVAFEN.Tests
             using (DbCommand c = new Obiekty().CreateCommand("SELECT COUNT(*) FROM MIEJSCE, BLAD WHERE MIEJSCE.GUIDBLAD = BLAD.GUIDBLAD AND BLAD.KOD = 123", m_Conn))
                 Assert.Equal(1L, (long)c.ExecuteScalar());
         }
+
+        [Fact]
+        public void Saving_errors_leaves_the_callers_culture()
+        {
+            ZrodloDanych zrodlo = Zrodlo();
+            zrodlo.DopiszBlad(new BladWeryfikacji(Guid.NewGuid(), 1, 0, 123, enStatusWeryfikacji.POWAZNY, 4, 2, 0));
+            System.Globalization.CultureInfo kultura = System.Threading.Thread.CurrentThread.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("pl-PL");
+                zrodlo.ZapiszZmiany();
+                Assert.Equal("1,5", 1.5m.ToString());
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = kultura;
+            }
+        }
     }
 }

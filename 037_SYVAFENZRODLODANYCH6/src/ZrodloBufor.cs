@@ -393,9 +393,9 @@ namespace SYVAFEN.ZRODLODANYCH6
         /// </summary>
         public void ZapiszZmiany(DbTransaction iTransaction = null)
         {
+            var wczytywanaKultura = System.Threading.Thread.CurrentThread.CurrentCulture;
             try
             {
-                var wczytywanaKultura = System.Threading.Thread.CurrentThread.CurrentCulture;
                 // The save runs under the Polish culture from Narzedzia.GetCultureInfoPL.
                 System.Threading.Thread.CurrentThread.CurrentCulture = Narzedzia.GetCultureInfoPL();
 
@@ -455,6 +455,10 @@ namespace SYVAFEN.ZRODLODANYCH6
             {
                 // The message names the table; the original exception stays as InnerException.
                 throw new Exception("Błąd przy zapisie danych do tabeli:" + this.Tabela.TableName + "\r\n" + e.ToString(), e);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = wczytywanaKultura;
             }
         }
     }
