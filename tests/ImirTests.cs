@@ -129,5 +129,15 @@ namespace SYVAFEN.Tests
             Assert.StartsWith("%PDF-", tresc);
             Assert.Contains("(kwota: 123.45) Tj", tresc);
         }
+
+        [Fact]
+        public void XMLToPDF_renders_the_transformed_file_to_pdf()
+        {
+            string kat = Uruchom.NowyKatalog(), xml = Path.Combine(kat, "ria.xml"), pdf = Path.Combine(kat, "ria.pdf");
+            File.WriteAllText(xml, "<RIA><nazwisko>KOWALSKI</nazwisko><kwota>123.45</kwota></RIA>");
+
+            Assert.True(InformacjaMiR.XMLToPDF(xml, Path.Combine(DaneIMIR, "DRAMERO_RIA.xsl"), Path.Combine(kat, "ria.fo"), pdf));
+            Assert.Contains("(kwota: 123.45) Tj", File.ReadAllText(pdf, System.Text.Encoding.GetEncoding("ISO-8859-1")));
+        }
     }
 }

@@ -88,13 +88,13 @@ namespace SYVAFEN.IMIR
         }
 
         /// <summary>
-        /// The returned value only reports whether the target file exists afterwards. The PDF
-        /// stream is opened with Create and closed without being written, so the file is created
-        /// empty. Only the .fo file receives the transform output.
+        /// The returned value only reports whether the target file exists afterwards. The
+        /// transform output goes to the .fo file, which FOP renders into the PDF with the
+        /// fop-config.xml lying beside the stylesheet.
         /// </summary>
         public static Boolean XMLToPDF(string pXmlFile, string pXslFile, string pFoFile, string pPdfFile)
         {
-            System.IO.Path.GetDirectoryName(pXslFile);
+            string LokalizacjaXslFo = System.IO.Path.GetDirectoryName(pXslFile);
             //Load XML and XLT files
             var xslt = new XslCompiledTransform();
             xslt.Load(pXslFile);
@@ -104,6 +104,8 @@ namespace SYVAFEN.IMIR
             // FileMode.Open throws if the transform above did not create pFoFile.
             FileStream fsFormattingObject = new FileStream(pFoFile, FileMode.Open);
             FileStream fsPDF = new FileStream(pPdfFile, FileMode.Create);
+            byte[] pdf = ProcessXslFo(new System.IO.StreamReader(fsFormattingObject).ReadToEnd(), System.IO.Path.GetFileNameWithoutExtension(pPdfFile), LokalizacjaXslFo);
+            fsPDF.Write(pdf, 0, pdf.Length);
 
             fsFormattingObject.Close();
             fsPDF.Close();
