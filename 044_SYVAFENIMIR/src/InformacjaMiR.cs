@@ -186,10 +186,8 @@ namespace SYVAFEN.IMIR
         {
             string NazwaPliku = WyczyscZnaki("RIA_" + NazwiskoUbezpieczonego.Trim() + "_" + ImieUbezpieczonego.Trim() + "_" + TYP_DOKUMENTU.Trim() + "_" + SERIANUMWER.Trim() + ".PDF");
             // A timestamp prefix gives a new file name on each run, so repeated reports for one
-            // person do not overwrite each other. "hh" is a 12-hour clock, so runs exactly 12
-            // hours apart in the same second produce the same name. For example,
-            // 2024_05_01_03_15_00 is produced by both 03:15 and 15:15.
-            NazwaPliku = DateTime.Now.ToString("yyyy_MM_dd_hh_mm_ss") + "_" + NazwaPliku;
+            // person do not overwrite each other.
+            NazwaPliku = DateTime.Now.ToString("yyyy_MM_dd_HH_mm_ss") + "_" + NazwaPliku;
             return NazwaPliku;
         }
         private string CreateRIAPDFDirectory(DirectoryInfo di, string NazwiskoUbezpieczonego, string ImieUbezpieczonego, string TYP_DOKUMENTU, string SERIANUMWER)
