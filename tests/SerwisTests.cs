@@ -119,6 +119,25 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void WeryfikujByte_on_the_AO4_path_takes_the_application_symbol_of_the_settings()
+        {
+            var ustawienia = (System.Configuration.SettingsBase)typeof(WeryfikujKEDU).Assembly
+                .GetType("SYVAFEN.WERYFIKUJKEDU.Properties.Settings").GetProperty("Default").GetValue(null);
+            ustawienia["SymbolAplikacji"] = "B";
+            try
+            {
+                WeryfikujKEDU wer = new WeryfikujKEDU { bSciezkaAO4 = true };
+                wer.WeryfikujByte(Bajty(Kedu));
+                Assert.Equal("B", wer.DaneRegwer.SymbolAplikacji);
+                Assert.False(wer.bSciezkaAO4);
+            }
+            finally
+            {
+                ustawienia["SymbolAplikacji"] = "";
+            }
+        }
+
+        [Fact]
         public void WeryfikujGZip_of_a_correct_KEDU_gives_a_report_without_errors()
         {
             using (Stream gz = Narzedzia.StreamCompress(new MemoryStream(Bajty(Kedu))))

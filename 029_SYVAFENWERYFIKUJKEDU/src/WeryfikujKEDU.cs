@@ -324,9 +324,6 @@ namespace SYVAFEN.WERYFIKUJKEDU
             try
             {
                 m_log.RozpocznijPodsumowanie();
-                // The AO4 flag is cleared at the start of each run, so a value set by an earlier
-                // call cannot apply to this one.
-                bSciezkaAO4 = false;
                 // The hash reads the input stream to the end, so Position is reset to 0 before
                 // parsing; the input must therefore be seekable.
                 string skrot = SYVAFEN.NARZEDZIA.Narzedzia.DajSkrot(iStreamKEDU);
@@ -358,6 +355,9 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 }
                 finally
                 {
+                    // The AO4 flag is cleared after the run, on failure as well, so it applies to
+                    // a single call only.
+                    bSciezkaAO4 = false;
                     Thread.CurrentThread.CurrentCulture = originalCulture;
                     m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumien2");
                     m_log.ZapiszPodsumowanie();
