@@ -225,6 +225,16 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void The_calculation_releases_its_temporary_database_and_calculates_again()
+        {
+            WyliczeniaKEDU wyl = new WyliczeniaKEDU();
+            wyl.WyliczByte(Bajty(KeduDoWyliczenia));
+            Assert.Throws<ObjectDisposedException>(() => wyl.Connection.State);
+            XDocument kedu = Xml(wyl.WyliczByte(Bajty(KeduDoWyliczenia)));
+            Assert.Equal("899.10", (string)kedu.Descendants(NsKedu + "IV").Single().Element(NsKedu + "p37"));
+        }
+
+        [Fact]
         public void WyliczGZip_returns_the_calculated_KEDU_compressed()
         {
             using (Stream gz = Narzedzia.StreamCompress(new MemoryStream(Bajty(KeduDoWyliczenia))))

@@ -242,6 +242,9 @@ namespace SYVAFEN.WYLICZKEDU
 			finally
 			{
 				Thread.CurrentThread.CurrentCulture = culturaStrumienia;
+				Zrodlo.Zrodlo.ZamknijPolaczenia();
+				if (Connection != null)
+					Connection.Dispose();
                 m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WyliczStrumien2");
                 m_log.ZapiszPodsumowanie();
 			}
