@@ -232,6 +232,12 @@ namespace SYVAFEN.Tests
             Assert.Throws<ObjectDisposedException>(() => wyl.Connection.State);
             XDocument kedu = Xml(wyl.WyliczByte(Bajty(KeduDoWyliczenia)));
             Assert.Equal("899.10", (string)kedu.Descendants(NsKedu + "IV").Single().Element(NsKedu + "p37"));
+            for (int i = 0; i < 2; i++)
+            {
+                DataSet wynik = ZXml(wyl.WylDokByte(DoXml(Dokumenty())));
+                Assert.Throws<ObjectDisposedException>(() => wyl.Connection.State);
+                Assert.Equal(899.10m, wynik.Tables["ZUSDRA"].Rows[0]["IV_37"]);
+            }
         }
 
         [Fact]

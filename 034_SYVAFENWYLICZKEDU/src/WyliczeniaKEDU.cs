@@ -542,6 +542,9 @@ namespace SYVAFEN.WYLICZKEDU
             finally
             {
 				Thread.CurrentThread.CurrentCulture = culturaStrumienia;
+				Zrodlo.Zrodlo.ZamknijPolaczenia();
+				if (Connection != null)
+					Connection.Dispose();
                 m_log.Zapisz(enTypZdarzenia.Exit, "WyliczeniaKEDU.WylDokStrumien");
             }
         }
