@@ -138,6 +138,19 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void The_verification_releases_its_temporary_database_and_verifies_again()
+        {
+            WeryfikujKEDU wer = new WeryfikujKEDU();
+            for (int i = 0; i < 2; i++)
+            {
+                Assert.Contains("<kod>61038901</kod>", Encoding.UTF8.GetString(wer.WeryfikujByte(Bajty(KeduZBledem))));
+                Assert.Throws<ObjectDisposedException>(() => wer.Connection.State);
+                Assert.Contains("<kod>61038901</kod>", Encoding.UTF8.GetString(wer.WeryfikujByteKEDU(Bajty(KeduZBledem))));
+                Assert.Throws<ObjectDisposedException>(() => wer.Connection.State);
+            }
+        }
+
+        [Fact]
         public void WeryfikujGZip_of_a_correct_KEDU_gives_a_report_without_errors()
         {
             using (Stream gz = Narzedzia.StreamCompress(new MemoryStream(Bajty(Kedu))))

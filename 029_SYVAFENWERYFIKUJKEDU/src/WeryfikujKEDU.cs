@@ -338,7 +338,6 @@ namespace SYVAFEN.WERYFIKUJKEDU
                 {
                     m_Liczniki.Start(Liczniki.enLicznik.CzasWeryfikacji, true);
 
-                    // This connection is neither closed nor disposed in this method.
                     Connection = BazaObiekty.CreateConnection();
                     Connection.Open();
                     BazaObiekty.CreateDatabase(Connection);
@@ -359,6 +358,8 @@ namespace SYVAFEN.WERYFIKUJKEDU
                     // a single call only.
                     bSciezkaAO4 = false;
                     Thread.CurrentThread.CurrentCulture = originalCulture;
+                    if (Connection != null)
+                        Connection.Dispose();
                     m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumien2");
                     m_log.ZapiszPodsumowanie();
                 }
@@ -1109,6 +1110,8 @@ namespace SYVAFEN.WERYFIKUJKEDU
                     // a single call only.
                     bSciezkaAO4 = false;
                     Thread.CurrentThread.CurrentCulture = originalCulture;
+                    if (Connection != null)
+                        Connection.Dispose();
                     m_log.Zapisz(enTypZdarzenia.Exit, "WeryfikujKEDU.WeryfikujStrumienKEDU2");
                     m_log.ZapiszPodsumowanie();
                 }
