@@ -167,6 +167,21 @@ namespace SYVAFEN.Tests
             }
         }
 
+        [Fact]
+        public void NUpdater_WeryfikujAutentycznosc_takes_configuration_folder()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                s.ZapiszMetryke(K("a.dll", "a"));
+                File.WriteAllText(Path.Combine(s.Instalacja, "a.dll"), "a");
+                var u = new NUpdater();
+                u.UstawParametryPolaczenia("127.0.0.1:1;100", 30, false, "", 0, "", "", s.Katalog);
+                int status; string blad;
+                Assert.True(u.WeryfikujAutentycznosc(true, s.Instalacja, s.Metryka, out status, out blad), blad);
+                Assert.Equal(0, status);
+            }
+        }
+
         /// <summary>Runs the call on an STA thread and, once its file window shows, types the
         /// path into the file-name box and presses the window's accept button.</summary>
         static int WybierzPlikWOknie(string plik, Func<int> wywolanie)

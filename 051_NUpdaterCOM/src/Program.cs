@@ -645,10 +645,9 @@ namespace NUpdater_COM
 
                 SCertificatesLib.VCertificateChain certEngine = new SCertificatesLib.VCertificateChainClass();
 
-                // This existence check is applied to m_LokalizacjaKonfiguracjaXML as given, before
-                // the folder-or-file choice below, so the value given here has to be an existing
-                // file.
-                if (!System.IO.File.Exists(m_LokalizacjaKonfiguracjaXML))
+                // The existence check applies to the file that the folder-or-file choice below
+                // gives: the file itself, or "konfiguracja.xml" in the folder given.
+                if (!System.IO.File.Exists(m_LokalizacjaKonfiguracjaXML.ToLower().EndsWith(".xml") ? m_LokalizacjaKonfiguracjaXML : System.IO.Path.Combine(m_LokalizacjaKonfiguracjaXML, "konfiguracja.xml")))
                 {
                     KomunikatBladu = "Nie znaleziono pliku konfiguracja.xml w podanej lokalizacji.";
                     return 1;
