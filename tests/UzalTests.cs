@@ -28,7 +28,7 @@ namespace SYVAFEN.Tests
         public readonly string Parametry;
         public readonly AsymmetricCipherKeyPair KluczCA;
         public readonly Org.BouncyCastle.X509.X509Certificate CA;
-        public readonly X509Certificate2 Podpisujacy, Wygasly, Uniewazniony;
+        public readonly X509Certificate2 Podpisujacy, Wygasly, Uniewazniony, Obcy;
 
         static AsymmetricCipherKeyPair Klucz()
         {
@@ -106,6 +106,9 @@ namespace SYVAFEN.Tests
             Wygasly = ZKluczem(Certyfikat("CN=Wygasly,O=Test", null, kw.Private, kw.Public, DateTime.UtcNow.AddDays(-60), DateTime.UtcNow.AddDays(-30), false, 3), kw.Private);
             var ku = Klucz();
             Uniewazniony = ZKluczem(Certyfikat("CN=Uniewazniony,O=Test", CA.SubjectDN, KluczCA.Private, ku.Public, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(30), false, 1002), ku.Private);
+            // Issued in the name of the test CA by another CA of the same name (its own key).
+            var ko = Klucz();
+            Obcy = ZKluczem(Certyfikat("CN=Obcy,O=Test", CA.SubjectDN, ko.Private, ko.Public, DateTime.UtcNow.AddDays(-1), DateTime.UtcNow.AddDays(30), false, 4), ko.Private);
 
             var lp = new ListaParametrow();
             lp.FolderListCRL = Path.Combine(Folder, "CRL");
@@ -259,6 +262,40 @@ namespace SYVAFEN.Tests
                 crl.Usun(false);
                 root.Remove(ca);
                 root.Close();
+            }
+        }
+
+        [Fact]
+        public void Wystawca_z_listy_DN_zaufany_tylko_dla_certyfikatu_podpisanego_jego_kluczem()
+        {
+            var lp = new ListaParametrow(f.Parametry);
+            lp.MagazynZaufaniaROOT.Clear();
+            lp.ListaZaufanychWystawcow.Add(new ListaNazwDN(f.Podpisujacy.Issuer));
+            string parametry = Path.Combine(f.Folder, "wystawcy.xml");
+            lp.Zapisz(parametry);
+            // The issuer's certificate is where the system finds it: the user's CA store.
+            var mag = new X509Store(StoreName.CertificateAuthority, StoreLocation.CurrentUser);
+            mag.Open(OpenFlags.ReadWrite);
+            var ca = new X509Certificate2(f.CA.GetEncoded());
+            mag.Add(ca);
+            try
+            {
+                Func<X509Certificate2, bool> zaufany = cert =>
+                {
+                    var cms = new SignedCms(new System.Security.Cryptography.Pkcs.ContentInfo(new byte[] { 8 }));
+                    cms.ComputeSignature(new CmsSigner(cert), true);
+                    IUZALCOM com = new UZALCOM();
+                    Assert.True(com.UZAL_UstawParametry(parametry), com.UZAL_OstatniKomunikatBladu());
+                    Assert.True(com.UZAL_Weryfikuj(f.Plik(cert.SerialNumber + "-dn.p7s", cms.Encode()), FormatPodpisu.CMS), com.UZAL_OstatniKomunikatBladu());
+                    return com.UZAL_WeryfikujCertyfikat(TrybWeryfikacjiCertyfikatu.W_OPARCIU_O_MZBEZTSL, false, false);
+                };
+                Assert.True(zaufany(f.Podpisujacy));
+                Assert.False(zaufany(f.Obcy));
+            }
+            finally
+            {
+                mag.Remove(ca);
+                mag.Close();
             }
         }
 

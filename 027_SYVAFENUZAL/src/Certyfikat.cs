@@ -409,7 +409,9 @@ namespace SYVAFEN.UZAL
                         {
                             X500DistinguishedName distinguishedName = new X500DistinguishedName(liniaDN.DNWystawcy);
                             string sTematRawTSL = distinguishedName.Decode(X500DistinguishedNameFlags.UseCommas | X500DistinguishedNameFlags.UseUTF8Encoding);
-                            if (sTematRaw == sTematRawTSL)
+                            // Podpis certyfikatu sprawdzany kluczem certyfikatu wystawcy (innego niż sam certyfikat) ze ścieżki w magazynach systemu
+                            Certyfikat certWystawcy = (sTematRaw == sTematRawTSL) ? this.DajCertyfikatWystawcy() : null;
+                            if ((certWystawcy != null) && (certWystawcy.CertyfikatX509.Thumbprint != this.CertyfikatX509.Thumbprint) && PodpisanyPrzez(this.CertyfikatX509, certWystawcy.CertyfikatX509))
                             {
                                 return true;
                             }
