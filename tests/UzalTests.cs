@@ -299,6 +299,22 @@ namespace SYVAFEN.Tests
             }
         }
 
+        [Fact]
+        public void Haslo_proxy_zapisane_zaszyfrowane_a_jawne_ze_starszego_pliku_wczytane()
+        {
+            string parametry = Path.Combine(f.Folder, "proxy.xml");
+            File.Copy(f.Parametry, parametry, true);
+            IUZALCOM com = new UZALCOM();
+            Assert.True(com.UZAL_UstawParametry(parametry), com.UZAL_OstatniKomunikatBladu());
+            Assert.True(com.UZAL_UstawParametrySpc(true, "proxy.local", 3128, "jan", "tajne haslo", Path.Combine(f.Folder, "TSL"), Path.Combine(f.Folder, "CRL")), com.UZAL_OstatniKomunikatBladu());
+            Assert.True(com.UZAL_ZachowajParametryLokalne(), com.UZAL_OstatniKomunikatBladu());
+            Assert.DoesNotContain("tajne haslo", File.ReadAllText(parametry));
+            Assert.Equal("tajne haslo", new ListaParametrow(parametry).ProxyHaslo);
+
+            File.WriteAllText(parametry, File.ReadAllText(f.Parametry).Replace("<Timeout>", "<ProxyHaslo>stare haslo</ProxyHaslo><Timeout>"));
+            Assert.Equal("stare haslo", new ListaParametrow(parametry).ProxyHaslo);
+        }
+
         /// <summary>Answers the next modal window: runs the action on it once it is open.</summary>
         static void GdyOkno<T>(Action<T> akcja) where T : Form
         {

@@ -7,6 +7,7 @@ using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Xml.Schema;
 using System.Reflection;
+using System.Security.Cryptography;
 using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Design;
@@ -175,10 +176,26 @@ namespace SYVAFEN.UZAL
         [Browsable(true)]
         [Category("Proxy")]
         [DisplayName("Hasło użytkownika serwera proxy"), Description("Hasło użytkownika serwera proxy")]
+        [XmlIgnore]
         public string ProxyHaslo
         {
             get { return this.sProxyHaslo; }
             set { this.sProxyHaslo = value; }
+        }
+
+        /// <summary>
+        /// Hasło w pliku XML (element ProxyHaslo), zaszyfrowane DPAPI dla komputera; hasło zapisane jawnie w starszym pliku wczytywane jest bez zmian.
+        /// </summary>
+        [Browsable(false)]
+        [XmlElement("ProxyHaslo")]
+        public string ProxyHasloZaszyfrowane
+        {
+            get { return String.IsNullOrEmpty(this.sProxyHaslo) ? this.sProxyHaslo : Convert.ToBase64String(ProtectedData.Protect(Encoding.UTF8.GetBytes(this.sProxyHaslo), null, DataProtectionScope.LocalMachine)); }
+            set
+            {
+                try { this.sProxyHaslo = Encoding.UTF8.GetString(ProtectedData.Unprotect(Convert.FromBase64String(value), null, DataProtectionScope.LocalMachine)); }
+                catch { this.sProxyHaslo = value; }
+            }
         }
         #endregion Proxy
 
