@@ -360,8 +360,8 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
 
                         m_log.ZapiszParametr("IReguly.Wykonaj wejscie", new object[] { sNazwaReguly, parametry });
                         DateTime dt1 = DateTime.Now;
-                        // An exception from either engine is only logged. ret stays 0, so a rule
-                        // that fails to run produces no verification error.
+                        // An exception from either engine is logged and the rule counts as failed
+                        // (ret -1), so a rule that fails to run reports its error instead of passing.
                         try
                         {
                             // Rules in m_RegulyCLista run in the REGULY_C engine, which takes
@@ -381,6 +381,7 @@ namespace SYVAFEN.WERYFIKUJDOKUMENT
                         {
                             m_log.Zapisz(enTypZdarzenia.Blad, "Błąd podczas wywołania reguły: " + sNazwaReguly + ":" + sNrWystapieniaReguly);
                             m_log.ZapiszBlad(e);
+                            ret = -1;
                         }
 
                         DateTime dt2 = DateTime.Now;
