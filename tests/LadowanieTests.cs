@@ -159,6 +159,36 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Converted_RCA_moves_its_own_blocks_when_an_earlier_converted_one_found_no_match()
+        {
+            DataSet ds = new DataSet();
+            ds.Tables.Add("ZUSRZA");
+            DataTable rca = ds.Tables.Add("ZUSRCA");
+            rca.Columns.Add("GUIDDOKUMENT", typeof(Guid));
+            rca.Columns.Add("KONW", typeof(int));
+            rca.Columns.Add("I_1", typeof(string));
+            DataTable iii = ds.Tables.Add("ZUSRCA_III");
+            iii.Columns.Add("GUIDDOKUMENT", typeof(Guid));
+            iii.Columns.Add("ID_BLOKU", typeof(int));
+            Guid cel = Guid.NewGuid(), bezPary = Guid.NewGuid(), konw = Guid.NewGuid();
+            rca.Rows.Add(cel, DBNull.Value, "A");
+            rca.Rows.Add(bezPary, 1, "B");
+            rca.Rows.Add(konw, 1, "A");
+            iii.Rows.Add(cel, 1);
+            iii.Rows.Add(bezPary, 1);
+            iii.Rows.Add(konw, 1);
+            iii.Rows.Add(konw, 2);
+            var zapis = new SYVAFEN.BAZA6.BazaLadujKEDU();
+            var flagi = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((SYVAFEN.BAZA6.BazaBufory)zapis.GetType().GetField("m_BazaBufory", flagi).GetValue(zapis)).DataSet = ds;
+
+            zapis.GetType().GetMethod("PodlaczRZAdoRCA", flagi).Invoke(zapis, new object[] { "5_3" });
+
+            Assert.Equal(3, iii.Select("GUIDDOKUMENT = '" + cel + "'").Length);
+            Assert.Single(iii.Select("GUIDDOKUMENT = '" + bezPary + "'"));
+        }
+
+        [Fact]
         public void WczytajDataSet_loads_a_ready_DataSet()
         {
             BazaStruktura baza = new BazaStruktura(m_Conn);

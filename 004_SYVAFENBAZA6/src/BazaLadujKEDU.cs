@@ -609,10 +609,8 @@ namespace SYVAFEN.BAZA6
                             }
                         }
 
-                        // This filter uses the first row of the KONW=1 view, not the current
-                        // rowView, so with several converted rows each pass reads the first one's
-                        // blocks.
-                        tablica_III.DefaultView.RowFilter = "GUIDDOKUMENT = '" + tablicaRCA.DefaultView[0]["GUIDDOKUMENT"].ToString() + "'";
+                        // The blocks of the current converted row are the ones moved.
+                        tablica_III.DefaultView.RowFilter = "GUIDDOKUMENT = '" + rowView["GUIDDOKUMENT"].ToString() + "'";
 
                         if (tablica_III.DefaultView.Count > 0)
                         {
