@@ -39,6 +39,15 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Log_entry_with_a_brace_and_no_arguments_is_written_as_it_is()
+        {
+            string znacznik = "{" + Guid.NewGuid() + "}";
+            new LOG(typeof(FoundationTests)).error(znacznik);
+            var pliki = Directory.GetFiles(Path.Combine(Path.GetTempPath(), "WRF"), "*P" + System.Diagnostics.Process.GetCurrentProcess().Id + "T*_WRF_1.0.0.0.log");
+            Assert.Contains(pliki, p => File.ReadAllText(p).Contains("\"message\":\"" + znacznik + "\"}"));
+        }
+
+        [Fact]
         public void Errors_raise_the_verification_and_control_status()
         {
             var bledy = new BledyWeryfikacji();

@@ -979,9 +979,9 @@ namespace SYVAFEN.LOGOWANIE
                         }
                 }
                 #endregion
-                // Arguments fill {0}, {1} placeholders of the message; a message with more
-                // placeholders than arguments throws FormatException.
-                var message = string.Format(iKomunikat, iParametry);
+                // Arguments fill {0}, {1} placeholders of the message; a message given no
+                // arguments is written as it is, braces included.
+                var message = iParametry.Length > 0 ? string.Format(iKomunikat, iParametry) : iKomunikat;
                 Write("\"message\":\"" + message + "\"");
                 WriteLine("}");
             }
