@@ -29,6 +29,14 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Database_type_and_connection_parameters_come_from_their_own_keys()
+        {
+            Environment.SetEnvironmentVariable("BAZADANYCHTYP", "SQLITE");
+            Assert.Equal("SQLITE", Ustawienia.BazaDanych);
+            Assert.StartsWith("Data Source=", Ustawienia.BazaDanychPolaczenie);
+        }
+
+        [Fact]
         public void Log_writes_errors_to_a_file_named_with_the_product_version()
         {
             string znacznik = Guid.NewGuid().ToString();

@@ -20,8 +20,8 @@ namespace SYVAFEN.USTAWIENIA
         private static readonly object m_object = new object();
         private static Configuration m_Konfiguracja = null;
         /// <summary>
-        /// The default NameValueCollection compares keys case-insensitively, so "BAZADANYCH" and
-        /// "BazaDanych" share one cache entry.
+        /// The default NameValueCollection compares keys case-insensitively, so keys that differ
+        /// only by case share one cache entry.
         /// </summary>
         private static NameValueCollection m_Parametry = new NameValueCollection();
 
@@ -315,9 +315,8 @@ namespace SYVAFEN.USTAWIENIA
         /// </summary>
         public static string BazaDanych
         {
-            // Same case-insensitive key as BazaDanychPolaczenie, so both properties return one
-            // value.
-            get { return PobierzWartosc( "BAZADANYCH" ); }
+            // Its own key; "BazaDanych" holds the connection parameters (BazaDanychPolaczenie).
+            get { return PobierzWartosc( "BazaDanychTyp" ); }
         }
 
         /// <summary>
@@ -333,7 +332,6 @@ namespace SYVAFEN.USTAWIENIA
         /// </summary>
         public static string BazaDanychPolaczenie
         {
-            // Same case-insensitive key as BazaDanych.
             get { return PobierzWartosc( "BazaDanych" ); }
         }
 
