@@ -81,6 +81,32 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Private_employer_rule_reports_job_fields_only_on_a_marked_ria()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Wstaw(conn, "ALTER TABLE ZUSRIA ADD COLUMN X1_1 VARCHAR(1)");
+                Wstaw(conn, "CREATE TABLE ZUSRIA_X (GUIDDOKUMENT GUID NOT NULL, ID_BLOKU INT NOT NULL, X_8 VARCHAR(50), X_9 VARCHAR(50), X_11 VARCHAR(50), X_12 VARCHAR(50), X_13 VARCHAR(50), X_14 VARCHAR(50))");
+                Guid kedu = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, 'TEST')", kedu);
+                // Both RIA name a job in block X; only 1 has X.01 marked.
+                for (int id = 1; id <= 2; id++)
+                {
+                    Guid dok = Guid.NewGuid();
+                    Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, 'ZUSRIA')", dok, kedu);
+                    Wstaw(conn, "INSERT INTO ZUSRIA (GUIDDOKUMENT, ID_DOKUMENTU, X1_1) VALUES (@p0, @p1, @p2)", dok, id, id == 1 ? "1" : "0");
+                    Wstaw(conn, "INSERT INTO ZUSRIA_X (GUIDDOKUMENT, ID_BLOKU, X_8) VALUES (@p0, 1, 'SPAWACZ')", dok);
+                }
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0103_1("K"));
+                using (DbCommand cmd = new Obiekty().CreateCommand("SELECT GROUP_CONCAT(ID_OBIEKTU) FROM MIEJSCE", conn))
+                    Assert.Equal("1", Convert.ToString(cmd.ExecuteScalar()));
+            }
+        }
+
+        [Fact]
         public void Duplicate_ria_rule_places_its_error_on_the_ria_of_its_own_package()
         {
             Ustawienia.DANE = Dane;

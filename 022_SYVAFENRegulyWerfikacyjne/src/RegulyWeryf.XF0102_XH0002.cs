@@ -94,12 +94,12 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 l_iLiczbaRekordow = l_dtbListaDanych.Rows.Count;
             }
 
-            // The first query serves only as a gate. The second query is not limited to the
-            // documents it found and covers every RIA block X row in the package.
+            // The first query serves only as a gate. The second query takes up only the block X
+            // rows of the RIA documents with X.01 marked.
             if (l_iLiczbaRekordow > 0)
             {
                 // Flags a row when any of X_8, X_9 or X_11 to X_14 holds non-blank text.
-                string l_sSQL_1 = "SELECT D.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.ID_BLOKU FROM ZUSRIA_X A, DOKUMENT B, KEDU C, ZUSRIA D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND A.GUIDDOKUMENT = D.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND ((A.X_8 IS NOT NULL AND TRIM(A.X_8) != '') OR (A.X_9 IS NOT NULL AND TRIM(A.X_9) != '') OR (A.X_11 IS NOT NULL AND TRIM(A.X_11) != '') OR (A.X_12 IS NOT NULL AND TRIM(A.X_12) != '') OR (A.X_13 IS NOT NULL AND TRIM(A.X_13) != '') OR (A.X_14 IS NOT NULL AND TRIM(A.X_14) != ''))";
+                string l_sSQL_1 = "SELECT D.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.ID_BLOKU FROM ZUSRIA_X A, DOKUMENT B, KEDU C, ZUSRIA D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND A.GUIDDOKUMENT = D.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND D.X1_1 = '1' AND ((A.X_8 IS NOT NULL AND TRIM(A.X_8) != '') OR (A.X_9 IS NOT NULL AND TRIM(A.X_9) != '') OR (A.X_11 IS NOT NULL AND TRIM(A.X_11) != '') OR (A.X_12 IS NOT NULL AND TRIM(A.X_12) != '') OR (A.X_13 IS NOT NULL AND TRIM(A.X_13) != '') OR (A.X_14 IS NOT NULL AND TRIM(A.X_14) != ''))";
                 using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL_1, this.Connection))
                 {
                     DataTable l_dtbListaDanych = new DataTable();
