@@ -52,6 +52,24 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Pension_base_rules_pass_over_a_dra_without_a_pension_base()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Guid kedu = Guid.NewGuid(), dra = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, 'TEST')", kedu);
+                // A DRA with a health base only: the pension base X_2 is empty.
+                Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, 'ZUSDRA')", dra, kedu);
+                Wstaw(conn, "INSERT INTO ZUSDRA (GUIDDOKUMENT, ID_DOKUMENTU, I_2_2, X_1_1, X_5) VALUES (@p0, 1, @p1, '0110', 100)", dra, new DateTime(2024, 3, 1));
+
+                // Taken up, the row would meet MDG_PLUS_MC_OD, which the dictionaries here lack: false.
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0114_2("K"));
+            }
+        }
+
+        [Fact]
         public void Special_conditions_rule_reports_a_marked_ria_without_block_x_periods()
         {
             Ustawienia.DANE = Dane;

@@ -306,7 +306,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     var tabErr = tabzus.Clone();
                     foreach (DataRow drasekret in tabzus.Rows)
                     {
-                        if (drasekret["kod_tyt"] != null && drasekret["data"] != null && drasekret["emre"] != null)
+                        if (!ObiektZBazyJestNull(drasekret["kod_tyt"]) && !ObiektZBazyJestNull(drasekret["data"]) && !ObiektZBazyJestNull(drasekret["emre"]))
                         {
                             var data_DRA = DateTime.Parse(drasekret["data"].ToString());
                             string rok = data_DRA.Year.ToString();
