@@ -65,7 +65,24 @@ namespace SYVAFEN.Tests
 
                 // Taken up, the row would meet MDG_PLUS_MC_OD, which the dictionaries here lack: false.
                 var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0114_1("K"));
                 Assert.True(r.XF0114_2("K"));
+            }
+        }
+
+        [Fact]
+        public void Annual_data_rule_passes_over_a_dra_without_a_period()
+        {
+            Ustawienia.DANE = Dane;
+            using (DbConnection conn = RoboczaBaza.Utworz())
+            {
+                Guid kedu = Guid.NewGuid(), dra = Guid.NewGuid();
+                Wstaw(conn, "INSERT INTO KEDU (GUIDKEDU, SYMBOL) VALUES (@p0, 'TEST')", kedu);
+                Wstaw(conn, "INSERT INTO DOKUMENT (GUIDDOKUMENT, GUIDKEDU, NAZWA) VALUES (@p0, @p1, 'ZUSDRA')", dra, kedu);
+                Wstaw(conn, "INSERT INTO ZUSDRA (GUIDDOKUMENT, ID_DOKUMENTU, X_1_1) VALUES (@p0, 1, '0110')", dra);
+
+                var r = new RegulyWeryf(new Obiekty(), kedu) { Connection = conn };
+                Assert.True(r.XF0113_2("K"));
             }
         }
 

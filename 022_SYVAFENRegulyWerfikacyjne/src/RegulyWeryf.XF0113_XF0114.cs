@@ -54,7 +54,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
 
                 foreach (DataRow drasekret in tabzus.Rows)
                 {
-                    if (drasekret["data"] != null && drasekret["kod_tyt"] != null)
+                    if (!ObiektZBazyJestNull(drasekret["data"]) && !ObiektZBazyJestNull(drasekret["kod_tyt"]))
                     {
                         var rok = DateTime.Parse(drasekret["data"].ToString()).Year.ToString();
                         var miesiac = DateTime.Parse(drasekret["data"].ToString()).Month.ToString("00");
@@ -177,7 +177,7 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                     var tabErr = tabzus.Clone();
                     foreach (DataRow drasekret in tabzus.Rows)
                     {
-                        if (drasekret["kod_tyt"] != null && drasekret["data"] != null && drasekret["emre"] != null)
+                        if (!ObiektZBazyJestNull(drasekret["kod_tyt"]) && !ObiektZBazyJestNull(drasekret["data"]) && !ObiektZBazyJestNull(drasekret["emre"]))
                         {
                             var data_DRA = DateTime.Parse(drasekret["data"].ToString());
                             string rok = data_DRA.Year.ToString();
