@@ -379,10 +379,9 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 }
             }
             // Dropping the date column leaves only ID_DOKUMENTU and TYP, the shape passed to
-            // f_Tab_bZapiszBlad. Every error raised later in this method therefore lists all RIA
-            // documents in the package that have IV_1 set, not just the ones that caused the
-            // error.
+            // f_Tab_bZapiszBlad. l_dtbBledne takes up only the RIA documents that fail a pass below.
             l_dtbListaDanych.Columns.Remove("data_rozwiazania");
+            DataTable l_dtbBledne = l_dtbListaDanych.Clone();
             string l_sRokDo;
             // If the RIA_ROK_DO parameter cannot be read, the rule passes rather than failing.
             if (!fs_DajParamW("RIA_ROK_DO", "D", DateTime.Now, out l_sRokDo)) return true;
@@ -422,8 +421,8 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                 }
             } // using
             // Second pass: the same filter, but the ZWUA termination date differs from the RIA
-            // date. The first matching title code records the error and ends the rule.
-            l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1_1 kod_tyt FROM ZUSZWUA A, DOKUMENT B, KEDU C, ZUSRIA E, DOKUMENT F WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND E.GUIDDOKUMENT = F.GUIDDOKUMENT AND F.GUIDKEDU = C.GUIDKEDU AND E.ID_PL_DRAMERO = A.ID_PL_DRAMERO AND E.ID_UB_DRAMERO = A.ID_UB_DRAMERO AND A.V_1 != E.IV_1 AND A.IV_2 > datetime('" + l_sDataOd + "')";
+            // date. Each such RIA with a matching title code is recorded, and the error ends the rule.
+            l_sSQL = "SELECT E.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1_1 kod_tyt FROM ZUSZWUA A, DOKUMENT B, KEDU C, ZUSRIA E, DOKUMENT F WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND E.GUIDDOKUMENT = F.GUIDDOKUMENT AND F.GUIDKEDU = C.GUIDKEDU AND E.ID_PL_DRAMERO = A.ID_PL_DRAMERO AND E.ID_UB_DRAMERO = A.ID_UB_DRAMERO AND A.V_1 != E.IV_1 AND A.IV_2 > datetime('" + l_sDataOd + "')";
             using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL, Connection))
             {
                 DataTable l_dtbListaZWUA = new DataTable();
@@ -440,17 +439,21 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                         l_obCWarunkiLista.Insert(0, new cWarunek("GRP_ID_GRUPY", eOperator.rozny, "7"));
                         if (SlownikiXml.CzyIstniejeWierszW(fb_NazwaSlownika(10065), l_obCWarunkiLista))
                         {
-                            return f_Tab_bZapiszBlad(RegulySkrosneGuidKEDU, i_sKlasaBledu, "61102001", l_sKomunikat, l_dtbListaDanych);
+                            l_dtbBledne.Rows.Add(l_dtrRekord["ID_DOKUMENTU"], l_dtrRekord["TYP"]);
                         }
                     }
                 }
             } // using
+            if (l_dtbBledne.Rows.Count > 0)
+            {
+                return f_Tab_bZapiszBlad(RegulySkrosneGuidKEDU, i_sKlasaBledu, "61102001", l_sKomunikat, l_dtbBledne.DefaultView.ToTable(true));
+            }
 
             // Third pass compares RIA dates with coverage periods. A period qualifies only if it
             // starts on or after 1999-01-01, starts before the cutoff, ends after it, and has
             // nonzero length. The 1999 date is formatted as 'yyyy-MM-dd', so it is compared as
             // text against DATAOD.
-            l_sSQL = "SELECT A.IV_1 as DATA_ROZWIAZANIA_RIA , D.KODTYTUB kod_tyt, D.DATA_WYPELDOKWYREJ data_wyrejestrowania, D.ZWUA_V_DATAROZWYGSTPS data_rozwiazania FROM ZUSRIA A, DOKUMENT B, KEDU C, UBEZP_PODLEGANIE D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.ID_PL_DRAMERO = D.ID_PL_DRAMERO AND A.ID_UB_DRAMERO = D.ID_UB_DRAMERO AND A.IV_1 IS NOT NULL  AND D.DATAOD >= '" + DateTime.Parse("1999.01.01").ToString("yyyy-MM-dd") + "'  AND D.DATAOD < datetime('" + l_sDataOd + "') AND D.DATADO > datetime('" + l_sDataOd + "') AND D.DATAOD != D.DATADO";
+            l_sSQL = "SELECT A.ID_DOKUMENTU, " + l_iWartoscTYP + " AS TYP, A.IV_1 as DATA_ROZWIAZANIA_RIA , D.KODTYTUB kod_tyt, D.DATA_WYPELDOKWYREJ data_wyrejestrowania, D.ZWUA_V_DATAROZWYGSTPS data_rozwiazania FROM ZUSRIA A, DOKUMENT B, KEDU C, UBEZP_PODLEGANIE D WHERE A.GUIDDOKUMENT = B.GUIDDOKUMENT AND B.GUIDKEDU = C.GUIDKEDU AND C.GUIDKEDU = " + l_sGuidKedu + " AND A.ID_PL_DRAMERO = D.ID_PL_DRAMERO AND A.ID_UB_DRAMERO = D.ID_UB_DRAMERO AND A.IV_1 IS NOT NULL  AND D.DATAOD >= '" + DateTime.Parse("1999.01.01").ToString("yyyy-MM-dd") + "'  AND D.DATAOD < datetime('" + l_sDataOd + "') AND D.DATADO > datetime('" + l_sDataOd + "') AND D.DATAOD != D.DATADO";
             using (DbDataAdapter l_DA = RegulySkrosneBazyObj.CreateDataAdapter(l_sSQL, Connection))
             {
                 DataTable l_dtbPodleganie = new DataTable();
@@ -485,13 +488,14 @@ namespace SYVAFEN.Reguly_Werfikacyjne
                                     return true;
                                 }
                                 l_bBlad = true;
+                                l_dtbBledne.Rows.Add(l_dtrRekord["ID_DOKUMENTU"], l_dtrRekord["TYP"]);
                             }
                         }
                     }
                 }
                 if (l_bBlad)
                 {
-                    return f_Tab_bZapiszBlad(RegulySkrosneGuidKEDU, i_sKlasaBledu, "61102001", l_sKomunikat, l_dtbListaDanych);
+                    return f_Tab_bZapiszBlad(RegulySkrosneGuidKEDU, i_sKlasaBledu, "61102001", l_sKomunikat, l_dtbBledne.DefaultView.ToTable(true));
                 }
             } // using
 
