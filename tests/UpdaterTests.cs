@@ -137,6 +137,51 @@ namespace SYVAFEN.Tests
             }
         }
 
+        static string Pobierz(NUpdater u, UpdaterStanowisko s)
+        {
+            string blad;
+            Assert.True(u.RozpocznijPobieranie(s.Tymczasowy, "B;" + s.Instalacja, s.Metryka, "1", out blad), blad);
+            while (u.TrwaPobieranie(out blad)) { }
+            return blad;
+        }
+
+        /// <summary>Starts a server that answers one HTTP request with the given raw response,
+        /// and returns its port.</summary>
+        static int JednaOdpowiedz(string odpowiedz)
+        {
+            var serwer = new TcpListener(IPAddress.Loopback, 0);
+            serwer.Start();
+            new Thread(() =>
+            {
+                using (var klient = serwer.AcceptTcpClient())
+                {
+                    var strumien = klient.GetStream();
+                    strumien.Read(new byte[4096], 0, 4096);
+                    byte[] dane = System.Text.Encoding.ASCII.GetBytes(odpowiedz);
+                    strumien.Write(dane, 0, dane.Length);
+                }
+                serwer.Stop();
+            }) { IsBackground = true }.Start();
+            return ((IPEndPoint)serwer.LocalEndpoint).Port;
+        }
+
+        [Fact]
+        public void NUpdater_download_broken_by_read_error_leaves_no_locked_file_for_next_run()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                s.ZapiszMetryke(K("a.dll", "nowa wersja a"));
+                // The first server breaks the transfer: its second chunk size is not a number.
+                Assert.NotEqual("", Pobierz(s.Updater(JednaOdpowiedz("HTTP/1.1 200 OK\r\nTransfer-Encoding: chunked\r\n\r\n4\r\nnowa\r\nxyz\r\n")), s));
+                int port = UpdaterStanowisko.WolnyPort();
+                using (new FENLAZA.Usluga(port, s.Usluga))
+                {
+                    Assert.Equal("", Pobierz(s.Updater(port), s));
+                }
+                Assert.Equal("nowa wersja a", File.ReadAllText(Path.Combine(s.Tymczasowy, "a.dll")));
+            }
+        }
+
         [Fact]
         public void NUpdater_DajMetryke_with_its_only_address_down_reports_connection_error()
         {

@@ -1711,13 +1711,16 @@ namespace NUpdater_COM
         /// component. Per-file status stays -1 if the file was never reached, becomes 1 if an
         /// existing copy already matched its hash, and 0 once the file has been written. Any
         /// exception ends the whole loop, and the catch below records it in m_ThError for
-        /// TrwaPobieranie and DajWynik.
+        /// TrwaPobieranie and DajWynik and closes the response, reader and file of the transfer.
         /// </summary>
         void m_Downer_DoWork(
             object sender,
             System.ComponentModel.DoWorkEventArgs e)
         {
             kLog.WriteStart(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]");
+            System.IO.BinaryReader brrs = null;
+            System.Net.WebResponse rsps = null;
+            System.IO.BinaryWriter Writer = null;
             try
             {
                 m_bAbort = false;
@@ -1830,8 +1833,8 @@ namespace NUpdater_COM
 
                     m_bComplete = false;
                     System.Net.WebRequest req = null;
-                    System.IO.BinaryReader brrs = null;
-                    System.Net.WebResponse rsps = null;
+                    brrs = null;
+                    rsps = null;
 
                     // Online mode fetches over HTTP with the same timeout and proxy settings as
                     // the SOAP calls. Offline mode reads the file by nazwa_pliku from the folder
@@ -1883,7 +1886,7 @@ namespace NUpdater_COM
                         }
                     }
                     kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Otwarcie pliku", "Start");
-                    System.IO.BinaryWriter Writer = new System.IO.BinaryWriter(System.IO.File.Create(plik));
+                    Writer = new System.IO.BinaryWriter(System.IO.File.Create(plik));
                     kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "Otwarcie pliku", "Ok");
                     // Reads exactly rozmiar_komponentu bytes in chunks of at most MaxBuff. The
                     // last chunk is trimmed, so a 20000-byte file is read as 8000, 8000 and 4000.
@@ -2044,6 +2047,9 @@ namespace NUpdater_COM
 
                 kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "InnerException", ex.InnerException != null ? ex.InnerException.Message : "");
                 kLog.WriteInfoPar(kLog.kTyp.UpdaterWatek, "[Wątek przetwarzania]", "StackTrace", ex.StackTrace);
+                if (Writer != null) Writer.Close();
+                if (brrs != null) brrs.Close();
+                if (rsps != null) rsps.Close();
             }
         }
 
