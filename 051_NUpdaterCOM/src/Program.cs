@@ -1853,7 +1853,7 @@ namespace NUpdater_COM
                         if (m_bUseProxy)
                         {
                             string prefix = "";
-                            if (!m_SerwerProxyHttp.StartsWith(HttpPrefix)) prefix = HttpPrefix;
+                            if (!m_SerwerProxyHttp.StartsWith(HttpPrefix) && !m_SerwerProxyHttp.StartsWith("https://")) prefix = HttpPrefix;
                             System.Net.WebProxy proxy = new System.Net.WebProxy(String.Format("{0}{1}:{2}", prefix, m_SerwerProxyHttp, m_sHttpProxyPort));
                             proxy.UseDefaultCredentials = false;
                             if (!String.IsNullOrEmpty(m_SerwerProxyHttpUzytkownik))
