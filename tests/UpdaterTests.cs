@@ -183,6 +183,19 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void NUpdater_downloads_from_https_service_address_over_https()
+        {
+            using (var s = new UpdaterStanowisko())
+            {
+                s.ZapiszMetryke(K("a.dll", "a"));
+                int port = UpdaterStanowisko.WolnyPort();
+                var u = new NUpdater();
+                u.UstawParametryPolaczenia("https://127.0.0.1:" + port + "/FENLAZA/FENLAZA/FENLAZA.svc", 30, false, "", 0, "", "", s.Konfiguracja);
+                Assert.StartsWith("Błąd pobierania pliku z zasobu: https://127.0.0.1:" + port + "/pliki/a.dll.", Pobierz(u, s));
+            }
+        }
+
+        [Fact]
         public void NUpdater_DajMetryke_with_its_only_address_down_reports_connection_error()
         {
             using (var s = new UpdaterStanowisko())

@@ -1747,17 +1747,17 @@ namespace NUpdater_COM
                         throw new Exception("Błąd konwersji pola rozmiar dla elementu metryki.");
                     }
 
-                    // Only the scheme-less host and port of the chosen service address are kept.
+                    // Only the scheme, host and port of the chosen service address are kept.
                     // The service path is dropped and the component's adres_url_komponentu is
                     // appended to the bare host.
                     Uri baseUrl = new Uri(m_AdresUslugi);
-                    string x1 = HttpPrefix + baseUrl.Host;
+                    string x1 = baseUrl.Scheme + "://" + baseUrl.Host;
                     if (!x1.EndsWith("/")) x1 += "/";
                     x1 += m.adreswz_url;
 
                     if (baseUrl.Port > 0)
                     {
-                        x1 = HttpPrefix + baseUrl.Host + ":" + Convert.ToString(baseUrl.Port);
+                        x1 = baseUrl.Scheme + "://" + baseUrl.Host + ":" + Convert.ToString(baseUrl.Port);
                         if (!x1.EndsWith("/") && !m.adreswz_url.StartsWith("/")) x1 += "/";
                         x1 += m.adreswz_url;
                     }
