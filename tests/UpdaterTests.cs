@@ -196,6 +196,12 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void NUpdater_LosujAdres_keeps_https_scheme_of_drawn_address()
+        {
+            Assert.Equal("https://127.0.0.1:8443/FENLAZA/FENLAZA/FENLAZA.svc", new NUpdater().LosujAdres("https://127.0.0.1:8443;100", null));
+        }
+
+        [Fact]
         public void NUpdater_DajMetryke_with_its_only_address_down_reports_connection_error()
         {
             using (var s = new UpdaterStanowisko())

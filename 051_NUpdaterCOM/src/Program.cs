@@ -300,8 +300,9 @@ namespace NUpdater_COM
 
                     string m_AdresyBuffer = Adresy;
                     kLog.WriteInfoPar(kLog.kTyp.Updater, MethodBase.GetCurrentMethod().Name, "Adresy", Adresy);
-                    // The prefix is stripped so that the host part of each pair is uniform. It is
-                    // added back once the node has been chosen.
+                    // The http:// prefix is stripped so that the host part of each pair is uniform.
+                    // It is added back once the node has been chosen; an https:// address keeps its
+                    // scheme.
                     if (m_AdresyBuffer.Contains(HttpPrefix))
                     {
                         m_AdresyBuffer = Adresy.Replace(HttpPrefix, "");
@@ -382,7 +383,7 @@ namespace NUpdater_COM
 
                     if (losowanyAdres != null)
                     {
-                        if (!losowanyAdres.StartsWith(HttpPrefix)) losowanyAdres = HttpPrefix + losowanyAdres;
+                        if (!losowanyAdres.StartsWith(HttpPrefix) && !losowanyAdres.StartsWith("https://")) losowanyAdres = HttpPrefix + losowanyAdres;
                         if (!losowanyAdres.EndsWith("/")) losowanyAdres += "/";
                         result = losowanyAdres + AdresUslugi;
                     }
