@@ -21,7 +21,7 @@ namespace SYVAFEN.Tests
     /// The verification service (029 WeryfikujKEDU) and the calculation service (034 WyliczeniaKEDU)
     /// on a KEDU and on a DataSet of documents: a ZUSDRA and a ZUSRCA for May 2021 with one insured
     /// person, title 0120 (rates: pension 19.52, disability 8.00 of which 6.50 paid by the payer,
-    /// sickness 2.45, health 9.00).
+    /// sickness 2.45, health 9.00, accident 1.67 of the dictionary where the DRA gives none).
     /// </summary>
     public class SerwisTests
     {
@@ -208,10 +208,10 @@ namespace SYVAFEN.Tests
 
             XElement b = kedu.Descendants(NsKedu + "ZUSRCA").Single().Element(NsKedu + "III").Element(NsKedu + "B");
             Assert.Equal("976.00", (string)b.Element(NsKedu + "p7"));    // 5000 × 19.52 %
-            Assert.Equal("1498.50", (string)b.Element(NsKedu + "p29"));
+            Assert.Equal("1582.00", (string)b.Element(NsKedu + "p29"));
             XElement iv = kedu.Descendants(NsKedu + "ZUSDRA").Single().Element(NsKedu + "IV");
             Assert.Equal("585.60", (string)iv.Element(NsKedu + "p1"));  // 3000 × 19.52 %
-            Assert.Equal("899.10", (string)iv.Element(NsKedu + "p37"));
+            Assert.Equal("949.20", (string)iv.Element(NsKedu + "p37"));
         }
 
         [Fact]
@@ -244,12 +244,12 @@ namespace SYVAFEN.Tests
             wyl.WyliczByte(Bajty(KeduDoWyliczenia));
             Assert.Throws<ObjectDisposedException>(() => wyl.Connection.State);
             XDocument kedu = Xml(wyl.WyliczByte(Bajty(KeduDoWyliczenia)));
-            Assert.Equal("899.10", (string)kedu.Descendants(NsKedu + "IV").Single().Element(NsKedu + "p37"));
+            Assert.Equal("949.20", (string)kedu.Descendants(NsKedu + "IV").Single().Element(NsKedu + "p37"));
             for (int i = 0; i < 2; i++)
             {
                 DataSet wynik = ZXml(wyl.WylDokByte(DoXml(Dokumenty())));
                 Assert.Throws<ObjectDisposedException>(() => wyl.Connection.State);
-                Assert.Equal(899.10m, wynik.Tables["ZUSDRA"].Rows[0]["IV_37"]);
+                Assert.Equal(949.20m, wynik.Tables["ZUSDRA"].Rows[0]["IV_37"]);
             }
         }
 
@@ -260,7 +260,7 @@ namespace SYVAFEN.Tests
             using (Stream wynik = new WyliczeniaKEDU().WyliczGZip(gz))
             {
                 XDocument kedu = Xml(Czytaj(Narzedzia.StreamDecompress(wynik)));
-                Assert.Equal("899.10", (string)kedu.Descendants(NsKedu + "IV").Single().Element(NsKedu + "p37"));
+                Assert.Equal("949.20", (string)kedu.Descendants(NsKedu + "IV").Single().Element(NsKedu + "p37"));
             }
         }
 
@@ -270,7 +270,7 @@ namespace SYVAFEN.Tests
             DataSet wynik = ZXml(new WyliczeniaKEDU().WylDokByte(DoXml(Dokumenty())));
 
             Assert.Equal(976.00m, wynik.Tables["ZUSRCA_III"].Rows[0]["III_B_7"]);
-            Assert.Equal(899.10m, wynik.Tables["ZUSDRA"].Rows[0]["IV_37"]);
+            Assert.Equal(949.20m, wynik.Tables["ZUSDRA"].Rows[0]["IV_37"]);
         }
     }
 
@@ -344,7 +344,7 @@ namespace SYVAFEN.Tests
         public void Calculation_over_SOAP_returns_the_computed_amounts()
         {
             string kedu = Encoding.UTF8.GetString(Klient("WebCalc").WyliczByte(Encoding.UTF8.GetBytes(SerwisTests.KeduDoWyliczenia)));
-            Assert.Contains("<p37>899.10</p37>", kedu);
+            Assert.Contains("<p37>949.20</p37>", kedu);
 
             DataSet wynik = Klient("WylDok").WylDokDataSet(SerwisTests.Dokumenty());
             Assert.Equal(976.00m, wynik.Tables["ZUSRCA_III"].Rows[0]["III_B_7"]);

@@ -129,6 +129,20 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Accident_rate_of_a_DRA_with_an_empty_III_3_comes_from_the_dictionary()
+        {
+            using (DbCommand cmd = m_Conn.CreateCommand())
+            {
+                cmd.CommandText = "UPDATE ZUSDRA SET III_3 = NULL";
+                cmd.ExecuteNonQuery();
+            }
+
+            new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
+
+            Assert.Equal(83.50m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_10"]);    // 5000 × 1.67 % of slU_StopaProcSkl
+        }
+
+        [Fact]
         public void KEDU_without_control_parameters_is_calculated()
         {
             using (DbCommand cmd = m_Conn.CreateCommand())

@@ -1168,9 +1168,9 @@ namespace SYVAFEN.WYLICZDOKUMENTY
                DRA_III_02_KodRefundacjiSkladek = Dok["III_2"].ToString();
                decimal i2 = 0.00M;
                decimal.TryParse(Dok["III_3"].ToString().Replace(",", "."), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out i2);
-               // "F" gives two decimal places, so the value always has a separator and later gets
-               // the × 0.01 scaling.
-               DRA_III_03_StopaProcWypadkowa = i2.ToString("F");
+               // "F" gives two decimal places, so the value has a separator and later gets the
+               // × 0.01 scaling. An empty III_3 stays empty, so the rate is looked up instead.
+               DRA_III_03_StopaProcWypadkowa = Dok["III_3"].ToString().Trim() == "" ? "" : i2.ToString("F");
 
                // "T" is set only when the DRA carries a title code in X_1_1. A DRA without one
                // stays "N", which marks a calculation that is not an SZS one.
@@ -2059,7 +2059,7 @@ namespace SYVAFEN.WYLICZDOKUMENTY
             DaneDraLoc.m_DRA_III_02_KodRefundacjiSkladek = Dok["III_2"].ToString();
             decimal i2 = 0.00M;
             decimal.TryParse(Dok["III_3"].ToString().Replace(",", "."), System.Globalization.NumberStyles.AllowDecimalPoint, System.Globalization.CultureInfo.InvariantCulture, out i2);
-            DaneDraLoc.m_DRA_III_03_StopaProcWypadkowa = i2.ToString("F");
+            DaneDraLoc.m_DRA_III_03_StopaProcWypadkowa = Dok["III_3"].ToString().Trim() == "" ? "" : i2.ToString("F");
             DateTime tmpDate = new DateTime();
             DateTime.TryParse(Dok["I_2_2"].ToString(), out tmpDate);
             // This stores the raw III_2/III_3 before the pre-check. The entry added after
