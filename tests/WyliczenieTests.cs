@@ -115,6 +115,20 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Declared_amount_of_a_DRA_field_that_the_scheme_does_not_compute_is_kept()
+        {
+            using (DbCommand cmd = m_Conn.CreateCommand())
+            {
+                cmd.CommandText = "UPDATE ZUSDRA SET IV_10 = 50.00";
+                cmd.ExecuteNonQuery();
+            }
+
+            new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
+
+            Assert.Equal(50.00m, Wiersz("SELECT * FROM ZUSDRA")["IV_10"]);    // pension from the state budget
+        }
+
+        [Fact]
         public void Accident_rate_of_a_report_without_its_DRA_comes_from_the_dictionary()
         {
             using (DbCommand cmd = m_Conn.CreateCommand())

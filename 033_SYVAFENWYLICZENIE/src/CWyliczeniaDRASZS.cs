@@ -716,8 +716,8 @@ namespace SYVAFEN.WYLICZENIE
 			decimal dkwota;
 			decimal? n;
 			// With the newer health layout, the results under the mapped keys are copied to VII_1
-			// to VII_4 before the zero-fill. This keeps the mapped values from being replaced by
-			// zeros.
+			// to VII_4 before the fill below. This keeps the mapped values from being replaced by
+			// the stored amounts.
 			if (bWyliczeniaZdrPoNowemu)
 			{
 				if (m_wyniki.TryGetValue(PolaZdrowotne["ZD_PP"], out n)) m_wyniki["VII_1"] = n;
@@ -728,13 +728,13 @@ namespace SYVAFEN.WYLICZENIE
 
 			foreach (string k in KwotySkladek)
 			{
-				// Every contribution field without a result is set to 0, except VIII_1 and VIII_2,
-				// which keep their document values. The parsed dkwota is not used.
+				// Every contribution field without a result keeps its stored amount (0 when empty),
+				// except VIII_1 and VIII_2, which keep their document values.
 				if (!m_wyniki.ContainsKey(k) && k != "VIII_1" && k != "VIII_2")
 				{
 					dkwota = 0.0m;
 					decimal.TryParse(sp_DOKDRA[konwertujNa7SerieDRA(k)].ToString(), out dkwota);
-					m_wyniki.Add(k, 0m);
+					m_wyniki.Add(k, dkwota);
 				}
 			}
 
