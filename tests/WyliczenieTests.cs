@@ -5,7 +5,9 @@ using System.Linq;
 using SYVAFEN.BAZAINFO;
 using SYVAFEN.BLEDYWERYFIKACJI;
 using SYVAFEN.BULKINSERT;
+using SYVAFEN.PARWYLICZEN;
 using SYVAFEN.WYLICZDOKUMENTY;
+using SYVAFEN.WYLICZENIE;
 using SYVAFEN.ZRODLODANYCH;
 using Xunit;
 
@@ -167,6 +169,25 @@ namespace SYVAFEN.Tests
 
             Assert.True(new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu));
             Assert.Equal(976.00m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_7"]);
+        }
+
+        [Fact]
+        public void Scheme_2000_keeps_an_entered_pension_split_within_the_tolerance()
+        {
+            DataRow dra = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu }.PobierzDokument("ZUSDRA");
+            dra["IV_4"] = 300.00m;
+            dra["IV_7"] = 285.61m;    // 585.61 against 3000 × 19.52 % = 585.60
+            ParametryWyliczenia par = new ParametryWyliczenia { RODZAJ = "B", EM_KOD_ZR_FINAN_1 = "PU", EM_KOD_ZR_FINAN_2 = "PP", IleGroszy = 0.01m,
+                RE_KOD_ZR_FINAN_1 = "", RE_KOD_ZR_FINAN_2 = "", CH_KOD_ZR_FINAN_1 = "", WY_KOD_ZR_FINAN_1 = "", WY_KOD_ZR_FINAN_2 = "", ZD_KOD_ZR_FINAN_1 = "" };
+            par.Wybschematu.OBSLUGA = "2000";
+            par.Slowniki.slU_StopaProcSkl.EM_PROC_SKL = 0.1952m;
+
+            CWyliczeniaDRASZS wyl = new CWyliczeniaDRASZS(dra, par);
+            wyl.f_WRFZUSDRASZS_Wylicz();
+            wyl.PrzepiszZmienneSlownikaWynikowDoDra(ref dra);
+
+            Assert.Equal(300.00m, dra["IV_4"]);
+            Assert.Equal(285.61m, dra["IV_7"]);
         }
 
         [Fact]

@@ -306,7 +306,7 @@ namespace SYVAFEN.WYLICZENIE
 
 			// Schema exceptions run after BrakDopasowania is known and before results are written
 			// back.
-			if (pWyliczenia.Wybschematu.OBSLUGA == "100" || pWyliczenia.Wybschematu.OBSLUGA == "111" || pWyliczenia.Wybschematu.OBSLUGA == "1000" || pWyliczenia.Wybschematu.OBSLUGA == "1012")
+			if (pWyliczenia.Wybschematu.OBSLUGA == "100" || pWyliczenia.Wybschematu.OBSLUGA == "111" || pWyliczenia.Wybschematu.OBSLUGA == "1000" || pWyliczenia.Wybschematu.OBSLUGA == "1012" || pWyliczenia.Wybschematu.OBSLUGA == "2000")
 			{
 				WyliczWyjatkiDRA();
 
