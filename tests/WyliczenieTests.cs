@@ -191,6 +191,26 @@ namespace SYVAFEN.Tests
         }
 
         [Fact]
+        public void Scheme_2000_keeps_an_entered_pension_split_of_a_report_block_within_the_tolerance()
+        {
+            ZrodloDanych zrodlo = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu };
+            DataRow blok = zrodlo.PobierzBlok(zrodlo.PobierzDokument("ZUSRCA"));
+            blok["III_B_7"] = 500.00m;
+            blok["III_B_11"] = 476.01m;    // 976.01 against 5000 × 19.52 % = 976.00
+            ParametryWyliczenia par = new ParametryWyliczenia { RODZAJ = "B", EM_KOD_ZR_FINAN_1 = "PU", EM_KOD_ZR_FINAN_2 = "PP", IleGroszy = 0.01m,
+                RE_KOD_ZR_FINAN_1 = "", RE_KOD_ZR_FINAN_2 = "", CH_KOD_ZR_FINAN_1 = "", WY_KOD_ZR_FINAN_1 = "", WY_KOD_ZR_FINAN_2 = "", ZD_KOD_ZR_FINAN_1 = "" };
+            par.Wybschematu.OBSLUGA = "2000";
+            par.Slowniki.slU_StopaProcSkl.EM_PROC_SKL = 0.1952m;
+
+            CWyliczeniaRCA wyl = new CWyliczeniaRCA(blok, par);
+            wyl.f_WRFZUSRCA_Wylicz();
+            wyl.PrzepiszZmienneSlownikaWynikowDoBlokuRCA(ref blok);
+
+            Assert.Equal(500.00m, blok["III_B_7"]);
+            Assert.Equal(476.01m, blok["III_B_11"]);
+        }
+
+        [Fact]
         public void WeryfikujDokDra_reports_the_XW_error_of_a_wrong_entered_sum()
         {
             ZrodloDanych zrodlo = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu };

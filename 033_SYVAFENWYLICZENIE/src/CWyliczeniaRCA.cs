@@ -385,7 +385,7 @@ namespace SYVAFEN.WYLICZENIE
             // only the computed results. They run before the size checks and the save, so their
             // overrides are the values that get rounded and stored.
             if (
-                (pWyliczenia.Wybschematu.OBSLUGA == "100") || (pWyliczenia.Wybschematu.OBSLUGA == "111") || (pWyliczenia.Wybschematu.OBSLUGA == "1000") || (pWyliczenia.Wybschematu.OBSLUGA == "1012")
+                (pWyliczenia.Wybschematu.OBSLUGA == "100") || (pWyliczenia.Wybschematu.OBSLUGA == "111") || (pWyliczenia.Wybschematu.OBSLUGA == "1000") || (pWyliczenia.Wybschematu.OBSLUGA == "1012") || (pWyliczenia.Wybschematu.OBSLUGA == "2000")
                )
             {
                 WyliczWyjatkiRCA();
