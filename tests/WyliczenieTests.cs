@@ -107,27 +107,15 @@ namespace SYVAFEN.Tests
         {
             using (DbCommand cmd = m_Conn.CreateCommand())
             {
-                cmd.CommandText = "UPDATE ZUSRCA_III SET III_B_15 = 50.00 WHERE ID_BLOKU = 1";
+                cmd.CommandText = "UPDATE ZUSRCA_III SET III_B_15 = 50.00 WHERE ID_BLOKU = 1; UPDATE ZUSDRA SET IV_10 = 50.00";
                 cmd.ExecuteNonQuery();
             }
 
             new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
 
-            Assert.Equal(50.00m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_15"]);    // pension from the state budget
-        }
-
-        [Fact]
-        public void Declared_amount_of_a_DRA_field_that_the_scheme_does_not_compute_is_kept()
-        {
-            using (DbCommand cmd = m_Conn.CreateCommand())
-            {
-                cmd.CommandText = "UPDATE ZUSDRA SET IV_10 = 50.00";
-                cmd.ExecuteNonQuery();
-            }
-
-            new WyliczDokumenty { Connection = m_Conn }.WyliczZestawDokumentow(m_Kedu);
-
-            Assert.Equal(50.00m, Wiersz("SELECT * FROM ZUSDRA")["IV_10"]);    // pension from the state budget
+            // Pension from the state budget, in the report block and in the DRA.
+            Assert.Equal(50.00m, Wiersz("SELECT * FROM ZUSRCA_III WHERE ID_BLOKU = 1")["III_B_15"]);
+            Assert.Equal(50.00m, Wiersz("SELECT * FROM ZUSDRA")["IV_10"]);
         }
 
         [Fact]
@@ -174,26 +162,10 @@ namespace SYVAFEN.Tests
         [Fact]
         public void Scheme_2000_keeps_an_entered_pension_split_within_the_tolerance()
         {
-            DataRow dra = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu }.PobierzDokument("ZUSDRA");
+            ZrodloDanych zrodlo = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu };
+            DataRow dra = zrodlo.PobierzDokument("ZUSDRA");
             dra["IV_4"] = 300.00m;
             dra["IV_7"] = 285.61m;    // 585.61 against 3000 × 19.52 % = 585.60
-            ParametryWyliczenia par = new ParametryWyliczenia { RODZAJ = "B", EM_KOD_ZR_FINAN_1 = "PU", EM_KOD_ZR_FINAN_2 = "PP", IleGroszy = 0.01m,
-                RE_KOD_ZR_FINAN_1 = "", RE_KOD_ZR_FINAN_2 = "", CH_KOD_ZR_FINAN_1 = "", WY_KOD_ZR_FINAN_1 = "", WY_KOD_ZR_FINAN_2 = "", ZD_KOD_ZR_FINAN_1 = "" };
-            par.Wybschematu.OBSLUGA = "2000";
-            par.Slowniki.slU_StopaProcSkl.EM_PROC_SKL = 0.1952m;
-
-            CWyliczeniaDRASZS wyl = new CWyliczeniaDRASZS(dra, par);
-            wyl.f_WRFZUSDRASZS_Wylicz();
-            wyl.PrzepiszZmienneSlownikaWynikowDoDra(ref dra);
-
-            Assert.Equal(300.00m, dra["IV_4"]);
-            Assert.Equal(285.61m, dra["IV_7"]);
-        }
-
-        [Fact]
-        public void Scheme_2000_keeps_an_entered_pension_split_of_a_report_block_within_the_tolerance()
-        {
-            ZrodloDanych zrodlo = new ZrodloDanych(m_Conn) { GuidKEDU = m_Kedu };
             DataRow blok = zrodlo.PobierzBlok(zrodlo.PobierzDokument("ZUSRCA"));
             blok["III_B_7"] = 500.00m;
             blok["III_B_11"] = 476.01m;    // 976.01 against 5000 × 19.52 % = 976.00
@@ -202,10 +174,15 @@ namespace SYVAFEN.Tests
             par.Wybschematu.OBSLUGA = "2000";
             par.Slowniki.slU_StopaProcSkl.EM_PROC_SKL = 0.1952m;
 
-            CWyliczeniaRCA wyl = new CWyliczeniaRCA(blok, par);
-            wyl.f_WRFZUSRCA_Wylicz();
-            wyl.PrzepiszZmienneSlownikaWynikowDoBlokuRCA(ref blok);
+            CWyliczeniaDRASZS wylDra = new CWyliczeniaDRASZS(dra, par);
+            wylDra.f_WRFZUSDRASZS_Wylicz();
+            wylDra.PrzepiszZmienneSlownikaWynikowDoDra(ref dra);
+            CWyliczeniaRCA wylRca = new CWyliczeniaRCA(blok, par);
+            wylRca.f_WRFZUSRCA_Wylicz();
+            wylRca.PrzepiszZmienneSlownikaWynikowDoBlokuRCA(ref blok);
 
+            Assert.Equal(300.00m, dra["IV_4"]);
+            Assert.Equal(285.61m, dra["IV_7"]);
             Assert.Equal(500.00m, blok["III_B_7"]);
             Assert.Equal(476.01m, blok["III_B_11"]);
         }
